@@ -1,0 +1,179 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Net;
+using System.Text;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using LocalizedStrings;
+
+namespace ApiClient
+{
+	class ApiRequester
+	{
+		private string url;
+
+		private JObject requestData;
+
+		private ApiRequester.IApiCallback callback;
+
+		private BackgroundWorker worker;
+
+		public ApiRequester(string url, JObject requestData, ApiRequester.IApiCallback callback)
+		{
+			this.url = url;
+			this.requestData = requestData;
+			this.callback = callback;
+			worker = new BackgroundWorker();
+			worker.DoWork += OnDoWork;
+			worker.RunWorkerCompleted += OnWorkCompleted;
+		}
+
+		private void OnWorkCompleted(object o, RunWorkerCompletedEventArgs t)
+		{
+			ApiRequester.ApiResult result = (ApiRequester.ApiResult)t.Result;
+			if (callback != null)
+			{
+				if (result != null)
+				{
+					switch (result.GetStatus())
+					{
+						case 0:
+							if (result.GetData() == null)
+							{
+								callback.OnNetSuccess(null);
+								return;
+							}
+							callback.OnNetSuccess((JObject)result.GetData());
+							return;
+						case 1:
+							callback.OnNetFailed((int)result.GetData());
+							return;
+						default:
+							callback.OnNetError(result.GetData() == null ? Messages.wK5Von6YgL(1028) : (string)result.GetData());
+							return;
+					}
+				}
+				callback.OnNetError(Messages.wK5Von6YgL(1028));
+			}
+		}
+
+		private void OnDoWork(object o, DoWorkEventArgs t)
+		{
+			t.Result = null;
+			string text = Codec.PayloadCodec.Ky0Ap21KG(requestData.ToString(Formatting.None, new JsonConverter[0]));
+			byte[] bytes = Encoding.UTF8.GetBytes(text);
+			if (bytes.Length > ApiRequester.MaxRequestSize)
+			{
+				t.Result = new ApiRequester.ApiResult(2, Messages.wK5Von6YgL(1040));
+			}
+			else
+			{
+				try
+				{
+					HttpWebRequest httpWebRequest = WebRequest.Create(url) as HttpWebRequest;
+					httpWebRequest.Method = Messages.wK5Von6YgL(1060);
+					httpWebRequest.ContentType = Messages.wK5Von6YgL(1072);
+					httpWebRequest.ContentLength = (long)bytes.Length;
+					httpWebRequest.Timeout = 5000;
+					httpWebRequest.ReadWriteTimeout = 5000;
+					Stream requestStream = httpWebRequest.GetRequestStream();
+					requestStream.Write(bytes, 0, bytes.Length);
+					requestStream.Close();
+					HttpWebResponse httpWebResponse = httpWebRequest.GetResponse() as HttpWebResponse;
+					if (httpWebResponse.StatusCode == HttpStatusCode.OK)
+					{
+						Stream responseStream = httpWebResponse.GetResponseStream();
+						string text2 = new StreamReader(responseStream, Encoding.UTF8).ReadToEnd();
+						responseStream.Close();
+						JObject jobject = JObject.Parse(Codec.PayloadCodec.SDNVs3W05(text2));
+						if (jobject != null)
+						{
+							if (jobject.GetValue(Messages.wK5Von6YgL(1142)).Value<bool>())
+							{
+								if (jobject.GetValue(Messages.wK5Von6YgL(352)).Type != JTokenType.Null)
+								{
+									t.Result = new ApiRequester.ApiResult(0, jobject.GetValue(Messages.wK5Von6YgL(352)).Value<JObject>());
+								}
+								else
+								{
+									t.Result = new ApiRequester.ApiResult(0, null);
+								}
+							}
+							else
+							{
+								t.Result = new ApiRequester.ApiResult(1, jobject.GetValue(Messages.wK5Von6YgL(1154)).Value<int>());
+							}
+						}
+						else
+						{
+							t.Result = new ApiRequester.ApiResult(2, null);
+						}
+					}
+				}
+				catch (Exception value)
+				{
+					Console.WriteLine(value.StackTrace);
+				}
+				if (t.Result == null)
+				{
+					t.Result = new ApiRequester.ApiResult(2, Messages.wK5Von6YgL(1028));
+				}
+			}
+		}
+
+		public void Start()
+		{
+			worker.RunWorkerAsync();
+		}
+
+		static ApiRequester()
+		{
+			ApiRequester.MaxRequestSize = 16777216;
+		}
+
+		private static readonly int MaxRequestSize;
+
+		public class ApiResult
+		{
+			private int status;
+
+			private object data;
+
+			public int GetStatus()
+			{
+				return status;
+			}
+
+			public void SetStatus(int a)
+			{
+				status = a;
+			}
+
+			public object GetData()
+			{
+				return data;
+			}
+
+			public void SetData(object o)
+			{
+				data = o;
+			}
+
+			public ApiResult(int status, object data)
+			{
+				SetStatus(status);
+				SetData(data);
+			}
+		}
+
+		public interface IApiCallback
+		{
+			void OnNetSuccess(JObject res);
+
+			void OnNetFailed(int code);
+
+			void OnNetError(string err);
+		}
+	}
+}

@@ -1,0 +1,34 @@
+using LocalizedStrings;
+
+namespace Config
+{
+	class AppConfig
+	{
+		public static bool IsDebug;
+
+		public static readonly string BaseUrl;
+
+		public static readonly int CodeSuccess;
+
+		public static readonly int CodeFailed;
+
+		public static readonly int CodeError;
+
+		public static readonly int CodeOther;
+
+		static AppConfig()
+		{
+			AppConfig.IsDebug = false;
+			AppConfig.BaseUrl = (AppConfig.IsDebug ? Messages.wK5Von6YgL(1276) : Messages.wK5Von6YgL(1166));
+			AppConfig.CodeSuccess = 0;
+			AppConfig.CodeFailed = 1;
+			AppConfig.CodeError = 2;
+			AppConfig.CodeOther = 3;
+		}
+
+		public static string GetPath(SoftwareUpdate.SoftwareRecord o)
+		{
+			return o.FilePath;
+		}
+	}
+}
