@@ -7,7 +7,7 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 
-namespace DebugViewer
+namespace jalrovio
 {
     public partial class FormLad : Form, FormLadEdit.IEditListener
     {

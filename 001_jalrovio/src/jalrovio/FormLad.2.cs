@@ -9,7 +9,6 @@ using System.Drawing;
 using System.Text;
 using System.Data;
 using Newtonsoft.Json.Linq;
-using FormLadEdit;
 using App.Modbus;
 using App.Encoding;
 using App.Settings2;
@@ -18,7 +17,7 @@ using UiHelpers;
 
 namespace jalrovio
 {
-	public partial class FormLad : Form, IEditListener
+	public partial class FormLad : Form, FormLadEdit.IEditListener
 	{
 		void LaunchTool(bool newWindow)
 		{

@@ -1,6 +1,5 @@
 using App.About;
 using App.Modbus;
-using FormLadEdit;
 using Microsoft.Win32;
 using System;
 using System.Diagnostics;

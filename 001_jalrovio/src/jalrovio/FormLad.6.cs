@@ -5,8 +5,6 @@ using System.Text;
 using System.IO;
 using System.Windows.Forms;
 using System.Linq;
-using FormLadEdit;
-using FormLadPropety;
 using Newtonsoft.Json.Linq;
 namespace jalrovio
 {

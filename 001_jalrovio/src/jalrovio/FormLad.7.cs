@@ -1,4 +1,3 @@
-using FormLadEdit;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -14,7 +13,7 @@ using UiHelpers;
 
 namespace jalrovio
 {
-	public partial class FormLad : Form, IEditListener
+	public partial class FormLad : Form, FormLadEdit.IEditListener
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnClearClick(object sender, EventArgs e)

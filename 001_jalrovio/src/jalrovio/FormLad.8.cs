@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using FormLadEdit;
 using jalrovio;
 using App.Modbus;
 using ProjectModel;
@@ -13,7 +12,7 @@ using ProjectModel;
 
 namespace jalrovio
 {
-	public partial class FormLad : Form, IEditListener
+	public partial class FormLad : Form, FormLadEdit.IEditListener
 	{
 
 		/// <summary>

@@ -4,12 +4,6 @@ namespace jalrovio {
     using System.Windows.Forms;
 
     public partial class FormLad : Form, FormLadEdit.IEditListener {
-        private bool ShowLiveState;
-        private DebugInfo debugInfo;
-        private ToolStripMenuItem[] historyItems;
-        private System.ComponentModel.IContainer components;
-        private DataGridView ladderGrid;
-        private DataGridView LadderGrid;
 
         private void UpdateHistoryMenu(object c, EventArgs o) {
             List<string> t = ProjectModel.AppSettings.History;

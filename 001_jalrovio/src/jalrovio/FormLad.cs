@@ -13,12 +13,11 @@ using Newtonsoft.Json.Linq;
 using System.Text;
 using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.Tracing;
-using FormLadEdit;
 
 
 namespace jalrovio
 {
-    public partial class FormLad : Form, IEditListener
+    public partial class FormLad : Form, FormLadEdit.IEditListener
     {
         private readonly List<UInt16> ExpectedWords = new List<UInt16>();
 
