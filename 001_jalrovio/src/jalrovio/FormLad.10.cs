@@ -24,35 +24,35 @@ namespace jalrovio
             //工具栏图片
             NormalBitmaps = new Dictionary<string, Bitmap>
             {
-                {"tool_select", global::jalrovio.Properties.Resources.toolNorm},
-                {"tool_wire", global::jalrovio.Properties.Resources.toolLine},
-                {"tool_A_contact", global::jalrovio.Properties.Resources.toolA},
-                {"tool_B_contact", global::jalrovio.Properties.Resources.toolB},
-                {"tool_coil", global::jalrovio.Properties.Resources.toolCoil},
-                {"tool_right_elec_line", global::jalrovio.Properties.Resources.toolRight},
-                {"tool_down", global::jalrovio.Properties.Resources.toolDown},
-                {"tool_up", global::jalrovio.Properties.Resources.toolUp},
-                {"tool_row_insert", global::jalrovio.Properties.Resources.toolLineIns},
-                {"tool_op", global::jalrovio.Properties.Resources.toolOP},
-                {"local_import", global::jalrovio.Properties.Resources.import},
-                {"empty", global::jalrovio.Properties.Resources.blank}
+                {StringResources.StringTable.GetString(3348), global::jalrovio.Properties.Resources.toolNorm},
+                {StringResources.StringTable.GetString(3290), global::jalrovio.Properties.Resources.toolLine},
+                {StringResources.StringTable.GetString(1520), global::jalrovio.Properties.Resources.toolA},
+                {StringResources.StringTable.GetString(1528), global::jalrovio.Properties.Resources.toolB},
+                {StringResources.StringTable.GetString(1168), global::jalrovio.Properties.Resources.toolCoil},
+                {StringResources.StringTable.GetString(1236), global::jalrovio.Properties.Resources.toolRight},
+                {StringResources.StringTable.GetString(3302), global::jalrovio.Properties.Resources.toolDown},
+                {StringResources.StringTable.GetString(3324), global::jalrovio.Properties.Resources.toolUp},
+                {StringResources.StringTable.GetString(3332), global::jalrovio.Properties.Resources.toolLineIns},
+                {StringResources.StringTable.GetString(2170), global::jalrovio.Properties.Resources.toolOP},
+                {StringResources.StringTable.GetString(3360), global::jalrovio.Properties.Resources.import},
+                {"", global::jalrovio.Properties.Resources.blank}
             };
 
             //工具栏图片2
             HighlightBitmaps = new Dictionary<string, Bitmap>
             {
-                {"tool_select", global::jalrovio.Properties.Resources.ToolNormH},
-                {"tool_wire", global::jalrovio.Properties.Resources.toolLineH},
-                {"tool_A_contact", global::jalrovio.Properties.Resources.toolA},
-                {"tool_B_contact", global::jalrovio.Properties.Resources.toolB},
-                {"tool_coil", global::jalrovio.Properties.Resources.toolCoil},
-                {"tool_right_elec_line", global::jalrovio.Properties.Resources.toolRight},
-                {"tool_down", global::jalrovio.Properties.Resources.toolDown},
-                {"tool_up", global::jalrovio.Properties.Resources.toolUpH},
-                {"tool_row_insert", global::jalrovio.Properties.Resources.toolLineInsH},
-                {"tool_op", global::jalrovio.Properties.Resources.toolOP},
-                {"local_import", global::jalrovio.Properties.Resources.import},
-                {"empty", global::jalrovio.Properties.Resources.blank}
+                {StringResources.StringTable.GetString(3348), global::jalrovio.Properties.Resources.ToolNormH},
+                {StringResources.StringTable.GetString(3290), global::jalrovio.Properties.Resources.toolLineH},
+                {StringResources.StringTable.GetString(1520), global::jalrovio.Properties.Resources.toolA},
+                {StringResources.StringTable.GetString(1528), global::jalrovio.Properties.Resources.toolB},
+                {StringResources.StringTable.GetString(1168), global::jalrovio.Properties.Resources.toolCoil},
+                {StringResources.StringTable.GetString(1236), global::jalrovio.Properties.Resources.toolRight},
+                {StringResources.StringTable.GetString(3302), global::jalrovio.Properties.Resources.toolDown},
+                {StringResources.StringTable.GetString(3324), global::jalrovio.Properties.Resources.toolUpH},
+                {StringResources.StringTable.GetString(3332), global::jalrovio.Properties.Resources.toolLineInsH},
+                {StringResources.StringTable.GetString(2170), global::jalrovio.Properties.Resources.toolOP},
+                {StringResources.StringTable.GetString(3360), global::jalrovio.Properties.Resources.import},
+                {"", global::jalrovio.Properties.Resources.blank}
             };
 
             // Element numbers (contact 0, coil 1, branch 2) and mode numbers (0 to 3) are separate

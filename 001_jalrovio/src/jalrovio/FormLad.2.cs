@@ -504,6 +504,7 @@ namespace jalrovio
 					ladderGrid.Select();
 					// The scroll position is restored so the view does not jump after the rebuild.
 					ladderGrid.FirstDisplayedScrollingRowIndex = rowIndex;
+					UpdateMenuState();
 				};
 			}
 		}
@@ -546,6 +547,7 @@ namespace jalrovio
 					ladderGrid.ClearSelection();
 					ladderGrid.Select();
 					ladderGrid.FirstDisplayedScrollingRowIndex = rowIndex;
+					UpdateMenuState();
 				};
 			}
 		}
@@ -569,6 +571,13 @@ namespace jalrovio
 
 			dataTables.Add(ladderTable.Copy());
 			historyIndex++;
+		}
+
+		void UpdateMenuState()
+		{
+			// Undo needs an earlier snapshot, redo a later one, as UndoHistory and RedoHistory test.
+			CommentItem.Enabled = historyIndex > 1;
+			RedoEditItem.Enabled = dataTables.Count > historyIndex;
 		}
 	}
 }

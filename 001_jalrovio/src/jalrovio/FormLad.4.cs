@@ -37,7 +37,7 @@ namespace jalrovio
                         bool firstContact = true;
                         for (int wi = 0; wi < ladderTable.Columns.Count; wi++)
                         {
-                            Dictionary<String, String> map = GetMap((byte[])ladderTable.Rows[hi][wi]);
+                            Dictionary<String, String> map = DeserializeBlock((byte[])ladderTable.Rows[hi][wi]);
                             // The cell type is read from key string 1468. The same key lookup
                             // decides the category of each cell in this method.
                             if (Array.IndexOf(ItemCatalog.LadderTables.EditableElements,
@@ -108,7 +108,7 @@ namespace jalrovio
                                         // Each pass moves one row down before reading. The start
                                         // row itself is never examined as a branch row.
                                         oldhi++;
-                                        Dictionary<String, String> map2 = GetMap((byte[])ladderTable.Rows[oldhi][wi]);
+                                        Dictionary<String, String> map2 = DeserializeBlock((byte[])ladderTable.Rows[oldhi][wi]);
                                         // A mid-branch cell adds the instruction found in that row
                                         // and keeps walking.
                                         if (ResourceStrings.StringTable.GetString(3332).Equals(map2[ResourceStrings.StringTable.GetString(1468)]))
@@ -203,7 +203,7 @@ namespace jalrovio
                 // appears after a block in the same row is therefore caught at that column.
                 for (int col = 0; col < ladderTable.Columns.Count; col++)
                 {
-                    Dictionary<String, String> map = GetMap((byte[])ladderTable.Rows[row][col]);
+                    Dictionary<String, String> map = DeserializeBlock((byte[])ladderTable.Rows[row][col]);
                     if (Array.IndexOf(ItemCatalog.LadderTables.EditableElements,
                             map[ResourceStrings.StringTable.GetString(1468)]) != -1)
                     {
@@ -324,7 +324,7 @@ namespace jalrovio
                 int rowthIndex = ladderGrid.FirstDisplayedScrollingRowIndex;
                 // The cell content is stored before the cell is overwritten with an empty map.
                 // This is what makes the action a cut rather than a delete.
-                this.copiedCell = GetMap((byte[])ladderTable.Rows[selectedCell.RowIndex][selectedCell.ColumnIndex]);
+                this.copiedCell = DeserializeBlock((byte[])ladderTable.Rows[selectedCell.RowIndex][selectedCell.ColumnIndex]);
                 this.ladderTable.Rows[selectedCell.RowIndex][selectedCell.ColumnIndex] = SerializeBlock(ItemCatalog.LadderTables.SetMap(""));
                 UpdateCell(selectedCell.RowIndex, selectedCell.ColumnIndex, true, true, true);
                 // 刷新界面
@@ -372,7 +372,7 @@ namespace jalrovio
             DataGridViewImageCell selectedCell = ladderGrid.SelectedCells.Count > 0 ? (DataGridViewImageCell)ladderGrid.SelectedCells[0] : null;
             if (selectedCell != null)
             {
-                this.copiedCell = GetMap((byte[])ladderTable.Rows[selectedCell.RowIndex][selectedCell.ColumnIndex]);
+                this.copiedCell = DeserializeBlock((byte[])ladderTable.Rows[selectedCell.RowIndex][selectedCell.ColumnIndex]);
             }
         }
         /// <summary>
@@ -476,12 +476,12 @@ namespace jalrovio
             DataGridViewImageCell selectedCell = ladderGrid.SelectedCells.Count > 0 ? (DataGridViewImageCell)ladderGrid.SelectedCells[0] : null;
             // Live editing needs debug data that reports isReady. Without it the double-click does
             // nothing.
-            if (selectedCell != null && mDebugInfo != null && mDebugInfo.isReady)
+            if (selectedCell != null && debugInfo != null && debugInfo.isReady)
             {
-                Dictionary<String, String> map = GetMap((byte[])ladderTable.Rows[selectedCell.RowIndex][selectedCell.ColumnIndex]);
+                Dictionary<String, String> map = DeserializeBlock((byte[])ladderTable.Rows[selectedCell.RowIndex][selectedCell.ColumnIndex]);
                 if (Array.IndexOf(ItemCatalog.LadderTables.DebugEditable, map[ResourceStrings.StringTable.GetString(1468)]) != -1)
                 {
-                    new FormDebugEdit(map, mDebugInfo).ShowDialog();
+                    new FormDebugEdit(map, debugInfo).ShowDialog();
                     // 更新界面元素状态
                     LoadDebugInfo();
                 }
@@ -501,7 +501,7 @@ namespace jalrovio
             DataGridViewImageCell selectedCell = ladderGrid.SelectedCells.Count > 0 ? (DataGridViewImageCell)ladderGrid.SelectedCells[0] : null;
             if (selectedCell != null)
             {
-                Dictionary<String, String> map = GetMap((byte[])ladderTable.Rows[selectedCell.RowIndex][selectedCell.ColumnIndex]);
+                Dictionary<String, String> map = DeserializeBlock((byte[])ladderTable.Rows[selectedCell.RowIndex][selectedCell.ColumnIndex]);
                 if (Array.IndexOf(ItemCatalog.LadderTables.ClickApplicableElements, map[ResourceStrings.StringTable.GetString(1468)]) != -1)
                 {
                     // The editor gets the table and position and writes through this form as its
@@ -576,7 +576,7 @@ namespace jalrovio
             {
                 for (int j = 0; j < ladderTable.Columns.Count; j++)
                 {
-                    Dictionary<String, String> map = GetMap((byte[])ladderTable.Rows[i][j]);
+                    Dictionary<String, String> map = DeserializeBlock((byte[])ladderTable.Rows[i][j]);
                     if (!String.IsNullOrEmpty(map[ResourceStrings.StringTable.GetString(1468)]))
                     {
                         count = i + 1;

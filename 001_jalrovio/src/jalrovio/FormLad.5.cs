@@ -177,7 +177,7 @@ namespace jalrovio
             {
                 LogMessage(StringResources.StringTable.Gu3qIcD99n(3846), ProjectModel.AppSettings.ErrorColor, true);
             }
-            else if (StopPlc() && TryResync(true) && StopPlc() && Wtyur3dTLA())
+            else if (StopPlc() && TryResync(true) && StopPlc() && EnterStepMode())
             {
                 LogMessage(StringResources.StringTable.Gu3qIcD99n(3872), ProjectModel.AppSettings.OkColor, false);
             }
@@ -386,7 +386,7 @@ namespace jalrovio
                     // whose running count is neither zero nor the value of hilpUrY9DO, so the
                     // first and last positions get no menu.
                     if (CurrentMode != MonitorMode
-                        && CountTrueUpTo(e.RowIndex) != 0 && CountTrueUpTo(e.RowIndex) != hilpUrY9DO())
+                        && CountTrueUpTo(e.RowIndex) != 0 && CountTrueUpTo(e.RowIndex) != CountSteps())
                     {
                         // The row action is enabled only when the mode is neither the editing mode
                         // nor monitor mode, even though the menu itself shows in the editing mode.
@@ -423,7 +423,7 @@ namespace jalrovio
                 {
                     // A left click on a row header cycles that step's breakpoint state, under the
                     // same row limits as the right-click menu.
-                    if (CurrentMode != MonitorMode && CountTrueUpTo(e.RowIndex) != 0 && CountTrueUpTo(e.RowIndex) != hilpUrY9DO())
+                    if (CurrentMode != MonitorMode && CountTrueUpTo(e.RowIndex) != 0 && CountTrueUpTo(e.RowIndex) != CountSteps())
                     {
                         // Breakpoints are keyed by the step count up to the row, not by grid row
                         // index, so inserting rows above does not move a stored key.

@@ -334,7 +334,7 @@ namespace jalrovio
                             {
                                 // The mapped value is stored as text and must parse as an int, or
                                 // the whole load fails.
-                                add2CoilList(jMapGroup["name"].ToString(), Convert.ToInt32(jMapGroup["mapped"].ToString()));
+                                AddWatchRow(jMapGroup["name"].ToString(), Convert.ToInt32(jMapGroup["mapped"].ToString()));
                             }
 
                             FillSummaryGrid();
@@ -410,7 +410,7 @@ namespace jalrovio
                         if (row == curRow && col <= curCol)
                             continue;
 
-                        Dictionary<string, string> cellValue = LadObjParse((byte[])ladderTable.Rows[row][col]);
+                        Dictionary<string, string> cellValue = DeserializeBlock((byte[])ladderTable.Rows[row][col]);
                         // A match is a prefix match against the identifier field of the parsed
                         // cell. Empty cells, which parse to null, are passed over.
                         if (cellValue != null && cellValue[LanguageResource.JalroVioResource.GetString("FormLad_String42")].StartsWith(id))
@@ -479,7 +479,7 @@ namespace jalrovio
                         // starting row are skipped.
                         if (row == curRow && col >= curCol)
                             continue;
-                        Dictionary<string, string> cellValue = LadObjParse((byte[])ladderTable.Rows[row][col]);
+                        Dictionary<string, string> cellValue = DeserializeBlock((byte[])ladderTable.Rows[row][col]);
                         if (cellValue != null && cellValue[LanguageResource.JalroVioResource.GetString("FormLad_String42")].StartsWith(id))
                         {
                             ladderGrid.Rows[row].Cells[col].Selected = true;

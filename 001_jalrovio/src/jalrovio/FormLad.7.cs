@@ -180,7 +180,7 @@ namespace jalrovio
 					ushort[] array = ModbusPortManager.GetMaster().ReadHoldingRegisters(1, 20480, 4);
 					// The third word of the reply is the controller status; an invalid status is
 					// treated as a lost link and the form disconnects.
-					if (this.IsValidResponse(array[2]))
+					if (this.IsRunning(array[2]))
 					{
 						if (this.IsStartCommand(array[2]))
 						{
@@ -257,7 +257,7 @@ namespace jalrovio
 			{
 				// Clearing the live snapshot and the cell tags makes every cell repaint without
 				// live state.
-				this.kk7Gomoig3 = null;
+				this.debugInfo = null;
 				this.ClearCellTags();
 				this.ladderGrid.Invalidate();
 				this.LadderGrid.Invalidate();
@@ -277,7 +277,7 @@ namespace jalrovio
 					this.SetState(FormLad.BranchIndex);
 					this.CurrentStep++;
 					// Stepping past the last rung wraps to rung zero.
-					if (this.CurrentStep >= this.GetStepCount())
+					if (this.CurrentStep >= this.CountSteps())
 					{
 						this.CurrentStep = 0;
 					}
@@ -293,7 +293,7 @@ namespace jalrovio
 						0
 					});
 					ushort[] array = ModbusPortManager.GetMaster().ReadHoldingRegisters(1, 20480, 4);
-					if (this.IsValidResponse(array[2]))
+					if (this.IsRunning(array[2]))
 					{
 						if (this.IsStartCommand(array[2]))
 						{
@@ -346,7 +346,7 @@ namespace jalrovio
 					// used by StepOnce.
 					if (step == 0)
 					{
-						step = this.GetStepCount();
+						step = this.CountSteps();
 					}
 					else
 					{
@@ -364,7 +364,7 @@ namespace jalrovio
 						0
 					});
 					ushort[] array = ModbusPortManager.GetMaster().ReadHoldingRegisters(1, 20480, 4);
-					if (this.IsValidResponse(array[2]))
+					if (this.IsRunning(array[2]))
 					{
 						if (this.IsStartCommand(array[2]))
 						{
@@ -495,7 +495,7 @@ namespace jalrovio
 			}
 			// The controller reports its CRC in the first register and its step count in the
 			// second; both must match for the loaded program to count as current.
-			return this.GetStepCount() == (int)array[1] && Crc16.ComputeCrc16(array3) == array[0];
+			return this.CountSteps() == (int)array[1] && Crc16.ComputeCrc16(array3) == array[0];
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -541,17 +541,17 @@ namespace jalrovio
 			if (ModbusPortManager.IsPortOpen())
 			{
 				ModbusPortManager.ClosePort();
-				this.frexvaf5wh.ForeColor = ProjectModel.AppSettings.ErrorColor;
+				this.CommentMarkLabel.ForeColor = ProjectModel.AppSettings.ErrorColor;
 				this.LogMessage(ResourceStrings.StringTable.GetString(4528), ProjectModel.AppSettings.TextColor, false);
 				return;
 			}
 			if (ModbusPortManager.OpenPort(ProjectModel.AppSettings.Port, 115200, 2))
 			{
-				this.frexvaf5wh.ForeColor = ProjectModel.AppSettings.OkColor;
+				this.CommentMarkLabel.ForeColor = ProjectModel.AppSettings.OkColor;
 				this.LogMessage(ResourceStrings.StringTable.GetString(4540), ProjectModel.AppSettings.OkColor, false);
 				return;
 			}
-			this.frexvaf5wh.ForeColor = ProjectModel.AppSettings.ErrorColor;
+			this.CommentMarkLabel.ForeColor = ProjectModel.AppSettings.ErrorColor;
 			this.LogMessage(ResourceStrings.StringTable.GetString(4552), ProjectModel.AppSettings.ErrorColor, true);
 		}
 
@@ -568,9 +568,9 @@ namespace jalrovio
 			{
 				// A cell tag holds the snapshot counter it was last drawn for; the cell redraws
 				// only when a newer snapshot exists or it was never drawn.
-				if (this.kk7Gomoig3 != null && Convert.ToInt64(cell.Tag) < this.kk7Gomoig3.debugUpdate)
+				if (this.debugInfo != null && Convert.ToInt64(cell.Tag) < this.debugInfo.debugUpdate)
 				{
-					cell.Tag = this.kk7Gomoig3.debugUpdate;
+					cell.Tag = this.debugInfo.debugUpdate;
 					return true;
 				}
 				if (cell.Tag == null || string.IsNullOrEmpty(cell.Tag.ToString()))
@@ -597,20 +597,20 @@ namespace jalrovio
 			if (this.NeedsRepaint(dataGridViewImageCell))
 			{
 				dataGridViewImageCell.Style.BackColor = ProjectModel.AppSettings.HighlightColor;
-				Dictionary<string, string> dictionary = this.DecodeCell((byte[])this.ladderTable.Rows[e.RowIndex][e.ColumnIndex]);
+				Dictionary<string, string> dictionary = this.DeserializeBlock((byte[])this.ladderTable.Rows[e.RowIndex][e.ColumnIndex]);
 				string[] array = ItemCatalog.LadderTables.SplitOperand(dictionary[ResourceStrings.StringTable.GetString(1444)]);
 				bool flag = false;
-				if (this.ShowLiveState && this.kk7Gomoig3 != null && this.kk7Gomoig3.isReady)
+				if (this.ShowLiveState && this.debugInfo != null && this.debugInfo.isReady)
 				{
 					if (ResourceStrings.StringTable.GetString(1168).Equals(dictionary[ResourceStrings.StringTable.GetString(1468)]))
 					{
 						// Live line state is looked up by a counted index, not the raw grid row.
 						int rowIndex = this.CountTrueUpTo(e.RowIndex);
-						int lineInfo = this.kk7Gomoig3.GetLineInfo(rowIndex);
+						int lineInfo = this.debugInfo.GetLineInfo(rowIndex);
 						bool flag2 = Array.IndexOf<string>(ItemCatalog.LadderTables.InvertedPrefixes, array[0]) != -1;
 						if (ResourceStrings.StringTable.GetString(4568).Equals(array[0]) || ResourceStrings.StringTable.GetString(4580).Equals(array[0]))
 						{
-							flag = this.kk7Gomoig3.GetBit(dictionary[ResourceStrings.StringTable.GetString(1444)]);
+							flag = this.debugInfo.GetBit(dictionary[ResourceStrings.StringTable.GetString(1444)]);
 						}
 						else
 						{
@@ -621,7 +621,7 @@ namespace jalrovio
 					}
 					else if (ResourceStrings.StringTable.GetString(1520).Equals(dictionary[ResourceStrings.StringTable.GetString(1468)]) || ResourceStrings.StringTable.GetString(1528).Equals(dictionary[ResourceStrings.StringTable.GetString(1468)]))
 					{
-						bool bit = this.kk7Gomoig3.GetBit(dictionary[ResourceStrings.StringTable.GetString(1444)]);
+						bool bit = this.debugInfo.GetBit(dictionary[ResourceStrings.StringTable.GetString(1444)]);
 						bool flag3 = ResourceStrings.StringTable.GetString(1520).Equals(dictionary[ResourceStrings.StringTable.GetString(1468)]);
 						// For the two coil kinds the bit is shown on when it matches the kind, so
 						// the second kind reads as on when its bit is off.
@@ -629,9 +629,9 @@ namespace jalrovio
 					}
 				}
 				dataGridViewImageCell.ToolTipText = dictionary[ResourceStrings.StringTable.GetString(1778)];
-				Bitmap image = this.GetButtonBitmap(dictionary, flag);
+				Bitmap image = GetButtonBitmap(dictionary, flag);
 				this.DrawCellText(image, dictionary);
-				this.SetCellTooltip(dataGridViewImageCell, dictionary);
+				this.UpdateCellToolTip(dataGridViewImageCell, dictionary);
 				dataGridViewImageCell.Value = image;
 			}
 		}
@@ -656,7 +656,7 @@ namespace jalrovio
 					}
 					graphics.DrawString(element[ResourceStrings.StringTable.GetString(1444)], font, black, 25f, 48f);
 					graphics.DrawString(UiHelper.TruncateByByteWidth(element[ResourceStrings.StringTable.GetString(1778)], 20), font3, darkGray, 75f, 50f);
-					graphics.DrawString(this.BuildElementLabel(element), font2, black, 38f, 24f);
+					graphics.DrawString(this.FormatInstruction(element), font2, black, 38f, 24f);
 				}
 				else
 				{

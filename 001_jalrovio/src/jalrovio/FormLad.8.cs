@@ -80,26 +80,26 @@ namespace jalrovio
 		}
 
 		/// <summary>
-		/// Rebuilt only when kk7Gomoig3 is non-null and ready and the mode key matches. Otherwise
+		/// Rebuilt only when debugInfo is non-null and ready and the mode key matches. Otherwise
 		/// the tooltip keeps whatever text it already had.
 		/// </summary>
 		private void UpdateCellToolTip(DataGridViewImageCell c, Dictionary<string, string> o)
 		{
-			bool flag = this.kk7Gomoig3 != null && this.kk7Gomoig3.isReady && ResourceStrings.StringTable.GetString(1168).Equals(o[ResourceStrings.StringTable.GetString(1468)]);
+			bool flag = this.debugInfo != null && this.debugInfo.isReady && ResourceStrings.StringTable.GetString(1168).Equals(o[ResourceStrings.StringTable.GetString(1468)]);
 			if (flag)
 			{
 				c.ToolTipText = "";
 				string text = o[ResourceStrings.StringTable.GetString(1778)];
 				c.ToolTipText += (string.IsNullOrWhiteSpace(text) ? "" : (text + ResourceStrings.StringTable.GetString(610)));
-				string contentValue = this.kk7Gomoig3.GetContentValue(o[ResourceStrings.StringTable.GetString(1444)], o[ResourceStrings.StringTable.GetString(1480)]);
+				string contentValue = this.debugInfo.GetContentValue(o[ResourceStrings.StringTable.GetString(1444)], o[ResourceStrings.StringTable.GetString(1480)]);
 				// A second operand value is read only for categories in CategoriesWithDevices.
 				// Every other category leaves contentValue2 empty, so nothing is added for it.
-				string contentValue2 = (Array.IndexOf(ItemCatalog.LadderTables.CategoriesWithDevices, ItemCatalog.LadderTables.Section(o[ResourceStrings.StringTable.GetString(1444)])[0]) != -1) ? this.kk7Gomoig3.GetContentValue(o[ResourceStrings.StringTable.GetString(1444)], o[ResourceStrings.StringTable.GetString(1500)]) : "";
-				c.ToolTipText += (string.IsNullOrWhiteSpace(contentValue) ? "" : (this.kk7Gomoig3.GetContentTitle(o[ResourceStrings.StringTable.GetString(1444)], o[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + contentValue));
+				string contentValue2 = (Array.IndexOf(ItemCatalog.LadderTables.CategoriesWithDevices, ItemCatalog.LadderTables.Section(o[ResourceStrings.StringTable.GetString(1444)])[0]) != -1) ? this.debugInfo.GetContentValue(o[ResourceStrings.StringTable.GetString(1444)], o[ResourceStrings.StringTable.GetString(1500)]) : "";
+				c.ToolTipText += (string.IsNullOrWhiteSpace(contentValue) ? "" : (this.debugInfo.GetContentTitle(o[ResourceStrings.StringTable.GetString(1444)], o[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + contentValue));
 				// The separator follows the first value only when that value is non-empty, so a
 				// tooltip never starts or ends with a stray separator after it.
 				c.ToolTipText += (string.IsNullOrWhiteSpace(contentValue) ? "" : ResourceStrings.StringTable.GetString(610));
-				c.ToolTipText += (string.IsNullOrWhiteSpace(contentValue2) ? "" : (this.kk7Gomoig3.GetContentTitle(o[ResourceStrings.StringTable.GetString(1444)], o[ResourceStrings.StringTable.GetString(1500)]) + ResourceStrings.StringTable.GetString(4656) + contentValue2));
+				c.ToolTipText += (string.IsNullOrWhiteSpace(contentValue2) ? "" : (this.debugInfo.GetContentTitle(o[ResourceStrings.StringTable.GetString(1444)], o[ResourceStrings.StringTable.GetString(1500)]) + ResourceStrings.StringTable.GetString(4656) + contentValue2));
 			}
 		}
 
@@ -121,7 +121,7 @@ namespace jalrovio
 				bool flag2 = false;
 				string b = formAddWatch.title;
 				int num = formAddWatch.type;
-				foreach (object obj in this.YGQGIjAy19.Rows)
+				foreach (object obj in this.WatchTable.Rows)
 				{
 					DataRow dataRow = (DataRow)obj;
 					bool flag3 = b.Equals(dataRow[0].ToString()) && num.ToString().Equals(dataRow[1].ToString());
@@ -134,9 +134,9 @@ namespace jalrovio
 				bool flag4 = !flag2;
 				if (flag4)
 				{
-					this.AddWatch(formAddWatch.title, formAddWatch.type);
+					this.AddWatchRow(formAddWatch.title, formAddWatch.type);
 					this.FillSummaryGrid();
-					this.BwYxf2Hsgy.Invalidate();
+					this.LadderGrid.Invalidate();
 				}
 			}
 		}
@@ -148,13 +148,13 @@ namespace jalrovio
 			{
 				// Only the row of the first selected cell is deleted, found by its grid row index
 				// in the table.
-				DataGridViewCell dataGridViewCell = (this.BwYxf2Hsgy.SelectedCells.Count > 0) ? this.BwYxf2Hsgy.SelectedCells[0] : null;
+				DataGridViewCell dataGridViewCell = (this.LadderGrid.SelectedCells.Count > 0) ? this.LadderGrid.SelectedCells[0] : null;
 				bool flag2 = dataGridViewCell != null;
 				if (flag2)
 				{
-					this.YGQGIjAy19.Rows[dataGridViewCell.RowIndex].Delete();
+					this.WatchTable.Rows[dataGridViewCell.RowIndex].Delete();
 					this.FillSummaryGrid();
-					this.BwYxf2Hsgy.Invalidate();
+					this.LadderGrid.Invalidate();
 				}
 			}
 		}
@@ -162,19 +162,19 @@ namespace jalrovio
 		/// <summary>
 		/// Writes the display value into the cell during painting. Column 0 shows only the first
 		/// Section element for choice-type watches. Column 1 maps the stored type through
-		/// KindLabels, and column 2 shows a live value only while kk7Gomoig3 is ready.
+		/// KindLabels, and column 2 shows a live value only while debugInfo is ready.
 		/// </summary>
 		private void WatchGrid_CellPainting(object c, DataGridViewCellPaintingEventArgs o)
 		{
 			bool flag = o.RowIndex >= 0 && o.ColumnIndex >= 0;
 			if (flag)
 			{
-				DataGridViewTextBoxCell dataGridViewTextBoxCell = (DataGridViewTextBoxCell)this.BwYxf2Hsgy.Rows[o.RowIndex].Cells[o.ColumnIndex];
-				string text = this.YGQGIjAy19.Rows[o.RowIndex][o.ColumnIndex].ToString();
+				DataGridViewTextBoxCell dataGridViewTextBoxCell = (DataGridViewTextBoxCell)this.LadderGrid.Rows[o.RowIndex].Cells[o.ColumnIndex];
+				string text = this.WatchTable.Rows[o.RowIndex][o.ColumnIndex].ToString();
 				bool flag2 = o.ColumnIndex == 0;
 				if (flag2)
 				{
-					bool flag3 = Convert.ToInt32(this.YGQGIjAy19.Rows[o.RowIndex][1]) == ItemCatalog.LadderTables.KindChoice;
+					bool flag3 = Convert.ToInt32(this.WatchTable.Rows[o.RowIndex][1]) == ItemCatalog.LadderTables.KindChoice;
 					if (flag3)
 					{
 						dataGridViewTextBoxCell.Value = ItemCatalog.LadderTables.Section(text)[0];
@@ -193,22 +193,22 @@ namespace jalrovio
 					}
 					else
 					{
-						bool flag5 = o.ColumnIndex == 2 && this.kk7Gomoig3 != null && this.kk7Gomoig3.isReady;
+						bool flag5 = o.ColumnIndex == 2 && this.debugInfo != null && this.debugInfo.isReady;
 						if (flag5)
 						{
-							string key = this.YGQGIjAy19.Rows[o.RowIndex][0].ToString();
-							int num = Convert.ToInt32(this.YGQGIjAy19.Rows[o.RowIndex][1]);
+							string key = this.WatchTable.Rows[o.RowIndex][0].ToString();
+							int num = Convert.ToInt32(this.WatchTable.Rows[o.RowIndex][1]);
 							bool flag6 = num == ItemCatalog.LadderTables.KindBit;
 							if (flag6)
 							{
-								text = (this.kk7Gomoig3.GetBit(key) ? ResourceStrings.StringTable.GetString(3512) : ResourceStrings.StringTable.GetString(4788));
+								text = (this.debugInfo.GetBit(key) ? ResourceStrings.StringTable.GetString(3512) : ResourceStrings.StringTable.GetString(4788));
 							}
 							else
 							{
 								bool flag7 = num == ItemCatalog.LadderTables.KindChoice;
 								if (flag7)
 								{
-									ushort bits = this.kk7Gomoig3.GetBits(key);
+									ushort bits = this.debugInfo.GetBits(key);
 									// A bits value of exactly 255 is shown as fixed text instead
 									// of the number.
 									text = ((bits == 255) ? ResourceStrings.StringTable.GetString(4798) : bits.ToString());
@@ -218,7 +218,7 @@ namespace jalrovio
 									bool flag8 = num == ItemCatalog.LadderTables.KindText;
 									if (flag8)
 									{
-										text = this.kk7Gomoig3.GetContentValue(key, "");
+										text = this.debugInfo.GetContentValue(key, "");
 									}
 									else
 									{
@@ -227,7 +227,7 @@ namespace jalrovio
 										{
 											// Reversed-text watches pass the key as the second
 											// argument, with "" as the first.
-											text = this.kk7Gomoig3.GetContentValue("", key);
+											text = this.debugInfo.GetContentValue("", key);
 										}
 										else
 										{
@@ -251,11 +251,11 @@ namespace jalrovio
 				bool flag2 = o.ColumnIndex == 0 || o.ColumnIndex == 1;
 				if (flag2)
 				{
-					DataRow dataRow = this.YGQGIjAy19.Rows[o.RowIndex];
+					DataRow dataRow = this.WatchTable.Rows[o.RowIndex];
 					this.OnAddAndModifyWatch(dataRow);
 					// Debug info is reloaded only in the two states in which column 2 edits are
 					// allowed.
-					bool flag3 = this.qwPGYwbbBA == FormLad.icTGiVe8f8 || this.qwPGYwbbBA == FormLad.q5TGtmjYy1;
+					bool flag3 = this.CurrentMode == FormLad.BranchIndex || this.CurrentMode == FormLad.LockedMode;
 					if (flag3)
 					{
 						this.LoadDebugInfo();
@@ -266,10 +266,10 @@ namespace jalrovio
 					bool flag4 = o.ColumnIndex == 2;
 					if (flag4)
 					{
-						bool flag5 = this.qwPGYwbbBA == FormLad.icTGiVe8f8 || this.qwPGYwbbBA == FormLad.q5TGtmjYy1;
+						bool flag5 = this.CurrentMode == FormLad.BranchIndex || this.CurrentMode == FormLad.LockedMode;
 						if (flag5)
 						{
-							DataRow dataRow2 = this.YGQGIjAy19.Rows[o.RowIndex];
+							DataRow dataRow2 = this.WatchTable.Rows[o.RowIndex];
 							this.OnModifyWatchValue(dataRow2);
 						}
 					}
@@ -293,7 +293,7 @@ namespace jalrovio
 				bool flag2 = false;
 				text = formAddWatch.title;
 				num = formAddWatch.type;
-				foreach (object obj in this.YGQGIjAy19.Rows)
+				foreach (object obj in this.WatchTable.Rows)
 				{
 					DataRow dataRow = (DataRow)obj;
 					bool flag3 = text.Equals(dataRow[0].ToString()) && num.ToString().Equals(dataRow[1].ToString());
@@ -310,7 +310,7 @@ namespace jalrovio
 					r[1] = num;
 					r[2] = "";
 					this.FillSummaryGrid();
-					this.BwYxf2Hsgy.Invalidate();
+					this.LadderGrid.Invalidate();
 				}
 			}
 		}
@@ -319,11 +319,11 @@ namespace jalrovio
 		{
 			string title = r[0].ToString();
 			int num = Convert.ToInt32(r[1]);
-			bool flag = this.kk7Gomoig3 != null && this.kk7Gomoig3.isReady;
+			bool flag = this.debugInfo != null && this.debugInfo.isReady;
 			if (flag)
 			{
 				// Modal, so LoadDebugInfo runs only after the dialog has closed.
-				new FormWatchDebug(title, num, this.kk7Gomoig3).ShowDialog();
+				new FormWatchDebug(title, num, this.debugInfo).ShowDialog();
 				this.LoadDebugInfo();
 			}
 		}
@@ -360,7 +360,7 @@ namespace jalrovio
 			}
 			else
 			{
-				bool flag2 = !this.ConnectServer();
+				bool flag2 = !this.EnterStepMode();
 				if (flag2)
 				{
 					this.LogMessage(ResourceStrings.StringTable.GetString(3860), ProjectModel.AppSettings.ErrorColor, true);
@@ -399,7 +399,7 @@ namespace jalrovio
 				bool flag2 = this.StopPlc();
 				if (flag2)
 				{
-					this.ConnectServer();
+					this.EnterStepMode();
 				}
 				else
 				{
@@ -412,13 +412,13 @@ namespace jalrovio
 		{
 			// Any open breakpoint window is closed before a new one is made, so only one window is
 			// shown. The new window works on the same breakpoint dictionary.
-			bool flag = this.WClGWLvu6c != null;
+			bool flag = this.breakForm != null;
 			if (flag)
 			{
-				this.WClGWLvu6c.Close();
+				this.breakForm.Close();
 			}
-			this.WClGWLvu6c = new FormBreak(this, this.d4fGUvyssa);
-			this.WClGWLvu6c.Show(this);
+			this.breakForm = new FormBreak(this, this.Breakpoints);
+			this.breakForm.Show(this);
 		}
 
 		private void ClearBreakpointsMenu_Click(object c, EventArgs o)
@@ -426,32 +426,32 @@ namespace jalrovio
 			bool flag = MessageBox.Show(ResourceStrings.StringTable.GetString(4446), ResourceStrings.StringTable.GetString(948), MessageBoxButtons.YesNo) == DialogResult.Yes;
 			if (flag)
 			{
-				this.d4fGUvyssa.Clear();
+				this.Breakpoints.Clear();
 				this.RefreshHeader();
 			}
 		}
 
 		private void BreakpointsMenu_Click(object c, EventArgs o)
 		{
-			bool flag = this.WClGWLvu6c != null;
+			bool flag = this.breakForm != null;
 			if (flag)
 			{
-				this.WClGWLvu6c.Close();
+				this.breakForm.Close();
 			}
-			this.WClGWLvu6c = new FormBreak(this, this.d4fGUvyssa);
-			this.WClGWLvu6c.Show(this);
+			this.breakForm = new FormBreak(this, this.Breakpoints);
+			this.breakForm.Show(this);
 		}
 
 		private void UsedMenu_Click(object c, EventArgs o)
 		{
 			// Same single-window rule for the usage window.
-			bool flag = this.b4RG55suWw != null;
+			bool flag = this.tableViewer != null;
 			if (flag)
 			{
-				this.b4RG55suWw.Close();
+				this.tableViewer.Close();
 			}
-			this.b4RG55suWw = new FormUsed(this.xfTGydg4Ck, this.UwRGl9Qflm);
-			this.b4RG55suWw.Show(this);
+			this.tableViewer = new FormUsed(this.ladderTable, this.RowValues);
+			this.tableViewer.Show(this);
 		}
 
 		private void ClearWatchMenu_Click(object c, EventArgs o)
@@ -459,17 +459,17 @@ namespace jalrovio
 			bool flag = MessageBox.Show(ResourceStrings.StringTable.GetString(4806), ResourceStrings.StringTable.GetString(948), MessageBoxButtons.YesNo) == DialogResult.Yes;
 			if (flag)
 			{
-				this.YGQGIjAy19.Rows.Clear();
+				this.WatchTable.Rows.Clear();
 				this.FillSummaryGrid();
-				this.BwYxf2Hsgy.Invalidate();
+				this.LadderGrid.Invalidate();
 			}
 		}
 
 		private void NewMenu_Click(object c, EventArgs o)
 		{
-			// New, Open and Save run only in state MKLG1WtU8B. In any other state they log an
+			// New, Open and Save run only in state requiredMode. In any other state they log an
 			// error and do nothing.
-			bool flag = this.qwPGYwbbBA != FormLad.MKLG1WtU8B;
+			bool flag = this.CurrentMode != FormLad.requiredMode;
 			if (flag)
 			{
 				this.LogMessage(ResourceStrings.StringTable.GetString(3432), ProjectModel.AppSettings.ErrorColor, true);
@@ -482,7 +482,7 @@ namespace jalrovio
 
 		private void OpenMenu_Click(object c, EventArgs o)
 		{
-			bool flag = this.qwPGYwbbBA != FormLad.MKLG1WtU8B;
+			bool flag = this.CurrentMode != FormLad.requiredMode;
 			if (flag)
 			{
 				this.LogMessage(ResourceStrings.StringTable.GetString(3432), ProjectModel.AppSettings.ErrorColor, true);
@@ -495,7 +495,7 @@ namespace jalrovio
 
 		private void SaveMenu_Click(object c, EventArgs o)
 		{
-			bool flag = this.qwPGYwbbBA != FormLad.MKLG1WtU8B;
+			bool flag = this.CurrentMode != FormLad.requiredMode;
 			if (flag)
 			{
 				this.LogMessage(ResourceStrings.StringTable.GetString(3432), ProjectModel.AppSettings.ErrorColor, true);
@@ -537,7 +537,7 @@ namespace jalrovio
 			{
 				// The step-back position is the count from CountTrueUpTo, the same key used for
 				// breakpoints.
-				bool flag2 = !this.StepBack(this.CountTrueUpTo(this.xbCGAcbSYP));
+				bool flag2 = !this.StepBack(this.CountTrueUpTo(this.SelectedAddress));
 				if (flag2)
 				{
 					this.LogMessage(ResourceStrings.StringTable.GetString(3860), ProjectModel.AppSettings.ErrorColor, true);
@@ -547,33 +547,33 @@ namespace jalrovio
 
 		private void BreakAction1Menu_Click(object c, EventArgs o)
 		{
-			this.breakActionAdd(this.xbCGAcbSYP, ItemCatalog.LadderTables.BreakActionFirst);
+			this.breakActionAdd(this.SelectedAddress, ItemCatalog.LadderTables.BreakActionFirst);
 		}
 
 		private void BreakAction2Menu_Click(object c, EventArgs o)
 		{
-			this.breakActionAdd(this.xbCGAcbSYP, ItemCatalog.LadderTables.BreakActionSecond);
+			this.breakActionAdd(this.SelectedAddress, ItemCatalog.LadderTables.BreakActionSecond);
 		}
 
 		private void BreakAction3Menu_Click(object c, EventArgs o)
 		{
-			this.breakActionAdd(this.xbCGAcbSYP, ItemCatalog.LadderTables.BreakActionThird);
+			this.breakActionAdd(this.SelectedAddress, ItemCatalog.LadderTables.BreakActionThird);
 		}
 
 		private void BreakAction4Menu_Click(object c, EventArgs o)
 		{
-			this.breakActionAdd(this.xbCGAcbSYP, ItemCatalog.LadderTables.BreakActionFourth);
+			this.breakActionAdd(this.SelectedAddress, ItemCatalog.LadderTables.BreakActionFourth);
 		}
 
 		private void RemoveBreakpointMenu_Click(object c, EventArgs o)
 		{
 			// Removal uses the same CountTrueUpTo key as breakActionAdd, so a count of zero or
 			// below never matches a breakpoint.
-			int breakAddr = this.CountTrueUpTo(this.xbCGAcbSYP);
-			bool flag = breakAddr > 0 && this.d4fGUvyssa.ContainsKey(breakAddr);
+			int breakAddr = this.CountTrueUpTo(this.SelectedAddress);
+			bool flag = breakAddr > 0 && this.Breakpoints.ContainsKey(breakAddr);
 			if (flag)
 			{
-				this.d4fGUvyssa.Remove(breakAddr);
+				this.Breakpoints.Remove(breakAddr);
 				this.RefreshHeader();
 			}
 		}
@@ -590,17 +590,17 @@ namespace jalrovio
 			bool flag = breakAddr > 0;
 			if (flag)
 			{
-				bool flag2 = this.d4fGUvyssa.ContainsKey(breakAddr);
+				bool flag2 = this.Breakpoints.ContainsKey(breakAddr);
 				if (flag2)
 				{
 					bool flag3 = action == -1;
 					if (flag3)
 					{
-						this.d4fGUvyssa.Remove(breakAddr);
+						this.Breakpoints.Remove(breakAddr);
 					}
 					else
 					{
-						this.d4fGUvyssa[breakAddr] = action;
+						this.Breakpoints[breakAddr] = action;
 						this.RefreshHeader();
 					}
 				}
@@ -608,10 +608,10 @@ namespace jalrovio
 				{
 					// Five breakpoints at most. Changing the action of one already stored is
 					// allowed at the limit, because that branch never reaches this count check.
-					bool flag4 = this.d4fGUvyssa.Count < 5;
+					bool flag4 = this.Breakpoints.Count < 5;
 					if (flag4)
 					{
-						this.d4fGUvyssa[breakAddr] = action;
+						this.Breakpoints[breakAddr] = action;
 						this.RefreshHeader();
 					}
 					else

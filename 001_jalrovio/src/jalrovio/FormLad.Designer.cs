@@ -536,7 +536,7 @@ namespace jalrovio
             this.ContextStepItem.Name = "insertRowMi";
             this.ContextStepItem.Size = new System.Drawing.Size(193, 22);
             this.ContextStepItem.Text = "Insert Row";
-            this.ContextStepItem.Click += new System.EventHandler(this.OnInsertRowMenuClicked);
+            this.ContextStepItem.Click += new System.EventHandler(this.OnOpenCellEditorMenuClicked);
             // 
             // InsertTimerItem
             // 
@@ -759,7 +759,7 @@ namespace jalrovio
             this.ExportMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F5;
             this.ExportMenuItem.Size = new System.Drawing.Size(180, 22);
             this.ExportMenuItem.Text = "Write Program [F5]";
-            this.ExportMenuItem.Click += new System.EventHandler(this.OnCheckBlockClick);
+            this.ExportMenuItem.Click += new System.EventHandler(this.MonitorButton_Click);
             // 
             // ImportMenuItem
             // 
@@ -768,7 +768,7 @@ namespace jalrovio
             this.ImportMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F9;
             this.ImportMenuItem.Size = new System.Drawing.Size(180, 22);
             this.ImportMenuItem.Text = "Read Program [F9]";
-            this.ImportMenuItem.Click += new System.EventHandler(this.OnCheckRungClick);
+            this.ImportMenuItem.Click += new System.EventHandler(this.ConnectButton_Click);
             // 
             // PrintPreviewItem
             // 
@@ -777,7 +777,7 @@ namespace jalrovio
             this.PrintPreviewItem.ShortcutKeys = System.Windows.Forms.Keys.F10;
             this.PrintPreviewItem.Size = new System.Drawing.Size(180, 22);
             this.PrintPreviewItem.Text = "RUN";
-            this.PrintPreviewItem.Click += new System.EventHandler(this.OnCheckNetworkClick);
+            this.PrintPreviewItem.Click += new System.EventHandler(this.StepButton_Click);
             // 
             // PageSetupItem
             // 
@@ -786,7 +786,7 @@ namespace jalrovio
             this.PageSetupItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F5)));
             this.PageSetupItem.Size = new System.Drawing.Size(180, 22);
             this.PageSetupItem.Text = "Monitor Mode [F5]";
-            this.PageSetupItem.Click += new System.EventHandler(this.OnCheckOnlineClick);
+            this.PageSetupItem.Click += new System.EventHandler(this.StopButton_Click);
             // 
             // InsertMenuSeparatorA
             // 
@@ -799,7 +799,7 @@ namespace jalrovio
             this.OpenMenuItem.Name = "ioMonitorMi";
             this.OpenMenuItem.Size = new System.Drawing.Size(180, 22);
             this.OpenMenuItem.Text = "I/O Monitor...";
-            this.OpenMenuItem.Click += new System.EventHandler(this.OnBreakpointsMenuClick);
+            this.OpenMenuItem.Click += new System.EventHandler(this.BreakpointsMenu_Click);
             // 
             // SaveMenuItem
             // 
@@ -807,7 +807,7 @@ namespace jalrovio
             this.SaveMenuItem.Name = "editMonitorMi";
             this.SaveMenuItem.Size = new System.Drawing.Size(180, 22);
             this.SaveMenuItem.Text = "Test/Edit Monitor...";
-            this.SaveMenuItem.Click += new System.EventHandler(this.OnClearBreakpointsClick);
+            this.SaveMenuItem.Click += new System.EventHandler(this.ClearBreakpointsMenu_Click);
             // 
             // ExtraMenuSeparator
             // 
@@ -826,7 +826,7 @@ namespace jalrovio
             this.RecentFilesItem.Name = "toolsMi";
             this.RecentFilesItem.Size = new System.Drawing.Size(180, 22);
             this.RecentFilesItem.Text = "Other Tools...";
-            this.RecentFilesItem.Click += new System.EventHandler(this.OnToolsClicked);
+            this.RecentFilesItem.Click += new System.EventHandler(this.ToolMenu_Click);
             // 
             // OptionsItem
             // 
@@ -845,7 +845,7 @@ namespace jalrovio
             this.LanguageItem.ShortcutKeys = System.Windows.Forms.Keys.F1;
             this.LanguageItem.Size = new System.Drawing.Size(145, 22);
             this.LanguageItem.Text = "Help [F1]";
-            this.LanguageItem.Click += new System.EventHandler(this.OnHelpMenuClicked);
+            this.LanguageItem.Click += new System.EventHandler(this.OnOpenResourceFileClicked);
             // 
             // StatusSeparator
             // 
@@ -857,7 +857,7 @@ namespace jalrovio
             this.LogMenuItem.Name = "logMi";
             this.LogMenuItem.Size = new System.Drawing.Size(145, 22);
             this.LogMenuItem.Text = "Log...";
-            this.LogMenuItem.Click += new System.EventHandler(this.OnSetDebugModeClick);
+            this.LogMenuItem.Click += new System.EventHandler(this.UsedMenu_Click);
             // 
             // HelpMenu
             // 
@@ -979,7 +979,7 @@ namespace jalrovio
             this.ContextStopItem.Name = "cds_insertRowMi";
             this.ContextStopItem.Size = new System.Drawing.Size(193, 22);
             this.ContextStopItem.Text = "Insert Row";
-            this.ContextStopItem.Click += new System.EventHandler(this.OnInsertRowClicked);
+            this.ContextStopItem.Click += new System.EventHandler(this.OnOpenCellEditorClicked);
             // 
             // ContextBreakpointItem
             // 
@@ -987,7 +987,7 @@ namespace jalrovio
             this.ContextBreakpointItem.ShortcutKeys = System.Windows.Forms.Keys.Delete;
             this.ContextBreakpointItem.Size = new System.Drawing.Size(193, 22);
             this.ContextBreakpointItem.Text = "Delete Selected Row";
-            this.ContextBreakpointItem.Click += new System.EventHandler(this.OnDeleteRowClicked);
+            this.ContextBreakpointItem.Click += new System.EventHandler(this.OnUndoClicked);
             // 
             // ContextMenuSeparatorC
             // 
@@ -1071,7 +1071,7 @@ namespace jalrovio
             this.SaveButton.Size = new System.Drawing.Size(30, 30);
             this.SaveButton.TabIndex = 2;
             this.SaveButton.UseVisualStyleBackColor = true;
-            this.SaveButton.Click += new System.EventHandler(this.OnSaveButtonClicked);
+            this.SaveButton.Click += new System.EventHandler(this.OnLastColumnEditClicked);
             // 
             // DownloadButton
             // 
@@ -1186,8 +1186,8 @@ namespace jalrovio
             this.LadderGrid.RowTemplate.Height = 23;
             this.LadderGrid.Size = new System.Drawing.Size(454, 148);
             this.LadderGrid.TabIndex = 3;
-            this.LadderGrid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnCellClick);
-            this.LadderGrid.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.OnCellPainting2);
+            this.LadderGrid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.WatchGrid_CellDoubleClick);
+            this.LadderGrid.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.WatchGrid_CellPainting);
             // 
             // SetButton
             // 
@@ -1197,7 +1197,7 @@ namespace jalrovio
             this.SetButton.Size = new System.Drawing.Size(30, 30);
             this.SetButton.TabIndex = 2;
             this.SetButton.UseVisualStyleBackColor = true;
-            this.SetButton.Click += new System.EventHandler(this.OnClearWatchesClick);
+            this.SetButton.Click += new System.EventHandler(this.ClearWatchMenu_Click);
             // 
             // ForceButton
             // 
@@ -1207,7 +1207,7 @@ namespace jalrovio
             this.ForceButton.Size = new System.Drawing.Size(30, 30);
             this.ForceButton.TabIndex = 1;
             this.ForceButton.UseVisualStyleBackColor = true;
-            this.ForceButton.Click += new System.EventHandler(this.OnDeleteWatchClick);
+            this.ForceButton.Click += new System.EventHandler(this.DeleteWatchMenu_Click);
             // 
             // AddWatchButton
             // 
@@ -1217,7 +1217,7 @@ namespace jalrovio
             this.AddWatchButton.Size = new System.Drawing.Size(30, 30);
             this.AddWatchButton.TabIndex = 0;
             this.AddWatchButton.UseVisualStyleBackColor = true;
-            this.AddWatchButton.Click += new System.EventHandler(this.OnAddWatchClick);
+            this.AddWatchButton.Click += new System.EventHandler(this.AddWatchMenu_Click);
             // 
             // portComboBox
             // 
@@ -1288,7 +1288,7 @@ namespace jalrovio
             this.DebugPanel.Name = "toolPanel";
             this.DebugPanel.Size = new System.Drawing.Size(1264, 44);
             this.DebugPanel.TabIndex = 0;
-            this.DebugPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.OnFormPaint);
+            this.DebugPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.ViewPanel_Paint);
             // 
             // ScrollPanel
             // 
@@ -1430,7 +1430,7 @@ namespace jalrovio
             this.PrepareButton.Size = new System.Drawing.Size(30, 30);
             this.PrepareButton.TabIndex = 45;
             this.PrepareButton.UseVisualStyleBackColor = true;
-            this.PrepareButton.Click += new System.EventHandler(this.OnPrepareRunClick);
+            this.PrepareButton.Click += new System.EventHandler(this.OpenMenu_Click);
             // 
             // AboutButton
             // 
@@ -1440,7 +1440,7 @@ namespace jalrovio
             this.AboutButton.Size = new System.Drawing.Size(30, 30);
             this.AboutButton.TabIndex = 43;
             this.AboutButton.UseVisualStyleBackColor = true;
-            this.AboutButton.Click += new System.EventHandler(this.OnStartDownloadClick);
+            this.AboutButton.Click += new System.EventHandler(this.NewMenu_Click);
             // 
             // SettingsButton
             // 
@@ -1450,7 +1450,7 @@ namespace jalrovio
             this.SettingsButton.Size = new System.Drawing.Size(30, 30);
             this.SettingsButton.TabIndex = 44;
             this.SettingsButton.UseVisualStyleBackColor = true;
-            this.SettingsButton.Click += new System.EventHandler(this.OnOpenProgramClick);
+            this.SettingsButton.Click += new System.EventHandler(this.SaveMenu_Click);
             // 
             // SearchButton
             // 
@@ -1480,7 +1480,7 @@ namespace jalrovio
             this.ExportButton.Size = new System.Drawing.Size(30, 30);
             this.ExportButton.TabIndex = 42;
             this.ExportButton.UseVisualStyleBackColor = true;
-            this.ExportButton.Click += new System.EventHandler(this.OnSaveProgramClick);
+            this.ExportButton.Click += new System.EventHandler(this.ParameterMenu_Click);
             // 
             // MoveUpButton
             // 
@@ -1500,7 +1500,7 @@ namespace jalrovio
             this.ForceAllButton.Size = new System.Drawing.Size(30, 30);
             this.ForceAllButton.TabIndex = 41;
             this.ForceAllButton.UseVisualStyleBackColor = true;
-            this.ForceAllButton.Click += new System.EventHandler(this.OnStopClick2);
+            this.ForceAllButton.Click += new System.EventHandler(this.PasteRowMenu_Click);
             // 
             // MoveDownButton
             // 
@@ -1520,7 +1520,7 @@ namespace jalrovio
             this.ReleaseAllButton.Size = new System.Drawing.Size(30, 30);
             this.ReleaseAllButton.TabIndex = 40;
             this.ReleaseAllButton.UseVisualStyleBackColor = true;
-            this.ReleaseAllButton.Click += new System.EventHandler(this.OnRefreshClick);
+            this.ReleaseAllButton.Click += new System.EventHandler(this.CopyRowMenu_Click);
             // 
             // CopyRungButton
             // 
@@ -1610,7 +1610,7 @@ namespace jalrovio
             this.OpenButton.Size = new System.Drawing.Size(30, 30);
             this.OpenButton.TabIndex = 34;
             this.OpenButton.UseVisualStyleBackColor = true;
-            this.OpenButton.Click += new System.EventHandler(this.OnOpenButtonClick);
+            this.OpenButton.Click += new System.EventHandler(this.BreakpointsButton_Click);
             // 
             // CloseDebugButton
             // 
@@ -1642,7 +1642,7 @@ namespace jalrovio
             this.RowActionItem.Name = "if_nextMi";
             this.RowActionItem.Size = new System.Drawing.Size(220, 22);
             this.RowActionItem.Text = "Next Infomation";
-            this.RowActionItem.Click += new System.EventHandler(this.OnRowActionClick);
+            this.RowActionItem.Click += new System.EventHandler(this.StepBackMenu_Click);
             // 
             // TreeMenuSeparatorA
             // 
@@ -1655,7 +1655,7 @@ namespace jalrovio
             this.TreeCollapseItem.Name = "if_makeMi";
             this.TreeCollapseItem.Size = new System.Drawing.Size(220, 22);
             this.TreeCollapseItem.Text = "Ladder program create";
-            this.TreeCollapseItem.Click += new System.EventHandler(this.OnSetBreakAlwaysClick);
+            this.TreeCollapseItem.Click += new System.EventHandler(this.BreakAction1Menu_Click);
             // 
             // TreeRenameItem
             // 
@@ -1663,7 +1663,7 @@ namespace jalrovio
             this.TreeRenameItem.Name = "ssbSetMi";
             this.TreeRenameItem.Size = new System.Drawing.Size(220, 22);
             this.TreeRenameItem.Text = "SSB_Flash write ";
-            this.TreeRenameItem.Click += new System.EventHandler(this.OnSetBreakOnRiseClick);
+            this.TreeRenameItem.Click += new System.EventHandler(this.BreakAction2Menu_Click);
             // 
             // TreeDeleteItem
             // 
@@ -1671,7 +1671,7 @@ namespace jalrovio
             this.TreeDeleteItem.Name = "ssbInformationMi";
             this.TreeDeleteItem.Size = new System.Drawing.Size(220, 22);
             this.TreeDeleteItem.Text = "System memory setting";
-            this.TreeDeleteItem.Click += new System.EventHandler(this.OnSetBreakOnFallClick);
+            this.TreeDeleteItem.Click += new System.EventHandler(this.BreakAction3Menu_Click);
             // 
             // TreeAddItem
             // 
@@ -1679,7 +1679,7 @@ namespace jalrovio
             this.TreeAddItem.Name = "plcInformationMi";
             this.TreeAddItem.Size = new System.Drawing.Size(220, 22);
             this.TreeAddItem.Text = "PLC status and System memory";
-            this.TreeAddItem.Click += new System.EventHandler(this.OnSetBreakOnChangeClick);
+            this.TreeAddItem.Click += new System.EventHandler(this.BreakAction4Menu_Click);
             // 
             // TreeMenuSeparatorB
             // 
@@ -1692,7 +1692,7 @@ namespace jalrovio
             this.TreeSortItem.Name = "if_helpMi";
             this.TreeSortItem.Size = new System.Drawing.Size(220, 22);
             this.TreeSortItem.Text = "Mouse cursor HELP ...";
-            this.TreeSortItem.Click += new System.EventHandler(this.OnRemoveBreakpointClick);
+            this.TreeSortItem.Click += new System.EventHandler(this.RemoveBreakpointMenu_Click);
             // 
             // FormLad
             // 

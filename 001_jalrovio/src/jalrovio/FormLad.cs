@@ -159,7 +159,7 @@ namespace jalrovio
         }
 
         private IContainer components;
-        private Button ExtraButton;
+        private Button FillBlankButton;
         private Button SaveButton;
         private Button HelpButton;
         private Button PrintButton;
@@ -172,11 +172,11 @@ namespace jalrovio
         private Button UploadButton;
         private MenuStrip MainMenu;
         private ToolStripMenuItem FileMenu;
-        private ToolStripMenuItem NewFileItem;
+        private ToolStripMenuItem NewItem;
         private ToolStripMenuItem OpenFileItem;
         private ToolStripMenuItem SaveFileItem;
         private ToolStripMenuItem SaveAsItem;
-        private ToolStripMenuItem CloseFileItem;
+        private ToolStripMenuItem MainEditMenu;
         private ToolStripMenuItem ExitItem;
         private ToolStripMenuItem EditMenu;
         private ToolStripMenuItem UndoItem;
@@ -191,7 +191,7 @@ namespace jalrovio
         private ToolStripMenuItem InsertCoilItem;
         private ToolStripMenuItem InsertTimerItem;
         private ToolStripMenuItem InsertCounterItem;
-        private ToolStripMenuItem InsertFunctionItem;
+        private ToolStripMenuItem PasteSymbolsItem;
         private ToolStripMenuItem InsertBranchItem;
         private ToolStripMenuItem RunMenu;
         private ToolStripMenuItem StartRunItem;
@@ -218,7 +218,7 @@ namespace jalrovio
         private ToolStripMenuItem ShowGridItem;
         private ToolStripSeparator ViewMenuSeparator;
         private ToolStripMenuItem CommentItem;
-        private ToolStripMenuItem ViewToggleItem;
+        private ToolStripMenuItem RedoEditItem;
         private ToolStripSeparator ToolsMenuSeparator;
         private StatusStrip StatusStrip;
         private ToolStripStatusLabel StatusLabel;
@@ -253,14 +253,14 @@ namespace jalrovio
         private Panel OnlinePanel;
         private Button SetButton;
         private Button ForceButton;
-        private Button RefreshButton;
+        private Button AddWatchButton;
         private DataGridView LadderGrid;
-        private Panel GridPanel;
+        private Panel CodePanel;
 
         private Button SearchButton;
         private ComboBox portComboBox;
         private Button NewRungButton;
-        private Button DeleteRungButton;
+        private Button AddButton;
         private Button MoveUpButton;
         private Button MoveDownButton;
         private Button CopyRungButton;
@@ -278,7 +278,7 @@ namespace jalrovio
         private Button MonitorButton;
         private Button ResetButton2;
         private Button ClearButton;
-        private System.Windows.Forms.Label InfoLabel;
+        private System.Windows.Forms.Label CommentMarkLabel;
         private Button ForceOnlineButton;
 
         private Panel DebugPanel;
@@ -305,7 +305,7 @@ namespace jalrovio
 
         private Button AboutButton;
         private Button SettingsButton;
-        private Button InfoButton;
+        private Button PrepareButton;
         private ToolTip ToolTipHelper;
         private Label NameLabel;
         private Label TypeLabel;
@@ -326,7 +326,7 @@ namespace jalrovio
         private ToolStripMenuItem TreeSortItem;
         private ToolStripMenuItem TreeFilterItem;
         private ToolStripSeparator TreeMenuSeparatorC;
-        private ToolStripMenuItem TreeExpandItem;
+        private ToolStripMenuItem ClearHistoryItem;
         public ToolStripMenuItem history0Item;
         public ToolStripMenuItem history1Item;
         public ToolStripMenuItem history2Item;
@@ -339,7 +339,7 @@ namespace jalrovio
             // Tooltip texts come from the string table by index. A wrong index shows the wrong
             // text but does not throw here.
             ToolTipHelper.SetToolTip(this.AboutButton, StringResources.StringTable.GetString(2196));
-            ToolTipHelper.SetToolTip(this.InfoButton, StringResources.StringTable.GetString(2204));
+            ToolTipHelper.SetToolTip(this.PrepareButton, StringResources.StringTable.GetString(2204));
             ToolTipHelper.SetToolTip(this.SettingsButton, StringResources.StringTable.GetString(2216));
             ToolTipHelper.SetToolTip(this.SearchButton, StringResources.StringTable.GetString(2228));
             ToolTipHelper.SetToolTip(this.NewRungButton, StringResources.StringTable.GetString(2240));
@@ -357,7 +357,7 @@ namespace jalrovio
             ToolTipHelper.SetToolTip(this.ExportButton, StringResources.StringTable.GetString(2364));
             ToolTipHelper.SetToolTip(this.OpenButton, StringResources.StringTable.GetString(2376));
             ToolTipHelper.SetToolTip(this.MonitorButton, StringResources.StringTable.GetString(2388));
-            ToolTipHelper.SetToolTip(this.RefreshButton, StringResources.StringTable.GetString(2400));
+            ToolTipHelper.SetToolTip(this.AddWatchButton, StringResources.StringTable.GetString(2400));
             ToolTipHelper.SetToolTip(this.ForceButton, StringResources.StringTable.GetString(2414));
             ToolTipHelper.SetToolTip(this.SetButton, StringResources.StringTable.GetString(2428));
             ToolTipHelper.SetToolTip(this.ClearButton, StringResources.StringTable.GetString(2442));
@@ -371,7 +371,7 @@ namespace jalrovio
             ToolTipHelper.SetToolTip(this.ZoomOutButton, StringResources.StringTable.GetString(2536));
             ToolTipHelper.SetToolTip(this.PrintButton, StringResources.StringTable.GetString(2550));
             ToolTipHelper.SetToolTip(this.UploadButton, StringResources.StringTable.GetString(2566));
-            ToolTipHelper.SetToolTip(this.ExtraButton, StringResources.StringTable.GetString(2582));
+            ToolTipHelper.SetToolTip(this.FillBlankButton, StringResources.StringTable.GetString(2582));
             ToolTipHelper.SetToolTip(this.HelpButton, StringResources.StringTable.GetString(2596));
         }
 
