@@ -25,7 +25,7 @@ namespace jalrovio
                 // The last column of each row holds the block that decides whether the row is a
                 // step.
                 Dictionary<string, string> block = DeserializeBlock((byte[])ladderTable.Rows[row][ladderTable.Columns.Count - 1]);
-                bool isStep = Array.IndexOf(ProfileData.ProfileDefaults.StepTypes, block[StringResources.StringTable.GetString(1468)]) != -1;
+                bool isStep = Array.IndexOf(ItemCatalog.LadderTables.StepTypes, block[StringResources.StringTable.GetString(1468)]) != -1;
                 DataGridViewRowHeaderCell header = ladderGrid.Rows[row].HeaderCell;
                 // Every header gets the bold font, step or not, so the style stays the same after
                 // a row stops being a step.
@@ -64,25 +64,25 @@ namespace jalrovio
                 int mark;
                 if (Breakpoints.TryGetValue(step, out mark))
                 {
-                    if (mark == ProfileData.ProfileDefaults.MarkStop)
+                    if (mark == ItemCatalog.LadderTables.MarkStop)
                     {
                         foreColor = Color.Red;
                         suffix = StringResources.StringTable.GetString(3162);
                         toolTip = StringResources.StringTable.GetString(3172);
                     }
-                    else if (mark == ProfileData.ProfileDefaults.MarkPause)
+                    else if (mark == ItemCatalog.LadderTables.MarkPause)
                     {
                         foreColor = Color.Red;
                         suffix = StringResources.StringTable.GetString(3186);
                         toolTip = StringResources.StringTable.GetString(3196);
                     }
-                    else if (mark == ProfileData.ProfileDefaults.MarkWatch)
+                    else if (mark == ItemCatalog.LadderTables.MarkWatch)
                     {
                         foreColor = Color.Red;
                         suffix = StringResources.StringTable.GetString(3220);
                         toolTip = StringResources.StringTable.GetString(3230);
                     }
-                    else if (mark == ProfileData.ProfileDefaults.MarkDisabled)
+                    else if (mark == ItemCatalog.LadderTables.MarkDisabled)
                     {
                         // A disabled mark uses the same suffix as a stop but is grey instead of
                         // red, so only the colour and tooltip tell them apart.
@@ -115,7 +115,7 @@ namespace jalrovio
             for (int row = 0; row <= lastRow; row++)
             {
                 Dictionary<string, string> block = DeserializeBlock((byte[])ladderTable.Rows[row][ladderTable.Columns.Count - 1]);
-                isStep = Array.IndexOf(ProfileData.ProfileDefaults.StepTypes, block[StringResources.StringTable.GetString(1468)]) != -1;
+                isStep = Array.IndexOf(ItemCatalog.LadderTables.StepTypes, block[StringResources.StringTable.GetString(1468)]) != -1;
                 if (isStep)
                 {
                     count++;
@@ -134,7 +134,7 @@ namespace jalrovio
             for (int row = 0; row < ladderTable.Rows.Count; row++)
             {
                 Dictionary<string, string> block = DeserializeBlock((byte[])ladderTable.Rows[row][ladderTable.Columns.Count - 1]);
-                if (Array.IndexOf(ProfileData.ProfileDefaults.StepTypes, block[StringResources.StringTable.GetString(1468)]) != -1)
+                if (Array.IndexOf(ItemCatalog.LadderTables.StepTypes, block[StringResources.StringTable.GetString(1468)]) != -1)
                 {
                     count++;
                 }
@@ -152,7 +152,7 @@ namespace jalrovio
             for (int row = 0; row < ladderTable.Rows.Count; row++)
             {
                 Dictionary<string, string> block = DeserializeBlock((byte[])ladderTable.Rows[row][ladderTable.Columns.Count - 1]);
-                if (Array.IndexOf(ProfileData.ProfileDefaults.StepTypes, block[StringResources.StringTable.GetString(1468)]) != -1)
+                if (Array.IndexOf(ItemCatalog.LadderTables.StepTypes, block[StringResources.StringTable.GetString(1468)]) != -1)
                 {
                     count++;
                     if (step == count)
@@ -363,14 +363,14 @@ namespace jalrovio
         {
             string typeKey = StringResources.StringTable.GetString(1468);
             Dictionary<string, string> block = DeserializeBlock((byte[])ladderTable.Rows[row][column]);
-            if (Array.IndexOf(ProfileData.ProfileDefaults.StepTypes, block[typeKey]) != -1)
+            if (Array.IndexOf(ItemCatalog.LadderTables.StepTypes, block[typeKey]) != -1)
             {
                 for (int col = 0; col < ladderTable.Columns.Count; col++)
                 {
                     // An empty type string marks an unused cell.
                     if (string.IsNullOrEmpty(DeserializeBlock((byte[])ladderTable.Rows[row][col])[typeKey]))
                     {
-                        ladderTable.Rows[row][col] = SerializeBlock(ProfileData.ProfileDefaults.CreateBlock(StringResources.StringTable.GetString(3290)));
+                        ladderTable.Rows[row][col] = SerializeBlock(ItemCatalog.LadderTables.CreateBlock(StringResources.StringTable.GetString(3290)));
                         // The false flags repaint each filled cell alone. The caller is left to do
                         // any wider refresh.
                         UpdateCell(row, col, false, false, false);
@@ -378,13 +378,13 @@ namespace jalrovio
                 }
                 return;
             }
-            if (Array.IndexOf(ProfileData.ProfileDefaults.InlineTypes, block[typeKey]) != -1)
+            if (Array.IndexOf(ItemCatalog.LadderTables.BlockElements, block[typeKey]) != -1)
             {
                 for (int col = 0; col < column; col++)
                 {
                     if (string.IsNullOrEmpty(DeserializeBlock((byte[])ladderTable.Rows[row][col])[typeKey]))
                     {
-                        ladderTable.Rows[row][col] = SerializeBlock(ProfileData.ProfileDefaults.CreateBlock(StringResources.StringTable.GetString(3290)));
+                        ladderTable.Rows[row][col] = SerializeBlock(ItemCatalog.LadderTables.CreateBlock(StringResources.StringTable.GetString(3290)));
                         UpdateCell(row, col, false, false, false);
                     }
                 }
@@ -408,7 +408,7 @@ namespace jalrovio
             {
                 // The editor works directly on ladderTable and reports back through IEditListener.
                 // ShowDialog blocks until it closes.
-                new FormLadEdit(ladderTable, cell.RowIndex, cell.ColumnIndex, this, ProfileData.ProfileDefaults.CreateBlock(StringResources.StringTable.GetString(1520)), ContactNames, CoilNames).ShowDialog();
+                new FormLadEdit(ladderTable, cell.RowIndex, cell.ColumnIndex, this, ItemCatalog.LadderTables.CreateBlock(StringResources.StringTable.GetString(1520)), ContactNames, CoilNames).ShowDialog();
             }
         }
 
@@ -428,7 +428,7 @@ namespace jalrovio
             if (cell != null)
             {
                 // Always edits the row's last column, whatever column is selected.
-                new FormLadEdit(ladderTable, cell.RowIndex, ladderTable.Columns.Count - 1, this, ProfileData.ProfileDefaults.CreateBlock(StringResources.StringTable.GetString(1168)), ContactNames, CoilNames).ShowDialog();
+                new FormLadEdit(ladderTable, cell.RowIndex, ladderTable.Columns.Count - 1, this, ItemCatalog.LadderTables.CreateBlock(StringResources.StringTable.GetString(1168)), ContactNames, CoilNames).ShowDialog();
             }
         }
 
@@ -444,7 +444,7 @@ namespace jalrovio
             {
                 // The true flags go beyond a plain repaint, unlike the false flags used for batch
                 // fills.
-                ladderTable.Rows[cell.RowIndex][cell.ColumnIndex] = SerializeBlock(ProfileData.ProfileDefaults.CreateBlock(StringResources.StringTable.GetString(3290)));
+                ladderTable.Rows[cell.RowIndex][cell.ColumnIndex] = SerializeBlock(ItemCatalog.LadderTables.CreateBlock(StringResources.StringTable.GetString(3290)));
                 UpdateCell(cell.RowIndex, cell.ColumnIndex, true, true, false);
             }
         }
@@ -459,7 +459,7 @@ namespace jalrovio
             DataGridViewImageCell cell = ladderGrid.SelectedCells.Count > 0 ? (DataGridViewImageCell)ladderGrid.SelectedCells[0] : null;
             if (cell != null)
             {
-                ladderTable.Rows[cell.RowIndex][cell.ColumnIndex] = SerializeBlock(ProfileData.ProfileDefaults.CreateBlock(StringResources.StringTable.GetString(3302)));
+                ladderTable.Rows[cell.RowIndex][cell.ColumnIndex] = SerializeBlock(ItemCatalog.LadderTables.CreateBlock(StringResources.StringTable.GetString(3302)));
                 UpdateCell(cell.RowIndex, cell.ColumnIndex, true, true, false);
             }
         }
@@ -474,7 +474,7 @@ namespace jalrovio
             DataGridViewImageCell cell = ladderGrid.SelectedCells.Count > 0 ? (DataGridViewImageCell)ladderGrid.SelectedCells[0] : null;
             if (cell != null)
             {
-                ladderTable.Rows[cell.RowIndex][cell.ColumnIndex] = SerializeBlock(ProfileData.ProfileDefaults.CreateBlock(StringResources.StringTable.GetString(3324)));
+                ladderTable.Rows[cell.RowIndex][cell.ColumnIndex] = SerializeBlock(ItemCatalog.LadderTables.CreateBlock(StringResources.StringTable.GetString(3324)));
                 UpdateCell(cell.RowIndex, cell.ColumnIndex, true, true, false);
             }
         }
@@ -489,7 +489,7 @@ namespace jalrovio
             DataGridViewImageCell cell = ladderGrid.SelectedCells.Count > 0 ? (DataGridViewImageCell)ladderGrid.SelectedCells[0] : null;
             if (cell != null)
             {
-                ladderTable.Rows[cell.RowIndex][cell.ColumnIndex] = SerializeBlock(ProfileData.ProfileDefaults.CreateBlock(StringResources.StringTable.GetString(3332)));
+                ladderTable.Rows[cell.RowIndex][cell.ColumnIndex] = SerializeBlock(ItemCatalog.LadderTables.CreateBlock(StringResources.StringTable.GetString(3332)));
                 UpdateCell(cell.RowIndex, cell.ColumnIndex, true, true, false);
             }
         }
@@ -504,7 +504,7 @@ namespace jalrovio
             DataGridViewImageCell cell = ladderGrid.SelectedCells.Count > 0 ? (DataGridViewImageCell)ladderGrid.SelectedCells[0] : null;
             if (cell != null)
             {
-                ladderTable.Rows[cell.RowIndex][cell.ColumnIndex] = SerializeBlock(ProfileData.ProfileDefaults.CreateBlock(StringResources.StringTable.GetString(3348)));
+                ladderTable.Rows[cell.RowIndex][cell.ColumnIndex] = SerializeBlock(ItemCatalog.LadderTables.CreateBlock(StringResources.StringTable.GetString(3348)));
                 UpdateCell(cell.RowIndex, cell.ColumnIndex, true, true, false);
             }
         }
@@ -526,12 +526,12 @@ namespace jalrovio
             {
                 int row = cell.RowIndex;
                 int lastColumn = ladderTable.Columns.Count - 1;
-                ladderTable.Rows[row][lastColumn] = SerializeBlock(ProfileData.ProfileDefaults.CreateBlock(StringResources.StringTable.GetString(1236)));
+                ladderTable.Rows[row][lastColumn] = SerializeBlock(ItemCatalog.LadderTables.CreateBlock(StringResources.StringTable.GetString(1236)));
                 for (int col = 0; col < ladderTable.Columns.Count; col++)
                 {
                     if (col != lastColumn)
                     {
-                        ladderTable.Rows[row][col] = SerializeBlock(ProfileData.ProfileDefaults.CreateBlock(StringResources.StringTable.GetString(3290)));
+                        ladderTable.Rows[row][col] = SerializeBlock(ItemCatalog.LadderTables.CreateBlock(StringResources.StringTable.GetString(3290)));
                         UpdateCell(row, col, false, false, false);
                     }
                 }
@@ -554,12 +554,12 @@ namespace jalrovio
             {
                 int row = cell.RowIndex;
                 int lastColumn = ladderTable.Columns.Count - 1;
-                ladderTable.Rows[row][lastColumn] = SerializeBlock(ProfileData.ProfileDefaults.CreateBlock(StringResources.StringTable.GetString(3360)));
+                ladderTable.Rows[row][lastColumn] = SerializeBlock(ItemCatalog.LadderTables.CreateBlock(StringResources.StringTable.GetString(3360)));
                 for (int col = 0; col < ladderTable.Columns.Count; col++)
                 {
                     if (col != lastColumn)
                     {
-                        ladderTable.Rows[row][col] = SerializeBlock(ProfileData.ProfileDefaults.CreateBlock(StringResources.StringTable.GetString(3290)));
+                        ladderTable.Rows[row][col] = SerializeBlock(ItemCatalog.LadderTables.CreateBlock(StringResources.StringTable.GetString(3290)));
                         UpdateCell(row, col, false, false, false);
                     }
                 }
@@ -582,7 +582,7 @@ namespace jalrovio
             DataGridViewImageCell cell = ladderGrid.SelectedCells.Count > 0 ? (DataGridViewImageCell)ladderGrid.SelectedCells[0] : null;
             if (cell != null)
             {
-                new FormLadEdit(ladderTable, cell.RowIndex, cell.ColumnIndex, this, ProfileData.ProfileDefaults.CreateBlock(StringResources.StringTable.GetString(1528)), ContactNames, CoilNames).ShowDialog();
+                new FormLadEdit(ladderTable, cell.RowIndex, cell.ColumnIndex, this, ItemCatalog.LadderTables.CreateBlock(StringResources.StringTable.GetString(1528)), ContactNames, CoilNames).ShowDialog();
             }
         }
 

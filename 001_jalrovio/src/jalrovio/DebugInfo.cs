@@ -270,7 +270,7 @@ namespace jalrovio
         public string GetContentTitle(string key, string data)
         {
             string[] keys = ItemCatalog.LadderTables.SplitKey(key);
-            string[] datas = ItemCatalog.LadderTables.SplitData(data);
+            string[] datas = ItemCatalog.LadderTables.ParseOperand(data);
 
             int idx = -1;
 
@@ -298,7 +298,7 @@ namespace jalrovio
                 if (! string.IsNullOrEmpty(key) || ! string.IsNullOrEmpty(data))
                 {
                     string[] keys = ItemCatalog.LadderTables.SplitKey(key);
-                    string[] datas = ItemCatalog.LadderTables.SplitData(data);
+                    string[] datas = ItemCatalog.LadderTables.ParseOperand(data);
 
                     int idx = -1;
 
@@ -340,7 +340,7 @@ namespace jalrovio
                 if (! string.IsNullOrEmpty(key) || ! string.IsNullOrEmpty(data))
                 {
                     string[] keys = ItemCatalog.LadderTables.SplitKey(key);
-                    string[] datas = ItemCatalog.LadderTables.SplitData(data);
+                    string[] datas = ItemCatalog.LadderTables.ParseOperand(data);
 
                     int idx = -1;
 

@@ -53,7 +53,7 @@ namespace jalrovio
 				})[0] + this.comboBoxIndex.SelectedItem.ToString();
 				// Text devices are listed first and reversed text devices after them, so a device
 				// position past the text set count marks the reversed text kind.
-				if (this.comboBoxType.SelectedIndex == ItemCatalog.LadderTables.KindText && this.comboBoxDevice.SelectedIndex >= ItemCatalog.LadderTables.TextDeviceSets[ProjectModel.AppSettings.Offset].Length)
+				if (this.comboBoxType.SelectedIndex == ItemCatalog.LadderTables.KindText && this.comboBoxDevice.SelectedIndex >= ItemCatalog.LadderTables.TextDevices[ProjectModel.AppSettings.Model].Length)
 				{
 					this.type = ItemCatalog.LadderTables.KindReversedText;
 				}
@@ -73,7 +73,7 @@ namespace jalrovio
 			object[] range;
 			// Each kind reloads the device list for the current model and reselects the first
 			// device, since the old selection does not carry over.
-			if (this.comboBoxType.SelectedIndex == ItemCatalog.LadderTables.KindValue)
+			if (this.comboBoxType.SelectedIndex == ItemCatalog.LadderTables.KindCheck)
 			{
 				this.comboBoxDevice.Items.Clear();
 				ComboBox.ObjectCollection items = this.comboBoxDevice.Items;
@@ -123,7 +123,7 @@ namespace jalrovio
 			if (!string.IsNullOrEmpty(this.title))
 			{
 				string[] array = ItemCatalog.LadderTables.SplitTitle(this.title);
-				if (this.type == ItemCatalog.LadderTables.KindValue)
+				if (this.type == ItemCatalog.LadderTables.KindCheck)
 				{
 					this.comboBoxDevice.SelectedItem = array[0];
 				}

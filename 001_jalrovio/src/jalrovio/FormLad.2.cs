@@ -97,14 +97,14 @@ namespace jalrovio
 			this.portComboBox.SelectedIndex = Array.IndexOf(serialPorts, ProjectModel.AppSettings.Port) >= 0 ? Array.IndexOf(serialPorts, ProjectModel.AppSettings.Port): 0;
 			this.Size = new Size(this.Size.Width, Screen.PrimaryScreen.Bounds.Height - 60);
 
-			object[] modelInfo = ProfileData.ProfileDefaults.ModelNames;
+			object[] modelInfo = ItemCatalog.LadderTables.ModelNames;
 			{
 				TypeComboBox.Items.AddRange(modelInfo);
 				TypeComboBox.SelectedIndex = ProjectModel.AppSettings.Model;
 
 				// Sets a non-public grid property through reflection, because it has no public
 				// setter.
-				ladderGrid.GetType().GetProperty(StringResources.StringTable.GetString(3036), BindingFlags.Instance | BindingFlags.NonPublic).SetValue(ladderGrid, true, null);
+				ladderGrid.GetType().GetProperty(StringResources.StringTable.GetString(3036), BindingFlags.Instance | BindingFlags.NonPublic)?.SetValue(ladderGrid, true, null);
 
 				historyItems = new ToolStripMenuItem[5];
 				{
@@ -317,7 +317,7 @@ namespace jalrovio
 
 			for (int i = 0; i < ladderTable.Columns.Count; i++)
 			{
-				row[i] = SerializeBlock(ProfileData.ProfileDefaults.CreateBlock(""));
+				row[i] = SerializeBlock(ItemCatalog.LadderTables.CreateBlock(""));
 			}
 
 			ladderTable.Rows.InsertAt(row, rowIndex);
@@ -331,7 +331,7 @@ namespace jalrovio
 
 				for (int j = 0; j < ladderTable.Columns.Count; j++)
 				{
-					row[j] = SerializeBlock(ProfileData.ProfileDefaults.CreateBlock(""));
+					row[j] = SerializeBlock(ItemCatalog.LadderTables.CreateBlock(""));
 				}
 
 				ladderTable.Rows.Add(row);

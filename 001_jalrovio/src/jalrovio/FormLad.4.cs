@@ -65,7 +65,7 @@ namespace jalrovio
                                     commentTexts.Add(map[ResourceStrings.StringTable.GetString(1778)]);
                                 }
                             }
-                            else if (Array.IndexOf(ItemCatalog.LadderTables.JsonSymbols,
+                            else if (Array.IndexOf(ItemCatalog.LadderTables.StepTypes,
                                          map[ResourceStrings.StringTable.GetString(1468)]) != -1)
                             {
                                 // Output symbols take no variant suffix, so an empty variant is
@@ -221,7 +221,7 @@ namespace jalrovio
                         ApplyRowRules(row, col);
                         blockCount++;
                     }
-                    else if (Array.IndexOf(ItemCatalog.LadderTables.JsonSymbols,
+                    else if (Array.IndexOf(ItemCatalog.LadderTables.StepTypes,
                                  map[ResourceStrings.StringTable.GetString(1468)]) != -1)
                     {
                         ApplyRowRules(row, col);
@@ -325,7 +325,7 @@ namespace jalrovio
                 // The cell content is stored before the cell is overwritten with an empty map.
                 // This is what makes the action a cut rather than a delete.
                 this.copiedCell = DeserializeBlock((byte[])ladderTable.Rows[selectedCell.RowIndex][selectedCell.ColumnIndex]);
-                this.ladderTable.Rows[selectedCell.RowIndex][selectedCell.ColumnIndex] = SerializeBlock(ItemCatalog.LadderTables.SetMap(""));
+                this.ladderTable.Rows[selectedCell.RowIndex][selectedCell.ColumnIndex] = SerializeBlock(ItemCatalog.LadderTables.CreateBlock(""));
                 UpdateCell(selectedCell.RowIndex, selectedCell.ColumnIndex, true, true, true);
                 // 刷新界面
                 ladderGrid.FirstDisplayedScrollingRowIndex = rowthIndex;

@@ -436,7 +436,7 @@ namespace jalrovio
                                 // When the cycle returns to the first state the entry is removed
                                 // instead of stored, so the dictionary holds only active states
                                 // and its count is the number of active breakpoints.
-                                if (toStatus == ProfileData.ProfileDefaults.YghriEUYxD)
+                                if (toStatus == ItemCatalog.LadderTables.YghriEUYxD)
                                 {
                                     Breakpoints.Remove(step);
                                 }
@@ -455,7 +455,7 @@ namespace jalrovio
                                 {
                                     // A new entry starts from the first state and is advanced
                                     // once, so it is stored as the second state.
-                                    int toStatus = NextRowState(ProfileData.ProfileDefaults.YghriEUYxD);
+                                    int toStatus = NextRowState(ItemCatalog.LadderTables.YghriEUYxD);
                                     Breakpoints[step] = toStatus;
                                     RefreshHeader();
                                 }
@@ -476,21 +476,21 @@ namespace jalrovio
         /// </summary>
         private int NextRowState(int c)
         {
-            if (c == ProfileData.ProfileDefaults.YghriEUYxD)
+            if (c == ItemCatalog.LadderTables.YghriEUYxD)
             {
-                c = ProfileData.ProfileDefaults.KpTrKIuT6A;
+                c = ItemCatalog.LadderTables.MarkStop;
             }
-            else if (c == ProfileData.ProfileDefaults.KpTrKIuT6A)
+            else if (c == ItemCatalog.LadderTables.MarkStop)
             {
-                c = ProfileData.ProfileDefaults.GD2rtSCZqR;
+                c = ItemCatalog.LadderTables.MarkDisabled;
             }
-            else if (c == ProfileData.ProfileDefaults.GD2rtSCZqR)
+            else if (c == ItemCatalog.LadderTables.MarkDisabled)
             {
-                c = ProfileData.ProfileDefaults.YghriEUYxD;
+                c = ItemCatalog.LadderTables.YghriEUYxD;
             }
             else
             {
-                c = ProfileData.ProfileDefaults.YghriEUYxD;
+                c = ItemCatalog.LadderTables.YghriEUYxD;
             }
             return c;
         }

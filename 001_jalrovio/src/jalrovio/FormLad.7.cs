@@ -598,7 +598,7 @@ namespace jalrovio
 			{
 				dataGridViewImageCell.Style.BackColor = ProjectModel.AppSettings.HighlightColor;
 				Dictionary<string, string> dictionary = this.DeserializeBlock((byte[])this.ladderTable.Rows[e.RowIndex][e.ColumnIndex]);
-				string[] array = ItemCatalog.LadderTables.SplitOperand(dictionary[ResourceStrings.StringTable.GetString(1444)]);
+				string[] array = ItemCatalog.LadderTables.SplitKey(dictionary[ResourceStrings.StringTable.GetString(1444)]);
 				bool flag = false;
 				if (this.ShowLiveState && this.debugInfo != null && this.debugInfo.isReady)
 				{
@@ -649,7 +649,7 @@ namespace jalrovio
 			{
 				if (ResourceStrings.StringTable.GetString(1168).Equals(element[ResourceStrings.StringTable.GetString(1468)]))
 				{
-					string[] array = ItemCatalog.LadderTables.SplitOperand(element[ResourceStrings.StringTable.GetString(1444)]);
+					string[] array = ItemCatalog.LadderTables.SplitKey(element[ResourceStrings.StringTable.GetString(1444)]);
 					if (Array.IndexOf<string>(ItemCatalog.LadderTables.InvertedPrefixes, array[0]) != -1)
 					{
 						graphics.DrawString(ResourceStrings.StringTable.GetString(4592), font, black, 10f, 48f);

@@ -23,7 +23,7 @@ namespace jalrovio
 		/// </summary>
 		private string FormatInstruction(Dictionary<string, string> c)
 		{
-			string[] o = ItemCatalog.LadderTables.Section(c[ResourceStrings.StringTable.GetString(1444)]);
+			string[] o = ItemCatalog.LadderTables.SplitKey(c[ResourceStrings.StringTable.GetString(1444)]);
 			bool flag = Array.IndexOf(ItemCatalog.LadderTables.CategoriesWithFields, o[0]) != -1;
 			string result;
 			if (flag)
@@ -94,7 +94,7 @@ namespace jalrovio
 				string contentValue = this.debugInfo.GetContentValue(o[ResourceStrings.StringTable.GetString(1444)], o[ResourceStrings.StringTable.GetString(1480)]);
 				// A second operand value is read only for categories in CategoriesWithDevices.
 				// Every other category leaves contentValue2 empty, so nothing is added for it.
-				string contentValue2 = (Array.IndexOf(ItemCatalog.LadderTables.CategoriesWithDevices, ItemCatalog.LadderTables.Section(o[ResourceStrings.StringTable.GetString(1444)])[0]) != -1) ? this.debugInfo.GetContentValue(o[ResourceStrings.StringTable.GetString(1444)], o[ResourceStrings.StringTable.GetString(1500)]) : "";
+				string contentValue2 = (Array.IndexOf(ItemCatalog.LadderTables.CategoriesWithDevices, ItemCatalog.LadderTables.SplitKey(o[ResourceStrings.StringTable.GetString(1444)])[0]) != -1) ? this.debugInfo.GetContentValue(o[ResourceStrings.StringTable.GetString(1444)], o[ResourceStrings.StringTable.GetString(1500)]) : "";
 				c.ToolTipText += (string.IsNullOrWhiteSpace(contentValue) ? "" : (this.debugInfo.GetContentTitle(o[ResourceStrings.StringTable.GetString(1444)], o[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + contentValue));
 				// The separator follows the first value only when that value is non-empty, so a
 				// tooltip never starts or ends with a stray separator after it.
@@ -177,7 +177,7 @@ namespace jalrovio
 					bool flag3 = Convert.ToInt32(this.WatchTable.Rows[o.RowIndex][1]) == ItemCatalog.LadderTables.KindChoice;
 					if (flag3)
 					{
-						dataGridViewTextBoxCell.Value = ItemCatalog.LadderTables.Section(text)[0];
+						dataGridViewTextBoxCell.Value = ItemCatalog.LadderTables.SplitKey(text)[0];
 					}
 					else
 					{
@@ -198,7 +198,7 @@ namespace jalrovio
 						{
 							string key = this.WatchTable.Rows[o.RowIndex][0].ToString();
 							int num = Convert.ToInt32(this.WatchTable.Rows[o.RowIndex][1]);
-							bool flag6 = num == ItemCatalog.LadderTables.KindBit;
+							bool flag6 = num == ItemCatalog.LadderTables.KindCheck;
 							if (flag6)
 							{
 								text = (this.debugInfo.GetBit(key) ? ResourceStrings.StringTable.GetString(3512) : ResourceStrings.StringTable.GetString(4788));
@@ -547,22 +547,22 @@ namespace jalrovio
 
 		private void BreakAction1Menu_Click(object c, EventArgs o)
 		{
-			this.breakActionAdd(this.SelectedAddress, ItemCatalog.LadderTables.BreakActionFirst);
+			this.breakActionAdd(this.SelectedAddress, ItemCatalog.LadderTables.MarkStop);
 		}
 
 		private void BreakAction2Menu_Click(object c, EventArgs o)
 		{
-			this.breakActionAdd(this.SelectedAddress, ItemCatalog.LadderTables.BreakActionSecond);
+			this.breakActionAdd(this.SelectedAddress, ItemCatalog.LadderTables.MarkPause);
 		}
 
 		private void BreakAction3Menu_Click(object c, EventArgs o)
 		{
-			this.breakActionAdd(this.SelectedAddress, ItemCatalog.LadderTables.BreakActionThird);
+			this.breakActionAdd(this.SelectedAddress, ItemCatalog.LadderTables.MarkWatch);
 		}
 
 		private void BreakAction4Menu_Click(object c, EventArgs o)
 		{
-			this.breakActionAdd(this.SelectedAddress, ItemCatalog.LadderTables.BreakActionFourth);
+			this.breakActionAdd(this.SelectedAddress, ItemCatalog.LadderTables.MarkDisabled);
 		}
 
 		private void RemoveBreakpointMenu_Click(object c, EventArgs o)

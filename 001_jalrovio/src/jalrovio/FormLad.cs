@@ -96,7 +96,7 @@ namespace jalrovio
             // highlighting it will throw.
             Dictionary<string, Bitmap> bitmaps = isRed ? HighlightBitmaps : NormalBitmaps;
             // 没想到更好的方法了，放在这里
-            if (StringResources.StringTable.GetString(1168).Equals(temp[StringResources.StringTable.GetString(1468)]) && Array.IndexOf(ProfileData.ProfileDefaults.SubroutineTypes, ProfileData.ProfileDefaults.SplitInstruction(temp[StringResources.StringTable.GetString(1444)])[0]) != -1)
+            if (StringResources.StringTable.GetString(1168).Equals(temp[StringResources.StringTable.GetString(1468)]) && Array.IndexOf(ItemCatalog.LadderTables.SubroutineTypes, ItemCatalog.LadderTables.SplitKey(temp[StringResources.StringTable.GetString(1444)])[0]) != -1)
             {
                 // Subroutine-type instructions whose code marks them as the special case share one
                 // image, looked up under a fixed cache key rather than under their own code. The

@@ -168,8 +168,8 @@ namespace jalrovio
             // The stored instruction is parsed twice, once for the category name (element 0) and
             // once for the numeric index (element 1). If element 1 is not an integer,
             // Convert.ToInt32 throws here and the form fails to load.
-            this.categoryListBox.SelectedItem = this.ToCategoryCode(ItemCatalog.LadderTables.ParseInstruction(this.cellData[ResourceStrings.StringTable.Get(0x5a4)])[0]);
-            this.categoryIndexListBox.SelectedIndex = Convert.ToInt32(ItemCatalog.LadderTables.ParseInstruction(this.cellData[ResourceStrings.StringTable.Get(0x5a4)])[1]);
+            this.categoryListBox.SelectedItem = this.ToCategoryCode(ItemCatalog.LadderTables.SplitKey(this.cellData[ResourceStrings.StringTable.Get(0x5a4)])[0]);
+            this.categoryIndexListBox.SelectedIndex = Convert.ToInt32(ItemCatalog.LadderTables.SplitKey(this.cellData[ResourceStrings.StringTable.Get(0x5a4)])[1]);
             // Each operand parses into a device code [0], an index [1] and a constant [2]. A
             // missing key in cellData throws KeyNotFoundException, so the caller must supply all
             // four keys, including the comment.
@@ -493,7 +493,7 @@ namespace jalrovio
             string index = ItemCatalog.LadderTables.CategoryNames[ProjectModel.AppSettings.Model][this.categoryListBox.SelectedIndex];
             for (int k = 0; (k < this.usedCells.Count) && !flag; k++)
             {
-                if (((this.usedCells[k] != null) && index.Equals(ItemCatalog.LadderTables.ParseInstruction(this.usedCells[k][ResourceStrings.StringTable.Get(0x5a4)])[0])) && (e.Index == Convert.ToInt32(ItemCatalog.LadderTables.ParseInstruction(this.usedCells[k][ResourceStrings.StringTable.Get(0x5a4)])[1])))
+                if (((this.usedCells[k] != null) && index.Equals(ItemCatalog.LadderTables.SplitKey(this.usedCells[k][ResourceStrings.StringTable.Get(0x5a4)])[0])) && (e.Index == Convert.ToInt32(ItemCatalog.LadderTables.SplitKey(this.usedCells[k][ResourceStrings.StringTable.Get(0x5a4)])[1])))
                 {
                     flag = true;
                 }

@@ -87,11 +87,11 @@ namespace jalrovio
                             // Each non-null cell must hold a serialized string dictionary; any
                             // other value fails the cast or the binder and throws out of Fresh.
                             Dictionary<string, string> tube = this.getDebug((byte[])this.table.Rows[i][j]);
-                            if (tube != null && selectedMoudle.Equals(ItemCatalog.LadderTables.Split(tube["data"])[0]))
+                            if (tube != null && selectedMoudle.Equals(ItemCatalog.LadderTables.SplitKey(tube[ResourceStrings.StringTable.Get(1444)])[0]))
                             {
-                                // Marks the slot given by the second field of "data"; a value
+                                // Marks the slot given by the second field of the instruction; a value
                                 // outside the slot count throws.
-                                this.listBoxUsed.Items[Convert.ToInt32(ItemCatalog.LadderTables.Split(tube["data"])[1])] = "1";
+                                this.listBoxUsed.Items[Convert.ToInt32(ItemCatalog.LadderTables.SplitKey(tube[ResourceStrings.StringTable.Get(1444)])[1])] = "1";
                             }
                         }
                     }

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using Modbus.Device;
-using Modbus.Data;
 using App.Modbus;
 
 namespace jalrovio {
@@ -20,7 +19,7 @@ namespace jalrovio {
             if (null != curInfo) {
                 row = curInfo.RowIndex;
                 col = curInfo.ColumnIndex;
-                ladderTable.Rows[row][col] = SerializeBlock(ProfileData.ProfileDefaults.CreateCode(""));
+                ladderTable.Rows[row][col] = SerializeBlock(ItemCatalog.LadderTables.CreateBlock(""));
                 UpdateCell(row, col, true, true, true);
             }
         }
@@ -36,7 +35,7 @@ namespace jalrovio {
                 row = curInfo.RowIndex;
                 col = curInfo.ColumnIndex;
                 for (int i = 0; i < ladderTable.Columns.Count; i++) {
-                    ladderTable.Rows[row][i] = SerializeBlock(ProfileData.ProfileDefaults.CreateCode(""));
+                    ladderTable.Rows[row][i] = SerializeBlock(ItemCatalog.LadderTables.CreateBlock(""));
                     // The cells are redrawn without the follow-up updates; only the final call for
                     // the selected cell runs them, once for the whole row.
                     UpdateCell(row, i, false, false, false);
@@ -121,7 +120,7 @@ namespace jalrovio {
                 // source is then refilled with a default block. This is a move that overwrites,
                 // not a swap.
                 ladderTable.Rows[row][col - 1] = ladderTable.Rows[row][col];
-                ladderTable.Rows[row][col] = SerializeBlock(ProfileData.ProfileDefaults.CreateCode(StringResources.StringTable.Get(3290)));
+                ladderTable.Rows[row][col] = SerializeBlock(ItemCatalog.LadderTables.CreateBlock(StringResources.StringTable.Get(3290)));
                 UpdateCell(row, col, false, false, false);
                 UpdateCell(row, col - 1, true, true, true);
             }
@@ -139,7 +138,7 @@ namespace jalrovio {
                 row = curInfo.RowIndex;
                 col = curInfo.ColumnIndex;
                 ladderTable.Rows[row][col + 1] = ladderTable.Rows[row][col];
-                ladderTable.Rows[row][col] = SerializeBlock(ProfileData.ProfileDefaults.CreateCode(StringResources.StringTable.Get(3290)));
+                ladderTable.Rows[row][col] = SerializeBlock(ItemCatalog.LadderTables.CreateBlock(StringResources.StringTable.Get(3290)));
                 UpdateCell(row, col, false, false, false);
                 UpdateCell(row, col + 1, true, true, true);
             }
@@ -152,7 +151,7 @@ namespace jalrovio {
                 }
                 LogMessage(StringResources.StringTable.Get(3458), ProjectModel.AppSettings.OkColor, false);
                 if (fPrompt) {
-                    Clipboard.SetText(ProfileData.ProfileDefaults.GetCode(clipboardLines));
+                    Clipboard.SetText(ItemCatalog.LadderTables.GetCode(clipboardLines));
                     LogMessage(StringResources.StringTable.Get(3470), ProjectModel.AppSettings.TextColor, false);
                 }
                 SaveDocument(ProjectModel.AppSettings.LastPath);
@@ -302,7 +301,7 @@ namespace jalrovio {
                 // Scans from the right-hand end toward column 0 and returns the rightmost cell
                 // whose code is a signal code, or null when there is none.
                 Dictionary<string, string> item = DeserializeBlock((byte[])ladderTable.Rows[row][count - i - 1]);
-                if (Array.IndexOf(ProfileData.ProfileDefaults.SignalCodes, item[StringResources.StringTable.Get(1468)]) != -1) {
+                if (Array.IndexOf(ItemCatalog.LadderTables.EditableElements, item[StringResources.StringTable.Get(1468)]) != -1) {
                     notsig = item;
                     break;
                 }
@@ -327,7 +326,7 @@ namespace jalrovio {
             int goto_row = -1;
             // ReadCode must take words from buf on each call; otherwise this loop never ends.
             while (buf.Count > 0) {
-                new_code.Add(ProfileData.ProfileDefaults.ReadCode(buf));
+                new_code.Add(ItemCatalog.LadderTables.ReadCode(buf));
             }
             // Comments are attached only when there is exactly one per decoded instruction;
             // otherwise all of them are dropped.
@@ -346,10 +345,10 @@ namespace jalrovio {
                 // A non-output instruction that would reach the last column has no cell left,
                 // because the last column is kept for outputs. It is skipped, and its row is
                 // remembered so the grid opens there with an error message.
-                if (cur_col >= ladderTable.Columns.Count - 1 && Array.IndexOf(ProfileData.ProfileDefaults.OutputCodes, str) == -1) {
+                if (cur_col >= ladderTable.Columns.Count - 1 && Array.IndexOf(ItemCatalog.LadderTables.StepTypes, str) == -1) {
                     goto_row = cur_row;
                 } else { 
-                    if (Array.IndexOf(ProfileData.ProfileDefaults.BitCodes, str) != -1) {
+                    if (Array.IndexOf(ItemCatalog.LadderTables.BitCodes, str) != -1) {
                         // The kind is read from the original string, since normalizing turns the
                         // variants into the plain contact codes and would lose the branch or coil
                         // meaning.
@@ -365,22 +364,22 @@ namespace jalrovio {
                             // below the lowest one.
                             if (cur_row == start_row) {
                                 start_col = cur_col + 1;
-                                ladderTable.Rows[cur_row][cur_col] = SerializeBlock(ProfileData.ProfileDefaults.CreateCode(StringResources.StringTable.Get(3302)));
+                                ladderTable.Rows[cur_row][cur_col] = SerializeBlock(ItemCatalog.LadderTables.CreateBlock(StringResources.StringTable.Get(3302)));
                                 cur_row = max_row + 1;
                                 for (int j = start_row + 1; j < max_row + 1; j++) {
-                                    ladderTable.Rows[j][cur_col] = SerializeBlock(ProfileData.ProfileDefaults.CreateCode(StringResources.StringTable.Get(3348)));
+                                    ladderTable.Rows[j][cur_col] = SerializeBlock(ItemCatalog.LadderTables.CreateBlock(StringResources.StringTable.Get(3348)));
                                 }
                                 ladderTable.Rows[cur_row][0] = SerializeBlock(code);
-                                ladderTable.Rows[cur_row][cur_col] = SerializeBlock(ProfileData.ProfileDefaults.CreateCode(StringResources.StringTable.Get(3324)));
+                                ladderTable.Rows[cur_row][cur_col] = SerializeBlock(ItemCatalog.LadderTables.CreateBlock(StringResources.StringTable.Get(3324)));
                                 ApplyRowRules(cur_row, cur_col);
                             } else {
                                 // A further branch links down from the lowest row so far and opens
                                 // the next row beneath it.
                                 cur_row = max_row;
-                                ladderTable.Rows[cur_row][cur_col] = SerializeBlock(ProfileData.ProfileDefaults.CreateCode(StringResources.StringTable.Get(3332)));
+                                ladderTable.Rows[cur_row][cur_col] = SerializeBlock(ItemCatalog.LadderTables.CreateBlock(StringResources.StringTable.Get(3332)));
                                 cur_row++;
                                 ladderTable.Rows[cur_row][0] = SerializeBlock(code);
-                                ladderTable.Rows[cur_row][cur_col] = SerializeBlock(ProfileData.ProfileDefaults.CreateCode(StringResources.StringTable.Get(3324)));
+                                ladderTable.Rows[cur_row][cur_col] = SerializeBlock(ItemCatalog.LadderTables.CreateBlock(StringResources.StringTable.Get(3324)));
                                 ApplyRowRules(cur_row, cur_col);
                             }
                             max_row = Math.Max(max_row, cur_row);
@@ -393,7 +392,7 @@ namespace jalrovio {
                             cur_col++;
                             start_col++;
                         }
-                    } else if (Array.IndexOf(ProfileData.ProfileDefaults.OutputCodes, str) != -1) {
+                    } else if (Array.IndexOf(ItemCatalog.LadderTables.StepTypes, str) != -1) {
                         ladderTable.Rows[start_row][ladderTable.Columns.Count - 1] = SerializeBlock(code);
                         ApplyRowRules(start_row, ladderTable.Columns.Count - 1);
                         // The next rung starts on the first row below everything the finished rung
