@@ -13,7 +13,7 @@ register map that jalrovio uses:
     is not known without ladder logic), status, current step]. Status: bit 15 running,
     0xA019 stopped at a step or breakpoint, 0x8000 running free, 0 stopped.
 Usage: python3 stubs/plc/plc.py [/dev/ttyUSB0]
-jalrovio needs LD_PRELOAD=stubs/plc/ptyioctl.so (see ptyioctl.c) to open the pty.
+jalrovio needs LD_PRELOAD=stubs/plc/bin/ptyioctl.so (built from ptyioctl.c) to open the pty.
 """
 import os, pty, signal, sys, tty
 
@@ -64,8 +64,11 @@ def read(start, count):
 def write(start, words):
     for i, w in enumerate(words):
         regs[start + i] = w
-    if len(words) == 103 and words[1] > 0:
-        program[words[1]] = words[2:102]
+    if len(words) == 103:  # a download frame: [frame count, number, payload..., magic]
+        if words[1] == 0:
+            program.clear()
+        else:
+            program[words[1]] = words[2:102]
     if start == CMD:
         command(words)
 

@@ -2,7 +2,7 @@
  * that System.IO.Ports.SerialPort can open a pseudo-terminal. Mono sets the modem-control lines
  * (TIOCMBIS/TIOCMBIC/TIOCMGET/TIOCMSET), which a pty refuses with ENOTTY; on a terminal that
  * refuses them, these calls succeed here and act on one remembered set of lines.
- * Build: gcc -shared -fPIC -o stubs/plc/ptyioctl.so stubs/plc/ptyioctl.c -ldl */
+ * Build: mkdir -p stubs/plc/bin && gcc -shared -fPIC -o stubs/plc/bin/ptyioctl.so stubs/plc/ptyioctl.c -ldl */
 #define _GNU_SOURCE
 #include <dlfcn.h>
 #include <errno.h>
