@@ -61,7 +61,7 @@ namespace ApiClient
 		private void OnDoWork(object o, DoWorkEventArgs t)
 		{
 			t.Result = null;
-			string text = Codec.PayloadCodec.Ky0Ap21KG(requestData.ToString(Formatting.None, new JsonConverter[0]));
+			string text = Codec.PayloadCodec.EncodeText(requestData.ToString(Formatting.None, new JsonConverter[0]));
 			byte[] bytes = Encoding.UTF8.GetBytes(text);
 			if (bytes.Length > ApiRequester.MaxRequestSize)
 			{
@@ -86,7 +86,7 @@ namespace ApiClient
 						Stream responseStream = httpWebResponse.GetResponseStream();
 						string text2 = new StreamReader(responseStream, Encoding.UTF8).ReadToEnd();
 						responseStream.Close();
-						JObject jobject = JObject.Parse(Codec.PayloadCodec.SDNVs3W05(text2));
+						JObject jobject = JObject.Parse(Codec.PayloadCodec.Decode(text2));
 						if (jobject != null)
 						{
 							if (jobject.GetValue(Messages.wK5Von6YgL(1142)).Value<bool>())

@@ -120,13 +120,13 @@ namespace lorvilor
                 {
                     localSoftInfo = null;
                     MessageBox.Show("Not find soft info config");
-                    Environment.Exit(AppConfig.CodeNone);
+                    Environment.Exit(AppConfig.CodeSuccess);
                 }
             }
             catch
             {
                 localSoftInfo = null;
-                Environment.Exit(AppConfig.CodeNone);
+                Environment.Exit(AppConfig.CodeSuccess);
             }
         }
 
@@ -378,7 +378,7 @@ namespace lorvilor
                 }
                 else
                 {
-                    Environment.Exit(AppConfig.CodeNone);
+                    Environment.Exit(AppConfig.CodeSuccess);
                 }
             }
         }
