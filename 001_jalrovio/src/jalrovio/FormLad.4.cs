@@ -122,7 +122,7 @@ namespace jalrovio
                                                     ConvertInstructionVariant(map3[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
                                                 clipboardLines.AddRange(ItemCatalog.LadderTables.GetSymList(map3,
                                                     ConvertInstructionVariant(map3[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
-                                                commentTexts.Add(map[ResourceStrings.StringTable.GetString(1778)]);
+                                                commentTexts.Add(map3[ResourceStrings.StringTable.GetString(1778)]);
                                             }
                                         }
                                         else if (!ResourceStrings.StringTable.GetString(3348).Equals(map2[ResourceStrings.StringTable.GetString(1468)]))
@@ -140,7 +140,7 @@ namespace jalrovio
                                                         ConvertInstructionVariant(mapTmp2[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
                                                     clipboardLines.AddRange(ItemCatalog.LadderTables.GetSymList(mapTmp2,
                                                         ConvertInstructionVariant(mapTmp2[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
-                                                    commentTexts.Add(map[ResourceStrings.StringTable.GetString(1778)]);
+                                                    commentTexts.Add(mapTmp2[ResourceStrings.StringTable.GetString(1778)]);
                                                 }
                                                 searching = false;
                                             }
