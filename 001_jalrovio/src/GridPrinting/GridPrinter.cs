@@ -192,7 +192,9 @@ namespace GridPrinting
                 height += this.grid.Rows[i].Height;
                 this.rowBottoms.Add(height);
             }
-            DataGridViewCell current = this.grid.CurrentCell;
+            // Kept by position: under Mono, a cell put in with Cells[i] = cell is inserted, so the
+            // current cell object may have moved past the last column.
+            Point current = this.grid.CurrentCellAddress;
             DataGridViewCell selected = this.grid.SelectedCells.Count > 0 ? this.grid.SelectedCells[0] : null;
             int firstRow = this.grid.FirstDisplayedScrollingRowIndex;
             int offset = this.grid.HorizontalScrollingOffset;
@@ -233,7 +235,7 @@ namespace GridPrinting
                     this.grid.FirstDisplayedScrollingRowIndex = firstRow;
                 }
                 this.grid.HorizontalScrollingOffset = offset;
-                this.grid.CurrentCell = current;
+                this.grid.CurrentCell = current.X >= 0 ? this.grid[current.X, current.Y] : null;
                 this.grid.ClearSelection();
                 if (selected != null)
                 {
