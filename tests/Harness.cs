@@ -65,6 +65,23 @@ static class Ui
         });
     }
 
+    // Answers the next file dialog (under Mono a Form inside the CommonDialog): types the path
+    // into its file name box and presses its Open or Save button.
+    public static void AnswerFile(string path)
+    {
+        Answer(f =>
+        {
+            var all = Descendants(f).ToList();
+            all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            all.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+        });
+    }
+
+    static System.Collections.Generic.IEnumerable<Control> Descendants(Control c)
+    {
+        return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Descendants(x)));
+    }
+
     // Answers the next modal window by clicking its button with this result.
     public static void Answer(DialogResult result)
     {
