@@ -48,10 +48,11 @@ static class Ui
     }
 
     // The next modal window that opens (a dialog or a message box) is handed to act on the UI thread.
-    public static void Answer(Action<Form> act)
+    // Returns the waiting timer; stop it when no window came, or it answers a later one.
+    public static System.Windows.Forms.Timer Answer(Action<Form> act)
     {
         var seen = Application.OpenForms.Cast<Form>().ToList();
-        Run(() =>
+        return Run(() =>
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -62,6 +63,7 @@ static class Ui
                 act(f);
             };
             timer.Start();
+            return timer;
         });
     }
 
@@ -83,9 +85,9 @@ static class Ui
     }
 
     // Answers the next modal window by clicking its button with this result.
-    public static void Answer(DialogResult result)
+    public static System.Windows.Forms.Timer Answer(DialogResult result)
     {
-        Answer(f => f.DialogResult = result);
+        return Answer(f => f.DialogResult = result);
     }
 }
 
@@ -104,7 +106,8 @@ class Lad : IDisposable
 
     public void Dispose()
     {
-        Ui.Answer(DialogResult.No);
+        var answer = Ui.Answer(DialogResult.No);
         Ui.Run(() => Form.Close());
+        Ui.Run(() => answer.Stop());
     }
 }

@@ -19,9 +19,7 @@ public class ProjectTests : IDisposable
 
     public void Dispose()
     {
-        // Closed unprompted, so no answer is left waiting for a later test's dialog.
-        Ui.Set(lad.Form, "isDirty", false);
-        Ui.Run(() => lad.Form.Close());
+        lad.Dispose();
         AppSettings.LastPath = "";
         AppSettings.History = history;
         Directory.Delete(dir, true);
