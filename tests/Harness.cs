@@ -48,10 +48,11 @@ static class Ui
     }
 
     // The next modal window that opens (a dialog or a message box) is handed to act on the UI thread.
-    public static void Answer(Action<Form> act)
+    // Returns the waiting timer; stop it when no window came, or it answers a later one.
+    public static System.Windows.Forms.Timer Answer(Action<Form> act)
     {
         var seen = Application.OpenForms.Cast<Form>().ToList();
-        Run(() =>
+        return Run(() =>
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -62,13 +63,31 @@ static class Ui
                 act(f);
             };
             timer.Start();
+            return timer;
         });
     }
 
-    // Answers the next modal window by clicking its button with this result.
-    public static void Answer(DialogResult result)
+    // Answers the next file dialog (under Mono a Form inside the CommonDialog): types the path
+    // into its file name box and presses its Open or Save button.
+    public static void AnswerFile(string path)
     {
-        Answer(f => f.DialogResult = result);
+        Answer(f =>
+        {
+            var all = Descendants(f).ToList();
+            all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            all.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+        });
+    }
+
+    static System.Collections.Generic.IEnumerable<Control> Descendants(Control c)
+    {
+        return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Descendants(x)));
+    }
+
+    // Answers the next modal window by clicking its button with this result.
+    public static System.Windows.Forms.Timer Answer(DialogResult result)
+    {
+        return Answer(f => f.DialogResult = result);
     }
 }
 
@@ -87,7 +106,8 @@ class Lad : IDisposable
 
     public void Dispose()
     {
-        Ui.Answer(DialogResult.No);
+        var answer = Ui.Answer(DialogResult.No);
         Ui.Run(() => Form.Close());
+        Ui.Run(() => answer.Stop());
     }
 }
