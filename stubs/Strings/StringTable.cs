@@ -65,6 +65,10 @@ namespace LanguageResource
                     return "项目文件|*" + ResourceStrings.StringTable.Get(3942) + "|所有文件|*.*";
                 case "FormLad_String17":
                 case "FormLad_String20":
+                case "FormLad_String23":
+                case "FormLad_String27":
+                case "FormLad_String32":
+                case "FormLad_String34":
                     return "utf-8";
                 default:
                     return name;
