@@ -181,7 +181,7 @@ namespace jalrovio
 
         /// <summary>
         /// The coil table has four text columns named "0" to "3". InsertEmptyRow fills columns 0
-        /// and 2 with the same resource string and leaves 1 and 3 empty.
+        /// and 2 with "0", as FormParam's reset does, and leaves 1 and 3 empty.
         /// </summary>
         private void BuildStepTable()
         {
@@ -207,9 +207,9 @@ namespace jalrovio
         private void InsertEmptyRow(int index)
         {
             DataRow row = coilTable.NewRow();
-            row[0] = StringResources.StringTable.GetString(1756);
+            row[0] = "0";
             row[1] = "";
-            row[2] = StringResources.StringTable.GetString(1756);
+            row[2] = "0";
             row[3] = "";
             coilTable.Rows.InsertAt(row, index);
         }
