@@ -11,16 +11,21 @@ register map that jalrovio uses:
     breakpoint of 0x5005..0x5009, each (type<<12)|step, 0 = unused);
   - a read of 0x5000..0x5003 gives [CRC-16 of the downloaded program words, 0 (the step count
     is not known without ladder logic), status, current step]. Status: bit 15 running,
-    0xA019 stopped at a step or breakpoint, 0x8000 running free, 0 stopped.
-Usage: python3 stubs/plc/plc.py [/dev/ttyUSB0]
+    0xA019 stopped at a step or breakpoint, 0x8000 running free, 0 stopped;
+  - SIGUSR1 stops it as if halted at the controller itself (status 0).
+With a dump file, every write leaves there a JSON record of the registers and the download
+frames by number ({"regs": {address: word}, "frames": {number: [103 words]}}).
+Usage: python3 stubs/plc/plc.py [/dev/ttyUSB0 [dump.json]]
 jalrovio needs LD_PRELOAD=stubs/plc/bin/ptyioctl.so (built from ptyioctl.c) to open the pty.
 """
-import os, pty, signal, sys, tty
+import json, os, pty, signal, sys, tty
 
 UNIT, CMD, TARGET, BREAKS = 1, 0x5000, 0x5004, 0x5005
 regs = {}
 state = {"status": 0, "step": 0}
 program = {}  # download frame number -> its 100 payload words
+frames = {}  # download frame number -> the whole frame
+dump = sys.argv[2] if len(sys.argv) > 2 else None
 
 
 def crc16(data):
@@ -65,12 +70,17 @@ def write(start, words):
     for i, w in enumerate(words):
         regs[start + i] = w
     if len(words) == 103:  # a download frame: [frame count, number, payload..., magic]
+        frames[words[1]] = words
         if words[1] == 0:
             program.clear()
         else:
             program[words[1]] = words[2:102]
     if start == CMD:
         command(words)
+    if dump:
+        with open(dump + ".tmp", "w") as f:
+            json.dump({"regs": regs, "frames": frames}, f)
+        os.replace(dump + ".tmp", dump)
 
 
 def frame(body):
@@ -111,6 +121,7 @@ def main():
         os.unlink(link)
     os.symlink(os.ttyname(slave), link)
     signal.signal(signal.SIGTERM, lambda *a: sys.exit(0))
+    signal.signal(signal.SIGUSR1, lambda *a: state.update(status=0))
     print("controller stand-in on", link, flush=True)
     buf = b""
     try:
