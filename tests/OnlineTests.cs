@@ -64,10 +64,12 @@ public class OnlineTests
         public bool Enabled(string control) { return Ui.Run(() => ((Control)Ui.Get(Lad.Form, control)).Enabled); }
         public void Click(string handler) { Lad.Call(handler, null, EventArgs.Empty); }
 
-        // A click on a row header; a right click opens the row menu, which is then closed.
+        // A click on a row header, as the grid reports it; a right click opens the row menu, which
+        // is then closed.
         public void HeaderClick(int row, MouseButtons button)
         {
-            Lad.Call("OnGridMouseDown", Grid, new DataGridViewCellMouseEventArgs(-1, row, 0, 0, new MouseEventArgs(button, 1, 0, 0, 0)));
+            var at = Ui.Run(() => Grid.GetRowDisplayRectangle(row, true));
+            Lad.Call("OnGridHeaderClick", Grid, new MouseEventArgs(button, 1, at.X + 10, at.Y + 10, 0));
             Ui.Run(() => ((ContextMenuStrip)Ui.Get(Lad.Form, "RowContextMenu")).Close());
         }
 

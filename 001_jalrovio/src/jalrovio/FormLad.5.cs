@@ -470,6 +470,16 @@ namespace jalrovio
             }
         }
 
+        // Mono raises no CellMouseClick for a row header (.NET does, with column -1): hand it on.
+        private void OnGridHeaderClick(object sender, MouseEventArgs e)
+        {
+            DataGridView.HitTestInfo hit = ladderGrid.HitTest(e.X, e.Y);
+            if (hit.Type == DataGridViewHitTestType.RowHeader && Type.GetType("Mono.Runtime") != null)
+            {
+                OnGridMouseDown(sender, new DataGridViewCellMouseEventArgs(-1, hit.RowIndex, e.X, e.Y, e));
+            }
+        }
+
         /// <summary>
         /// Cycles a breakpoint state through three values, first to second, second to third, third
         /// back to first; any other value resets to the first.

@@ -217,6 +217,7 @@ namespace jalrovio
             this.ladderGrid.TabIndex = 19;
             this.ladderGrid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnCellDoubleClick);
             this.ladderGrid.CellMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.OnGridMouseDown);
+            this.ladderGrid.MouseClick += new System.Windows.Forms.MouseEventHandler(this.OnGridHeaderClick);
             this.ladderGrid.CellMouseEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnCellEntered);
             this.ladderGrid.CellMouseLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnCellLeft);
             this.ladderGrid.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.OnCellPainting);
