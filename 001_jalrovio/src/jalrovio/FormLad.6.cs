@@ -413,9 +413,9 @@ namespace jalrovio
                         Dictionary<string, string> cellValue = DeserializeBlock((byte[])ladderTable.Rows[row][col]);
                         // A match is a prefix match against the identifier field of the parsed
                         // cell. Empty cells, which parse to null, are passed over.
-                        if (cellValue != null && cellValue[LanguageResource.JalroVioResource.GetString("FormLad_String42")].StartsWith(id))
+                        if (cellValue != null && cellValue[ResourceStrings.StringTable.GetString(1444)].StartsWith(id))
                         {
-                            ladderGrid.Rows[row].Cells[col].Selected = true;
+                            ladderGrid.CurrentCell = ladderGrid.Rows[row].Cells[col];
                             return;
                         }
 
@@ -480,9 +480,9 @@ namespace jalrovio
                         if (row == curRow && col >= curCol)
                             continue;
                         Dictionary<string, string> cellValue = DeserializeBlock((byte[])ladderTable.Rows[row][col]);
-                        if (cellValue != null && cellValue[LanguageResource.JalroVioResource.GetString("FormLad_String42")].StartsWith(id))
+                        if (cellValue != null && cellValue[ResourceStrings.StringTable.GetString(1444)].StartsWith(id))
                         {
-                            ladderGrid.Rows[row].Cells[col].Selected = true;
+                            ladderGrid.CurrentCell = ladderGrid.Rows[row].Cells[col];
                             return;
                         }
                         // Reaching cell (0,0) without a match ends the search with a message. It
