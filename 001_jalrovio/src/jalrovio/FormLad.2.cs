@@ -400,13 +400,15 @@ namespace jalrovio
 				DataGridViewRow row = new DataGridViewRow();
 				row.Height = 75;
 
-				ladderGrid.Rows.Add(row);
-
+				// The cells go into the row before it is added: Mono's cell indexer inserts
+				// rather than replaces, which would leave stray cells past the last column.
 				for (int j = 0; j < ladderTable.Columns.Count; j++)
 				{
 					DataGridViewImageCell cell = new DataGridViewImageCell();
-					ladderGrid.Rows[i].Cells[j] = cell;
+					row.Cells.Add(cell);
 				}
+
+				ladderGrid.Rows.Add(row);
 			}
 
 			RefreshHeader();
@@ -431,10 +433,12 @@ namespace jalrovio
 
 		void UpdateCell(int rowIndex, int columnIndex, bool header, bool select, bool listChanged)
 		{
-			DataGridViewImageCell cell = new DataGridViewImageCell();
-
-			// A new cell replaces the one at that position in the grid.
-			ladderGrid.Rows[rowIndex].Cells[columnIndex] = cell;
+			// The cell is reset as a new one would be: Mono's cell indexer inserts rather than
+			// replaces. Without a tag it is painted again from the table.
+			DataGridViewCell cell = ladderGrid.Rows[rowIndex].Cells[columnIndex];
+			cell.Tag = null;
+			cell.Selected = false;
+			ladderGrid.InvalidateCell(cell);
 
 			if (header)
 			{
@@ -489,13 +493,13 @@ namespace jalrovio
 						DataGridViewRow row = new DataGridViewRow();
 						row.Height = 75;
 
-						ladderGrid.Rows.Add(row);
-
 						for (int j = 0; j < ladderTable.Columns.Count; j++)
 						{
 							DataGridViewImageCell cell = new DataGridViewImageCell();
-							ladderGrid.Rows[i].Cells[j] = cell;
+							row.Cells.Add(cell);
 						}
+
+						ladderGrid.Rows.Add(row);
 					};
 
 					RefreshHeader();
@@ -533,13 +537,13 @@ namespace jalrovio
 						DataGridViewRow row = new DataGridViewRow();
 						row.Height = 75;
 
-						ladderGrid.Rows.Add(row);
-
 						for (int j = 0; j < ladderTable.Columns.Count; j++)
 						{
 							DataGridViewImageCell cell = new DataGridViewImageCell();
-							ladderGrid.Rows[i].Cells[j] = cell;
+							row.Cells.Add(cell);
 						}
+
+						ladderGrid.Rows.Add(row);
 					};
 
 					RefreshHeader();
