@@ -78,6 +78,7 @@ public class EditTests
             Assert.Equal(S(1236), Type(lad, 1, last));
             Assert.Equal(S(3302), Type(lad, 1, 1));
             Assert.Equal(S(3324), Type(lad, 2, 1));
+            Assert.Equal(last + 1, Ui.Run(() => Grid(lad).Rows[1].Cells.Count));
             Assert.Equal("", Type(lad, 2, last));
             // The remaining pieces, on row 3: END, then the wire and the two other branch pieces.
             Select(lad, 3, 4); Click(lad, "CompileButton");
@@ -151,10 +152,11 @@ public class EditTests
             Assert.Equal(S(1788) + "1", Cell(lad, 5, 3)[S(1444)]);
             Select(lad, 5, 0); Click(lad, "InsertTimerItem");
             Assert.Equal("", Type(lad, 5, 0));
-            Select(lad, 5, 3); Click(lad, "InsertContactItem");
-            Assert.Equal(new[] { S(1528), S(3290) }, new[] { Type(lad, 5, 2), Type(lad, 5, 3) });
-            Select(lad, 5, 2); Click(lad, "InsertCoilItem");
-            Assert.Equal(new[] { S(3290), S(1528) }, new[] { Type(lad, 5, 2), Type(lad, 5, 3) });
+            // The moved cell stays the selected one, so the keys can be pressed again.
+            Select(lad, 5, 3); Click(lad, "InsertContactItem"); Click(lad, "InsertContactItem");
+            Assert.Equal(new[] { S(1528), S(3290), S(3290) }, new[] { Type(lad, 5, 1), Type(lad, 5, 2), Type(lad, 5, 3) });
+            Click(lad, "InsertCoilItem");
+            Assert.Equal(new[] { S(3290), S(1528) }, new[] { Type(lad, 5, 1), Type(lad, 5, 2) });
             // Row: copy and paste over another row, cut, insert a blank row, append, clear, delete.
             Select(lad, 0, 0); Click(lad, "ReleaseAllButton");
             Select(lad, 6, 0); Click(lad, "ForceAllButton");
