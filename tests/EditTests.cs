@@ -112,6 +112,7 @@ public class EditTests
             lad.Call("OnCellDoubleClick", Grid(lad), new DataGridViewCellEventArgs(last, 0));
             Dictionary<string, string> cell = Cell(lad, 0, last);
             Assert.Equal(new[] { S(4568) + "3", S(1830) + "0" + S(1156) + "25", "灯" }, new[] { cell[S(1444)], cell[S(1480)], cell[S(1778)] });
+            Assert.Equal(S(4598) + "25", lad.Call("FormatInstruction", cell));
 
             bool refused = false;
             Ui.Answer(f =>

@@ -29,6 +29,7 @@ namespace jalrovio
 			if (flag)
 			{
 				result = ResourceStrings.StringTable.GetString(4598) + ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1480)]);
+				return result;
 			}
 			else
 			{
