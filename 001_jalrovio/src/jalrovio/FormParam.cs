@@ -125,14 +125,13 @@ namespace jalrovio
             InitTable();
             for (int i = 0; i < paramTable.Rows.Count; i++)
             {
-                // A blank or non-numeric execute value (such as the hidden-string default of a new
-                // table under the stand-in) shows as unchecked; only values above 0 are checked, so
-                // "2" is checked and "0" is not.
-                paramGridView.Rows[i].Cells[1].Value = int.TryParse(paramTable.Rows[i][0].ToString(), out int run) && run > 0;
+                // A blank execute value shows as unchecked. Any other value must be an integer,
+                // and only values above 0 are checked, so "2" is checked and "0" is not.
+                paramGridView.Rows[i].Cells[1].Value = string.IsNullOrEmpty(paramTable.Rows[i][0].ToString().Trim()) ? false : Convert.ToInt32(paramTable.Rows[i][0]) > 0;
                 paramGridView.Rows[i].Cells[2].Value = paramTable.Rows[i][1];
-                // A blank or non-numeric write execute value shows as "0", so saving can still
-                // convert it to an integer.
-                paramGridView.Rows[i].Cells[4].Value = int.TryParse(paramTable.Rows[i][2].ToString(), out int _) ? paramTable.Rows[i][2] : "0";
+                // A blank write execute value shows as "0", so saving can still convert it to an
+                // integer.
+                paramGridView.Rows[i].Cells[4].Value = string.IsNullOrEmpty(paramTable.Rows[i][2].ToString().Trim()) ? "0" : paramTable.Rows[i][2];
                 paramGridView.Rows[i].Cells[5].Value = paramTable.Rows[i][3];
                 // Row headers carry the plain slot number, starting at 0.
                 paramGridView.Rows[i].HeaderCell.Value = i.ToString();
