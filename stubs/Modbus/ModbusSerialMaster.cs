@@ -91,6 +91,11 @@ namespace Modbus.Device
             while (count > 0)
             {
                 int n = port.Read(buffer, offset, count);
+                if (n <= 0)
+                {
+                    // End of file: the device side of the line is gone.
+                    throw new IOException("Serial line closed");
+                }
                 offset += n;
                 count -= n;
             }
