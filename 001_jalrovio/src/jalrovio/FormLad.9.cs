@@ -78,9 +78,12 @@ namespace jalrovio {
             // null so no half-filled info stays around.
             if (debugInfo.SetInfo()) {
                 ShowLiveState = true;
-                // Both grids are repainted so they pick up the new live state.
-                ladderGrid.Invalidate();
-                LadderGrid.Invalidate();
+                // Both grids are repainted so they pick up the new live state, on the UI thread:
+                // the refresh thread also lands here, and Mono's invalidation is not thread-safe.
+                this.BeginInvoke(new Action(() => {
+                    ladderGrid.Invalidate();
+                    LadderGrid.Invalidate();
+                }));
                 return;
             }
 
