@@ -381,13 +381,16 @@ namespace jalrovio
 			for (int i = 0; i < WatchTable.Rows.Count; i++)
 			{
 				DataGridViewRow row = new DataGridViewRow();
-				LadderGrid.Rows.Add(row);
 
+				// As in RebuildLadderGrid: the cells go into the row before it is added, since
+				// Mono's cell indexer inserts rather than replaces.
 				for (int j = 0; j < WatchTable.Columns.Count; j++)
 				{
 					DataGridViewTextBoxCell cell = new DataGridViewTextBoxCell();
-					LadderGrid.Rows[i].Cells[j] = cell;
+					row.Cells.Add(cell);
 				}
+
+				LadderGrid.Rows.Add(row);
 			}
 		}
 
