@@ -11,7 +11,7 @@ using Xunit;
 public class ModbusTests
 {
     [Fact]
-    public void PortOpensWritesReadsBackTimesOutAndCloses()
+    public void PortOpensWritesReadsBackTimesOutClosesAndReopens()
     {
         const string link = "/dev/ttyUSB9";
         string root = AppDomain.CurrentDomain.BaseDirectory;
@@ -28,6 +28,9 @@ public class ModbusTests
             Assert.Throws<TimeoutException>(() => ModbusPortManager.GetMaster().ReadHoldingRegisters(2, 0x6000, 1));
             ModbusPortManager.ClosePort();
             Assert.False(ModbusPortManager.IsPortOpen());
+            // A second connect on the same stand-in run asks only for the parity a pty can't keep.
+            Assert.True(ModbusPortManager.OpenPort(link, 115200, 2));
+            Assert.Equal(new ushort[] { 7 }, ModbusPortManager.GetMaster().ReadHoldingRegisters(1, 0x6000, 1));
         }
         finally
         {
