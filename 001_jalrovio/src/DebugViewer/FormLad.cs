@@ -95,6 +95,8 @@ namespace jalrovio
                 header.Value = step.ToString() + suffix;
                 header.ToolTipText = toolTip;
             }
+            // Mono repaints no header cell for a new value or style: repaint the headers once.
+            ladderGrid.Invalidate();
             // The break list mirrors these headers, so it is refreshed after the numbering
             // changes.
             if (breakForm != null)
