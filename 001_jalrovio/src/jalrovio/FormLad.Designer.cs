@@ -1227,7 +1227,7 @@ namespace jalrovio
             this.portComboBox.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.portComboBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F);
             this.portComboBox.FormattingEnabled = true;
-            this.portComboBox.ItemHeight = 16;
+            this.portComboBox.DropDownWidth = 160;
             this.portComboBox.Location = new System.Drawing.Point(10, 9);
             this.portComboBox.Name = "elementLb";
             this.portComboBox.Size = new System.Drawing.Size(83, 24);
