@@ -62,7 +62,7 @@ namespace LanguageResource
             switch (name)
             {
                 case "FormLad_String16":
-                    return "项目文件|*" + ResourceStrings.StringTable.Get(3942) + "|所有文件|*.*";
+                    return name + "|*" + ResourceStrings.StringTable.Get(3942);
                 case "FormLad_String17":
                 case "FormLad_String20":
                 case "FormLad_String23":
