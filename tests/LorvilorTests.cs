@@ -125,6 +125,14 @@ public class LorvilorTests : IDisposable
     }
 
     [Fact]
+    public void NoNewerVersionClosesWithoutInstallingEvenWhenForced()
+    {
+        Launch(Serve("--vercode 1 --force"), false);
+        Assert.True(app.WaitForExit(20000));
+        Assert.Equal(2, app.ExitCode);
+    }
+
+    [Fact]
     public void FailureCode332ShowsBoxAndCloses()
     {
         Launch(Serve("--fail 332"), true);

@@ -110,6 +110,7 @@ namespace ApiClient
 							t.Result = new ApiRequester.ApiResult(2, null);
 						}
 					}
+					httpWebResponse.Close();
 				}
 				catch (Exception value)
 				{

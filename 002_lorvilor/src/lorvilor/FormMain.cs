@@ -192,8 +192,12 @@ namespace lorvilor
                         {
                             if (processName.Equals(process.ProcessName))
                             {
-                                process.Kill();
-                                process.WaitForExit();
+                                try
+                                {
+                                    process.Kill();
+                                    process.WaitForExit();
+                                }
+                                catch { }
                             }
                         }
                     }
@@ -365,7 +369,7 @@ namespace lorvilor
                         return;
                     }
 
-                    if (softUpdate.forceupdate)
+                    if (softUpdate.forceupdate && softUpdate.vercode > localSoftInfo.vercode)
                     {
                         // 关闭所有窗口
                         Environment.Exit(AppConfig.CodeOther);
