@@ -98,6 +98,27 @@ public class EditTests
         {
             Draw(lad);
             int last = Last(lad);
+            // The index list shows the numbers that cells already use (X0, X1, X2) in crimson.
+            int[] marked = null;
+            Select(lad, 5, 0);
+            Ui.Answer(f =>
+            {
+                Pick(f, "categoryListBox", 0);
+                ListBox list = (ListBox)Ui.Get(f, "categoryIndexListBox");
+                using (var image = new System.Drawing.Bitmap(list.Width, list.Height))
+                {
+                    list.DrawToBitmap(image, new System.Drawing.Rectangle(0, 0, list.Width, list.Height));
+                    marked = Enumerable.Range(0, 4).Where(i =>
+                    {
+                        var r = list.GetItemRectangle(i);
+                        return Enumerable.Range(r.Left, r.Width).Any(x => Enumerable.Range(r.Top, r.Height).Any(y =>
+                            image.GetPixel(x, y).R > 150 && image.GetPixel(x, y).G < 80));
+                    }).ToArray();
+                }
+                ((Button)Ui.Get(f, "cancelButton")).PerformClick();
+            });
+            Click(lad, "RunMenu");
+            Assert.Equal(new[] { 0, 1, 2 }, marked);
             Select(lad, 0, last);
             string[] shown = null;
             // A timer output with the constant field: the editor shows the stored cell, OK writes it back.
@@ -140,6 +161,8 @@ public class EditTests
             Draw(lad);
             int last = Last(lad);
             int rows = Table(lad).Rows.Count;
+            // A right click on a column header (row -1) opens no cell menu.
+            lad.Call("OnGridMouseDown", Grid(lad), new DataGridViewCellMouseEventArgs(3, -1, 0, 0, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0)));
             // Pasting with nothing copied changes nothing.
             Select(lad, 5, 0); Click(lad, "DeleteItem"); Click(lad, "ShowGridItem");
             Assert.Equal("", Type(lad, 5, 0));
@@ -202,6 +225,18 @@ public class EditTests
             Assert.Equal("", Type(lad, 2, 0));
             Click(lad, "RedoEditItem");
             Assert.Equal(S(1520), Type(lad, 2, 0));
+            // Redo and undo to a state with fewer rows, scrolled to the last row: the view stays
+            // inside the grid.
+            int rows = Table(lad).Rows.Count;
+            Select(lad, 0, 0); Click(lad, "ViewMenu");
+            Click(lad, "MoveDownButton");
+            Ui.Run(() => Grid(lad).FirstDisplayedScrollingRowIndex = rows - 1);
+            Click(lad, "RedoEditItem");
+            Assert.Equal(rows - 2, Ui.Run(() => Grid(lad).FirstDisplayedScrollingRowIndex));
+            Click(lad, "InsertMenu");
+            Ui.Run(() => Grid(lad).FirstDisplayedScrollingRowIndex = rows - 1);
+            Click(lad, "MoveDownButton");
+            Assert.Equal(rows - 2, Ui.Run(() => Grid(lad).FirstDisplayedScrollingRowIndex));
         }
     }
 

@@ -205,6 +205,17 @@ public class OnlineTests
             Ui.Answer(DialogResult.Yes);
             Ui.Call(list, "buttonClear_Click", null, EventArgs.Empty);
             Assert.Empty(breaks);
+
+            // Back in edit mode: marks on steps 5 and 6, then both rows cut; no mark outlives its step.
+            o.Click("OnResetClick");
+            o.HeaderClick(4, MouseButtons.Left);
+            o.HeaderClick(5, MouseButtons.Left);
+            foreach (int row in new[] { 5, 4 })
+            {
+                o.Select(row, 0);
+                o.Lad.Call("CutSelectedRow");
+            }
+            Assert.Equal(new[] { 5 }, breaks.Keys);
         }
     }
 
@@ -232,10 +243,14 @@ public class OnlineTests
             o.Click("OnSimulateRunClicked");
             Ui.Answer(f => { ((TextBox)Ui.Get(f, "tbContent")).Text = "1234"; Ui.Call(f, "okBtn_Click", null, EventArgs.Empty); });
             o.Lad.Call("WatchGrid_CellDoubleClick", null, new DataGridViewCellEventArgs(2, 0));
-            Assert.Equal(1234, o.Reg(0x5020 + 16 + 1));
+            Assert.Equal(1234, o.Reg(0x5030 + 16 + 1));
             o.Click("OnStepClick");
             var info = (jalrovio.DebugInfo)o.Lad.Get("debugInfo");
             Assert.Equal("1234", info.GetContentValue(R.Get(4568) + 1, ""));
+            // The flags and the timer values are separate registers: saving one keeps the other.
+            info.resFtmr[0] = 7;
+            Assert.True(info.SaveContent() && info.SaveBit() && info.SetInfo());
+            Assert.Equal(7, info.resFtmr[0]);
             Ui.Answer(DialogResult.Yes);
             o.Click("DeleteWatchMenu_Click");
             Ui.Answer(DialogResult.Yes);

@@ -102,6 +102,21 @@ public class ProjectTests : IDisposable
     }
 
     [Fact]
+    public void EachBranchInstructionKeepsItsOwnComment()
+    {
+        lad.Call("OnFinish", 0, 0, Cell(1520, R.Get(1788) + "0", "start"));
+        Place(0, 1, "MarkCellSkipped");
+        lad.Call("OnFinish", 0, 17, Cell(1168, R.Get(1796) + "0", "lamp"));
+        lad.Call("OnFinish", 1, 0, Cell(1520, R.Get(1788) + "1", "manual"));
+        Place(1, 1, "MarkCellJump");
+        lad.Call("OnFinish", 2, 0, Cell(1520, R.Get(1788) + "2", "auto"));
+        Place(2, 1, "MarkCellStop");
+        Place(3, 0, "MarkRowAlt");
+        Assert.True((bool)lad.Call("CollectLadderCells"));
+        Assert.Equal(new[] { "start", "manual", "auto", "lamp", "" }, (List<string>)lad.Get("commentTexts"));
+    }
+
+    [Fact]
     public void CodeWindowListsTheLinesAndRefreshesAfterACompile()
     {
         BuildLadder();

@@ -11,6 +11,9 @@ namespace jalrovio
 {
     public partial class FormLad : Form, FormLadEdit.IEditListener
     {
+        // The bold font of the row headers, made once and shared by every header.
+        private Font headerFont;
+
         public void RefreshHeader()
         {
             // Step numbers are 1-based and count only rows whose last-column block type is in
@@ -29,7 +32,7 @@ namespace jalrovio
                 DataGridViewRowHeaderCell header = ladderGrid.Rows[row].HeaderCell;
                 // Every header gets the bold font, step or not, so the style stays the same after
                 // a row stops being a step.
-                header.Style.Font = new Font(StringResources.StringTable.GetString(1246), 12f, FontStyle.Bold);
+                header.Style.Font = headerFont ?? (headerFont = new Font(StringResources.StringTable.GetString(1246), 12f, FontStyle.Bold));
                 if (!isStep)
                 {
                     header.Value = "";
@@ -167,17 +170,18 @@ namespace jalrovio
         }
 
         /// <summary>
-        /// Drops Breakpoints entries whose step no longer exists. Only the key the enumerator
-        /// yields first is checked. The collection is not changed while being enumerated further,
-        /// which would throw.
+        /// Drops Breakpoints entries whose step no longer exists. The keys are copied first, as
+        /// the collection may not change while it is being enumerated.
         /// </summary>
         private void TrimMarks()
         {
             int stepCount = CountSteps();
-            Dictionary<int, int>.KeyCollection.Enumerator keys = Breakpoints.Keys.GetEnumerator();
-            if (keys.MoveNext() && keys.Current > stepCount)
+            foreach (int key in new List<int>(Breakpoints.Keys))
             {
-                Breakpoints.Remove(keys.Current);
+                if (key > stepCount)
+                {
+                    Breakpoints.Remove(key);
+                }
             }
         }
 

@@ -119,7 +119,7 @@ namespace jalrovio
                 this.bitStpb = sta[19];
 
                 //获取Ftmr,Tmr,REG信息
-                sta = ModbusPortManager.GetMaster().ReadHoldingRegisters(1, 0x5020, 64);
+                sta = ModbusPortManager.GetMaster().ReadHoldingRegisters(1, 0x5030, 64);
                 m_resFtmr = new ushort[16];
                 m_resTmr = new ushort[16];
                 m_resReg = new int[16];
@@ -230,7 +230,7 @@ namespace jalrovio
 
                 // The three blocks are written one after another. If a later write fails, the
                 // earlier blocks have already changed in the controller.
-                ModbusPortManager.GetMaster().WriteMultipleRegisters(1, 0x5020, sta);
+                ModbusPortManager.GetMaster().WriteMultipleRegisters(1, 0x5030, sta);
 
                 //设置计算值
                 sta = new ushort[112];

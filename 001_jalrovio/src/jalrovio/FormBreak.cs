@@ -106,12 +106,14 @@ namespace jalrovio
 				{
 					int num = Convert.ToInt32(this.dataGridView.Rows[o.RowIndex].Cells[0].Value);
 					int num2 = this.breakPoint[num];
-					FormBreakType formBreakType = new FormBreakType(num2);
-					if (formBreakType.ShowDialog() == DialogResult.OK)
+					using (FormBreakType formBreakType = new FormBreakType(num2))
 					{
-						num2 = formBreakType.type;
-						this.breakPoint[num] = num2;
-						this.formLad.RefreshHeader();
+						if (formBreakType.ShowDialog() == DialogResult.OK)
+						{
+							num2 = formBreakType.type;
+							this.breakPoint[num] = num2;
+							this.formLad.RefreshHeader();
+						}
 					}
 				}
 				catch

@@ -37,8 +37,13 @@ namespace jalrovio
 					int argsCode = process.ExitCode;
 				}
 			}
-			catch
+			catch (Exception e)
 			{
+				// Only a launch that the user asked for tells why it failed.
+				if (newWindow)
+				{
+					MessageBox.Show(e.Message);
+				}
 			}
 
 			// This runs whether the launch succeeded or threw, so the form is always shown again.
@@ -509,8 +514,9 @@ namespace jalrovio
 
 					ladderGrid.ClearSelection();
 					ladderGrid.Select();
-					// The scroll position is restored so the view does not jump after the rebuild.
-					ladderGrid.FirstDisplayedScrollingRowIndex = rowIndex;
+					// The scroll position is restored so the view does not jump after the rebuild,
+					// within the rows of the restored snapshot.
+					ladderGrid.FirstDisplayedScrollingRowIndex = Math.Min(rowIndex, ladderGrid.Rows.Count - 1);
 					UpdateMenuState();
 				};
 			}
@@ -553,7 +559,7 @@ namespace jalrovio
 
 					ladderGrid.ClearSelection();
 					ladderGrid.Select();
-					ladderGrid.FirstDisplayedScrollingRowIndex = rowIndex;
+					ladderGrid.FirstDisplayedScrollingRowIndex = Math.Min(rowIndex, ladderGrid.Rows.Count - 1);
 					UpdateMenuState();
 				};
 			}

@@ -339,13 +339,17 @@ namespace jalrovio
                 RegistryKey classRoot = Registry.ClassesRoot.CreateSubKey(StringResources.StringTable.Gu3qIcD99n(3954) + ext);
                 classRoot.SetValue("", progID + StringResources.StringTable.Gu3qIcD99n(3954) + ext);
                 classRoot.SetValue(StringResources.StringTable.Gu3qIcD99n(3960), StringResources.StringTable.Gu3qIcD99n(3988) + ext);
+                classRoot.Close();
 
                 RegistryKey fileclassRoot = Registry.ClassesRoot.CreateSubKey(progID + StringResources.StringTable.Gu3qIcD99n(3954) + ext);
                 fileclassRoot.SetValue("", progID);
 
                 // The open command is the quoted pieces around the current executable path, so
                 // moving the executable rewrites the association on the next launch.
-                fileclassRoot.CreateSubKey(StringResources.StringTable.Gu3qIcD99n(4016)).SetValue("", StringResources.StringTable.Gu3qIcD99n(4056) + Application.ExecutablePath + StringResources.StringTable.Gu3qIcD99n(4062));
+                RegistryKey command = fileclassRoot.CreateSubKey(StringResources.StringTable.Gu3qIcD99n(4016));
+                command.SetValue("", StringResources.StringTable.Gu3qIcD99n(4056) + Application.ExecutablePath + StringResources.StringTable.Gu3qIcD99n(4062));
+                command.Close();
+                fileclassRoot.Close();
             }
             catch (Exception)
             {
@@ -402,9 +406,10 @@ namespace jalrovio
                 }
                 else
                 {
-                    if (CurrentMode == requiredMode)
+                    if (CurrentMode == requiredMode && e.RowIndex >= 0)
                     {
-                        // Cell menus are limited to the editing mode; selecting the cell first
+                        // Cell menus are limited to the editing mode and to cells, not column
+                        // headers (row -1); selecting the cell first
                         // makes the menu act on the clicked cell rather than the previous
                         // selection.
                         DataGridViewCell cell = ladderGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
@@ -585,7 +590,7 @@ namespace jalrovio
             {
                 // The embedded resource is written to a fixed name in the temp folder, overwriting
                 // any earlier copy, and handed to the shell to open with the associated program;
-                // any failure is ignored.
+                // a failure is shown.
                 MemoryStream stream = new MemoryStream(Properties.Resources.JVLsp8Wcus());
                 FileStream file = new FileStream(Path.GetTempPath() + StringResources.StringTable.Gu3qIcD99n(4108), FileMode.Create);
                 stream.WriteTo(file);
@@ -593,8 +598,9 @@ namespace jalrovio
                 stream.Close();
                 Process.Start(Path.GetTempPath() + StringResources.StringTable.Gu3qIcD99n(4108));
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
     }

@@ -342,11 +342,10 @@ namespace jalrovio
 				try
 				{
 					this.SetState(FormLad.BranchIndex);
-					// From step zero, stepping back wraps to GetStepCount, one past the last index
-					// used by StepOnce.
+					// From step zero, stepping back wraps to the last index used by StepOnce.
 					if (step == 0)
 					{
-						step = this.CountSteps();
+						step = this.CountSteps() - 1;
 					}
 					else
 					{
@@ -639,7 +638,6 @@ namespace jalrovio
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private Bitmap DrawCellText(Bitmap image, Dictionary<string, string> element)
 		{
-			// Fonts are created on every call and not disposed.
 			Font font = new Font(ResourceStrings.StringTable.GetString(1246), 12f, FontStyle.Regular);
 			Font font2 = new Font(ResourceStrings.StringTable.GetString(1246), 9f, FontStyle.Regular);
 			Font font3 = new Font(ResourceStrings.StringTable.GetString(1246), 9f, FontStyle.Regular);
@@ -666,6 +664,9 @@ namespace jalrovio
 					graphics.DrawString(element[ResourceStrings.StringTable.GetString(1444)], font, black, ((float)image.Width - sizeF.Width - 1f) / 2f, 48f);
 				}
 			}
+			font.Dispose();
+			font2.Dispose();
+			font3.Dispose();
 			return image;
 		}
 	}

@@ -598,6 +598,7 @@ namespace jalrovio
 					if (flag3)
 					{
 						this.Breakpoints.Remove(breakAddr);
+						this.RefreshHeader();
 					}
 					else
 					{

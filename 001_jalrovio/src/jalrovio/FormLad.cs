@@ -427,7 +427,6 @@ namespace jalrovio
         private Boolean IsServerReachable()
         {
             string host = StringResources.StringTable.GetString(2626);
-            // Ping is IDisposable, but here it is not disposed.
             Ping ping = new Ping();
 
             try
@@ -448,6 +447,10 @@ namespace jalrovio
                 // Every exception is taken as unreachable, so a bad host name or a missing network
                 // never reaches the caller.
                 return false;
+            }
+            finally
+            {
+                ping.Dispose();
             }
         }
     }

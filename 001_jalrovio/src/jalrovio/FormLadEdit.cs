@@ -650,6 +650,7 @@ namespace jalrovio
             this.instructionPanel.Size = new System.Drawing.Size(430, 0x17b);
             this.instructionPanel.TabIndex = 2;
             this.categoryIndexListBox.Font = new System.Drawing.Font(ResourceStrings.StringTable.Get(0x4de), 12f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
+            this.categoryIndexListBox.DrawMode = DrawMode.OwnerDrawFixed;
             this.categoryIndexListBox.FormattingEnabled = true;
             this.categoryIndexListBox.ItemHeight = 0x10;
             this.categoryIndexListBox.Location = new Point(0xd1, 3);

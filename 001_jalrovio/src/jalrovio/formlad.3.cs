@@ -154,8 +154,7 @@ namespace jalrovio {
                     Clipboard.SetText(ItemCatalog.LadderTables.GetCode(clipboardLines));
                     LogMessage(StringResources.StringTable.Get(3470), ProjectModel.AppSettings.TextColor, false);
                 }
-                SaveDocument(ProjectModel.AppSettings.LastPath);
-                return true;
+                return SaveDocument(ProjectModel.AppSettings.LastPath);
             }
             return false; 
         }
