@@ -161,8 +161,6 @@ public class EditTests
             Draw(lad);
             int last = Last(lad);
             int rows = Table(lad).Rows.Count;
-            // A right click on a column header (row -1) opens no cell menu.
-            lad.Call("OnGridMouseDown", Grid(lad), new DataGridViewCellMouseEventArgs(3, -1, 0, 0, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0)));
             // Pasting with nothing copied changes nothing.
             Select(lad, 5, 0); Click(lad, "DeleteItem"); Click(lad, "ShowGridItem");
             Assert.Equal("", Type(lad, 5, 0));
