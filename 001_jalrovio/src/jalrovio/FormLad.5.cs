@@ -409,9 +409,8 @@ namespace jalrovio
                     if (CurrentMode == requiredMode && e.RowIndex >= 0)
                     {
                         // Cell menus are limited to the editing mode and to cells, not column
-                        // headers (row -1); selecting the cell first
-                        // makes the menu act on the clicked cell rather than the previous
-                        // selection.
+                        // headers (row -1); selecting the cell first makes the menu act on the
+                        // clicked cell rather than the previous selection.
                         DataGridViewCell cell = ladderGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
                         if (cell != null)
                         {
