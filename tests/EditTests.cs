@@ -196,6 +196,9 @@ public class EditTests
             Select(lad, 0, 0); Click(lad, "NewRungButton");
             Assert.Equal(S(1520), Type(lad, 0, 0));
             Assert.Equal(rows, Table(lad).Rows.Count);
+            // Cutting the last row selects the new last row.
+            Select(lad, rows - 1, 0); Click(lad, "ViewMenu");
+            Assert.Equal(rows - 1, Table(lad).Rows.Count);
         }
     }
 

@@ -351,9 +351,9 @@ namespace jalrovio
                 this.clipboardRow = ladderTable.NewRow();
                 this.clipboardRow.ItemArray = (object[])ladderTable.Rows[selectedCell.RowIndex].ItemArray.Clone();
                 // Removing the row shifts every later row up by one. The grid is then rebuilt from
-                // the selected position.
+                // the selected position, or from the new last row when the last one was cut.
                 this.ladderTable.Rows.RemoveAt(selectedCell.RowIndex);
-                RebuildLadderGrid(selectedCell.RowIndex, selectedCell.ColumnIndex);
+                RebuildLadderGrid(Math.Min(selectedCell.RowIndex, ladderTable.Rows.Count - 1), selectedCell.ColumnIndex);
                 // 刷新界面
                 ladderGrid.FirstDisplayedScrollingRowIndex = rowthIndex;
             }
