@@ -6,19 +6,19 @@ namespace jalrovio.Properties
 {
     internal static class Resources
     {
-        // Ladder grid cells are 90 wide (FormLad.2.cs BuildLadderColumns) and 75 high (row.Height);
+        // Ladder grid cells are 90 wide (FormLad.Grid.cs BuildLadderColumns) and 75 high (row.Height);
         // buttons are 30x30, and the menu items that share their images scale them down.
         private static Bitmap Cell() { return new Bitmap(90, 75); }
         private static Bitmap Tool() { return new Bitmap(24, 24); }
 
-        // The help file that FormLad.5.cs writes to the temp folder and opens.
+        // The help file that FormLad.MenuHandlers.cs writes to the temp folder and opens.
         internal static byte[] JVLsp8Wcus() { return new byte[0]; }
 
         // FormBreak buttons.
         internal static Bitmap GetDeleteImage() { return Tool(); }
         internal static Bitmap GetClearImage() { return Tool(); }
 
-        // Ladder cell images (FormLad.10.cs), H = the highlighted variant.
+        // Ladder cell images (FormLad.Statics.cs), H = the highlighted variant.
         internal static Bitmap toolNorm => Cell();
         internal static Bitmap toolLine => Cell();
         internal static Bitmap toolA => Cell();
