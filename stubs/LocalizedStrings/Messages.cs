@@ -11,10 +11,5 @@ namespace LocalizedStrings
         {
             return ConfigurationManager.AppSettings[n.ToString()] ?? "#" + n;
         }
-
-        public static string wK5Von6YgL(int n)
-        {
-            return Get(n);
-        }
     }
 }

@@ -50,11 +50,11 @@ namespace ApiClient
 							callback.OnNetFailed((int)result.GetData());
 							return;
 						default:
-							callback.OnNetError(result.GetData() == null ? Messages.wK5Von6YgL(1028) : (string)result.GetData());
+							callback.OnNetError(result.GetData() == null ? Messages.Get(1028) : (string)result.GetData());
 							return;
 					}
 				}
-				callback.OnNetError(Messages.wK5Von6YgL(1028));
+				callback.OnNetError(Messages.Get(1028));
 			}
 		}
 
@@ -65,15 +65,15 @@ namespace ApiClient
 			byte[] bytes = Encoding.UTF8.GetBytes(text);
 			if (bytes.Length > ApiRequester.MaxRequestSize)
 			{
-				t.Result = new ApiRequester.ApiResult(2, Messages.wK5Von6YgL(1040));
+				t.Result = new ApiRequester.ApiResult(2, Messages.Get(1040));
 			}
 			else
 			{
 				try
 				{
 					HttpWebRequest httpWebRequest = WebRequest.Create(url) as HttpWebRequest;
-					httpWebRequest.Method = Messages.wK5Von6YgL(1060);
-					httpWebRequest.ContentType = Messages.wK5Von6YgL(1072);
+					httpWebRequest.Method = Messages.Get(1060);
+					httpWebRequest.ContentType = Messages.Get(1072);
 					httpWebRequest.ContentLength = (long)bytes.Length;
 					httpWebRequest.Timeout = 5000;
 					httpWebRequest.ReadWriteTimeout = 5000;
@@ -89,11 +89,11 @@ namespace ApiClient
 						JObject jobject = JObject.Parse(Codec.PayloadCodec.Decode(text2));
 						if (jobject != null)
 						{
-							if (jobject.GetValue(Messages.wK5Von6YgL(1142)).Value<bool>())
+							if (jobject.GetValue(Messages.Get(1142)).Value<bool>())
 							{
-								if (jobject.GetValue(Messages.wK5Von6YgL(352)).Type != JTokenType.Null)
+								if (jobject.GetValue(Messages.Get(352)).Type != JTokenType.Null)
 								{
-									t.Result = new ApiRequester.ApiResult(0, jobject.GetValue(Messages.wK5Von6YgL(352)).Value<JObject>());
+									t.Result = new ApiRequester.ApiResult(0, jobject.GetValue(Messages.Get(352)).Value<JObject>());
 								}
 								else
 								{
@@ -102,7 +102,7 @@ namespace ApiClient
 							}
 							else
 							{
-								t.Result = new ApiRequester.ApiResult(1, jobject.GetValue(Messages.wK5Von6YgL(1154)).Value<int>());
+								t.Result = new ApiRequester.ApiResult(1, jobject.GetValue(Messages.Get(1154)).Value<int>());
 							}
 						}
 						else
@@ -118,7 +118,7 @@ namespace ApiClient
 				}
 				if (t.Result == null)
 				{
-					t.Result = new ApiRequester.ApiResult(2, Messages.wK5Von6YgL(1028));
+					t.Result = new ApiRequester.ApiResult(2, Messages.Get(1028));
 				}
 			}
 		}

@@ -19,7 +19,7 @@ namespace Config
 		static AppConfig()
 		{
 			AppConfig.IsDebug = false;
-			AppConfig.BaseUrl = (AppConfig.IsDebug ? Messages.wK5Von6YgL(1276) : Messages.wK5Von6YgL(1166));
+			AppConfig.BaseUrl = (AppConfig.IsDebug ? Messages.Get(1276) : Messages.Get(1166));
 			AppConfig.CodeSuccess = 0;
 			AppConfig.CodeFailed = 1;
 			AppConfig.CodeError = 2;

@@ -11,7 +11,7 @@ namespace ZipExtraction {
       try {
         using (var zip = ZipFile.Read(file_path)) {
           foreach (var e in zip) {
-            if (!LocalizedStrings.Messages.wK5Von6YgL(1374).Equals(e.FileName)) {
+            if (!LocalizedStrings.Messages.Get(1374).Equals(e.FileName)) {
               if (!IsWithinDirectory(target_dir, e.FileName)) {
                 continue;
               }
@@ -19,10 +19,10 @@ namespace ZipExtraction {
             }
             else {
               try {
-                e.Extract(target_dir + LocalizedStrings.Messages.wK5Von6YgL(1406), ExtractExistingFileAction.OverwriteSilently);
+                e.Extract(target_dir + LocalizedStrings.Messages.Get(1406), ExtractExistingFileAction.OverwriteSilently);
 
-                File.Copy(LocalizedStrings.Messages.wK5Von6YgL(1418),LocalizedStrings.Messages.wK5Von6YgL(1458), true);
-                Directory.Delete(LocalizedStrings.Messages.wK5Von6YgL(1490),true);
+                File.Copy(LocalizedStrings.Messages.Get(1418),LocalizedStrings.Messages.Get(1458), true);
+                Directory.Delete(LocalizedStrings.Messages.Get(1490),true);
               }
               catch { }
             }
