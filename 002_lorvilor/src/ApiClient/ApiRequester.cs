@@ -29,9 +29,9 @@ namespace ApiClient
 			worker.RunWorkerCompleted += OnWorkCompleted;
 		}
 
-		private void OnWorkCompleted(object o, RunWorkerCompletedEventArgs t)
+		private void OnWorkCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
-			ApiRequester.ApiResult result = (ApiRequester.ApiResult)t.Result;
+			ApiRequester.ApiResult result = (ApiRequester.ApiResult)e.Result;
 			if (callback != null)
 			{
 				if (result != null)
@@ -58,14 +58,14 @@ namespace ApiClient
 			}
 		}
 
-		private void OnDoWork(object o, DoWorkEventArgs t)
+		private void OnDoWork(object sender, DoWorkEventArgs e)
 		{
-			t.Result = null;
-			string text = Codec.PayloadCodec.EncodeText(requestData.ToString(Formatting.None, new JsonConverter[0]));
-			byte[] bytes = Encoding.UTF8.GetBytes(text);
+			e.Result = null;
+			string requestText = Codec.PayloadCodec.EncodeText(requestData.ToString(Formatting.None, new JsonConverter[0]));
+			byte[] bytes = Encoding.UTF8.GetBytes(requestText);
 			if (bytes.Length > ApiRequester.MaxRequestSize)
 			{
-				t.Result = new ApiRequester.ApiResult(2, Messages.Get(1040));
+				e.Result = new ApiRequester.ApiResult(2, Messages.Get(1040));
 			}
 			else
 			{
@@ -84,41 +84,41 @@ namespace ApiClient
 					if (httpWebResponse.StatusCode == HttpStatusCode.OK)
 					{
 						Stream responseStream = httpWebResponse.GetResponseStream();
-						string text2 = new StreamReader(responseStream, Encoding.UTF8).ReadToEnd();
+						string responseText = new StreamReader(responseStream, Encoding.UTF8).ReadToEnd();
 						responseStream.Close();
-						JObject jobject = JObject.Parse(Codec.PayloadCodec.Decode(text2));
+						JObject jobject = JObject.Parse(Codec.PayloadCodec.Decode(responseText));
 						if (jobject != null)
 						{
 							if (jobject.GetValue(Messages.Get(1142)).Value<bool>())
 							{
 								if (jobject.GetValue(Messages.Get(352)).Type != JTokenType.Null)
 								{
-									t.Result = new ApiRequester.ApiResult(0, jobject.GetValue(Messages.Get(352)).Value<JObject>());
+									e.Result = new ApiRequester.ApiResult(0, jobject.GetValue(Messages.Get(352)).Value<JObject>());
 								}
 								else
 								{
-									t.Result = new ApiRequester.ApiResult(0, null);
+									e.Result = new ApiRequester.ApiResult(0, null);
 								}
 							}
 							else
 							{
-								t.Result = new ApiRequester.ApiResult(1, jobject.GetValue(Messages.Get(1154)).Value<int>());
+								e.Result = new ApiRequester.ApiResult(1, jobject.GetValue(Messages.Get(1154)).Value<int>());
 							}
 						}
 						else
 						{
-							t.Result = new ApiRequester.ApiResult(2, null);
+							e.Result = new ApiRequester.ApiResult(2, null);
 						}
 					}
 					httpWebResponse.Close();
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					Console.WriteLine(value.StackTrace);
+					Console.WriteLine(ex.StackTrace);
 				}
-				if (t.Result == null)
+				if (e.Result == null)
 				{
-					t.Result = new ApiRequester.ApiResult(2, Messages.Get(1028));
+					e.Result = new ApiRequester.ApiResult(2, Messages.Get(1028));
 				}
 			}
 		}
@@ -146,9 +146,9 @@ namespace ApiClient
 				return status;
 			}
 
-			public void SetStatus(int a)
+			public void SetStatus(int value)
 			{
-				status = a;
+				status = value;
 			}
 
 			public object GetData()
@@ -156,9 +156,9 @@ namespace ApiClient
 				return data;
 			}
 
-			public void SetData(object o)
+			public void SetData(object value)
 			{
-				data = o;
+				data = value;
 			}
 
 			public ApiResult(int status, object data)
