@@ -26,15 +26,15 @@ namespace FileDownload
             worker.WorkerReportsProgress = true;
             worker.DoWork += OnDoWork;
             worker.RunWorkerCompleted += OnWorkCompleted;
-            worker.ProgressChanged += delegate(object obj, ProgressChangedEventArgs e)
+            worker.ProgressChanged += delegate(object sender, ProgressChangedEventArgs e)
             {
                 listener.OnDownloadUpdated(e.ProgressPercentage);
             };
         }
 
-        private void OnWorkCompleted(object o, RunWorkerCompletedEventArgs t)
+        private void OnWorkCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            int result = (int)t.Result;
+            int result = (int)e.Result;
             if (listener != null)
             {
                 switch (result)
@@ -49,41 +49,41 @@ namespace FileDownload
             }
         }
 
-        private void OnDoWork(object o, DoWorkEventArgs t)
+        private void OnDoWork(object sender, DoWorkEventArgs e)
         {
-            t.Result = null;
+            e.Result = null;
             try
             {
                 WebRequest request = WebRequest.Create(url);
                 using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
                 {
-                    using (Stream stream = response.GetResponseStream())
+                    using (Stream responseStream = response.GetResponseStream())
                     {
-                        using (Stream stream2 = new FileStream(filePath, FileMode.Create))
+                        using (Stream fileStream = new FileStream(filePath, FileMode.Create))
                         {
-                            byte[] array = new byte[1024];
-                            long num = 0L;
-                            int num2 = 0;
-                            while (stream.CanRead && (long)num2 < fileSize)
+                            byte[] buffer = new byte[1024];
+                            long received = 0L;
+                            int read = 0;
+                            while (responseStream.CanRead && (long)read < fileSize)
                             {
-                                num2 = stream.Read(array, 0, array.Length);
-                                if (num2 == 0)
+                                read = responseStream.Read(buffer, 0, buffer.Length);
+                                if (read == 0)
                                 {
                                     break;
                                 }
 
-                                stream2.Write(array, 0, num2);
-                                num += (long)num2;
-                                worker.ReportProgress((int)(num * 100L / fileSize));
+                                fileStream.Write(buffer, 0, read);
+                                received += (long)read;
+                                worker.ReportProgress((int)(received * 100L / fileSize));
                             }
 
-                            if (num == fileSize)
+                            if (received == fileSize)
                             {
-                                t.Result = 1;
+                                e.Result = 1;
                             }
                             else
                             {
-                                t.Result = 0;
+                                e.Result = 0;
                             }
                         }
                     }   
@@ -91,7 +91,7 @@ namespace FileDownload
             }
             catch
             {
-                t.Result = 0;
+                e.Result = 0;
             }
         }
 
@@ -111,9 +111,9 @@ namespace FileDownload
                 return code;
             }
 
-            public void SetCode(int n)
+            public void SetCode(int value)
             {
-                code = n;
+                code = value;
             }
 
             public object GetData()
@@ -121,9 +121,9 @@ namespace FileDownload
                 return data;
             }
 
-            public void SetData(object o)
+            public void SetData(object value)
             {
-                data = o;
+                data = value;
             }
 
             public TaskResult(int code, object data)
