@@ -74,7 +74,7 @@ namespace ApiClient
 					HttpWebRequest httpWebRequest = WebRequest.Create(url) as HttpWebRequest;
 					httpWebRequest.Method = Messages.Get(1060);
 					httpWebRequest.ContentType = Messages.Get(1072);
-					httpWebRequest.ContentLength = (long)bytes.Length;
+					httpWebRequest.ContentLength = bytes.Length;
 					httpWebRequest.Timeout = 5000;
 					httpWebRequest.ReadWriteTimeout = 5000;
 					Stream requestStream = httpWebRequest.GetRequestStream();

@@ -64,7 +64,7 @@ namespace FileDownload
                             byte[] buffer = new byte[1024];
                             long received = 0L;
                             int read = 0;
-                            while (responseStream.CanRead && (long)read < fileSize)
+                            while (responseStream.CanRead && read < fileSize)
                             {
                                 read = responseStream.Read(buffer, 0, buffer.Length);
                                 if (read == 0)
@@ -73,7 +73,7 @@ namespace FileDownload
                                 }
 
                                 fileStream.Write(buffer, 0, read);
-                                received += (long)read;
+                                received += read;
                                 worker.ReportProgress((int)(received * 100L / fileSize));
                             }
 
