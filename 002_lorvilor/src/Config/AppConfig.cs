@@ -26,9 +26,9 @@ namespace Config
 			AppConfig.CodeOther = 3;
 		}
 
-		public static string GetPath(SoftwareUpdate.SoftwareRecord o)
+		public static string GetPath(SoftwareUpdate.SoftwareRecord record)
 		{
-			return o.FilePath;
+			return record.FilePath;
 		}
 	}
 }

@@ -10,16 +10,16 @@ namespace ZipExtraction {
     public static bool ExtractZip(string file_path, string target_dir) {
       try {
         using (var zip = ZipFile.Read(file_path)) {
-          foreach (var e in zip) {
-            if (!LocalizedStrings.Messages.Get(1374).Equals(e.FileName)) {
-              if (!IsWithinDirectory(target_dir, e.FileName)) {
+          foreach (var entry in zip) {
+            if (!LocalizedStrings.Messages.Get(1374).Equals(entry.FileName)) {
+              if (!IsWithinDirectory(target_dir, entry.FileName)) {
                 continue;
               }
-              e.Extract(target_dir, ExtractExistingFileAction.OverwriteSilently);
+              entry.Extract(target_dir, ExtractExistingFileAction.OverwriteSilently);
             }
             else {
               try {
-                e.Extract(target_dir + LocalizedStrings.Messages.Get(1406), ExtractExistingFileAction.OverwriteSilently);
+                entry.Extract(target_dir + LocalizedStrings.Messages.Get(1406), ExtractExistingFileAction.OverwriteSilently);
 
                 File.Copy(LocalizedStrings.Messages.Get(1418),LocalizedStrings.Messages.Get(1458), true);
                 Directory.Delete(LocalizedStrings.Messages.Get(1490),true);
