@@ -90,16 +90,16 @@ namespace lorvilor
         /// <summary>
         /// 程序参数解析
         /// </summary>
-        /// <param name="o"></param>
+        /// <param name="args"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ParseArgs(string[] o)
+        private void ParseArgs(string[] args)
         {
             try
             {
-                if (o != null && o.Length > 0)
+                if (args != null && args.Length > 0)
                 {
                     localSoftInfo = new SoftInfo();
-                    JObject json = JObject.Parse(PayloadCodec.Decode(o[0]));
+                    JObject json = JObject.Parse(PayloadCodec.Decode(args[0]));
                     serviceTimestamp = (string)json.GetValue(Messages.Get(24));
                     isRequestFromServer = (bool)json.GetValue(Messages.Get(36));
                     stopProcessNames = (JArray)json.GetValue(Messages.Get(56));
