@@ -303,8 +303,7 @@ namespace lorvilor
             {
                 progressBar1.Value = 0;
                 SetButtonDisable();
-                String[] val = softUpdate.FilePath.Split(new char[]{ '/'});
-                fileName = val.Last();
+                fileName = softUpdate.FilePath.Split(new char[]{ '/'}).Last();
                 new FileDownloader(softUpdate.FilePath, fileName, softUpdate.length, this).Start();
             }
         }
