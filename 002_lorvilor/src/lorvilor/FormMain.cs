@@ -64,11 +64,11 @@ namespace lorvilor
         private Label labelApp;
         private Label labelCurVersionTitle;
         private Label labelNewVersionTitle;
-        private ProgressBar progressBar1;
+        private ProgressBar progressBarDownload;
         private Label labelCurVersion;
         private Label labelNewVersion;
-        private Button button2;
-        private Button button1;
+        private Button buttonDownload;
+        private Button buttonClose;
         private TextBox textBoxUpdate;
         private Label labelCurModify;
         private Label labelModifyTitle;
@@ -297,11 +297,11 @@ namespace lorvilor
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void button2_Click(object sender, EventArgs e)
+        private void buttonDownload_Click(object sender, EventArgs e)
         {
             if (softUpdate != null)
             {
-                progressBar1.Value = 0;
+                progressBarDownload.Value = 0;
                 SetButtonDisable();
                 fileName = softUpdate.FilePath.Split(new char[]{ '/'}).Last();
                 new FileDownloader(softUpdate.FilePath, fileName, softUpdate.length, this).Start();
@@ -314,7 +314,7 @@ namespace lorvilor
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetButtonDisable()
         {
-            button2.Enabled = false;
+            buttonDownload.Enabled = false;
         }
 
         /// <summary>
@@ -323,11 +323,11 @@ namespace lorvilor
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetButtonEnabled()
         {
-            button2.Enabled = true;
+            buttonDownload.Enabled = true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonClose_Click(object sender, EventArgs e)
         {
             Close();
         }
@@ -406,7 +406,7 @@ namespace lorvilor
         {
             if (softUpdate != null)
             {
-                progressBar1.Value = progress;
+                progressBarDownload.Value = progress;
             }
         }
 
@@ -464,11 +464,11 @@ namespace lorvilor
             labelApp = new Label();
             labelCurVersionTitle = new Label();
             labelNewVersionTitle = new Label();
-            progressBar1 = new ProgressBar();
+            progressBarDownload = new ProgressBar();
             labelCurVersion = new Label();
             labelNewVersion = new Label();
-            button2 = new Button();
-            button1 = new Button();
+            buttonDownload = new Button();
+            buttonClose = new Button();
             textBoxUpdate = new TextBox();
             labelCurModify = new Label();
             labelModifyTitle = new Label();
@@ -495,11 +495,11 @@ namespace lorvilor
             labelNewVersionTitle.Size = new System.Drawing.Size(65, 12);
             labelNewVersionTitle.TabIndex = 2;
             labelNewVersionTitle.Text = Messages.Get(724);
-            // progressBar1
-            progressBar1.Location = new System.Drawing.Point(14, 209);
-            progressBar1.Name = Messages.Get(738);
-            progressBar1.Size = new System.Drawing.Size(419, 23);
-            progressBar1.TabIndex = 3;
+            // progressBarDownload
+            progressBarDownload.Location = new System.Drawing.Point(14, 209);
+            progressBarDownload.Name = Messages.Get(738);
+            progressBarDownload.Size = new System.Drawing.Size(419, 23);
+            progressBarDownload.TabIndex = 3;
             // labelCurVersion
             labelCurVersion.AutoSize = true;
             labelCurVersion.Location = new System.Drawing.Point(83, 47);
@@ -514,22 +514,22 @@ namespace lorvilor
             labelNewVersion.Size = new System.Drawing.Size(23, 12);
             labelNewVersion.TabIndex = 5;
             labelNewVersion.Text = "检查中...";
-            // button2
-            button2.Location = new System.Drawing.Point(358, 242);
-            button2.Name = Messages.Get(812);
-            button2.Size = new System.Drawing.Size(75, 30);
-            button2.TabIndex = 6;
-            button2.Text = Messages.Get(836);
-            button2.UseVisualStyleBackColor = true;
-            button2.Click += new EventHandler(button2_Click);
-            // button1
-            button1.Location = new System.Drawing.Point(277, 242);
-            button1.Name = Messages.Get(844);
-            button1.Size = new System.Drawing.Size(75, 30);
-            button1.TabIndex = 7;
-            button1.Text = Messages.Get(874);
-            button1.UseVisualStyleBackColor = true;
-            button1.Click += new EventHandler(button1_Click);
+            // buttonDownload
+            buttonDownload.Location = new System.Drawing.Point(358, 242);
+            buttonDownload.Name = Messages.Get(812);
+            buttonDownload.Size = new System.Drawing.Size(75, 30);
+            buttonDownload.TabIndex = 6;
+            buttonDownload.Text = Messages.Get(836);
+            buttonDownload.UseVisualStyleBackColor = true;
+            buttonDownload.Click += new EventHandler(buttonDownload_Click);
+            // buttonClose
+            buttonClose.Location = new System.Drawing.Point(277, 242);
+            buttonClose.Name = Messages.Get(844);
+            buttonClose.Size = new System.Drawing.Size(75, 30);
+            buttonClose.TabIndex = 7;
+            buttonClose.Text = Messages.Get(874);
+            buttonClose.UseVisualStyleBackColor = true;
+            buttonClose.Click += new EventHandler(buttonClose_Click);
             // textBoxUpdate
             textBoxUpdate.Location = new System.Drawing.Point(14, 97);
             textBoxUpdate.Multiline = true;
@@ -568,11 +568,11 @@ namespace lorvilor
             this.Controls.Add(labelCurModify);
             this.Controls.Add(labelModifyTitle);
             this.Controls.Add(textBoxUpdate);
-            this.Controls.Add(button1);
-            this.Controls.Add(button2);
+            this.Controls.Add(buttonClose);
+            this.Controls.Add(buttonDownload);
             this.Controls.Add(labelNewVersion);
             this.Controls.Add(labelCurVersion);
-            this.Controls.Add(progressBar1);
+            this.Controls.Add(progressBarDownload);
             this.Controls.Add(labelNewVersionTitle);
             this.Controls.Add(labelCurVersionTitle);
             this.Controls.Add(labelApp);
