@@ -10,9 +10,9 @@ namespace Config
 
 		public static readonly int CodeSuccess;
 
-		public static readonly int CodeFailed;
+		public static readonly int CodeInstalled;
 
-		public static readonly int CodeError;
+		public static readonly int CodeNotInstalled;
 
 		public static readonly int CodeOther;
 
@@ -21,8 +21,8 @@ namespace Config
 			AppConfig.IsDebug = false;
 			AppConfig.BaseUrl = (AppConfig.IsDebug ? Messages.Get(1276) : Messages.Get(1166));
 			AppConfig.CodeSuccess = 0;
-			AppConfig.CodeFailed = 1;
-			AppConfig.CodeError = 2;
+			AppConfig.CodeInstalled = 1;
+			AppConfig.CodeNotInstalled = 2;
 			AppConfig.CodeOther = 3;
 		}
 

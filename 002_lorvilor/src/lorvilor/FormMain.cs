@@ -364,7 +364,7 @@ namespace lorvilor
                 {
                     if (isInstallSuccess)
                     {
-                        Environment.Exit(AppConfig.CodeFailed);
+                        Environment.Exit(AppConfig.CodeInstalled);
                         return;
                     }
 
@@ -376,7 +376,7 @@ namespace lorvilor
                     else
                     {
                         // 关闭当前窗口
-                        Environment.Exit(AppConfig.CodeError);
+                        Environment.Exit(AppConfig.CodeNotInstalled);
                     }
                 }
                 else
@@ -444,7 +444,7 @@ namespace lorvilor
             {
                 Process.Start(installCommand);
             }
-            Environment.Exit(AppConfig.CodeFailed);
+            Environment.Exit(AppConfig.CodeInstalled);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
