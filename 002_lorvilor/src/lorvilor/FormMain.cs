@@ -35,7 +35,7 @@ namespace lorvilor
         /// <summary>
         /// 是否请求软件由服务器返回
         /// </summary>
-        private bool isRequestFromServer;
+        private bool isRequestFromApp;
 
         /// <summary>
         /// 需要结束的进程
@@ -101,7 +101,7 @@ namespace lorvilor
                     localSoftInfo = new SoftInfo();
                     JObject json = JObject.Parse(PayloadCodec.Decode(args[0]));
                     serviceTimestamp = (string)json.GetValue(Messages.Get(24));
-                    isRequestFromServer = (bool)json.GetValue(Messages.Get(36));
+                    isRequestFromApp = (bool)json.GetValue(Messages.Get(36));
                     stopProcessNames = (JArray)json.GetValue(Messages.Get(56));
 
                     localSoftInfo.softid = (long)json.GetValue(Messages.Get(76));
@@ -213,7 +213,7 @@ namespace lorvilor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void OnNetError(string info)
         {
-            if (isRequestFromServer)
+            if (isRequestFromApp)
             {
                 MessageBox.Show(Messages.Get(374) + info);
             }
@@ -231,7 +231,7 @@ namespace lorvilor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void OnNetFailed(int code)
         {
-            if (isRequestFromServer)
+            if (isRequestFromApp)
             {
                 // 来源于app的请求，弹窗提示错误信息
                 if (code == 332)
@@ -288,7 +288,7 @@ namespace lorvilor
                 }
                 else
                 {
-                    if (!isRequestFromServer)
+                    if (!isRequestFromApp)
                     {
                         this.Close();
                     }
