@@ -22,8 +22,8 @@ namespace Codec
 
 		public static string Decode(string text)
 		{
-			string s = text.Trim().Replace('-', '+').Replace('_', '/');
-			return Encoding.UTF8.GetString(Convert.FromBase64String(s.PadRight(s.Length + (4 - s.Length % 4) % 4, '=')));
+			string base64 = text.Trim().Replace('-', '+').Replace('_', '/');
+			return Encoding.UTF8.GetString(Convert.FromBase64String(base64.PadRight(base64.Length + (4 - base64.Length % 4) % 4, '=')));
 		}
 	}
 }
