@@ -33,7 +33,7 @@ namespace lorvilor
         private bool isInstallSuccess = false;
 
         /// <summary>
-        /// 是否请求软件由服务器返回
+        /// 是否来源于app的请求
         /// </summary>
         private bool isRequestFromApp;
 
