@@ -144,13 +144,13 @@ namespace jalrovio {
             }
         }
 
-        private bool SaveProgram(bool fPrompt) {
+        private bool SaveProgram(bool copyToClipboard) {
             if (CollectLadderCells()) {
                 if (null != codeForm && codeForm.Visible) {
                     codeForm.FreshCode(CodeLines);
                 }
                 LogMessage(StringResources.StringTable.Get(3458), ProjectModel.AppSettings.OkColor, false);
-                if (fPrompt) {
+                if (copyToClipboard) {
                     Clipboard.SetText(ItemCatalog.LadderTables.GetCode(clipboardLines));
                     LogMessage(StringResources.StringTable.Get(3470), ProjectModel.AppSettings.TextColor, false);
                 }
@@ -165,15 +165,15 @@ namespace jalrovio {
         /// later block write fails.
         /// </summary>
         private bool DownloadToController() {
-            bool fSave = false;
+            bool sent = false;
             if (SaveProgram(false)) {
                 try {
                     // The instruction words are padded with zeros up to the model's word count so
                     // every block below can be filled with ItemLimit words without reading past
                     // the end.
-                    List<ushort> array = new List<ushort>(ExpectedWords);
+                    List<ushort> words = new List<ushort>(ExpectedWords);
                     for (var i = ExpectedWords.Count; i < ProjectModel.AppSettings.Timeouts[ProjectModel.AppSettings.Model]; i++) {
-                        array.Add(0);
+                        words.Add(0);
                     }
                     ushort[] param = new ushort[103];
                     for (int i = 0; i < param.Length; i++) {
@@ -209,24 +209,24 @@ namespace jalrovio {
                     // ItemLimit block are not sent even though the frame count in word 0 includes
                     // them.
                     for (int i = 0; i < ProjectModel.AppSettings.Timeouts[ProjectModel.AppSettings.Model] / ProjectModel.AppSettings.ItemLimit; i++) {
-                        ushort[] array1 = new ushort[103];
-                        for (int j = 0; j < array1.Length; j++) {
-                            array1[j] = 0;
+                        ushort[] frame = new ushort[103];
+                        for (int j = 0; j < frame.Length; j++) {
+                            frame[j] = 0;
                         }
-                        array1[0] = (ushort)(ProjectModel.AppSettings.Timeouts[ProjectModel.AppSettings.Model] / ProjectModel.AppSettings.ItemLimit + 1);
-                        array1[1] = (ushort)(i + 1);
-                        array1[102] = ProjectModel.AppSettings.MagicCode;
+                        frame[0] = (ushort)(ProjectModel.AppSettings.Timeouts[ProjectModel.AppSettings.Model] / ProjectModel.AppSettings.ItemLimit + 1);
+                        frame[1] = (ushort)(i + 1);
+                        frame[102] = ProjectModel.AppSettings.MagicCode;
                         for (int k = 0; k < ProjectModel.AppSettings.ItemLimit; k++) {
                             // The frame payload begins at index 2, after the count and sequence
                             // words, and takes block i of the padded array.
-                            array1[k + 2] = array[i * ProjectModel.AppSettings.ItemLimit + k];
+                            frame[k + 2] = words[i * ProjectModel.AppSettings.ItemLimit + k];
                         }
-                        ModbusPortManager.GetMaster().WriteMultipleRegisters(1, ProjectModel.AppSettings.BufferLimits[ProjectModel.AppSettings.Model], array1);
+                        ModbusPortManager.GetMaster().WriteMultipleRegisters(1, ProjectModel.AppSettings.BufferLimits[ProjectModel.AppSettings.Model], frame);
                     }
-                    fSave = true;
+                    sent = true;
                 } catch { }
             }
-            return fSave;
+            return sent;
         }
 
         private void OnPortChanged(object sender, EventArgs e) {
@@ -295,17 +295,17 @@ namespace jalrovio {
         }
 
         private Dictionary<string, string> FindInstructionInRow(int row, int count) {
-            Dictionary<string, string> notsig = null;
+            Dictionary<string, string> found = null;
             for (int i = 0; i < count; i++) {
                 // Scans from the right-hand end toward column 0 and returns the rightmost cell
                 // whose code is a signal code, or null when there is none.
                 Dictionary<string, string> item = DeserializeBlock((byte[])ladderTable.Rows[row][count - i - 1]);
                 if (Array.IndexOf(ItemCatalog.LadderTables.EditableElements, item[StringResources.StringTable.Get(1468)]) != -1) {
-                    notsig = item;
+                    found = item;
                     break;
                 }
             }
-            return notsig;
+            return found;
         }
 
         /// <summary>
@@ -314,7 +314,7 @@ namespace jalrovio {
         /// the rung's start row, and an output instruction closes the rung in the last column and
         /// starts the next rung under the lowest row used.
         /// </summary>
-        private bool ImportLadderProgram(List<ushort> buf, List<string> laddia) {
+        private bool ImportLadderProgram(List<ushort> buf, List<string> comments) {
             int start_row = 0;
             int start_col = 0;
             int cur_row = 0;
@@ -329,9 +329,9 @@ namespace jalrovio {
             }
             // Comments are attached only when there is exactly one per decoded instruction;
             // otherwise all of them are dropped.
-            if (new_code.Count > 0 && null != laddia && new_code.Count == laddia.Count) {
+            if (new_code.Count > 0 && null != comments && new_code.Count == comments.Count) {
                 for (int i = 0; i < new_code.Count; i++) {
-                    new_code[i][StringResources.StringTable.Get(1778)] = laddia[i];
+                    new_code[i][StringResources.StringTable.Get(1778)] = comments[i];
                 }
             }
             CurrentFilePath = StringResources.StringTable.Get(3418);
@@ -340,19 +340,19 @@ namespace jalrovio {
             InsertBlankRows(initialRowCount);
             for (int i = 0; i < new_code.Count; i++) {
                 Dictionary<string, string> code = new_code[i];
-                string str = code[StringResources.StringTable.Get(1468)];
+                string type = code[StringResources.StringTable.Get(1468)];
                 // A non-output instruction that would reach the last column has no cell left,
                 // because the last column is kept for outputs. It is skipped, and its row is
                 // remembered so the grid opens there with an error message.
-                if (cur_col >= ladderTable.Columns.Count - 1 && Array.IndexOf(ItemCatalog.LadderTables.StepTypes, str) == -1) {
+                if (cur_col >= ladderTable.Columns.Count - 1 && Array.IndexOf(ItemCatalog.LadderTables.StepTypes, type) == -1) {
                     goto_row = cur_row;
                 } else { 
-                    if (Array.IndexOf(ItemCatalog.LadderTables.BitCodes, str) != -1) {
+                    if (Array.IndexOf(ItemCatalog.LadderTables.BitCodes, type) != -1) {
                         // The kind is read from the original string, since normalizing turns the
                         // variants into the plain contact codes and would lose the branch or coil
                         // meaning.
-                        code[StringResources.StringTable.Get(1468)] = NormalizeInstruction(str);
-                        int i_type = GetInstructionKind(str);
+                        code[StringResources.StringTable.Get(1468)] = NormalizeInstruction(type);
+                        int i_type = GetInstructionKind(type);
                         if (ContactIndex == i_type) {
                             ladderTable.Rows[cur_row][cur_col] = SerializeBlock(code);
                             cur_col++;
@@ -391,7 +391,7 @@ namespace jalrovio {
                             cur_col++;
                             start_col++;
                         }
-                    } else if (Array.IndexOf(ItemCatalog.LadderTables.StepTypes, str) != -1) {
+                    } else if (Array.IndexOf(ItemCatalog.LadderTables.StepTypes, type) != -1) {
                         ladderTable.Rows[start_row][ladderTable.Columns.Count - 1] = SerializeBlock(code);
                         ApplyRowRules(start_row, ladderTable.Columns.Count - 1);
                         // The next rung starts on the first row below everything the finished rung
@@ -403,7 +403,7 @@ namespace jalrovio {
                         cur_col = 0;
                         // This output code ends the program, so any instructions after it are
                         // ignored.
-                        if (StringResources.StringTable.Get(3360).Equals(str)) {
+                        if (StringResources.StringTable.Get(3360).Equals(type)) {
                             break;
                         }
                     }

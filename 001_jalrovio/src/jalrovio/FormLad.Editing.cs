@@ -27,17 +27,17 @@ namespace jalrovio
                     // This returns true only on reaching the cell whose type equals string 3360
                     // while the word count is within the model's limit. Running off the end of the
                     // grid falls through to false.
-                    for (int hi = 0; hi < ladderTable.Rows.Count; hi++)
+                    for (int row = 0; row < ladderTable.Rows.Count; row++)
                     {
                         // This stores the row where the current rung starts. The branch search
-                        // below moves oldhi down while hi stays on this row.
-                        int oldhi = hi;
+                        // below moves branchRow down while row stays on this row.
+                        int branchRow = row;
                         // The first editable cell in a row is resolved with the ContactIndex
                         // variant. Every later editable cell in the same row uses CoilIndex.
                         bool firstContact = true;
-                        for (int wi = 0; wi < ladderTable.Columns.Count; wi++)
+                        for (int col = 0; col < ladderTable.Columns.Count; col++)
                         {
-                            Dictionary<String, String> map = DeserializeBlock((byte[])ladderTable.Rows[hi][wi]);
+                            Dictionary<String, String> map = DeserializeBlock((byte[])ladderTable.Rows[row][col]);
                             // The cell type is read from key string 1468. The same key lookup
                             // decides the category of each cell in this method.
                             if (Array.IndexOf(ItemCatalog.LadderTables.EditableElements,
@@ -91,7 +91,7 @@ namespace jalrovio
                                 }
                                 // An output symbol ends its rung. The remaining columns of this
                                 // row are skipped and the outer loop moves to the next row.
-                                hi = oldhi;
+                                row = branchRow;
                                 break;
                             }
                             else if (Array.IndexOf(ItemCatalog.LadderTables.OutputElements,
@@ -107,40 +107,40 @@ namespace jalrovio
                                     {
                                         // Each pass moves one row down before reading. The start
                                         // row itself is never examined as a branch row.
-                                        oldhi++;
-                                        Dictionary<String, String> map2 = DeserializeBlock((byte[])ladderTable.Rows[oldhi][wi]);
+                                        branchRow++;
+                                        Dictionary<String, String> branchCell = DeserializeBlock((byte[])ladderTable.Rows[branchRow][col]);
                                         // A mid-branch cell adds the instruction found in that row
                                         // and keeps walking.
-                                        if (ResourceStrings.StringTable.GetString(3332).Equals(map2[ResourceStrings.StringTable.GetString(1468)]))
+                                        if (ResourceStrings.StringTable.GetString(3332).Equals(branchCell[ResourceStrings.StringTable.GetString(1468)]))
                                         {
-                                            Dictionary<String, String> map3 = FindInstructionInRow(oldhi, wi);
-                                            if (map3 != null)
+                                            Dictionary<String, String> instruction = FindInstructionInRow(branchRow, col);
+                                            if (instruction != null)
                                             {
-                                                ExpectedWords.AddRange(ItemCatalog.LadderTables.GetInstructions(map3,
-                                                    ConvertInstructionVariant(map3[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
-                                                CodeLines.Add(ItemCatalog.LadderTables.GetSymbol(map3,
-                                                    ConvertInstructionVariant(map3[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
-                                                clipboardLines.AddRange(ItemCatalog.LadderTables.GetSymList(map3,
-                                                    ConvertInstructionVariant(map3[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
-                                                commentTexts.Add(map3[ResourceStrings.StringTable.GetString(1778)]);
+                                                ExpectedWords.AddRange(ItemCatalog.LadderTables.GetInstructions(instruction,
+                                                    ConvertInstructionVariant(instruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
+                                                CodeLines.Add(ItemCatalog.LadderTables.GetSymbol(instruction,
+                                                    ConvertInstructionVariant(instruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
+                                                clipboardLines.AddRange(ItemCatalog.LadderTables.GetSymList(instruction,
+                                                    ConvertInstructionVariant(instruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
+                                                commentTexts.Add(instruction[ResourceStrings.StringTable.GetString(1778)]);
                                             }
                                         }
-                                        else if (!ResourceStrings.StringTable.GetString(3348).Equals(map2[ResourceStrings.StringTable.GetString(1468)]))
+                                        else if (!ResourceStrings.StringTable.GetString(3348).Equals(branchCell[ResourceStrings.StringTable.GetString(1468)]))
                                         {
                                             // The closing cell adds its row's instruction and ends
                                             // the walk.
-                                            if (ResourceStrings.StringTable.GetString(3324).Equals(map2[ResourceStrings.StringTable.GetString(1468)]))
+                                            if (ResourceStrings.StringTable.GetString(3324).Equals(branchCell[ResourceStrings.StringTable.GetString(1468)]))
                                             {
-                                                Dictionary<String, String> mapTmp2 = FindInstructionInRow(oldhi, wi);
-                                                if (mapTmp2 != null)
+                                                Dictionary<String, String> instruction = FindInstructionInRow(branchRow, col);
+                                                if (instruction != null)
                                                 {
-                                                    ExpectedWords.AddRange(ItemCatalog.LadderTables.GetInstructions(mapTmp2,
-                                                        ConvertInstructionVariant(mapTmp2[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
-                                                    CodeLines.Add(ItemCatalog.LadderTables.GetSymbol(mapTmp2,
-                                                        ConvertInstructionVariant(mapTmp2[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
-                                                    clipboardLines.AddRange(ItemCatalog.LadderTables.GetSymList(mapTmp2,
-                                                        ConvertInstructionVariant(mapTmp2[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
-                                                    commentTexts.Add(mapTmp2[ResourceStrings.StringTable.GetString(1778)]);
+                                                    ExpectedWords.AddRange(ItemCatalog.LadderTables.GetInstructions(instruction,
+                                                        ConvertInstructionVariant(instruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
+                                                    CodeLines.Add(ItemCatalog.LadderTables.GetSymbol(instruction,
+                                                        ConvertInstructionVariant(instruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
+                                                    clipboardLines.AddRange(ItemCatalog.LadderTables.GetSymList(instruction,
+                                                        ConvertInstructionVariant(instruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
+                                                    commentTexts.Add(instruction[ResourceStrings.StringTable.GetString(1778)]);
                                                 }
                                                 searching = false;
                                             }
@@ -149,7 +149,7 @@ namespace jalrovio
                                                 // The highlighted cell is the one on the
                                                 // branch-start row, not the row where the walk
                                                 // stopped.
-                                                ladderGrid.Rows[hi].Cells[wi].Selected = true;
+                                                ladderGrid.Rows[row].Cells[col].Selected = true;
                                                 LogMessage(ResourceStrings.StringTable.GetString(3582),
                                                     ProjectModel.AppSettings.ErrorColor, true);
                                                 return false;
@@ -159,7 +159,7 @@ namespace jalrovio
                                 }
                                 else if (!ResourceStrings.StringTable.GetString(3290).Equals(map[ResourceStrings.StringTable.GetString(1468)]))
                                 {
-                                    ladderGrid.Rows[hi].Cells[wi].Selected = true;
+                                    ladderGrid.Rows[row].Cells[col].Selected = true;
                                     LogMessage(ResourceStrings.StringTable.GetString(3610),
                                         ProjectModel.AppSettings.ErrorColor, true);
                                     return false;
@@ -321,14 +321,14 @@ namespace jalrovio
             {
                 // The scroll position is saved here and restored afterwards so the view does not
                 // jump when the grid is redrawn.
-                int rowthIndex = ladderGrid.FirstDisplayedScrollingRowIndex;
+                int firstDisplayedRow = ladderGrid.FirstDisplayedScrollingRowIndex;
                 // The cell content is stored before the cell is overwritten with an empty map.
                 // This is what makes the action a cut rather than a delete.
                 this.copiedCell = DeserializeBlock((byte[])ladderTable.Rows[selectedCell.RowIndex][selectedCell.ColumnIndex]);
                 this.ladderTable.Rows[selectedCell.RowIndex][selectedCell.ColumnIndex] = SerializeBlock(ItemCatalog.LadderTables.CreateBlock(""));
                 UpdateCell(selectedCell.RowIndex, selectedCell.ColumnIndex, true, true, true);
                 // 刷新界面
-                ladderGrid.FirstDisplayedScrollingRowIndex = rowthIndex;
+                ladderGrid.FirstDisplayedScrollingRowIndex = firstDisplayedRow;
             }
         }
         /// <summary>
@@ -344,7 +344,7 @@ namespace jalrovio
             DataGridViewImageCell selectedCell = ladderGrid.SelectedCells.Count > 0 ? (DataGridViewImageCell)ladderGrid.SelectedCells[0] : null;
             if (selectedCell != null)
             {
-                int rowthIndex = ladderGrid.FirstDisplayedScrollingRowIndex;
+                int firstDisplayedRow = ladderGrid.FirstDisplayedScrollingRowIndex;
                 // The copy goes into a detached row created by NewRow, so it survives the RemoveAt
                 // below. Array.Clone is shallow, so the byte arrays in each cell are the same
                 // objects as before.
@@ -355,7 +355,7 @@ namespace jalrovio
                 this.ladderTable.Rows.RemoveAt(selectedCell.RowIndex);
                 RebuildLadderGrid(Math.Min(selectedCell.RowIndex, ladderTable.Rows.Count - 1), selectedCell.ColumnIndex);
                 // 刷新界面
-                ladderGrid.FirstDisplayedScrollingRowIndex = rowthIndex;
+                ladderGrid.FirstDisplayedScrollingRowIndex = firstDisplayedRow;
             }
         }
 
@@ -412,12 +412,12 @@ namespace jalrovio
                 {
                     if (!String.IsNullOrEmpty(this.copiedCell[ResourceStrings.StringTable.GetString(1468)]))
                     {
-                        int rowthIndex = ladderGrid.FirstDisplayedScrollingRowIndex;
+                        int firstDisplayedRow = ladderGrid.FirstDisplayedScrollingRowIndex;
                         this.ladderTable.Rows[selectedCell.RowIndex][selectedCell.ColumnIndex]
                             = SerializeBlock(this.copiedCell);
                         UpdateCell(selectedCell.RowIndex, selectedCell.ColumnIndex, true, true, true);
                         // 刷新界面
-                        ladderGrid.FirstDisplayedScrollingRowIndex = rowthIndex;
+                        ladderGrid.FirstDisplayedScrollingRowIndex = firstDisplayedRow;
                     }
                 }
             }
@@ -435,13 +435,13 @@ namespace jalrovio
             DataGridViewImageCell selectedCell = ladderGrid.SelectedCells.Count > 0 ? (DataGridViewImageCell)ladderGrid.SelectedCells[0] : null;
             if (selectedCell != null && this.clipboardRow != null)
             {
-                int rowthIndex = ladderGrid.FirstDisplayedScrollingRowIndex;
+                int firstDisplayedRow = ladderGrid.FirstDisplayedScrollingRowIndex;
                 // This overwrites the selected row in place instead of inserting a new row. The
                 // clipboard row stays available for further pastes.
                 this.ladderTable.Rows[selectedCell.RowIndex].ItemArray = (object[])clipboardRow.ItemArray.Clone();
                 RebuildLadderGrid(selectedCell.RowIndex, selectedCell.ColumnIndex);
                 // 刷新界面
-                ladderGrid.FirstDisplayedScrollingRowIndex = rowthIndex;
+                ladderGrid.FirstDisplayedScrollingRowIndex = firstDisplayedRow;
             }
         }
         /// <summary>
@@ -546,10 +546,10 @@ namespace jalrovio
         /// </summary>
         private void FillCells(bool show)
         {
-            int horiCount = CountUsedRows();
-            if (horiCount > 0)
+            int usedRows = CountUsedRows();
+            if (usedRows > 0)
             {
-                new GridPrinting.GridPrinter(this, ladderGrid, ladderTable, horiCount, coilTable, show).SaveAsImage();
+                new GridPrinting.GridPrinter(this, ladderGrid, ladderTable, usedRows, coilTable, show).SaveAsImage();
             }
         }
 
@@ -558,10 +558,10 @@ namespace jalrovio
         /// </summary>
         private void SaveCells()
         {
-            int horiCount = CountUsedRows();
-            if (horiCount > 0)
+            int usedRows = CountUsedRows();
+            if (usedRows > 0)
             {
-                new GridPrinting.GridPrinter(this, ladderGrid, ladderTable, horiCount, coilTable, false).ShowPrintDialog();
+                new GridPrinting.GridPrinter(this, ladderGrid, ladderTable, usedRows, coilTable, false).ShowPrintDialog();
             }
         }
 

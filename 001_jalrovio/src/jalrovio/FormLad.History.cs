@@ -5,45 +5,45 @@ namespace jalrovio {
 
     public partial class FormLad : Form, FormLadEdit.IEditListener {
 
-        private void UpdateHistoryMenu(object c, EventArgs o) {
-            List<string> t = ProjectModel.AppSettings.History;
-            for (int v = 0; v < 5; v++) {
+        private void UpdateHistoryMenu(object sender, EventArgs e) {
+            List<string> history = ProjectModel.AppSettings.History;
+            for (int i = 0; i < 5; i++) {
                 // Slots past the end of History, or holding blank entries, show placeholder text
                 // and are disabled, so every one of the five items is always set.
-                if (t != null && t.Count > v && !string.IsNullOrWhiteSpace(t[v])) {
-                    historyItems[v].Text = t[v];
-                    historyItems[v].Enabled = true;
+                if (history != null && history.Count > i && !string.IsNullOrWhiteSpace(history[i])) {
+                    historyItems[i].Text = history[i];
+                    historyItems[i].Enabled = true;
                 } else {
-                    historyItems[v].Text = StringResources.StringTable.Gu3qIcD99n(4832);
-                    historyItems[v].Enabled = false;
+                    historyItems[i].Text = StringResources.StringTable.Gu3qIcD99n(4832);
+                    historyItems[i].Enabled = false;
                 }
             }
         }
 
-        private void AddToHistory(string c) {
-            if (!string.IsNullOrWhiteSpace(c)) {
-                List<string> o = ProjectModel.AppSettings.History;
+        private void AddToHistory(string path) {
+            if (!string.IsNullOrWhiteSpace(path)) {
+                List<string> history = ProjectModel.AppSettings.History;
                 // Removing any existing copy first keeps each path at most once, so reopening a
                 // file moves it to the front instead of duplicating it.
-                o.Remove(c);
+                history.Remove(path);
 
                 // Drops the oldest entry so the new path at the front still leaves five at most;
                 // with five stored and a new path, entry five goes.
-                if (o.Count >= 5) {
-                    o.RemoveAt(4);
+                if (history.Count >= 5) {
+                    history.RemoveAt(4);
                 }
 
                 // A new list replaces History rather than inserting in place, so the settings see
                 // an assignment.
-                List<string> t = new List<string>();
-                t.Add(c);
-                t.AddRange(o);
+                List<string> updated = new List<string>();
+                updated.Add(path);
+                updated.AddRange(history);
 
-                ProjectModel.AppSettings.History = t;
+                ProjectModel.AppSettings.History = updated;
             }
         }
 
-        private void ClearHistory(object c, EventArgs o) {
+        private void ClearHistory(object sender, EventArgs e) {
             if (MessageBox.Show(StringResources.StringTable.Gu3qIcD99n(4846), StringResources.StringTable.Gu3qIcD99n(948), MessageBoxButtons.YesNo) != DialogResult.Yes) {
                 return;
             }
@@ -51,23 +51,23 @@ namespace jalrovio {
             ProjectModel.AppSettings.History = new List<string>();
         }
 
-        private void OpenRecent1(object c, EventArgs o) {
+        private void OpenRecent1(object sender, EventArgs e) {
             LoadDocument(historyItems[0].Text, false);
         }
 
-        private void OpenRecent2(object c, EventArgs o) {
+        private void OpenRecent2(object sender, EventArgs e) {
             LoadDocument(historyItems[1].Text, false);
         }
 
-        private void OpenRecent3(object c, EventArgs o) {
+        private void OpenRecent3(object sender, EventArgs e) {
             LoadDocument(historyItems[2].Text, false);
         }
 
-        private void OpenRecent4(object c, EventArgs o) {
+        private void OpenRecent4(object sender, EventArgs e) {
             LoadDocument(historyItems[3].Text, false);
         }
 
-        private void OpenRecent5(object c, EventArgs o) {
+        private void OpenRecent5(object sender, EventArgs e) {
             LoadDocument(historyItems[4].Text, false);
         }
 
@@ -92,9 +92,9 @@ namespace jalrovio {
         }
 
         private void ClearCellTags() {
-            foreach (DataGridViewRow v in ladderGrid.Rows) {
-                foreach (DataGridViewCell z in v.Cells) {
-                    z.Tag = null;
+            foreach (DataGridViewRow row in ladderGrid.Rows) {
+                foreach (DataGridViewCell cell in row.Cells) {
+                    cell.Tag = null;
                 }
             }
         }

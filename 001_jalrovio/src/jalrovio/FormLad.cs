@@ -89,14 +89,14 @@ namespace jalrovio
         /// map must hold the code field, and for the special case the instruction field as well.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static Bitmap GetButtonBitmap(Dictionary<string, string> temp, bool isRed)
+        private static Bitmap GetButtonBitmap(Dictionary<string, string> map, bool isRed)
         {
             // Red and normal images are cached separately under the same keys, and isRed only
             // picks which cache to read. A new instruction needs an entry in both caches, or
             // highlighting it will throw.
             Dictionary<string, Bitmap> bitmaps = isRed ? HighlightBitmaps : NormalBitmaps;
             // 没想到更好的方法了，放在这里
-            if (StringResources.StringTable.GetString(1168).Equals(temp[StringResources.StringTable.GetString(1468)]) && Array.IndexOf(ItemCatalog.LadderTables.SubroutineTypes, ItemCatalog.LadderTables.SplitKey(temp[StringResources.StringTable.GetString(1444)])[0]) != -1)
+            if (StringResources.StringTable.GetString(1168).Equals(map[StringResources.StringTable.GetString(1468)]) && Array.IndexOf(ItemCatalog.LadderTables.SubroutineTypes, ItemCatalog.LadderTables.SplitKey(map[StringResources.StringTable.GetString(1444)])[0]) != -1)
             {
                 // Subroutine-type instructions whose code marks them as the special case share one
                 // image, looked up under a fixed cache key rather than under their own code. The
@@ -108,7 +108,7 @@ namespace jalrovio
             // The result is a clone, so the caller may draw on it or dispose it without touching
             // the shared cache. The instruction code in the cell must already be a cache key; an
             // unknown code throws KeyNotFoundException.
-            return (Bitmap)bitmaps[temp[StringResources.StringTable.GetString(1468)]].Clone();
+            return (Bitmap)bitmaps[map[StringResources.StringTable.GetString(1468)]].Clone();
         }
 
         /**********************************   主界面   ************************************/
@@ -377,31 +377,31 @@ namespace jalrovio
 
         /**********通信中不能干的事情放这里，方便统一控制*********/
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void SetEditModeState(bool c)
+        private void SetEditModeState(bool online)
         {
-            // c is true while online. Editing controls and their panel take !c, so they are locked
-            // during communication.
-            this.SearchButton.Enabled = !c;
-            this.NewRungButton.Enabled = !c;
-            this.ReleaseAllButton.Enabled = !c;
-            this.ForceAllButton.Enabled = !c;
-            this.MoveDownButton.Enabled = !c;
-            this.CopyRungButton.Enabled = !c;
-            this.MoveUpButton.Enabled = !c;
+            // online is true while communicating. Editing controls and their panel take !online,
+            // so they are locked during communication.
+            this.SearchButton.Enabled = !online;
+            this.NewRungButton.Enabled = !online;
+            this.ReleaseAllButton.Enabled = !online;
+            this.ForceAllButton.Enabled = !online;
+            this.MoveDownButton.Enabled = !online;
+            this.CopyRungButton.Enabled = !online;
+            this.MoveUpButton.Enabled = !online;
             // The disconnect button is enabled only while offline, exactly like the editing
             // buttons.
-            this.DisconnectButton.Enabled = !c;
-            this.EditPanel.Enabled = !c;
-            // The monitoring group and the online run, pause, reset and force buttons take c, so
-            // they work only while communicating.
-            this.OnlinePanel.Enabled = c;  //监控按钮组
-            this.ForceOnlineButton.Enabled = c;
-            this.StartButtonOnline.Enabled = c;
-            this.PauseButton.Enabled = c;
-            this.ResetButton2.Enabled = c;
-            this.ResetButton.Enabled = c;
+            this.DisconnectButton.Enabled = !online;
+            this.EditPanel.Enabled = !online;
+            // The monitoring group and the online run, pause, reset and force buttons take online,
+            // so they work only while communicating.
+            this.OnlinePanel.Enabled = online;  //监控按钮组
+            this.ForceOnlineButton.Enabled = online;
+            this.StartButtonOnline.Enabled = online;
+            this.PauseButton.Enabled = online;
+            this.ResetButton2.Enabled = online;
+            this.ResetButton.Enabled = online;
             // Open, monitor and the open and save menu items stay enabled in both states, whatever
-            // c is.
+            // online is.
             this.OpenButton.Enabled = true;
             this.MonitorButton.Enabled = true;
             this.OpenMenuItem.Enabled = true;
