@@ -10,7 +10,7 @@ namespace jalrovio {
     public partial class FormLad : Form, FormLadEdit.IEditListener {
 
         private void ClearSelectedCell() {
-            if (CurrentMode != requiredMode) {
+            if (CurrentMode != EditMode) {
                 LogMessage(StringResources.StringTable.Get(3136), ProjectModel.AppSettings.ErrorColor, true);
                 return;
             }
@@ -25,7 +25,7 @@ namespace jalrovio {
         }
 
         private void ClearSelectedRow2() {
-            if (CurrentMode != requiredMode) {
+            if (CurrentMode != EditMode) {
                 LogMessage(StringResources.StringTable.Get(3136), ProjectModel.AppSettings.ErrorColor, true);
                 return;
             }
@@ -49,7 +49,7 @@ namespace jalrovio {
         }
 
         private void DeleteSelectedRow() {
-            if (CurrentMode != requiredMode) {
+            if (CurrentMode != EditMode) {
                 LogMessage(StringResources.StringTable.Get(3136), ProjectModel.AppSettings.ErrorColor, true);
                 return;
             }
@@ -107,7 +107,7 @@ namespace jalrovio {
         }
 
         private void MoveCellLeft() {
-            if (CurrentMode != requiredMode) {
+            if (CurrentMode != EditMode) {
                 LogMessage(StringResources.StringTable.Get(3136), ProjectModel.AppSettings.ErrorColor, true);
                 return;
             }
@@ -127,7 +127,7 @@ namespace jalrovio {
         }
 
         private void MoveCellRight() {
-            if (CurrentMode != requiredMode) {
+            if (CurrentMode != EditMode) {
                 LogMessage(StringResources.StringTable.Get(3136), ProjectModel.AppSettings.ErrorColor, true);
                 return;
             }
@@ -234,7 +234,7 @@ namespace jalrovio {
         }
 
         private void ShowParameterDialog() {
-            if (CurrentMode != requiredMode) {
+            if (CurrentMode != EditMode) {
                 LogMessage(StringResources.StringTable.Get(3432), ProjectModel.AppSettings.ErrorColor, true);
                 return;
             }

@@ -166,7 +166,7 @@ namespace jalrovio
         {
             // Saving is only allowed in the required mode; otherwise an error is logged and
             // nothing is written.
-            if (CurrentMode == requiredMode)
+            if (CurrentMode == EditMode)
             {
                 SaveDocument("");
             }
@@ -221,7 +221,7 @@ namespace jalrovio
         }
         private void OnSaveClicked(object sender, EventArgs e)
         {
-            if (CurrentMode == requiredMode)
+            if (CurrentMode == EditMode)
             {
                 SaveDocument(ProjectModel.AppSettings.LastPath);
             }
@@ -232,7 +232,7 @@ namespace jalrovio
         }
         private void OnOpenClicked(object sender, EventArgs e)
         {
-            if (CurrentMode == requiredMode)
+            if (CurrentMode == EditMode)
             {
                 OpenDocument();
             }

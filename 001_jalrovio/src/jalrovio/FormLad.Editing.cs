@@ -309,9 +309,9 @@ namespace jalrovio
         /// </summary>
         private void ClearSelectedCell2()
         {
-            // All clipboard and edit actions work only in requiredMode. In any other mode they log
+            // All clipboard and edit actions work only in EditMode. In any other mode they log
             // string 3136 and return.
-            if (CurrentMode != requiredMode)
+            if (CurrentMode != EditMode)
             {
                 LogMessage(ResourceStrings.StringTable.GetString(3136), ProjectModel.AppSettings.ErrorColor, true);
                 return;
@@ -336,7 +336,7 @@ namespace jalrovio
         /// </summary>
         private void CutSelectedRow()
         {
-            if (CurrentMode != requiredMode)
+            if (CurrentMode != EditMode)
             {
                 LogMessage(ResourceStrings.StringTable.GetString(3136), ProjectModel.AppSettings.ErrorColor, true);
                 return;
@@ -364,7 +364,7 @@ namespace jalrovio
         /// </summary>
         private void CopyCellData()
         {
-            if (CurrentMode != requiredMode)
+            if (CurrentMode != EditMode)
             {
                 LogMessage(ResourceStrings.StringTable.GetString(3136), ProjectModel.AppSettings.ErrorColor, true);
                 return;
@@ -380,7 +380,7 @@ namespace jalrovio
         /// </summary>
         private void CopyRowToClipboard()
         {
-            if (CurrentMode != requiredMode)
+            if (CurrentMode != EditMode)
             {
                 LogMessage(ResourceStrings.StringTable.GetString(3136), ProjectModel.AppSettings.ErrorColor, true);
                 return;
@@ -398,7 +398,7 @@ namespace jalrovio
         /// </summary>
         private void PasteCellData()
         {
-            if (CurrentMode != requiredMode)
+            if (CurrentMode != EditMode)
             {
                 LogMessage(ResourceStrings.StringTable.GetString(3136), ProjectModel.AppSettings.ErrorColor, true);
                 return;
@@ -427,7 +427,7 @@ namespace jalrovio
         /// </summary>
         private void PasteRow()
         {
-            if (CurrentMode != requiredMode)
+            if (CurrentMode != EditMode)
             {
                 LogMessage(ResourceStrings.StringTable.GetString(3136), ProjectModel.AppSettings.ErrorColor, true);
                 return;
@@ -453,14 +453,14 @@ namespace jalrovio
         {
             // The selected cell is used rather than the cell in e. A column index of -1 means the
             // row header was double-clicked, which is ignored.
-            if (CurrentMode == requiredMode)
+            if (CurrentMode == EditMode)
             {
                 if (e.ColumnIndex >= 0)
                 {
                     this.OpenCellEditor();
                 }
             }
-            else if (CurrentMode == BranchIndex || CurrentMode == LockedMode)
+            else if (CurrentMode == StepMode || CurrentMode == LockedMode)
             {
                 if (e.ColumnIndex >= 0)
                 {
@@ -493,7 +493,7 @@ namespace jalrovio
         /// </summary>
         private void OpenCellEditor()
         {
-            if (CurrentMode != requiredMode)
+            if (CurrentMode != EditMode)
             {
                 LogMessage(ResourceStrings.StringTable.GetString(3136), ProjectModel.AppSettings.ErrorColor, true);
                 return;

@@ -69,11 +69,11 @@ namespace jalrovio
 			}
 		}
 
-		void ResetToRunMode()
+		void ResetToEditMode()
 		{
 			// A step of -1 means no rung is current.
 			CurrentStep = -1;
-			SetState(requiredMode);
+			SetState(EditMode);
 		}
 
 		public void OnFinish(int rowIndex, int columnIndex, Dictionary<string, string> dict)
@@ -476,8 +476,8 @@ namespace jalrovio
 
 		void UndoHistory()
 		{
-			// History can only be changed in the required mode.
-			if (CurrentMode != requiredMode)
+			// History can only be changed in edit mode.
+			if (CurrentMode != EditMode)
 			{
 				LogMessage(StringResources.StringTable.GetString(3136), ProjectModel.AppSettings.ErrorColor, true);
 
@@ -524,7 +524,7 @@ namespace jalrovio
 
 		void RedoHistory()
 		{
-			if (CurrentMode != requiredMode)
+			if (CurrentMode != EditMode)
 			{
 				LogMessage(StringResources.StringTable.GetString(3136), ProjectModel.AppSettings.ErrorColor, true);
 

@@ -30,9 +30,9 @@ namespace jalrovio
 
         private void OnEditClicked(object sender, EventArgs e)
         {
-            // New-project and fill actions are allowed only in requiredMode; otherwise an error is
+            // New-project and fill actions are allowed only in EditMode; otherwise an error is
             // logged and nothing changes.
-            if (CurrentMode != requiredMode)
+            if (CurrentMode != EditMode)
             {
                 LogMessage(StringResources.StringTable.Gu3qIcD99n(3432), ProjectModel.AppSettings.ErrorColor, true);
             }
@@ -44,7 +44,7 @@ namespace jalrovio
 
         private void OnRunOptionClicked(object sender, EventArgs e)
         {
-            if (CurrentMode != requiredMode)
+            if (CurrentMode != EditMode)
             {
                 LogMessage(StringResources.StringTable.Gu3qIcD99n(3432), ProjectModel.AppSettings.ErrorColor, true);
             }
@@ -394,7 +394,7 @@ namespace jalrovio
                     {
                         // The row action is enabled only when the mode is neither the editing mode
                         // nor monitor mode, even though the menu itself shows in the editing mode.
-                        RowActionItem.Enabled = CurrentMode != requiredMode
+                        RowActionItem.Enabled = CurrentMode != EditMode
                                                 && CurrentMode != MonitorMode;
 
                         // SelectedAddress keeps the grid row index, not the step count, for the
@@ -406,7 +406,7 @@ namespace jalrovio
                 }
                 else
                 {
-                    if (CurrentMode == requiredMode && e.RowIndex >= 0)
+                    if (CurrentMode == EditMode && e.RowIndex >= 0)
                     {
                         // Cell menus are limited to the editing mode and to cells, not column
                         // headers (row -1); selecting the cell first makes the menu act on the

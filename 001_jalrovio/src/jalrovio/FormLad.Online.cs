@@ -87,7 +87,7 @@ namespace jalrovio
 		private bool StartMonitor()
 		{
 			bool result = false;
-			if (this.CurrentMode == FormLad.BranchIndex || this.CurrentMode == FormLad.LockedMode)
+			if (this.CurrentMode == FormLad.StepMode || this.CurrentMode == FormLad.LockedMode)
 			{
 				try
 				{
@@ -154,14 +154,14 @@ namespace jalrovio
 		private bool EnterStepMode()
 		{
 			bool result = false;
-			if (this.CurrentMode == FormLad.MonitorMode || this.CurrentMode == FormLad.requiredMode)
+			if (this.CurrentMode == FormLad.MonitorMode || this.CurrentMode == FormLad.EditMode)
 			{
 				try
 				{
 					this.CurrentStep = -1;
 					// The state is set before the commands so the buttons reflect step mode even
 					// if a later write throws.
-					this.SetState(FormLad.BranchIndex);
+					this.SetState(FormLad.StepMode);
 					ModbusPortManager.GetMaster().WriteMultipleRegisters(1, 20480, new ushort[]
 					{
 						23205,
@@ -237,7 +237,7 @@ namespace jalrovio
 				// Step 0 is kept on success; the catch sets -1 so a failed stop shows no current
 				// rung.
 				this.CurrentStep = 0;
-				this.SetState(FormLad.requiredMode);
+				this.SetState(FormLad.EditMode);
 				ModbusPortManager.GetMaster().WriteMultipleRegisters(1, 20480, new ushort[]
 				{
 					13226,
@@ -270,11 +270,11 @@ namespace jalrovio
 		private bool StepOnce()
 		{
 			bool result = false;
-			if (this.CurrentMode == FormLad.BranchIndex || this.CurrentMode == FormLad.LockedMode)
+			if (this.CurrentMode == FormLad.StepMode || this.CurrentMode == FormLad.LockedMode)
 			{
 				try
 				{
-					this.SetState(FormLad.BranchIndex);
+					this.SetState(FormLad.StepMode);
 					this.CurrentStep++;
 					// Stepping past the last rung wraps to rung zero.
 					if (this.CurrentStep >= this.CountSteps())
@@ -337,11 +337,11 @@ namespace jalrovio
 		private bool StepBack(int step)
 		{
 			bool result = false;
-			if (this.CurrentMode == FormLad.BranchIndex || this.CurrentMode == FormLad.LockedMode)
+			if (this.CurrentMode == FormLad.StepMode || this.CurrentMode == FormLad.LockedMode)
 			{
 				try
 				{
-					this.SetState(FormLad.BranchIndex);
+					this.SetState(FormLad.StepMode);
 					// From step zero, stepping back wraps to the last index used by StepOnce.
 					if (step == 0)
 					{
@@ -422,7 +422,7 @@ namespace jalrovio
 		private void SetState(int state)
 		{
 			this.CurrentMode = state;
-			if (state == FormLad.requiredMode)
+			if (state == FormLad.EditMode)
 			{
 				this.SetEditModeState(false);
 				this.PositionLabel.Text = ResourceStrings.StringTable.GetString(4472);
@@ -442,7 +442,7 @@ namespace jalrovio
 				this.SaveMenuItem.Enabled = false;
 				return;
 			}
-			if (state == FormLad.BranchIndex)
+			if (state == FormLad.StepMode)
 			{
 				this.SetEditModeState(true);
 				this.PositionLabel.Text = ResourceStrings.StringTable.GetString(4500);

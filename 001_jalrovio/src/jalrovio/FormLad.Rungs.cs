@@ -48,9 +48,9 @@ namespace jalrovio
                     nextStep = 1;
                 }
                 // Highlight the step that runs next, or the current step while in LockedMode.
-                // Outside requiredMode that is CurrentStep + 1, wrapped to 1 past the end: with 5
+                // Outside EditMode that is CurrentStep + 1, wrapped to 1 past the end: with 5
                 // steps and CurrentStep 5, step 1 is highlighted.
-                if ((CurrentMode != requiredMode && nextStep == step) || (CurrentMode == LockedMode && CurrentStep == step))
+                if ((CurrentMode != EditMode && nextStep == step) || (CurrentMode == LockedMode && CurrentStep == step))
                 {
                     header.Style.BackColor = Color.Yellow;
                 }
@@ -323,11 +323,11 @@ namespace jalrovio
 
         /// <summary>
         /// Editing actions are refused, with an error message, unless the screen is in
-        /// requiredMode. EraseCell and the Mark methods do not check the mode.
+        /// EditMode. EraseCell and the Mark methods do not check the mode.
         /// </summary>
         private void SelectLastRow()
         {
-            if (CurrentMode != requiredMode)
+            if (CurrentMode != EditMode)
             {
                 LogMessage(StringResources.StringTable.GetString(3136), ProjectModel.AppSettings.ErrorColor, true);
                 return;
@@ -344,7 +344,7 @@ namespace jalrovio
 
         private void ClearSelectedRow()
         {
-            if (CurrentMode != requiredMode)
+            if (CurrentMode != EditMode)
             {
                 LogMessage(StringResources.StringTable.GetString(3136), ProjectModel.AppSettings.ErrorColor, true);
                 return;
@@ -404,7 +404,7 @@ namespace jalrovio
 
         private void OpenEditDialog()
         {
-            if (CurrentMode != requiredMode)
+            if (CurrentMode != EditMode)
             {
                 LogMessage(StringResources.StringTable.GetString(3136), ProjectModel.AppSettings.ErrorColor, true);
                 return;
@@ -425,7 +425,7 @@ namespace jalrovio
 
         private void OpenLastColumnEditor()
         {
-            if (CurrentMode != requiredMode)
+            if (CurrentMode != EditMode)
             {
                 LogMessage(StringResources.StringTable.GetString(3136), ProjectModel.AppSettings.ErrorColor, true);
                 return;
@@ -580,7 +580,7 @@ namespace jalrovio
 
         private void OpenRowEditor()
         {
-            if (CurrentMode != requiredMode)
+            if (CurrentMode != EditMode)
             {
                 LogMessage(StringResources.StringTable.GetString(3136), ProjectModel.AppSettings.ErrorColor, true);
                 return;

@@ -61,10 +61,10 @@ namespace jalrovio
             ContactIndex = 0;
             CoilIndex = 1;
             BranchLevel = 2;
-            // Modes run 0 to 3 in this order; requiredMode is the starting value.
-            requiredMode = 0;
+            // Modes run 0 to 3 in this order; EditMode is the starting value.
+            EditMode = 0;
             MonitorMode = 1;
-            BranchIndex = 2;
+            StepMode = 2;
             LockedMode = 3;
         }
     }

@@ -256,7 +256,7 @@ namespace jalrovio
 					this.OnAddAndModifyWatch(dataRow);
 					// Debug info is reloaded only in the two states in which column 2 edits are
 					// allowed.
-					bool flag3 = this.CurrentMode == FormLad.BranchIndex || this.CurrentMode == FormLad.LockedMode;
+					bool flag3 = this.CurrentMode == FormLad.StepMode || this.CurrentMode == FormLad.LockedMode;
 					if (flag3)
 					{
 						this.LoadDebugInfo();
@@ -267,7 +267,7 @@ namespace jalrovio
 					bool flag4 = o.ColumnIndex == 2;
 					if (flag4)
 					{
-						bool flag5 = this.CurrentMode == FormLad.BranchIndex || this.CurrentMode == FormLad.LockedMode;
+						bool flag5 = this.CurrentMode == FormLad.StepMode || this.CurrentMode == FormLad.LockedMode;
 						if (flag5)
 						{
 							DataRow dataRow2 = this.WatchTable.Rows[o.RowIndex];
@@ -468,9 +468,9 @@ namespace jalrovio
 
 		private void NewMenu_Click(object c, EventArgs o)
 		{
-			// New, Open and Save run only in state requiredMode. In any other state they log an
+			// New, Open and Save run only in state EditMode. In any other state they log an
 			// error and do nothing.
-			bool flag = this.CurrentMode != FormLad.requiredMode;
+			bool flag = this.CurrentMode != FormLad.EditMode;
 			if (flag)
 			{
 				this.LogMessage(ResourceStrings.StringTable.GetString(3432), ProjectModel.AppSettings.ErrorColor, true);
@@ -483,7 +483,7 @@ namespace jalrovio
 
 		private void OpenMenu_Click(object c, EventArgs o)
 		{
-			bool flag = this.CurrentMode != FormLad.requiredMode;
+			bool flag = this.CurrentMode != FormLad.EditMode;
 			if (flag)
 			{
 				this.LogMessage(ResourceStrings.StringTable.GetString(3432), ProjectModel.AppSettings.ErrorColor, true);
@@ -496,7 +496,7 @@ namespace jalrovio
 
 		private void SaveMenu_Click(object c, EventArgs o)
 		{
-			bool flag = this.CurrentMode != FormLad.requiredMode;
+			bool flag = this.CurrentMode != FormLad.EditMode;
 			if (flag)
 			{
 				this.LogMessage(ResourceStrings.StringTable.GetString(3432), ProjectModel.AppSettings.ErrorColor, true);

@@ -77,9 +77,9 @@ namespace jalrovio
         static int ContactIndex;
         static int CoilIndex;
         static int BranchLevel;
-        static int requiredMode;
+        static int EditMode;
         static private int MonitorMode;
-        static int BranchIndex;
+        static int StepMode;
         static int LockedMode;
 
         
@@ -127,9 +127,9 @@ namespace jalrovio
             InitializeControls();
             StartPolling();
             StartRefreshThread();
-            // Starting in run mode right after the threads start means the first poll finds a
+            // Starting in edit mode right after the threads start means the first poll finds a
             // defined mode.
-            ResetToRunMode();
+            ResetToEditMode();
 
             ResetInputLabels();
             ResetOutputLabels();
