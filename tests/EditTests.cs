@@ -215,7 +215,7 @@ public class EditTests
             Assert.Equal("", Type(lad, 0, 0));
             Assert.False(Ui.Run(() => ((ToolStripMenuItem)lad.Get("RedoEditItem")).Enabled));
             // Past the cap the oldest states are dropped, and undo still steps back.
-            int cap = (int)typeof(jalrovio.FormLad).GetField("DefaultHeight", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+            int cap = (int)typeof(jalrovio.FormLad).GetField("HistoryLimit", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
             for (int i = 0; i < cap; i++)
             {
                 Select(lad, 1, 0); Click(lad, "ContextBreakpointItem");

@@ -101,7 +101,7 @@ namespace jalrovio {
                 RebuildLadderGrid(0, 0);
                 isDirty = false;
                 CurrentFilePath = StringResources.StringTable.Get(3418);
-                this.Text = DefaultPath + CurrentFilePath;
+                this.Text = MenuFilePath + CurrentFilePath;
                 ProjectModel.AppSettings.LastPath = "";
             }
         }
@@ -335,7 +335,7 @@ namespace jalrovio {
                 }
             }
             CurrentFilePath = StringResources.StringTable.Get(3418);
-            this.Text = DefaultPath + CurrentFilePath;
+            this.Text = MenuFilePath + CurrentFilePath;
             CreateDataTable();
             InsertBlankRows(initialRowCount);
             for (int i = 0; i < new_code.Count; i++) {

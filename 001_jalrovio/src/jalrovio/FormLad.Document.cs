@@ -142,7 +142,7 @@ namespace jalrovio
                                 CurrentFilePath = fileName;
                                 ProjectModel.AppSettings.LastPath = CurrentFilePath;
                                 AddToHistory(ProjectModel.AppSettings.LastPath);
-                                Text = DefaultPath + CurrentFilePath;
+                                Text = MenuFilePath + CurrentFilePath;
                                 isDirty = false;
                             }
                         }
@@ -352,7 +352,7 @@ namespace jalrovio
                         AddToHistory(ProjectModel.AppSettings.LastPath);
 
 
-                        Text = DefaultPath + CurrentFilePath;
+                        Text = MenuFilePath + CurrentFilePath;
                         isDirty = false;
                     }
                 }

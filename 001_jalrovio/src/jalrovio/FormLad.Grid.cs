@@ -307,9 +307,9 @@ namespace jalrovio
 		{
 			ladderTable = new DataTable();
 
-			// There is one column per index below BreakImageIndex, named by that index. Each cell
+			// There is one column per index below LadderColumnCount, named by that index. Each cell
 			// holds a serialized block as bytes.
-			for (int i = 0; i < BreakImageIndex; i++)
+			for (int i = 0; i < LadderColumnCount; i++)
 			{
 				DataColumn column = new DataColumn(i.ToString(), typeof(byte[]));
 				ladderTable.Columns.Add(column);
@@ -433,7 +433,7 @@ namespace jalrovio
 			if (!isDirty)
 			{
 				isDirty = true;
-				this.Text = DefaultPath + CurrentFilePath + StringResources.StringTable.GetString(3120);
+				this.Text = MenuFilePath + CurrentFilePath + StringResources.StringTable.GetString(3120);
 			}
 
 			UpdateMenuState();
@@ -468,7 +468,7 @@ namespace jalrovio
 			if (!isDirty)
 			{
 				isDirty = true;
-				this.Text = DefaultPath + CurrentFilePath + StringResources.StringTable.GetString(3120);
+				this.Text = MenuFilePath + CurrentFilePath + StringResources.StringTable.GetString(3120);
 			}
 
 			UpdateMenuState();
@@ -567,8 +567,8 @@ namespace jalrovio
 
 		void SaveSnapshot()
 		{
-			// The history is capped at DefaultHeight entries by dropping the oldest ones.
-			while (historyIndex >= DefaultHeight)
+			// The history is capped at HistoryLimit entries by dropping the oldest ones.
+			while (historyIndex >= HistoryLimit)
 			{
 				dataTables.RemoveAt(0);
 				historyIndex--;

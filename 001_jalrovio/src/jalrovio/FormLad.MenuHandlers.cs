@@ -294,7 +294,7 @@ namespace jalrovio
             // open leaves an untitled, unmodified document.
             isDirty = false;
             CurrentFilePath = StringResources.StringTable.Gu3qIcD99n(3418);
-            this.Text = DefaultPath + CurrentFilePath;
+            this.Text = MenuFilePath + CurrentFilePath;
 
             // Splitting the command line on double quotes puts the executable path at index 1, so
             // index 3 is the first quoted argument after it; an unquoted argument yields fewer

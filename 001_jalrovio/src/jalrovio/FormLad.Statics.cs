@@ -14,12 +14,12 @@ namespace jalrovio
         {
             // The menu file path is built from two configured labels joined by a backslash, so it
             // is relative to the working directory unless the first label is itself rooted.
-            DefaultPath = global::App.Settings2.ConfigValues.AlternateLabel + "\\" + global::App.Settings2.ConfigValues.SecondaryLabel + "\\menu.json";
+            MenuFilePath = global::App.Settings2.ConfigValues.AlternateLabel + "\\" + global::App.Settings2.ConfigValues.SecondaryLabel + "\\menu.json";
             CurrentFilePath = "sysvar.json";
             initialRowCount = 100;
-            DefaultHeight = 100;
-            // Index of the break picture within the editor's image list.
-            BreakImageIndex = 18;
+            HistoryLimit = 100;
+            // Number of columns in the ladder table.
+            LadderColumnCount = 18;
 
             //工具栏图片
             NormalBitmaps = new Dictionary<string, Bitmap>

@@ -67,13 +67,13 @@ namespace jalrovio
         /// </summary>
         static private Dictionary<string, Bitmap> NormalBitmaps = new Dictionary<string, Bitmap>();   //用来缓存指令图片
         static private Dictionary<string, Bitmap> HighlightBitmaps = new Dictionary<string, Bitmap>(); //红色缓存图片
-        static private string DefaultPath;
+        static private string MenuFilePath;
         static private string CurrentFilePath;
 
 
         static int initialRowCount;
-        static int DefaultHeight;
-        static int BreakImageIndex;
+        static int HistoryLimit;
+        static int LadderColumnCount;
         static int ContactIndex;
         static int CoilIndex;
         static int BranchLevel;
