@@ -221,7 +221,7 @@ public class EditTests
                 Select(lad, 1, 0); Click(lad, "ContextBreakpointItem");
             }
             Select(lad, 2, 0); Edit(f => { }); Click(lad, "FitButton");
-            Assert.Equal(cap, ((System.Collections.IList)lad.Get("dataTables")).Count);
+            Assert.Equal(cap, ((System.Collections.IList)lad.Get("historyTables")).Count);
             Click(lad, "MoveDownButton");
             Assert.Equal("", Type(lad, 2, 0));
             Click(lad, "RedoEditItem");

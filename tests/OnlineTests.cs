@@ -117,7 +117,7 @@ public class OnlineTests
             int[] param = frames["0"].ToObject<int[]>();
             Assert.Equal(new[] { 11, 0 }, param.Take(2));
             Assert.Equal(0xAA55, param[102]);
-            var words = ((List<ushort>)o.Lad.Get("ExpectedWords")).Select(w => (int)w).ToArray();
+            var words = ((List<ushort>)o.Lad.Get("ProgramWords")).Select(w => (int)w).ToArray();
             Assert.Equal(words, frames["1"].ToObject<int[]>().Skip(2).Take(words.Length));
             Assert.Equal(new[] { 11, 10 }, frames["10"].ToObject<int[]>().Take(2));
 

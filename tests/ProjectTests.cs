@@ -137,14 +137,14 @@ public class ProjectTests : IDisposable
         BuildLadder();
         var coil = (DataTable)lad.Get("coilTable");
         Ui.Run(() => { coil.Rows[1][0] = 1; coil.Rows[1][1] = "3"; coil.Rows[2][2] = 70000; coil.Rows[2][3] = "5"; });
-        var notes = (Dictionary<string, string>)lad.Get("RowValues");
+        var notes = (Dictionary<string, string>)lad.Get("AddressNotes");
         notes["#17880"] = "pump";
         string[] before = Cells();
 
         string path = Path.Combine(dir, "two." + R.Get(3942));
         Ui.AnswerFile(path);
         Assert.True((bool)lad.Call("SaveDocument", ""));
-        var words = new List<ushort>((List<ushort>)lad.Get("ExpectedWords"));
+        var words = new List<ushort>((List<ushort>)lad.Get("ProgramWords"));
         lad.Call("NewProject");
         notes["#17880"] = "fan";
         Assert.NotEqual(before, Cells());
@@ -157,7 +157,7 @@ public class ProjectTests : IDisposable
         Assert.Equal(new object[] { "0", "", "70000", "5" }, coil.Rows[2].ItemArray);
         Assert.Equal("pump", notes["#17880"]);
         Assert.True((bool)lad.Call("CollectLadderCells"));
-        Assert.Equal(words, (List<ushort>)lad.Get("ExpectedWords"));
+        Assert.Equal(words, (List<ushort>)lad.Get("ProgramWords"));
         Assert.Equal(path, AppSettings.History[0]);
     }
 

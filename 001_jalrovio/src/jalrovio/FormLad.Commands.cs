@@ -94,7 +94,7 @@ namespace jalrovio {
                 WatchTable.Rows.Clear();
 
                 FillSummaryGrid();
-                dataTables.Clear();
+                historyTables.Clear();
 
                 historyIndex = 0;
 
@@ -171,8 +171,8 @@ namespace jalrovio {
                     // The instruction words are padded with zeros up to the model's word count so
                     // every block below can be filled with ItemLimit words without reading past
                     // the end.
-                    List<ushort> words = new List<ushort>(ExpectedWords);
-                    for (var i = ExpectedWords.Count; i < ProjectModel.AppSettings.Timeouts[ProjectModel.AppSettings.Model]; i++) {
+                    List<ushort> words = new List<ushort>(ProgramWords);
+                    for (var i = ProgramWords.Count; i < ProjectModel.AppSettings.Timeouts[ProjectModel.AppSettings.Model]; i++) {
                         words.Add(0);
                     }
                     ushort[] param = new ushort[103];

@@ -48,14 +48,14 @@ namespace jalrovio
                                 jObj.Add(LanguageResource.JalroVioResource.GetString("FormLad_String18"), ProjectModel.AppSettings.Model);
 
                                 jArr = new JArray();
-                                bytes = new byte[ExpectedWords.Count * 2];
-                                for (int i = 0; i < ExpectedWords.Count; i++)
+                                bytes = new byte[ProgramWords.Count * 2];
+                                for (int i = 0; i < ProgramWords.Count; i++)
                                 {
                                     // Each 16-bit word is split low byte first. For example,
                                     // 0x1234 becomes the bytes 34 12, so LoadDocument must rebuild
                                     // it in that same order.
-                                    bytes[i * 2] = (byte)(ExpectedWords[i] & 0xff);
-                                    bytes[i * 2 + 1] = (byte)((ExpectedWords[i] >> 8) & 0xff);
+                                    bytes[i * 2] = (byte)(ProgramWords[i] & 0xff);
+                                    bytes[i * 2 + 1] = (byte)((ProgramWords[i] >> 8) & 0xff);
                                 }
                                 str = System.Convert.ToBase64String(bytes);
                                 jObjCoil.Add(LanguageResource.JalroVioResource.GetString("FormLad_String19"), str);
@@ -101,7 +101,7 @@ namespace jalrovio
                                 jObjLineNo.Add(LanguageResource.JalroVioResource.GetString("FormLad_String29"), jArr);
                                 jObj.Add(LanguageResource.JalroVioResource.GetString("FormLad_String30"), jObjLineNo);
 
-                                foreach (KeyValuePair<string, string> kv in RowValues)
+                                foreach (KeyValuePair<string, string> kv in AddressNotes)
                                 {
                                     jObjHeadCfg.Add(kv.Key, kv.Value);
                                 }
@@ -309,8 +309,8 @@ namespace jalrovio
                             foreach (KeyValuePair<string, JToken> kv in JObject.Parse(System.Text.Encoding.GetEncoding(LanguageResource.JalroVioResource.GetString("FormLad_String20")).GetString(System.Convert.FromBase64String(jObj.GetValue(LanguageResource.JalroVioResource.GetString("FormLad_String31")).Value<string>()))))
                             {
                                 // Values are assigned by key, so keys missing from the file keep
-                                // their current values in RowValues.
-                                RowValues[kv.Key] = kv.Value.Value<string>();
+                                // their current values in AddressNotes.
+                                AddressNotes[kv.Key] = kv.Value.Value<string>();
                             }
                         }
                         if (jObj.GetValue(LanguageResource.JalroVioResource.GetString("FormLad_String33")) != null)
@@ -345,7 +345,7 @@ namespace jalrovio
 
                         // The loaded program starts a fresh history: stored tables are cleared and
                         // the index is reset to 0.
-                        dataTables.Clear();
+                        historyTables.Clear();
                         historyIndex = 0;
                         CurrentFilePath = path;
                         ProjectModel.AppSettings.LastPath = CurrentFilePath;

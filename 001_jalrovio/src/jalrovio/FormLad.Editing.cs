@@ -20,7 +20,7 @@ namespace jalrovio
                 if (CheckLadderStructure())
                 {
                     // 清空数据
-                    ExpectedWords.Clear();
+                    ProgramWords.Clear();
                     CodeLines.Clear();
                     clipboardLines.Clear();
                     commentTexts.Clear();
@@ -46,7 +46,7 @@ namespace jalrovio
                                 if (firstContact)
                                 {
                                     firstContact = false;
-                                    ExpectedWords.AddRange(ItemCatalog.LadderTables.GetInstructions(map,
+                                    ProgramWords.AddRange(ItemCatalog.LadderTables.GetInstructions(map,
                                         ConvertInstructionVariant(map[ResourceStrings.StringTable.GetString(1468)], ContactIndex)));
                                     CodeLines.Add(ItemCatalog.LadderTables.GetSymbol(map,
                                         ConvertInstructionVariant(map[ResourceStrings.StringTable.GetString(1468)], ContactIndex)));
@@ -56,7 +56,7 @@ namespace jalrovio
                                 }
                                 else
                                 {
-                                    ExpectedWords.AddRange(ItemCatalog.LadderTables.GetInstructions(map,
+                                    ProgramWords.AddRange(ItemCatalog.LadderTables.GetInstructions(map,
                                         ConvertInstructionVariant(map[ResourceStrings.StringTable.GetString(1468)], CoilIndex)));
                                     CodeLines.Add(ItemCatalog.LadderTables.GetSymbol(map,
                                         ConvertInstructionVariant(map[ResourceStrings.StringTable.GetString(1468)], CoilIndex)));
@@ -70,7 +70,7 @@ namespace jalrovio
                             {
                                 // Output symbols take no variant suffix, so an empty variant is
                                 // passed.
-                                ExpectedWords.AddRange(ItemCatalog.LadderTables.GetInstructions(map, ""));
+                                ProgramWords.AddRange(ItemCatalog.LadderTables.GetInstructions(map, ""));
                                 CodeLines.Add(ItemCatalog.LadderTables.GetSymbol(map, ""));
                                 clipboardLines.AddRange(ItemCatalog.LadderTables.GetSymList(map, ""));
                                 commentTexts.Add(map[ResourceStrings.StringTable.GetString(1778)]);
@@ -79,7 +79,7 @@ namespace jalrovio
                                 // of 1000, reaching the marker with 1001 words fails.
                                 if (ResourceStrings.StringTable.GetString(3360).Equals(map[ResourceStrings.StringTable.GetString(1468)]))
                                 {
-                                    if (ExpectedWords.Count > ProjectModel.AppSettings.Timeouts[ProjectModel.AppSettings.Model])
+                                    if (ProgramWords.Count > ProjectModel.AppSettings.Timeouts[ProjectModel.AppSettings.Model])
                                     {
                                         LogMessage(string.Concat(ResourceStrings.StringTable.GetString(3550),
                                                 ProjectModel.AppSettings.Timeouts[ProjectModel.AppSettings.Model].ToString(),
@@ -116,7 +116,7 @@ namespace jalrovio
                                             Dictionary<String, String> instruction = FindInstructionInRow(branchRow, col);
                                             if (instruction != null)
                                             {
-                                                ExpectedWords.AddRange(ItemCatalog.LadderTables.GetInstructions(instruction,
+                                                ProgramWords.AddRange(ItemCatalog.LadderTables.GetInstructions(instruction,
                                                     ConvertInstructionVariant(instruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
                                                 CodeLines.Add(ItemCatalog.LadderTables.GetSymbol(instruction,
                                                     ConvertInstructionVariant(instruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
@@ -134,7 +134,7 @@ namespace jalrovio
                                                 Dictionary<String, String> instruction = FindInstructionInRow(branchRow, col);
                                                 if (instruction != null)
                                                 {
-                                                    ExpectedWords.AddRange(ItemCatalog.LadderTables.GetInstructions(instruction,
+                                                    ProgramWords.AddRange(ItemCatalog.LadderTables.GetInstructions(instruction,
                                                         ConvertInstructionVariant(instruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
                                                     CodeLines.Add(ItemCatalog.LadderTables.GetSymbol(instruction,
                                                         ConvertInstructionVariant(instruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));

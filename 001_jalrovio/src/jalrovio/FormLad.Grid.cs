@@ -486,7 +486,7 @@ namespace jalrovio
 			
 			// The entry at historyIndex - 1 is the current state, so there must be an earlier
 			// entry to step back to.
-			if (historyIndex > 1 &&  dataTables.Count >= historyIndex)
+			if (historyIndex > 1 &&  historyTables.Count >= historyIndex)
 			{
 				int rowIndex = ladderGrid.FirstDisplayedScrollingRowIndex;
 				{
@@ -494,7 +494,7 @@ namespace jalrovio
 
 					historyIndex--;
 					// A copy is taken so later edits do not change the stored snapshot.
-					ladderTable = dataTables[historyIndex - 1].Copy();
+					ladderTable = historyTables[historyIndex - 1].Copy();
 
 					for (int i = 0; i < ladderTable.Rows.Count; i++)
 					{
@@ -532,14 +532,14 @@ namespace jalrovio
 			}
 
 			// Redo is only possible while snapshots exist past the current one.
-			if (dataTables.Count > historyIndex)
+			if (historyTables.Count > historyIndex)
 			{
 				int rowIndex = ladderGrid.FirstDisplayedScrollingRowIndex;
 				{
 					historyIndex++;
 					BuildLadderColumns();
 
-					ladderTable = dataTables[historyIndex - 1].Copy();
+					ladderTable = historyTables[historyIndex - 1].Copy();
 
 					for (int i = 0; i < ladderTable.Rows.Count; i++)
 					{
@@ -570,19 +570,19 @@ namespace jalrovio
 			// The history is capped at HistoryLimit entries by dropping the oldest ones.
 			while (historyIndex >= HistoryLimit)
 			{
-				dataTables.RemoveAt(0);
+				historyTables.RemoveAt(0);
 				historyIndex--;
 			}
 
 			// Drops the redo tail past the current position. For example, with 5 entries and
 			// historyIndex 3, entries 3 and 4 are removed, then the new snapshot is added and
 			// historyIndex becomes 4.
-			while (dataTables.Count >= historyIndex + 1)
+			while (historyTables.Count >= historyIndex + 1)
 			{
-				dataTables.RemoveAt(historyIndex);
+				historyTables.RemoveAt(historyIndex);
 			}
 
-			dataTables.Add(ladderTable.Copy());
+			historyTables.Add(ladderTable.Copy());
 			historyIndex++;
 		}
 
@@ -590,7 +590,7 @@ namespace jalrovio
 		{
 			// Undo needs an earlier snapshot, redo a later one, as UndoHistory and RedoHistory test.
 			CommentItem.Enabled = historyIndex > 1;
-			RedoEditItem.Enabled = dataTables.Count > historyIndex;
+			RedoEditItem.Enabled = historyTables.Count > historyIndex;
 		}
 	}
 }

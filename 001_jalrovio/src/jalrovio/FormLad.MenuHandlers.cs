@@ -397,9 +397,9 @@ namespace jalrovio
                         RowActionItem.Enabled = CurrentMode != EditMode
                                                 && CurrentMode != MonitorMode;
 
-                        // SelectedAddress keeps the grid row index, not the step count, for the
+                        // SelectedRowIndex keeps the grid row index, not the step count, for the
                         // handler the menu item calls.
-                        SelectedAddress = e.RowIndex;
+                        SelectedRowIndex = e.RowIndex;
                         Point p = Control.MousePosition;
                         RowContextMenu.Show(p);
                     }

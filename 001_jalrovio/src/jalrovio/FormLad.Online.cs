@@ -481,9 +481,9 @@ namespace jalrovio
 		private bool VerifyProgramChecksum()
 		{
 			ushort[] array = ModbusPortManager.GetMaster().ReadHoldingRegisters(1, 20480, 2);
-			ushort[] array2 = this.ExpectedWords.ToArray();
+			ushort[] array2 = this.ProgramWords.ToArray();
 			// The buffer is sized from the configured program length in words, two bytes per word,
-			// so every word of ExpectedWords must fit; words past the end of ExpectedWords stay
+			// so every word of ProgramWords must fit; words past the end of ProgramWords stay
 			// zero and still feed the CRC.
 			byte[] array3 = new byte[ProjectModel.AppSettings.Timeouts[ProjectModel.AppSettings.Offset] * 2];
 			for (int i = 0; i < array2.Length; i++)

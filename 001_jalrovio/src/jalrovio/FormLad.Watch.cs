@@ -451,7 +451,7 @@ namespace jalrovio
 			{
 				this.tableViewer.Close();
 			}
-			this.tableViewer = new FormUsed(this.ladderTable, this.RowValues);
+			this.tableViewer = new FormUsed(this.ladderTable, this.AddressNotes);
 			this.tableViewer.Show(this);
 		}
 
@@ -538,7 +538,7 @@ namespace jalrovio
 			{
 				// The step-back position is the count from CountTrueUpTo, the same key used for
 				// breakpoints.
-				bool flag2 = !this.StepBack(this.CountTrueUpTo(this.SelectedAddress));
+				bool flag2 = !this.StepBack(this.CountTrueUpTo(this.SelectedRowIndex));
 				if (flag2)
 				{
 					this.LogMessage(ResourceStrings.StringTable.GetString(3860), ProjectModel.AppSettings.ErrorColor, true);
@@ -548,29 +548,29 @@ namespace jalrovio
 
 		private void BreakAction1Menu_Click(object c, EventArgs o)
 		{
-			this.breakActionAdd(this.SelectedAddress, ItemCatalog.LadderTables.MarkStop);
+			this.breakActionAdd(this.SelectedRowIndex, ItemCatalog.LadderTables.MarkStop);
 		}
 
 		private void BreakAction2Menu_Click(object c, EventArgs o)
 		{
-			this.breakActionAdd(this.SelectedAddress, ItemCatalog.LadderTables.MarkPause);
+			this.breakActionAdd(this.SelectedRowIndex, ItemCatalog.LadderTables.MarkPause);
 		}
 
 		private void BreakAction3Menu_Click(object c, EventArgs o)
 		{
-			this.breakActionAdd(this.SelectedAddress, ItemCatalog.LadderTables.MarkWatch);
+			this.breakActionAdd(this.SelectedRowIndex, ItemCatalog.LadderTables.MarkWatch);
 		}
 
 		private void BreakAction4Menu_Click(object c, EventArgs o)
 		{
-			this.breakActionAdd(this.SelectedAddress, ItemCatalog.LadderTables.MarkDisabled);
+			this.breakActionAdd(this.SelectedRowIndex, ItemCatalog.LadderTables.MarkDisabled);
 		}
 
 		private void RemoveBreakpointMenu_Click(object c, EventArgs o)
 		{
 			// Removal uses the same CountTrueUpTo key as breakActionAdd, so a count of zero or
 			// below never matches a breakpoint.
-			int breakAddr = this.CountTrueUpTo(this.SelectedAddress);
+			int breakAddr = this.CountTrueUpTo(this.SelectedRowIndex);
 			bool flag = breakAddr > 0 && this.Breakpoints.ContainsKey(breakAddr);
 			if (flag)
 			{

@@ -19,7 +19,7 @@ namespace jalrovio
 {
     public partial class FormLad : Form, FormLadEdit.IEditListener
     {
-        private readonly List<UInt16> ExpectedWords = new List<UInt16>();
+        private readonly List<UInt16> ProgramWords = new List<UInt16>();
 
         private readonly List<String> CodeLines = new List<String>();
         private readonly List<String> clipboardLines = new List<string>();
@@ -28,9 +28,9 @@ namespace jalrovio
         private readonly List<String> ContactNames = new List<String>();
         private readonly List<String> CoilNames = new List<String>();
 
-        private readonly List<DataTable> dataTables = new List<DataTable>();
+        private readonly List<DataTable> historyTables = new List<DataTable>();
 
-        private readonly Dictionary<string, string> RowValues = new Dictionary<string, string>();
+        private readonly Dictionary<string, string> AddressNotes = new Dictionary<string, string>();
 
         private FormCode codeForm;
         private FormBreak breakForm;
@@ -57,7 +57,7 @@ namespace jalrovio
         private Thread monitorThread;                        //监视线程
         private bool ShowLiveState;
         private DebugInfo debugInfo;
-        private int SelectedAddress;
+        private int SelectedRowIndex;
         private ToolStripMenuItem[] historyItems;
         private int errorCount;
 
