@@ -24,7 +24,7 @@ namespace jalrovio {
             }
         }
 
-        private void ClearSelectedRow2() {
+        private void ClearSelectedRowCells() {
             if (CurrentMode != EditMode) {
                 LogMessage(StringResources.StringTable.Get(3136), ProjectModel.AppSettings.ErrorColor, true);
                 return;
@@ -93,7 +93,7 @@ namespace jalrovio {
                 RefreshHeader();
                 WatchTable.Rows.Clear();
 
-                FillSummaryGrid();
+                FillWatchGrid();
                 historyTables.Clear();
 
                 historyIndex = 0;

@@ -337,7 +337,7 @@ namespace jalrovio
                                 AddWatchRow(jMapGroup["name"].ToString(), Convert.ToInt32(jMapGroup["mapped"].ToString()));
                             }
 
-                            FillSummaryGrid();
+                            FillWatchGrid();
                             LadderGrid.Invalidate();
                         }
 

@@ -307,7 +307,7 @@ namespace jalrovio
         /// <summary>
         /// 剪切选中单元格中的数据
         /// </summary>
-        private void ClearSelectedCell2()
+        private void CutSelectedCell()
         {
             // All clipboard and edit actions work only in EditMode. In any other mode they log
             // string 3136 and return.
@@ -544,7 +544,7 @@ namespace jalrovio
         /// <summary>
         /// This exports the used rows as an image. With an empty grid nothing happens.
         /// </summary>
-        private void FillCells(bool show)
+        private void SaveGridImage(bool show)
         {
             int usedRows = CountUsedRows();
             if (usedRows > 0)
@@ -556,7 +556,7 @@ namespace jalrovio
         /// <summary>
         /// This opens the print dialog for the used rows, and only when at least one row is used.
         /// </summary>
-        private void SaveCells()
+        private void PrintGrid()
         {
             int usedRows = CountUsedRows();
             if (usedRows > 0)

@@ -343,7 +343,7 @@ namespace jalrovio
 			}
 		}
 
-		void ConfigureSummaryGrid()
+		void ConfigureWatchGrid()
 		{
 			LadderGrid.EnableHeadersVisualStyles = false;
 			LadderGrid.AllowUserToOrderColumns = false;
@@ -379,9 +379,9 @@ namespace jalrovio
 			}
 		}
 
-		void FillSummaryGrid()
+		void FillWatchGrid()
 		{
-			ConfigureSummaryGrid();
+			ConfigureWatchGrid();
 
 			for (int i = 0; i < WatchTable.Rows.Count; i++)
 			{

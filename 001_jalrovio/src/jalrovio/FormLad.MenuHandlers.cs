@@ -52,13 +52,13 @@ namespace jalrovio
             {
                 // Holding Shift alone changes the fill; Shift combined with another modifier does
                 // not count.
-                FillCells(Control.ModifierKeys == Keys.Shift);
+                SaveGridImage(Control.ModifierKeys == Keys.Shift);
             }
         }
 
         private void OnSaveClicked2(object sender, EventArgs e)
         {
-            SaveCells();
+            PrintGrid();
         }
 
         private void OnExitClicked(object sender, EventArgs e)
@@ -68,7 +68,7 @@ namespace jalrovio
 
         private void OnCopyMenuClicked(object sender, EventArgs e)
         {
-            ClearSelectedCell2();
+            CutSelectedCell();
         }
 
         private void OnPasteMenuClicked(object sender, EventArgs e)
@@ -108,7 +108,7 @@ namespace jalrovio
 
         private void OnRedoMenuClicked(object sender, EventArgs e)
         {
-            ClearSelectedRow2();
+            ClearSelectedRowCells();
         }
 
         private void OnZoomInMenuClicked(object sender, EventArgs e)
@@ -511,7 +511,7 @@ namespace jalrovio
 
         private void OnCopyButtonClicked(object sender, EventArgs e)
         {
-            ClearSelectedCell2();
+            CutSelectedCell();
         }
 
         private void OnPasteClicked(object sender, EventArgs e)
@@ -556,7 +556,7 @@ namespace jalrovio
 
         private void OnRedoClicked(object sender, EventArgs e)
         {
-            ClearSelectedRow2();
+            ClearSelectedRowCells();
         }
 
         private void OnZoomInClicked(object sender, EventArgs e)

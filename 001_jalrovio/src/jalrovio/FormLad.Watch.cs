@@ -136,7 +136,7 @@ namespace jalrovio
 				if (flag4)
 				{
 					this.AddWatchRow(formAddWatch.title, formAddWatch.type);
-					this.FillSummaryGrid();
+					this.FillWatchGrid();
 					this.LadderGrid.Invalidate();
 				}
 			}
@@ -154,7 +154,7 @@ namespace jalrovio
 				if (flag2)
 				{
 					this.WatchTable.Rows[dataGridViewCell.RowIndex].Delete();
-					this.FillSummaryGrid();
+					this.FillWatchGrid();
 					this.LadderGrid.Invalidate();
 				}
 			}
@@ -310,7 +310,7 @@ namespace jalrovio
 					r[0] = text;
 					r[1] = num;
 					r[2] = "";
-					this.FillSummaryGrid();
+					this.FillWatchGrid();
 					this.LadderGrid.Invalidate();
 				}
 			}
@@ -461,7 +461,7 @@ namespace jalrovio
 			if (flag)
 			{
 				this.WatchTable.Rows.Clear();
-				this.FillSummaryGrid();
+				this.FillWatchGrid();
 				this.LadderGrid.Invalidate();
 			}
 		}

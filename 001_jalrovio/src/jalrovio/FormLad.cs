@@ -146,7 +146,7 @@ namespace jalrovio
             /**********其他界面初始化*********/
             RebuildLadderGrid(0, 0);   //调用默认梯形图导线转换器(0,0)
 
-            FillSummaryGrid();
+            FillWatchGrid();
 
             /**********给各控件添加悬浮提示*********/
             SetToolTips();
