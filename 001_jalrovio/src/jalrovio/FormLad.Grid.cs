@@ -34,7 +34,6 @@ namespace jalrovio
 					// tool exits.
 					this.Hide();
 					process.WaitForExit();
-					int argsCode = process.ExitCode;
 				}
 			}
 			catch (Exception e)
@@ -102,9 +101,8 @@ namespace jalrovio
 			this.portComboBox.SelectedIndex = Array.IndexOf(serialPorts, ProjectModel.AppSettings.Port) >= 0 ? Array.IndexOf(serialPorts, ProjectModel.AppSettings.Port): 0;
 			this.Size = new Size(this.Size.Width, Screen.PrimaryScreen.Bounds.Height - 60);
 
-			object[] modelInfo = ItemCatalog.LadderTables.ModelNames;
 			{
-				TypeComboBox.Items.AddRange(modelInfo);
+				TypeComboBox.Items.AddRange(ItemCatalog.LadderTables.ModelNames);
 				TypeComboBox.SelectedIndex = ProjectModel.AppSettings.Model;
 
 				// Sets a non-public grid property through reflection, because it has no public
