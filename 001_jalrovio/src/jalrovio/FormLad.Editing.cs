@@ -113,16 +113,16 @@ namespace jalrovio
                                         // and keeps walking.
                                         if (ResourceStrings.StringTable.GetString(3332).Equals(branchCell[ResourceStrings.StringTable.GetString(1468)]))
                                         {
-                                            Dictionary<String, String> instruction = FindInstructionInRow(branchRow, col);
-                                            if (instruction != null)
+                                            Dictionary<String, String> midInstruction = FindInstructionInRow(branchRow, col);
+                                            if (midInstruction != null)
                                             {
-                                                ProgramWords.AddRange(ItemCatalog.LadderTables.GetInstructions(instruction,
-                                                    ConvertInstructionVariant(instruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
-                                                CodeLines.Add(ItemCatalog.LadderTables.GetSymbol(instruction,
-                                                    ConvertInstructionVariant(instruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
-                                                clipboardLines.AddRange(ItemCatalog.LadderTables.GetSymList(instruction,
-                                                    ConvertInstructionVariant(instruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
-                                                commentTexts.Add(instruction[ResourceStrings.StringTable.GetString(1778)]);
+                                                ProgramWords.AddRange(ItemCatalog.LadderTables.GetInstructions(midInstruction,
+                                                    ConvertInstructionVariant(midInstruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
+                                                CodeLines.Add(ItemCatalog.LadderTables.GetSymbol(midInstruction,
+                                                    ConvertInstructionVariant(midInstruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
+                                                clipboardLines.AddRange(ItemCatalog.LadderTables.GetSymList(midInstruction,
+                                                    ConvertInstructionVariant(midInstruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
+                                                commentTexts.Add(midInstruction[ResourceStrings.StringTable.GetString(1778)]);
                                             }
                                         }
                                         else if (!ResourceStrings.StringTable.GetString(3348).Equals(branchCell[ResourceStrings.StringTable.GetString(1468)]))
@@ -131,16 +131,16 @@ namespace jalrovio
                                             // the walk.
                                             if (ResourceStrings.StringTable.GetString(3324).Equals(branchCell[ResourceStrings.StringTable.GetString(1468)]))
                                             {
-                                                Dictionary<String, String> instruction = FindInstructionInRow(branchRow, col);
-                                                if (instruction != null)
+                                                Dictionary<String, String> closingInstruction = FindInstructionInRow(branchRow, col);
+                                                if (closingInstruction != null)
                                                 {
-                                                    ProgramWords.AddRange(ItemCatalog.LadderTables.GetInstructions(instruction,
-                                                        ConvertInstructionVariant(instruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
-                                                    CodeLines.Add(ItemCatalog.LadderTables.GetSymbol(instruction,
-                                                        ConvertInstructionVariant(instruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
-                                                    clipboardLines.AddRange(ItemCatalog.LadderTables.GetSymList(instruction,
-                                                        ConvertInstructionVariant(instruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
-                                                    commentTexts.Add(instruction[ResourceStrings.StringTable.GetString(1778)]);
+                                                    ProgramWords.AddRange(ItemCatalog.LadderTables.GetInstructions(closingInstruction,
+                                                        ConvertInstructionVariant(closingInstruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
+                                                    CodeLines.Add(ItemCatalog.LadderTables.GetSymbol(closingInstruction,
+                                                        ConvertInstructionVariant(closingInstruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
+                                                    clipboardLines.AddRange(ItemCatalog.LadderTables.GetSymList(closingInstruction,
+                                                        ConvertInstructionVariant(closingInstruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
+                                                    commentTexts.Add(closingInstruction[ResourceStrings.StringTable.GetString(1778)]);
                                                 }
                                                 searching = false;
                                             }
