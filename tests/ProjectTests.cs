@@ -75,10 +75,10 @@ public class ProjectTests : IDisposable
         // Each broken ladder: its change, the message, and the cell it selects (or none).
         var broken = new (Action change, int message, int row, int col)[]
         {
-            (() => Place(2, 0, "ClearSelectedRow2"), 3780, -1, 0),                   // no END
+            (() => Place(2, 0, "ClearSelectedRowCells"), 3780, -1, 0),                   // no END
             (() => { Place(0, 17, "ClearSelectedCell"); Place(3, 0, "MarkRowAlt"); }, 3704, 0, 17), // contacts, no output
             (() => { lad.Call("OnFinish", 0, 17, Cell(1168, R.Get(1796) + "0")); lad.Call("OnFinish", 3, 0, Cell(1520, R.Get(1788) + "3")); }, 3746, 3, 17), // END not alone
-            (() => { Place(3, 0, "ClearSelectedRow2"); Place(3, 0, "MarkRowAlt"); Place(1, 1, "MarkCellJump"); }, 3582, 0, 1), // branch not closed
+            (() => { Place(3, 0, "ClearSelectedRowCells"); Place(3, 0, "MarkRowAlt"); Place(1, 1, "MarkCellJump"); }, 3582, 0, 1), // branch not closed
             (() => { Place(1, 1, "MarkCellStop"); AppSettings.Timeouts[0] = 8; }, 3550, -1, 0), // too many words
         };
         try
@@ -137,14 +137,14 @@ public class ProjectTests : IDisposable
         BuildLadder();
         var coil = (DataTable)lad.Get("coilTable");
         Ui.Run(() => { coil.Rows[1][0] = 1; coil.Rows[1][1] = "3"; coil.Rows[2][2] = 70000; coil.Rows[2][3] = "5"; });
-        var notes = (Dictionary<string, string>)lad.Get("RowValues");
+        var notes = (Dictionary<string, string>)lad.Get("AddressNotes");
         notes["#17880"] = "pump";
         string[] before = Cells();
 
         string path = Path.Combine(dir, "two." + R.Get(3942));
         Ui.AnswerFile(path);
         Assert.True((bool)lad.Call("SaveDocument", ""));
-        var words = new List<ushort>((List<ushort>)lad.Get("ExpectedWords"));
+        var words = new List<ushort>((List<ushort>)lad.Get("ProgramWords"));
         lad.Call("NewProject");
         notes["#17880"] = "fan";
         Assert.NotEqual(before, Cells());
@@ -157,7 +157,7 @@ public class ProjectTests : IDisposable
         Assert.Equal(new object[] { "0", "", "70000", "5" }, coil.Rows[2].ItemArray);
         Assert.Equal("pump", notes["#17880"]);
         Assert.True((bool)lad.Call("CollectLadderCells"));
-        Assert.Equal(words, (List<ushort>)lad.Get("ExpectedWords"));
+        Assert.Equal(words, (List<ushort>)lad.Get("ProgramWords"));
         Assert.Equal(path, AppSettings.History[0]);
     }
 
@@ -191,7 +191,7 @@ public class ProjectTests : IDisposable
         BuildLadder();
         string path = Path.Combine(dir, "ladder.png");
         Ui.AnswerFile(path);
-        lad.Call("FillCells", false);
+        lad.Call("SaveGridImage", false);
         Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, File.ReadAllBytes(path).Take(4));
     }
 }

@@ -34,7 +34,6 @@ namespace jalrovio
 					// tool exits.
 					this.Hide();
 					process.WaitForExit();
-					int argsCode = process.ExitCode;
 				}
 			}
 			catch (Exception e)
@@ -69,11 +68,11 @@ namespace jalrovio
 			}
 		}
 
-		void ResetToRunMode()
+		void ResetToEditMode()
 		{
 			// A step of -1 means no rung is current.
 			CurrentStep = -1;
-			SetState(requiredMode);
+			SetState(EditMode);
 		}
 
 		public void OnFinish(int rowIndex, int columnIndex, Dictionary<string, string> dict)
@@ -102,9 +101,8 @@ namespace jalrovio
 			this.portComboBox.SelectedIndex = Array.IndexOf(serialPorts, ProjectModel.AppSettings.Port) >= 0 ? Array.IndexOf(serialPorts, ProjectModel.AppSettings.Port): 0;
 			this.Size = new Size(this.Size.Width, Screen.PrimaryScreen.Bounds.Height - 60);
 
-			object[] modelInfo = ItemCatalog.LadderTables.ModelNames;
 			{
-				TypeComboBox.Items.AddRange(modelInfo);
+				TypeComboBox.Items.AddRange(ItemCatalog.LadderTables.ModelNames);
 				TypeComboBox.SelectedIndex = ProjectModel.AppSettings.Model;
 
 				// Sets a non-public grid property through reflection, because it has no public
@@ -307,9 +305,9 @@ namespace jalrovio
 		{
 			ladderTable = new DataTable();
 
-			// There is one column per index below BreakImageIndex, named by that index. Each cell
+			// There is one column per index below LadderColumnCount, named by that index. Each cell
 			// holds a serialized block as bytes.
-			for (int i = 0; i < BreakImageIndex; i++)
+			for (int i = 0; i < LadderColumnCount; i++)
 			{
 				DataColumn column = new DataColumn(i.ToString(), typeof(byte[]));
 				ladderTable.Columns.Add(column);
@@ -343,7 +341,7 @@ namespace jalrovio
 			}
 		}
 
-		void ConfigureSummaryGrid()
+		void ConfigureWatchGrid()
 		{
 			LadderGrid.EnableHeadersVisualStyles = false;
 			LadderGrid.AllowUserToOrderColumns = false;
@@ -379,9 +377,9 @@ namespace jalrovio
 			}
 		}
 
-		void FillSummaryGrid()
+		void FillWatchGrid()
 		{
-			ConfigureSummaryGrid();
+			ConfigureWatchGrid();
 
 			for (int i = 0; i < WatchTable.Rows.Count; i++)
 			{
@@ -433,7 +431,7 @@ namespace jalrovio
 			if (!isDirty)
 			{
 				isDirty = true;
-				this.Text = DefaultPath + CurrentFilePath + StringResources.StringTable.GetString(3120);
+				this.Text = MenuFilePath + CurrentFilePath + StringResources.StringTable.GetString(3120);
 			}
 
 			UpdateMenuState();
@@ -468,7 +466,7 @@ namespace jalrovio
 			if (!isDirty)
 			{
 				isDirty = true;
-				this.Text = DefaultPath + CurrentFilePath + StringResources.StringTable.GetString(3120);
+				this.Text = MenuFilePath + CurrentFilePath + StringResources.StringTable.GetString(3120);
 			}
 
 			UpdateMenuState();
@@ -476,8 +474,8 @@ namespace jalrovio
 
 		void UndoHistory()
 		{
-			// History can only be changed in the required mode.
-			if (CurrentMode != requiredMode)
+			// History can only be changed in edit mode.
+			if (CurrentMode != EditMode)
 			{
 				LogMessage(StringResources.StringTable.GetString(3136), ProjectModel.AppSettings.ErrorColor, true);
 
@@ -486,7 +484,7 @@ namespace jalrovio
 			
 			// The entry at historyIndex - 1 is the current state, so there must be an earlier
 			// entry to step back to.
-			if (historyIndex > 1 &&  dataTables.Count >= historyIndex)
+			if (historyIndex > 1 &&  historyTables.Count >= historyIndex)
 			{
 				int rowIndex = ladderGrid.FirstDisplayedScrollingRowIndex;
 				{
@@ -494,7 +492,7 @@ namespace jalrovio
 
 					historyIndex--;
 					// A copy is taken so later edits do not change the stored snapshot.
-					ladderTable = dataTables[historyIndex - 1].Copy();
+					ladderTable = historyTables[historyIndex - 1].Copy();
 
 					for (int i = 0; i < ladderTable.Rows.Count; i++)
 					{
@@ -524,7 +522,7 @@ namespace jalrovio
 
 		void RedoHistory()
 		{
-			if (CurrentMode != requiredMode)
+			if (CurrentMode != EditMode)
 			{
 				LogMessage(StringResources.StringTable.GetString(3136), ProjectModel.AppSettings.ErrorColor, true);
 
@@ -532,14 +530,14 @@ namespace jalrovio
 			}
 
 			// Redo is only possible while snapshots exist past the current one.
-			if (dataTables.Count > historyIndex)
+			if (historyTables.Count > historyIndex)
 			{
 				int rowIndex = ladderGrid.FirstDisplayedScrollingRowIndex;
 				{
 					historyIndex++;
 					BuildLadderColumns();
 
-					ladderTable = dataTables[historyIndex - 1].Copy();
+					ladderTable = historyTables[historyIndex - 1].Copy();
 
 					for (int i = 0; i < ladderTable.Rows.Count; i++)
 					{
@@ -567,22 +565,22 @@ namespace jalrovio
 
 		void SaveSnapshot()
 		{
-			// The history is capped at DefaultHeight entries by dropping the oldest ones.
-			while (historyIndex >= DefaultHeight)
+			// The history is capped at HistoryLimit entries by dropping the oldest ones.
+			while (historyIndex >= HistoryLimit)
 			{
-				dataTables.RemoveAt(0);
+				historyTables.RemoveAt(0);
 				historyIndex--;
 			}
 
 			// Drops the redo tail past the current position. For example, with 5 entries and
 			// historyIndex 3, entries 3 and 4 are removed, then the new snapshot is added and
 			// historyIndex becomes 4.
-			while (dataTables.Count >= historyIndex + 1)
+			while (historyTables.Count >= historyIndex + 1)
 			{
-				dataTables.RemoveAt(historyIndex);
+				historyTables.RemoveAt(historyIndex);
 			}
 
-			dataTables.Add(ladderTable.Copy());
+			historyTables.Add(ladderTable.Copy());
 			historyIndex++;
 		}
 
@@ -590,7 +588,7 @@ namespace jalrovio
 		{
 			// Undo needs an earlier snapshot, redo a later one, as UndoHistory and RedoHistory test.
 			CommentItem.Enabled = historyIndex > 1;
-			RedoEditItem.Enabled = dataTables.Count > historyIndex;
+			RedoEditItem.Enabled = historyTables.Count > historyIndex;
 		}
 	}
 }

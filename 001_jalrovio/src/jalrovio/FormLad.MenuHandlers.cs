@@ -30,9 +30,9 @@ namespace jalrovio
 
         private void OnEditClicked(object sender, EventArgs e)
         {
-            // New-project and fill actions are allowed only in requiredMode; otherwise an error is
+            // New-project and fill actions are allowed only in EditMode; otherwise an error is
             // logged and nothing changes.
-            if (CurrentMode != requiredMode)
+            if (CurrentMode != EditMode)
             {
                 LogMessage(StringResources.StringTable.Gu3qIcD99n(3432), ProjectModel.AppSettings.ErrorColor, true);
             }
@@ -44,7 +44,7 @@ namespace jalrovio
 
         private void OnRunOptionClicked(object sender, EventArgs e)
         {
-            if (CurrentMode != requiredMode)
+            if (CurrentMode != EditMode)
             {
                 LogMessage(StringResources.StringTable.Gu3qIcD99n(3432), ProjectModel.AppSettings.ErrorColor, true);
             }
@@ -52,13 +52,13 @@ namespace jalrovio
             {
                 // Holding Shift alone changes the fill; Shift combined with another modifier does
                 // not count.
-                FillCells(Control.ModifierKeys == Keys.Shift);
+                SaveGridImage(Control.ModifierKeys == Keys.Shift);
             }
         }
 
         private void OnSaveClicked2(object sender, EventArgs e)
         {
-            SaveCells();
+            PrintGrid();
         }
 
         private void OnExitClicked(object sender, EventArgs e)
@@ -68,7 +68,7 @@ namespace jalrovio
 
         private void OnCopyMenuClicked(object sender, EventArgs e)
         {
-            ClearSelectedCell2();
+            CutSelectedCell();
         }
 
         private void OnPasteMenuClicked(object sender, EventArgs e)
@@ -108,7 +108,7 @@ namespace jalrovio
 
         private void OnRedoMenuClicked(object sender, EventArgs e)
         {
-            ClearSelectedRow2();
+            ClearSelectedRowCells();
         }
 
         private void OnZoomInMenuClicked(object sender, EventArgs e)
@@ -294,7 +294,7 @@ namespace jalrovio
             // open leaves an untitled, unmodified document.
             isDirty = false;
             CurrentFilePath = StringResources.StringTable.Gu3qIcD99n(3418);
-            this.Text = DefaultPath + CurrentFilePath;
+            this.Text = MenuFilePath + CurrentFilePath;
 
             // Splitting the command line on double quotes puts the executable path at index 1, so
             // index 3 is the first quoted argument after it; an unquoted argument yields fewer
@@ -394,19 +394,19 @@ namespace jalrovio
                     {
                         // The row action is enabled only when the mode is neither the editing mode
                         // nor monitor mode, even though the menu itself shows in the editing mode.
-                        RowActionItem.Enabled = CurrentMode != requiredMode
+                        RowActionItem.Enabled = CurrentMode != EditMode
                                                 && CurrentMode != MonitorMode;
 
-                        // SelectedAddress keeps the grid row index, not the step count, for the
+                        // SelectedRowIndex keeps the grid row index, not the step count, for the
                         // handler the menu item calls.
-                        SelectedAddress = e.RowIndex;
+                        SelectedRowIndex = e.RowIndex;
                         Point p = Control.MousePosition;
                         RowContextMenu.Show(p);
                     }
                 }
                 else
                 {
-                    if (CurrentMode == requiredMode && e.RowIndex >= 0)
+                    if (CurrentMode == EditMode && e.RowIndex >= 0)
                     {
                         // Cell menus are limited to the editing mode and to cells, not column
                         // headers (row -1); selecting the cell first makes the menu act on the
@@ -511,7 +511,7 @@ namespace jalrovio
 
         private void OnCopyButtonClicked(object sender, EventArgs e)
         {
-            ClearSelectedCell2();
+            CutSelectedCell();
         }
 
         private void OnPasteClicked(object sender, EventArgs e)
@@ -556,7 +556,7 @@ namespace jalrovio
 
         private void OnRedoClicked(object sender, EventArgs e)
         {
-            ClearSelectedRow2();
+            ClearSelectedRowCells();
         }
 
         private void OnZoomInClicked(object sender, EventArgs e)

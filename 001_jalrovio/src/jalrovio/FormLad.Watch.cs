@@ -136,7 +136,7 @@ namespace jalrovio
 				if (flag4)
 				{
 					this.AddWatchRow(formAddWatch.title, formAddWatch.type);
-					this.FillSummaryGrid();
+					this.FillWatchGrid();
 					this.LadderGrid.Invalidate();
 				}
 			}
@@ -154,7 +154,7 @@ namespace jalrovio
 				if (flag2)
 				{
 					this.WatchTable.Rows[dataGridViewCell.RowIndex].Delete();
-					this.FillSummaryGrid();
+					this.FillWatchGrid();
 					this.LadderGrid.Invalidate();
 				}
 			}
@@ -256,7 +256,7 @@ namespace jalrovio
 					this.OnAddAndModifyWatch(dataRow);
 					// Debug info is reloaded only in the two states in which column 2 edits are
 					// allowed.
-					bool flag3 = this.CurrentMode == FormLad.BranchIndex || this.CurrentMode == FormLad.LockedMode;
+					bool flag3 = this.CurrentMode == FormLad.StepMode || this.CurrentMode == FormLad.LockedMode;
 					if (flag3)
 					{
 						this.LoadDebugInfo();
@@ -267,7 +267,7 @@ namespace jalrovio
 					bool flag4 = o.ColumnIndex == 2;
 					if (flag4)
 					{
-						bool flag5 = this.CurrentMode == FormLad.BranchIndex || this.CurrentMode == FormLad.LockedMode;
+						bool flag5 = this.CurrentMode == FormLad.StepMode || this.CurrentMode == FormLad.LockedMode;
 						if (flag5)
 						{
 							DataRow dataRow2 = this.WatchTable.Rows[o.RowIndex];
@@ -310,7 +310,7 @@ namespace jalrovio
 					r[0] = text;
 					r[1] = num;
 					r[2] = "";
-					this.FillSummaryGrid();
+					this.FillWatchGrid();
 					this.LadderGrid.Invalidate();
 				}
 			}
@@ -451,7 +451,7 @@ namespace jalrovio
 			{
 				this.tableViewer.Close();
 			}
-			this.tableViewer = new FormUsed(this.ladderTable, this.RowValues);
+			this.tableViewer = new FormUsed(this.ladderTable, this.AddressNotes);
 			this.tableViewer.Show(this);
 		}
 
@@ -461,16 +461,16 @@ namespace jalrovio
 			if (flag)
 			{
 				this.WatchTable.Rows.Clear();
-				this.FillSummaryGrid();
+				this.FillWatchGrid();
 				this.LadderGrid.Invalidate();
 			}
 		}
 
 		private void NewMenu_Click(object c, EventArgs o)
 		{
-			// New, Open and Save run only in state requiredMode. In any other state they log an
+			// New, Open and Save run only in state EditMode. In any other state they log an
 			// error and do nothing.
-			bool flag = this.CurrentMode != FormLad.requiredMode;
+			bool flag = this.CurrentMode != FormLad.EditMode;
 			if (flag)
 			{
 				this.LogMessage(ResourceStrings.StringTable.GetString(3432), ProjectModel.AppSettings.ErrorColor, true);
@@ -483,7 +483,7 @@ namespace jalrovio
 
 		private void OpenMenu_Click(object c, EventArgs o)
 		{
-			bool flag = this.CurrentMode != FormLad.requiredMode;
+			bool flag = this.CurrentMode != FormLad.EditMode;
 			if (flag)
 			{
 				this.LogMessage(ResourceStrings.StringTable.GetString(3432), ProjectModel.AppSettings.ErrorColor, true);
@@ -496,7 +496,7 @@ namespace jalrovio
 
 		private void SaveMenu_Click(object c, EventArgs o)
 		{
-			bool flag = this.CurrentMode != FormLad.requiredMode;
+			bool flag = this.CurrentMode != FormLad.EditMode;
 			if (flag)
 			{
 				this.LogMessage(ResourceStrings.StringTable.GetString(3432), ProjectModel.AppSettings.ErrorColor, true);
@@ -538,7 +538,7 @@ namespace jalrovio
 			{
 				// The step-back position is the count from CountTrueUpTo, the same key used for
 				// breakpoints.
-				bool flag2 = !this.StepBack(this.CountTrueUpTo(this.SelectedAddress));
+				bool flag2 = !this.StepBack(this.CountTrueUpTo(this.SelectedRowIndex));
 				if (flag2)
 				{
 					this.LogMessage(ResourceStrings.StringTable.GetString(3860), ProjectModel.AppSettings.ErrorColor, true);
@@ -548,29 +548,29 @@ namespace jalrovio
 
 		private void BreakAction1Menu_Click(object c, EventArgs o)
 		{
-			this.breakActionAdd(this.SelectedAddress, ItemCatalog.LadderTables.MarkStop);
+			this.breakActionAdd(this.SelectedRowIndex, ItemCatalog.LadderTables.MarkStop);
 		}
 
 		private void BreakAction2Menu_Click(object c, EventArgs o)
 		{
-			this.breakActionAdd(this.SelectedAddress, ItemCatalog.LadderTables.MarkPause);
+			this.breakActionAdd(this.SelectedRowIndex, ItemCatalog.LadderTables.MarkPause);
 		}
 
 		private void BreakAction3Menu_Click(object c, EventArgs o)
 		{
-			this.breakActionAdd(this.SelectedAddress, ItemCatalog.LadderTables.MarkWatch);
+			this.breakActionAdd(this.SelectedRowIndex, ItemCatalog.LadderTables.MarkWatch);
 		}
 
 		private void BreakAction4Menu_Click(object c, EventArgs o)
 		{
-			this.breakActionAdd(this.SelectedAddress, ItemCatalog.LadderTables.MarkDisabled);
+			this.breakActionAdd(this.SelectedRowIndex, ItemCatalog.LadderTables.MarkDisabled);
 		}
 
 		private void RemoveBreakpointMenu_Click(object c, EventArgs o)
 		{
 			// Removal uses the same CountTrueUpTo key as breakActionAdd, so a count of zero or
 			// below never matches a breakpoint.
-			int breakAddr = this.CountTrueUpTo(this.SelectedAddress);
+			int breakAddr = this.CountTrueUpTo(this.SelectedRowIndex);
 			bool flag = breakAddr > 0 && this.Breakpoints.ContainsKey(breakAddr);
 			if (flag)
 			{
