@@ -32,11 +32,6 @@ namespace StringResources
         {
             return ResourceStrings.StringTable.Get(n);
         }
-
-        public static string Gu3qIcD99n(int n)
-        {
-            return ResourceStrings.StringTable.Get(n);
-        }
     }
 }
 

@@ -14,7 +14,7 @@ namespace jalrovio {
                     historyItems[v].Text = t[v];
                     historyItems[v].Enabled = true;
                 } else {
-                    historyItems[v].Text = StringResources.StringTable.Gu3qIcD99n(4832);
+                    historyItems[v].Text = StringResources.StringTable.GetString(4832);
                     historyItems[v].Enabled = false;
                 }
             }
@@ -44,7 +44,7 @@ namespace jalrovio {
         }
 
         private void ClearHistory(object c, EventArgs o) {
-            if (MessageBox.Show(StringResources.StringTable.Gu3qIcD99n(4846), StringResources.StringTable.Gu3qIcD99n(948), MessageBoxButtons.YesNo) != DialogResult.Yes) {
+            if (MessageBox.Show(StringResources.StringTable.GetString(4846), StringResources.StringTable.GetString(948), MessageBoxButtons.YesNo) != DialogResult.Yes) {
                 return;
             }
 

@@ -34,7 +34,7 @@ namespace jalrovio
             // logged and nothing changes.
             if (CurrentMode != requiredMode)
             {
-                LogMessage(StringResources.StringTable.Gu3qIcD99n(3432), ProjectModel.AppSettings.ErrorColor, true);
+                LogMessage(StringResources.StringTable.GetString(3432), ProjectModel.AppSettings.ErrorColor, true);
             }
             else
             {
@@ -46,7 +46,7 @@ namespace jalrovio
         {
             if (CurrentMode != requiredMode)
             {
-                LogMessage(StringResources.StringTable.Gu3qIcD99n(3432), ProjectModel.AppSettings.ErrorColor, true);
+                LogMessage(StringResources.StringTable.GetString(3432), ProjectModel.AppSettings.ErrorColor, true);
             }
             else
             {
@@ -147,11 +147,11 @@ namespace jalrovio
             // message instead of a communication failure.
             if (!ModbusPortManager.IsPortOpen())
             {
-                LogMessage(StringResources.StringTable.Gu3qIcD99n(3846), ProjectModel.AppSettings.ErrorColor, true);
+                LogMessage(StringResources.StringTable.GetString(3846), ProjectModel.AppSettings.ErrorColor, true);
             }
             else if (!StopPlc())
             {
-                LogMessage(StringResources.StringTable.Gu3qIcD99n(3860), ProjectModel.AppSettings.ErrorColor, true);
+                LogMessage(StringResources.StringTable.GetString(3860), ProjectModel.AppSettings.ErrorColor, true);
             }
         }
 
@@ -159,15 +159,15 @@ namespace jalrovio
         {
             if (!ModbusPortManager.IsPortOpen())
             {
-                LogMessage(StringResources.StringTable.Gu3qIcD99n(3846), ProjectModel.AppSettings.ErrorColor, true);
+                LogMessage(StringResources.StringTable.GetString(3846), ProjectModel.AppSettings.ErrorColor, true);
             }
             else if (DownloadToController())
             {
-                LogMessage(StringResources.StringTable.Gu3qIcD99n(3872), ProjectModel.AppSettings.OkColor, false);
+                LogMessage(StringResources.StringTable.GetString(3872), ProjectModel.AppSettings.OkColor, false);
             }
             else
             {
-                LogMessage(StringResources.StringTable.Gu3qIcD99n(3884), ProjectModel.AppSettings.ErrorColor, true);
+                LogMessage(StringResources.StringTable.GetString(3884), ProjectModel.AppSettings.ErrorColor, true);
             }
         }
 
@@ -175,15 +175,15 @@ namespace jalrovio
         {
             if (!ModbusPortManager.IsPortOpen())
             {
-                LogMessage(StringResources.StringTable.Gu3qIcD99n(3846), ProjectModel.AppSettings.ErrorColor, true);
+                LogMessage(StringResources.StringTable.GetString(3846), ProjectModel.AppSettings.ErrorColor, true);
             }
             else if (StopPlc() && TryResync(true) && StopPlc() && EnterStepMode())
             {
-                LogMessage(StringResources.StringTable.Gu3qIcD99n(3872), ProjectModel.AppSettings.OkColor, false);
+                LogMessage(StringResources.StringTable.GetString(3872), ProjectModel.AppSettings.OkColor, false);
             }
             else
             {
-                LogMessage(StringResources.StringTable.Gu3qIcD99n(3884), ProjectModel.AppSettings.ErrorColor, true);
+                LogMessage(StringResources.StringTable.GetString(3884), ProjectModel.AppSettings.ErrorColor, true);
             }
         }
 
@@ -293,7 +293,7 @@ namespace jalrovio
             // The form starts clean with the default title before any file is opened, so a failed
             // open leaves an untitled, unmodified document.
             isDirty = false;
-            CurrentFilePath = StringResources.StringTable.Gu3qIcD99n(3418);
+            CurrentFilePath = StringResources.StringTable.GetString(3418);
             this.Text = DefaultPath + CurrentFilePath;
 
             // Splitting the command line on double quotes puts the executable path at index 1, so
@@ -315,14 +315,14 @@ namespace jalrovio
             // Registration runs on every load, after any file has been opened, and its failures
             // are swallowed, so a run without rights to write the class registry still starts
             // normally.
-            RegisterFileType(StringResources.StringTable.Gu3qIcD99n(3896), StringResources.StringTable.Gu3qIcD99n(3932));
+            RegisterFileType(StringResources.StringTable.GetString(3896), StringResources.StringTable.GetString(3932));
         }
 
         private void OpenProgramFile(string path, bool o)
         {
             // Paths that do not contain the expected string are dropped silently, with no message,
             // both for command-line arguments and for the remembered last path.
-            if (!path.Contains(StringResources.StringTable.Gu3qIcD99n(3942)))
+            if (!path.Contains(StringResources.StringTable.GetString(3942)))
             {
                 return;
             }
@@ -336,18 +336,18 @@ namespace jalrovio
                 // The extension key's default value names the programmatic ID key created below,
                 // so both names must be built from the same concatenation or the shell association
                 // breaks.
-                RegistryKey classRoot = Registry.ClassesRoot.CreateSubKey(StringResources.StringTable.Gu3qIcD99n(3954) + ext);
-                classRoot.SetValue("", progID + StringResources.StringTable.Gu3qIcD99n(3954) + ext);
-                classRoot.SetValue(StringResources.StringTable.Gu3qIcD99n(3960), StringResources.StringTable.Gu3qIcD99n(3988) + ext);
+                RegistryKey classRoot = Registry.ClassesRoot.CreateSubKey(StringResources.StringTable.GetString(3954) + ext);
+                classRoot.SetValue("", progID + StringResources.StringTable.GetString(3954) + ext);
+                classRoot.SetValue(StringResources.StringTable.GetString(3960), StringResources.StringTable.GetString(3988) + ext);
                 classRoot.Close();
 
-                RegistryKey fileclassRoot = Registry.ClassesRoot.CreateSubKey(progID + StringResources.StringTable.Gu3qIcD99n(3954) + ext);
+                RegistryKey fileclassRoot = Registry.ClassesRoot.CreateSubKey(progID + StringResources.StringTable.GetString(3954) + ext);
                 fileclassRoot.SetValue("", progID);
 
                 // The open command is the quoted pieces around the current executable path, so
                 // moving the executable rewrites the association on the next launch.
-                RegistryKey command = fileclassRoot.CreateSubKey(StringResources.StringTable.Gu3qIcD99n(4016));
-                command.SetValue("", StringResources.StringTable.Gu3qIcD99n(4056) + Application.ExecutablePath + StringResources.StringTable.Gu3qIcD99n(4062));
+                RegistryKey command = fileclassRoot.CreateSubKey(StringResources.StringTable.GetString(4016));
+                command.SetValue("", StringResources.StringTable.GetString(4056) + Application.ExecutablePath + StringResources.StringTable.GetString(4062));
                 command.Close();
                 fileclassRoot.Close();
             }
@@ -366,7 +366,7 @@ namespace jalrovio
                 DataGridViewCell cell = ladderGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
                 if (cell != null)
                 {
-                    StatusLabel.Text = cell.ToolTipText.Replace(StringResources.StringTable.Gu3qIcD99n(610), StringResources.StringTable.Gu3qIcD99n(4078)) + StringResources.StringTable.Gu3qIcD99n(1208);
+                    StatusLabel.Text = cell.ToolTipText.Replace(StringResources.StringTable.GetString(610), StringResources.StringTable.GetString(4078)) + StringResources.StringTable.GetString(1208);
                 }
             }
             catch
@@ -376,7 +376,7 @@ namespace jalrovio
 
         private void OnCellLeft(object sender, DataGridViewCellEventArgs e)
         {
-            StatusLabel.Text = StringResources.StringTable.Gu3qIcD99n(1208);
+            StatusLabel.Text = StringResources.StringTable.GetString(1208);
         }
 
         private void OnGridMouseDown(object sender, DataGridViewCellMouseEventArgs e)
@@ -465,7 +465,7 @@ namespace jalrovio
                                 }
                                 else
                                 {
-                                    LogMessage(StringResources.StringTable.Gu3qIcD99n(4084), ProjectModel.AppSettings.ErrorColor, true);
+                                    LogMessage(StringResources.StringTable.GetString(4084), ProjectModel.AppSettings.ErrorColor, true);
                                 }
                             }
                         }
@@ -591,11 +591,11 @@ namespace jalrovio
                 // any earlier copy, and handed to the shell to open with the associated program;
                 // a failure is shown.
                 MemoryStream stream = new MemoryStream(Properties.Resources.JVLsp8Wcus());
-                FileStream file = new FileStream(Path.GetTempPath() + StringResources.StringTable.Gu3qIcD99n(4108), FileMode.Create);
+                FileStream file = new FileStream(Path.GetTempPath() + StringResources.StringTable.GetString(4108), FileMode.Create);
                 stream.WriteTo(file);
                 file.Close();
                 stream.Close();
-                Process.Start(Path.GetTempPath() + StringResources.StringTable.Gu3qIcD99n(4108));
+                Process.Start(Path.GetTempPath() + StringResources.StringTable.GetString(4108));
             }
             catch (Exception ex)
             {
