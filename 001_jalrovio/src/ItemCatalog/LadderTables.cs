@@ -101,7 +101,7 @@ namespace ItemCatalog
         public static readonly string[][] ReversedTextDevices = { Devices(IntContentKeys[0]) };
 
         // Breakpoints: the value is the position in BreakTypeNames; none is never stored.
-        public const int YghriEUYxD = -1, MarkStop = 0, MarkPause = 1, MarkWatch = 2, MarkDisabled = 3;
+        public const int MarkNone = -1, MarkStop = 0, MarkPause = 1, MarkWatch = 2, MarkDisabled = 3;
         public static readonly string[] BreakTypeNames = { "停止", "暂停", "监视", "禁用" };
 
         static string[] Numbers(int count)

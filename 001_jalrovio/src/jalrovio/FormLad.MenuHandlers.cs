@@ -440,7 +440,7 @@ namespace jalrovio
                                 // When the cycle returns to the first state the entry is removed
                                 // instead of stored, so the dictionary holds only active states
                                 // and its count is the number of active breakpoints.
-                                if (toStatus == ItemCatalog.LadderTables.YghriEUYxD)
+                                if (toStatus == ItemCatalog.LadderTables.MarkNone)
                                 {
                                     Breakpoints.Remove(step);
                                 }
@@ -459,7 +459,7 @@ namespace jalrovio
                                 {
                                     // A new entry starts from the first state and is advanced
                                     // once, so it is stored as the second state.
-                                    int toStatus = NextRowState(ItemCatalog.LadderTables.YghriEUYxD);
+                                    int toStatus = NextRowState(ItemCatalog.LadderTables.MarkNone);
                                     Breakpoints[step] = toStatus;
                                     RefreshHeader();
                                 }
@@ -490,7 +490,7 @@ namespace jalrovio
         /// </summary>
         private int NextRowState(int c)
         {
-            if (c == ItemCatalog.LadderTables.YghriEUYxD)
+            if (c == ItemCatalog.LadderTables.MarkNone)
             {
                 c = ItemCatalog.LadderTables.MarkStop;
             }
@@ -500,11 +500,11 @@ namespace jalrovio
             }
             else if (c == ItemCatalog.LadderTables.MarkDisabled)
             {
-                c = ItemCatalog.LadderTables.YghriEUYxD;
+                c = ItemCatalog.LadderTables.MarkNone;
             }
             else
             {
-                c = ItemCatalog.LadderTables.YghriEUYxD;
+                c = ItemCatalog.LadderTables.MarkNone;
             }
             return c;
         }
