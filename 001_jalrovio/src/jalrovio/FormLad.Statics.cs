@@ -14,7 +14,7 @@ namespace jalrovio
         {
             // The menu file path is built from two configured labels joined by a backslash, so it
             // is relative to the working directory unless the first label is itself rooted.
-            DefaultPath = global::App.Settings2.ConfigValues.AlternateLabel + "\\" + global::App.Settings2.ConfigValues.SecondaryLabel + "\\menu.json";
+            DefaultPath = global::App.Settings2.ConfigValues.AlternateLabel + "\\" + global::App.Settings2.ConfigValues.VerName + "\\menu.json";
             CurrentFilePath = "sysvar.json";
             initialRowCount = 100;
             DefaultHeight = 100;

@@ -23,8 +23,8 @@ namespace App.About
         public AboutForm()
         {
             this.InitializeComponent();
-            this.labelName.Text = ConfigValues.PrimaryLabel;
-            this.labelVersion.Text = "版本 " + ConfigValues.SecondaryLabel;
+            this.labelName.Text = ConfigValues.SoftName;
+            this.labelVersion.Text = "版本 " + ConfigValues.VerName;
         }
 
         private void okBtn_Click(object sender, EventArgs e)

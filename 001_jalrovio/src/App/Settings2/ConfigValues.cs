@@ -9,22 +9,22 @@ namespace App.Settings2
     /// </summary>
     public static class ConfigValues
     {
-        public const long MaxSize = 1;
-        public const string PrimaryLabel = "jalrovio";
+        public const long SoftId = 1;
+        public const string SoftName = "jalrovio";
         /// <summary>Processes the updater stops before installing, separated by '|'.</summary>
-        public const string PipeSeparatedItems = "jalrovio";
-        public const int RetryLimit = 1;
-        public const string SecondaryLabel = "1.0.0";
-        public const int StartOffset = 0;
-        public const string EndOffset = "标准型";
-        public const long ElapsedTicks = 0;
-        public const string Suffix = "";
-        public const int DefaultState = 0;
+        public const string ProcessNames = "jalrovio";
+        public const int VerCode = 1;
+        public const string VerName = "1.0.0";
+        public const int HardCode = 0;
+        public const string HardName = "标准型";
+        public const long ModifyId = 0;
+        public const string ModifyNote = "";
+        public const int SoftEnv = 0;
         public const string AlternateLabel = "jalrovio";
 
         public static JArray SplitToJsonArray()
         {
-            return new JArray(PipeSeparatedItems.Split('|'));
+            return new JArray(ProcessNames.Split('|'));
         }
     }
 }
