@@ -72,7 +72,7 @@ namespace jalrovio
 				index++;
 			}
 		}
-		private void buttonDelete_Click(object c, EventArgs o)
+		private void buttonDelete_Click(object sender, EventArgs e)
 		{
 			if (MessageBox.Show(ResourceStrings.StringTable.Get(922), ResourceStrings.StringTable.Get(948), MessageBoxButtons.YesNo) == DialogResult.Yes)
 			{
@@ -88,7 +88,7 @@ namespace jalrovio
 				}
 			}
 		}
-		private void buttonClear_Click(object c, EventArgs o)
+		private void buttonClear_Click(object sender, EventArgs e)
 		{
 			if (MessageBox.Show(ResourceStrings.StringTable.Get(956), ResourceStrings.StringTable.Get(948), MessageBoxButtons.YesNo) == DialogResult.Yes)
 			{
@@ -96,22 +96,22 @@ namespace jalrovio
 				this.formLad.RefreshHeader();
 			}
 		}
-		private void dataGridView_CellMouseDoubleClick(object c, DataGridViewCellMouseEventArgs o)
+		private void dataGridView_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
 		{
-			if (o.RowIndex >= 0)
+			if (e.RowIndex >= 0)
 			{
 				// Any failure, such as a key no longer in the dictionary, is ignored and nothing
 				// changes.
 				try
 				{
-					int num = Convert.ToInt32(this.dataGridView.Rows[o.RowIndex].Cells[0].Value);
-					int num2 = this.breakPoint[num];
-					using (FormBreakType formBreakType = new FormBreakType(num2))
+					int key = Convert.ToInt32(this.dataGridView.Rows[e.RowIndex].Cells[0].Value);
+					int breakType = this.breakPoint[key];
+					using (FormBreakType formBreakType = new FormBreakType(breakType))
 					{
 						if (formBreakType.ShowDialog() == DialogResult.OK)
 						{
-							num2 = formBreakType.type;
-							this.breakPoint[num] = num2;
+							breakType = formBreakType.type;
+							this.breakPoint[key] = breakType;
 							this.formLad.RefreshHeader();
 						}
 					}
