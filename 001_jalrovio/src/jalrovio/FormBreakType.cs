@@ -14,21 +14,19 @@ namespace jalrovio
 		{
 			this.InitializeComponent();
 			this.type = type;
-			ComboBox.ObjectCollection items = this.comboBoxType.Items;
-			object[] range = ItemCatalog.LadderTables.BreakTypeNames;
-			items.AddRange(range);
+			this.comboBoxType.Items.AddRange(ItemCatalog.LadderTables.BreakTypeNames);
 			// type must be a valid position in the list or this assignment throws.
 			this.comboBoxType.SelectedIndex = type;
 			// Set after the list is filled so Cancel and window close report no change.
 			this.DialogResult = DialogResult.Cancel;
 		}
-		private void buttonOk_Click(object c, EventArgs o)
+		private void buttonOk_Click(object sender, EventArgs e)
 		{
 			this.type = this.comboBoxType.SelectedIndex;
 			this.DialogResult = DialogResult.OK;
 			base.Close();
 		}
-		private void buttonCancel_Click(object c, EventArgs o)
+		private void buttonCancel_Click(object sender, EventArgs e)
 		{
 			base.Close();
 		}
