@@ -16,12 +16,8 @@ namespace jalrovio
 			this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.title = title;
 			this.type = type;
-			ComboBox.ObjectCollection typeItems = this.comboBoxType.Items;
-			object[] range = ItemCatalog.LadderTables.KindNames;
-			typeItems.AddRange(range);
-			ComboBox.ObjectCollection indexItems = this.comboBoxIndex.Items;
-			range = ItemCatalog.LadderTables.EmptyItems;
-			indexItems.AddRange(range);
+			this.comboBoxType.Items.AddRange(ItemCatalog.LadderTables.KindNames);
+			this.comboBoxIndex.Items.AddRange(ItemCatalog.LadderTables.EmptyItems);
 			// The reversed text kind has no entry of its own in the kind list; it is shown as the
 			// text kind and told apart again by device position on OK.
 			if (type == ItemCatalog.LadderTables.KindReversedText)
@@ -37,11 +33,11 @@ namespace jalrovio
 			this.comboBoxDevice.SelectedIndex = 0;
 			this.comboBoxIndex.SelectedIndex = 0;
 		}
-		private void buttonCancel_Click(object c, EventArgs o)
+		private void buttonCancel_Click(object sender, EventArgs e)
 		{
 			base.Close();
 		}
-		private void buttonOk_Click(object c, EventArgs o)
+		private void buttonOk_Click(object sender, EventArgs e)
 		{
 			if (this.comboBoxType.SelectedIndex != -1 && this.comboBoxDevice.SelectedIndex != -1 && this.comboBoxIndex.SelectedIndex != -1)
 			{
@@ -68,17 +64,14 @@ namespace jalrovio
 			// Reached when any of the three lists has no selection; the dialog stays open.
 			System.Windows.Forms.MessageBox.Show(ResourceStrings.StringTable.Get(660));
 		}
-		private void comboBoxType_SelectedIndexChanged(object c, EventArgs o)
+		private void comboBoxType_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			object[] range;
 			// Each kind reloads the device list for the current model and reselects the first
 			// device, since the old selection does not carry over.
 			if (this.comboBoxType.SelectedIndex == ItemCatalog.LadderTables.KindCheck)
 			{
 				this.comboBoxDevice.Items.Clear();
-				ComboBox.ObjectCollection items = this.comboBoxDevice.Items;
-				range = ItemCatalog.LadderTables.ValueDevices[ProjectModel.AppSettings.Model];
-				items.AddRange(range);
+				this.comboBoxDevice.Items.AddRange(ItemCatalog.LadderTables.ValueDevices[ProjectModel.AppSettings.Model]);
 				this.comboBoxDevice.SelectedIndex = 0;
 				this.comboBoxIndex.Enabled = true;
 				return;
@@ -86,9 +79,7 @@ namespace jalrovio
 			if (this.comboBoxType.SelectedIndex == ItemCatalog.LadderTables.KindChoice)
 			{
 				this.comboBoxDevice.Items.Clear();
-				ComboBox.ObjectCollection items2 = this.comboBoxDevice.Items;
-				range = ItemCatalog.LadderTables.ChoiceDevices[ProjectModel.AppSettings.Model];
-				items2.AddRange(range);
+				this.comboBoxDevice.Items.AddRange(ItemCatalog.LadderTables.ChoiceDevices[ProjectModel.AppSettings.Model]);
 				this.comboBoxDevice.SelectedIndex = 0;
 				// The choice kind always uses the first index; the index list is locked.
 				this.comboBoxIndex.SelectedIndex = 0;
@@ -98,46 +89,42 @@ namespace jalrovio
 			if (this.comboBoxType.SelectedIndex == ItemCatalog.LadderTables.KindText)
 			{
 				this.comboBoxDevice.Items.Clear();
-				ComboBox.ObjectCollection items3 = this.comboBoxDevice.Items;
-				range = ItemCatalog.LadderTables.TextDevices[ProjectModel.AppSettings.Model];
-				items3.AddRange(range);
-				ComboBox.ObjectCollection items4 = this.comboBoxDevice.Items;
-				range = ItemCatalog.LadderTables.ReversedTextDevices[ProjectModel.AppSettings.Model];
-				items4.AddRange(range);
+				this.comboBoxDevice.Items.AddRange(ItemCatalog.LadderTables.TextDevices[ProjectModel.AppSettings.Model]);
+				this.comboBoxDevice.Items.AddRange(ItemCatalog.LadderTables.ReversedTextDevices[ProjectModel.AppSettings.Model]);
 				this.comboBoxDevice.SelectedIndex = 0;
 				this.comboBoxIndex.Enabled = true;
 			}
 		}
-		private void comboBoxDevice_SelectedIndexChanged(object c, EventArgs o)
+		private void comboBoxDevice_SelectedIndexChanged(object sender, EventArgs e)
 		{
 		}
-		private void comboBoxIndex_SelectedIndexChanged(object c, EventArgs o)
+		private void comboBoxIndex_SelectedIndexChanged(object sender, EventArgs e)
 		{
 		}
 		/// <summary>
 		/// Runs after the constructor, so a given title overrides the default first device and
 		/// index.
 		/// </summary>
-		private void FormAddWatch_Load(object c, EventArgs o)
+		private void FormAddWatch_Load(object sender, EventArgs e)
 		{
 			if (!string.IsNullOrEmpty(this.title))
 			{
-				string[] array = ItemCatalog.LadderTables.SplitTitle(this.title);
+				string[] parts = ItemCatalog.LadderTables.SplitTitle(this.title);
 				if (this.type == ItemCatalog.LadderTables.KindCheck)
 				{
-					this.comboBoxDevice.SelectedItem = array[0];
+					this.comboBoxDevice.SelectedItem = parts[0];
 				}
 				else if (this.type == ItemCatalog.LadderTables.KindText)
 				{
-					this.comboBoxDevice.SelectedItem = array[0];
+					this.comboBoxDevice.SelectedItem = parts[0];
 				}
 				else if (this.type == ItemCatalog.LadderTables.KindReversedText)
 				{
-					this.comboBoxDevice.SelectedItem = array[0];
+					this.comboBoxDevice.SelectedItem = parts[0];
 				}
 				// The second part of the split title is taken as a position in the index list; a
 				// non-numeric part throws here.
-				this.comboBoxIndex.SelectedIndex = Convert.ToInt32(array[1]);
+				this.comboBoxIndex.SelectedIndex = Convert.ToInt32(parts[1]);
 				// A device name not in the current list leaves no selection; fall back to the
 				// first entry.
 				if (this.comboBoxDevice.SelectedIndex == -1)
