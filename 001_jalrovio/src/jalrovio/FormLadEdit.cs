@@ -49,18 +49,18 @@ namespace jalrovio
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public FormLadEdit(DataTable lad, int rowIndex, int columnIndex, IEditListener listener, Dictionary<string, string> dict, List<string> word, List<string> str)
+        public FormLadEdit(DataTable ladderTable, int rowIndex, int columnIndex, IEditListener listener, Dictionary<string, string> cellData, List<string> contactNames, List<string> coilNames)
         {
-            // This empty dictionary is replaced by the caller's dict a few lines below, so the
+            // This empty dictionary is replaced by the caller's cellData a few lines below, so the
             // dialog edits the caller's own dictionary in place.
             this.cellData = new Dictionary<string, string>();
             this.InitializeComponent();
-            this.ladderTable = lad;
+            this.ladderTable = ladderTable;
             this.listener = listener;
             // OnOkClick writes the edited operands into this same instance before handing it to
             // the listener. The caller's dictionary is therefore changed even if the listener
             // ignores the argument.
-            this.cellData = dict;
+            this.cellData = cellData;
             this.rowIndex = rowIndex;
             this.columnIndex = columnIndex;
             // This is a snapshot of every occupied cell, taken once when the dialog is built. The
@@ -89,29 +89,28 @@ namespace jalrovio
             // because the category list box gets the category codes instead. Text boxes do not
             // advance the counter, so the six list boxes take slots 0 to 5 in the order they
             // appear in EditControls.
-            string[][] strArray = new string[][] { null, ItemCatalog.LadderTables.EmptyItems, ItemCatalog.LadderTables.FieldLabels[ProjectModel.AppSettings.Model], ItemCatalog.LadderTables.EmptyItems, ItemCatalog.LadderTables.FieldLabels[ProjectModel.AppSettings.Model], ItemCatalog.LadderTables.EmptyItems };
-            Control[] controlArray = EditControls;
-            controlArray[0] = this.categoryListBox;
-            controlArray[1] = this.categoryIndexListBox;
-            controlArray[2] = this.firstFieldListBox;
-            controlArray[3] = this.firstFieldIndexListBox;
-            controlArray[4] = this.firstValueTextBox;
-            controlArray[5] = this.secondFieldListBox;
-            controlArray[6] = this.secondFieldIndexListBox;
-            controlArray[7] = this.secondValueTextBox;
+            string[][] listItems = new string[][] { null, ItemCatalog.LadderTables.EmptyItems, ItemCatalog.LadderTables.FieldLabels[ProjectModel.AppSettings.Model], ItemCatalog.LadderTables.EmptyItems, ItemCatalog.LadderTables.FieldLabels[ProjectModel.AppSettings.Model], ItemCatalog.LadderTables.EmptyItems };
+            EditControls[0] = this.categoryListBox;
+            EditControls[1] = this.categoryIndexListBox;
+            EditControls[2] = this.firstFieldListBox;
+            EditControls[3] = this.firstFieldIndexListBox;
+            EditControls[4] = this.firstValueTextBox;
+            EditControls[5] = this.secondFieldListBox;
+            EditControls[6] = this.secondFieldIndexListBox;
+            EditControls[7] = this.secondValueTextBox;
             int index = 0;
-            foreach (Control control2 in controlArray)
+            foreach (Control control in EditControls)
             {
-                if (control2 is ListBox)
+                if (control is ListBox)
                 {
-                    ((ListBox) control2).SelectedIndexChanged += new EventHandler(this.OnSelectionChanged);
+                    ((ListBox) control).SelectedIndexChanged += new EventHandler(this.OnSelectionChanged);
                     if (index == 0)
                     {
-                        ((ListBox) control2).Items.AddRange(ItemCatalog.LadderTables.CategoryCodes[ProjectModel.AppSettings.Model]);
+                        ((ListBox) control).Items.AddRange(ItemCatalog.LadderTables.CategoryCodes[ProjectModel.AppSettings.Model]);
                     }
                     else
                     {
-                        ((ListBox) control2).Items.AddRange(strArray[index]);
+                        ((ListBox) control).Items.AddRange(listItems[index]);
                     }
                     // The counter stays put for text boxes, so the second field list box (the
                     // sixth control) takes slot 4 and gets field labels. The second index list box
@@ -122,7 +121,7 @@ namespace jalrovio
                 {
                     // Typing in a value text box runs the same handler as a list selection change,
                     // so the preview and visibility stay current on every keystroke.
-                    control2.TextChanged += new EventHandler(this.OnSelectionChanged);
+                    control.TextChanged += new EventHandler(this.OnSelectionChanged);
                 }
             }
         }
@@ -148,7 +147,7 @@ namespace jalrovio
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private bool ValidateInput()
         {
-            bool flag = true;
+            bool valid = true;
             foreach (Control control in EditControls)
             {
                 // A visible list box with no selection fails validation. So does a visible text
@@ -156,10 +155,10 @@ namespace jalrovio
                 // because the current instruction does not use them.
                 if (((control.Visible && (control is ListBox)) && (((ListBox) control).SelectedIndex == -1)) || ((control.Visible && (control is TextBox)) && (string.IsNullOrEmpty(((TextBox) control).Text) || System.Text.RegularExpressions.Regex.IsMatch(((TextBox) control).Text, ResourceStrings.StringTable.Get(0x6e2)))))
                 {
-                    flag = false;
+                    valid = false;
                 }
             }
-            return flag;
+            return valid;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -202,43 +201,43 @@ namespace jalrovio
             {
                 ((Control) sender).Select();
             }
-            string[] strArray = this.BuildOperands();
+            string[] operands = this.BuildOperands();
             // The three operand parts are joined with a separator and trimmed. Then one string is
             // swapped for another, so the preview shows a display form of the constant marker that
             // BuildOperands inserts. An operand that is hidden stays null, and that adds nothing
             // but the separator.
-            this.previewTextBox.Text = (((strArray[0] + ResourceStrings.StringTable.Get(0x4b8)) + strArray[1] + ResourceStrings.StringTable.Get(0x4b8)) + strArray[2]).Trim().Replace(ResourceStrings.StringTable.Get(0x484), ResourceStrings.StringTable.Get(0x48a));
+            this.previewTextBox.Text = (((operands[0] + ResourceStrings.StringTable.Get(0x4b8)) + operands[1] + ResourceStrings.StringTable.Get(0x4b8)) + operands[2]).Trim().Replace(ResourceStrings.StringTable.Get(0x484), ResourceStrings.StringTable.Get(0x48a));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string[] BuildOperands()
         {
-            string[] strArray = new string[3];
+            string[] operands = new string[3];
             // The instruction part is always built from the category name plus its index, for
             // example name "X" with index 3 gives "X3". An unknown category code maps to an empty
             // name and leaves just the digits.
-            strArray[0] = this.ToCategoryName(this.categoryListBox.Text) + this.categoryIndexListBox.SelectedIndex.ToString();
+            operands[0] = this.ToCategoryName(this.categoryListBox.Text) + this.categoryIndexListBox.SelectedIndex.ToString();
             if (this.firstFieldListBox.Visible)
             {
-                strArray[1] = this.ToFieldCode(this.firstFieldListBox.Text) + this.firstFieldIndexListBox.SelectedIndex.ToString();
+                operands[1] = this.ToFieldCode(this.firstFieldListBox.Text) + this.firstFieldIndexListBox.SelectedIndex.ToString();
                 if (this.firstValueTextBox.Visible)
                 {
                     // The constant is appended after the same marker that the preview later
                     // replaces for display.
-                    strArray[1] = strArray[1] + ResourceStrings.StringTable.Get(0x484) + this.firstValueTextBox.Text;
+                    operands[1] = operands[1] + ResourceStrings.StringTable.Get(0x484) + this.firstValueTextBox.Text;
                 }
             }
-            // When the second operand is hidden, strArray[2] stays null, and OnOkClick stores null
+            // When the second operand is hidden, operands[2] stays null, and OnOkClick stores null
             // into the dictionary for that key.
             if (this.secondFieldListBox.Visible)
             {
-                strArray[2] = this.ToFieldCode(this.secondFieldListBox.Text) + this.secondFieldIndexListBox.SelectedIndex.ToString();
+                operands[2] = this.ToFieldCode(this.secondFieldListBox.Text) + this.secondFieldIndexListBox.SelectedIndex.ToString();
                 if (this.secondValueTextBox.Visible)
                 {
-                    strArray[2] = strArray[2] + ResourceStrings.StringTable.Get(0x484) + this.secondValueTextBox.Text;
+                    operands[2] = operands[2] + ResourceStrings.StringTable.Get(0x484) + this.secondValueTextBox.Text;
                 }
             }
-            return strArray;
+            return operands;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -254,10 +253,10 @@ namespace jalrovio
                 // untouched.
                 if (this.listener != null)
                 {
-                    string[] strArray = this.BuildOperands();
-                    this.cellData[ResourceStrings.StringTable.Get(0x5a4)] = strArray[0];
-                    this.cellData[ResourceStrings.StringTable.Get(0x5c8)] = strArray[1];
-                    this.cellData[ResourceStrings.StringTable.Get(0x5dc)] = strArray[2];
+                    string[] operands = this.BuildOperands();
+                    this.cellData[ResourceStrings.StringTable.Get(0x5a4)] = operands[0];
+                    this.cellData[ResourceStrings.StringTable.Get(0x5c8)] = operands[1];
+                    this.cellData[ResourceStrings.StringTable.Get(0x5dc)] = operands[2];
                     this.cellData[ResourceStrings.StringTable.Get(0x6f2)] = this.commentTextBox.Text;
                     this.listener.OnFinish(this.rowIndex, this.columnIndex, this.cellData);
                 }
@@ -423,25 +422,25 @@ namespace jalrovio
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string ToCategoryName(string text)
         {
-            string str = "";
+            string name = "";
             int index = Array.IndexOf<string>(ItemCatalog.LadderTables.CategoryCodes[ProjectModel.AppSettings.Model], text);
             if (index != -1)
             {
-                str = ItemCatalog.LadderTables.CategoryNames[ProjectModel.AppSettings.Model][index];
+                name = ItemCatalog.LadderTables.CategoryNames[ProjectModel.AppSettings.Model][index];
             }
-            return str;
+            return name;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string ToFieldCode(string text)
         {
-            string str = "";
+            string code = "";
             int index = Array.IndexOf<string>(ItemCatalog.LadderTables.FieldLabels[ProjectModel.AppSettings.Model], text);
             if (index != -1)
             {
-                str = ItemCatalog.LadderTables.FieldCodes[ProjectModel.AppSettings.Model][index];
+                code = ItemCatalog.LadderTables.FieldCodes[ProjectModel.AppSettings.Model][index];
             }
-            return str;
+            return code;
         }
 
         /// <summary>
@@ -451,13 +450,13 @@ namespace jalrovio
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string ToCategoryCode(string text)
         {
-            string str = "";
+            string code = "";
             int index = Array.IndexOf<string>(ItemCatalog.LadderTables.CategoryNames[ProjectModel.AppSettings.Model], text);
             if (index != -1)
             {
-                str = ItemCatalog.LadderTables.CategoryCodes[ProjectModel.AppSettings.Model][index];
+                code = ItemCatalog.LadderTables.CategoryCodes[ProjectModel.AppSettings.Model][index];
             }
-            return str;
+            return code;
         }
 
         /// <summary>
@@ -467,13 +466,13 @@ namespace jalrovio
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string ToFieldLabel(string text)
         {
-            string str = "";
+            string label = "";
             int index = Array.IndexOf<string>(ItemCatalog.LadderTables.FieldCodes[ProjectModel.AppSettings.Model], text);
             if (index != -1)
             {
-                str = ItemCatalog.LadderTables.FieldLabels[ProjectModel.AppSettings.Model][index];
+                label = ItemCatalog.LadderTables.FieldLabels[ProjectModel.AppSettings.Model][index];
             }
-            return str;
+            return label;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -487,21 +486,21 @@ namespace jalrovio
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnIndexListDrawItem(object sender, DrawItemEventArgs e)
         {
-            bool flag = false;
+            bool used = false;
             // Any occupied cell whose instruction has the same category name and an index equal to
             // this row is drawn in crimson. The loop stops at the first match.
-            string index = ItemCatalog.LadderTables.CategoryNames[ProjectModel.AppSettings.Model][this.categoryListBox.SelectedIndex];
-            for (int k = 0; (k < this.usedCells.Count) && !flag; k++)
+            string categoryName = ItemCatalog.LadderTables.CategoryNames[ProjectModel.AppSettings.Model][this.categoryListBox.SelectedIndex];
+            for (int k = 0; (k < this.usedCells.Count) && !used; k++)
             {
-                if (((this.usedCells[k] != null) && index.Equals(ItemCatalog.LadderTables.SplitKey(this.usedCells[k][ResourceStrings.StringTable.Get(0x5a4)])[0])) && (e.Index == Convert.ToInt32(ItemCatalog.LadderTables.SplitKey(this.usedCells[k][ResourceStrings.StringTable.Get(0x5a4)])[1])))
+                if (((this.usedCells[k] != null) && categoryName.Equals(ItemCatalog.LadderTables.SplitKey(this.usedCells[k][ResourceStrings.StringTable.Get(0x5a4)])[0])) && (e.Index == Convert.ToInt32(ItemCatalog.LadderTables.SplitKey(this.usedCells[k][ResourceStrings.StringTable.Get(0x5a4)])[1])))
                 {
-                    flag = true;
+                    used = true;
                 }
             }
             e.DrawBackground();
             // e.Index can be -1 when the list is empty. This draw handler does not check for that
             // case.
-            e.Graphics.DrawString(((ListBox) sender).Items[e.Index].ToString(), e.Font, flag ? Brushes.Crimson : Brushes.Black, e.Bounds);
+            e.Graphics.DrawString(((ListBox) sender).Items[e.Index].ToString(), e.Font, used ? Brushes.Crimson : Brushes.Black, e.Bounds);
             e.DrawFocusRectangle();
         }
 
