@@ -32,10 +32,10 @@ namespace jalrovio
         private ListBox listBoxUsed;
         private TextBox tbNote;
 
-        public FormUsed(DataTable lad, Dictionary<string, string> note)
+        public FormUsed(DataTable ladderTable, Dictionary<string, string> note)
         {
             this.InitializeComponent();
-            this.table = lad;
+            this.table = ladderTable;
             this.note = note;
             this.setModules();
             // Handlers are attached before the first selection so that setting SelectedIndex below
@@ -62,9 +62,9 @@ namespace jalrovio
         /// Rebuilds the slot and used lists; listBoxUsed gets one blank entry per slot so a
         /// record's slot number can overwrite its row by index.
         /// </summary>
-        public void Fresh(DataTable lad)
+        public void Fresh(DataTable ladderTable)
         {
-            this.table = lad;
+            this.table = ladderTable;
             this.listBoxType.Items.Clear();
             this.listBoxUsed.Items.Clear();
             this.tbNote.Text = "";
@@ -73,7 +73,7 @@ namespace jalrovio
             {
                 this.listBoxType.Items.AddRange(ItemCatalog.LadderTables.EmptyItems);
                 this.listBoxType.SelectedIndex = 0;
-                string selectedMoudle = ItemCatalog.LadderTables.CategoryNames[ProjectModel.AppSettings.Model][this.listBoxModel.SelectedIndex];
+                string selectedCategory = ItemCatalog.LadderTables.CategoryNames[ProjectModel.AppSettings.Model][this.listBoxModel.SelectedIndex];
                 for (int i = 0; i < ItemCatalog.LadderTables.EmptyItems.Length; i++)
                 {
                     this.listBoxUsed.Items.Add("");
@@ -86,12 +86,12 @@ namespace jalrovio
                         {
                             // Each non-null cell must hold a serialized string dictionary; any
                             // other value fails the cast or the binder and throws out of Fresh.
-                            Dictionary<string, string> tube = this.getDebug((byte[])this.table.Rows[i][j]);
-                            if (tube != null && selectedMoudle.Equals(ItemCatalog.LadderTables.SplitKey(tube[ResourceStrings.StringTable.Get(1444)])[0]))
+                            Dictionary<string, string> cell = this.DeserializeCell((byte[])this.table.Rows[i][j]);
+                            if (cell != null && selectedCategory.Equals(ItemCatalog.LadderTables.SplitKey(cell[ResourceStrings.StringTable.Get(1444)])[0]))
                             {
                                 // Marks the slot given by the second field of the instruction; a value
                                 // outside the slot count throws.
-                                this.listBoxUsed.Items[Convert.ToInt32(ItemCatalog.LadderTables.SplitKey(tube[ResourceStrings.StringTable.Get(1444)])[1])] = "1";
+                                this.listBoxUsed.Items[Convert.ToInt32(ItemCatalog.LadderTables.SplitKey(cell[ResourceStrings.StringTable.Get(1444)])[1])] = "1";
                             }
                         }
                     }
@@ -112,13 +112,13 @@ namespace jalrovio
             this.listBoxModel.Items.AddRange(ItemCatalog.LadderTables.CategoryCodes[ProjectModel.AppSettings.Model]);
         }
 
-        private Dictionary<string, string> getDebug(byte[] buff)
+        private Dictionary<string, string> DeserializeCell(byte[] data)
         {
             BinaryFormatter formatter = new BinaryFormatter();
             formatter.Binder = new RecordBinder();
-            MemoryStream cachedData = new MemoryStream(buff);
-            Dictionary<string, string> record = (Dictionary<string, string>)formatter.Deserialize(cachedData);
-            cachedData.Close();
+            MemoryStream stream = new MemoryStream(data);
+            Dictionary<string, string> record = (Dictionary<string, string>)formatter.Deserialize(stream);
+            stream.Close();
             return record;
         }
 
