@@ -96,67 +96,67 @@ namespace jalrovio
             try
             {
                 //获取运行状态
-                ushort[] sta = ModbusPortManager.GetMaster().ReadHoldingRegisters(1, 0x5010, 20);
-                this.bitIn = sta[0];
-                this.bitOut = sta[1];
-                this.bitEi = sta[2];
-                this.bitEo = sta[3];
-                this.bitAux = sta[4];
-                this.bitPbit = sta[5];
-                this.bitSign = sta[6];
-                this.bitFunc = sta[7];
-                this.bitCmp = sta[8];
-                this.bitTmr = sta[9];
-                this.bitFtmr = sta[10];
-                this.bitCnt = sta[11];
-                this.bitCr = sta[12];
-                this.bitAdd = sta[13];
-                this.bitSubb = sta[14];
-                this.bitMul = sta[15];
-                this.bitDiv = sta[16];
-                this.bitEqu = sta[17];
-                this.bitStpa = sta[18];
-                this.bitStpb = sta[19];
+                ushort[] registers = ModbusPortManager.GetMaster().ReadHoldingRegisters(1, 0x5010, 20);
+                this.bitIn = registers[0];
+                this.bitOut = registers[1];
+                this.bitEi = registers[2];
+                this.bitEo = registers[3];
+                this.bitAux = registers[4];
+                this.bitPbit = registers[5];
+                this.bitSign = registers[6];
+                this.bitFunc = registers[7];
+                this.bitCmp = registers[8];
+                this.bitTmr = registers[9];
+                this.bitFtmr = registers[10];
+                this.bitCnt = registers[11];
+                this.bitCr = registers[12];
+                this.bitAdd = registers[13];
+                this.bitSubb = registers[14];
+                this.bitMul = registers[15];
+                this.bitDiv = registers[16];
+                this.bitEqu = registers[17];
+                this.bitStpa = registers[18];
+                this.bitStpb = registers[19];
 
                 //获取Ftmr,Tmr,REG信息
-                sta = ModbusPortManager.GetMaster().ReadHoldingRegisters(1, 0x5030, 64);
+                registers = ModbusPortManager.GetMaster().ReadHoldingRegisters(1, 0x5030, 64);
                 m_resFtmr = new ushort[16];
                 m_resTmr = new ushort[16];
                 m_resReg = new int[16];
                 for (int i = 0; i < 16; i++)
                 {
-                    m_resFtmr[i] = sta[i];
-                    m_resTmr[i] = sta[16 + i];
+                    m_resFtmr[i] = registers[i];
+                    m_resTmr[i] = registers[16 + i];
                     // A 32-bit value is built from two registers, high word first. For example,
                     // 0x0001 then 0x0002 gives 0x00010002 = 65538. A high word of 0x8000 or more
                     // gives a negative number.
-                    m_resReg[i] = (int)((sta[32 + i * 2] << 16) | sta[32 + i * 2 + 1]);
+                    m_resReg[i] = (registers[32 + i * 2] << 16) | registers[32 + i * 2 + 1];
                 }
 
                 //获取计算值
-                sta = ModbusPortManager.GetMaster().ReadHoldingRegisters(1, 0x6000, 112);
+                registers = ModbusPortManager.GetMaster().ReadHoldingRegisters(1, 0x6000, 112);
                 m_resRadd = new int[16];
                 m_resRsub = new int[16];
                 m_resRmul = new int[16];
                 m_resCnt = new ushort[16];
                 for (int i = 0; i < 16; i++)
                 {
-                    m_resRadd[i] = (int)((sta[i * 2] << 16) | sta[i * 2 + 1]);
-                    m_resRsub[i] = (int)((sta[32 + i * 2] << 16) | sta[32 + i * 2 + 1]);
-                    m_resRmul[i] = (int)((sta[64 + i * 2] << 16) | sta[64 + i * 2 + 1]);
-                    m_resCnt[i] = sta[96 + i];
+                    m_resRadd[i] = (registers[i * 2] << 16) | registers[i * 2 + 1];
+                    m_resRsub[i] = (registers[32 + i * 2] << 16) | registers[32 + i * 2 + 1];
+                    m_resRmul[i] = (registers[64 + i * 2] << 16) | registers[64 + i * 2 + 1];
+                    m_resCnt[i] = registers[96 + i];
                 }
 
                 //获取比较值
-                sta = ModbusPortManager.GetMaster().ReadHoldingRegisters(1, 0x7000, 96);
+                registers = ModbusPortManager.GetMaster().ReadHoldingRegisters(1, 0x7000, 96);
                 m_resRdiv = new int[16];
                 m_resVar = new int[16];
                 m_resLine = new int[16];
                 for (int i = 0; i < 16; i++)
                 {
-                    m_resRdiv[i] = (int)((sta[i * 2] << 16) | sta[i * 2 + 1]);
-                    m_resVar[i] = (int)((sta[32 + i * 2] << 16) | sta[32 + i * 2 + 1]);
-                    m_resLine[i] = (int)((sta[64 + i * 2] << 16) | sta[64 + i * 2 + 1]);
+                    m_resRdiv[i] = (registers[i * 2] << 16) | registers[i * 2 + 1];
+                    m_resVar[i] = (registers[32 + i * 2] << 16) | registers[32 + i * 2 + 1];
+                    m_resLine[i] = (registers[64 + i * 2] << 16) | registers[64 + i * 2 + 1];
                 }
 
                 // The ready flag and timestamp are set only after all four reads succeed. If a
@@ -179,31 +179,31 @@ namespace jalrovio
             try
             {
                 //设置运行状态
-                ushort[] sta = new ushort[20];
-                sta[0] = this.bitIn;
-                sta[1] = this.bitOut;
-                sta[2] = this.bitEi;
-                sta[3] = this.bitEo;
-                sta[4] = this.bitAux;
-                sta[5] = this.bitPbit;
-                sta[6] = this.bitSign;
-                sta[7] = this.bitFunc;
-                sta[8] = this.bitCmp;
-                sta[9] = this.bitTmr;
-                sta[10] = this.bitFtmr;
-                sta[11] = this.bitCnt;
-                sta[12] = this.bitCr;
-                sta[13] = this.bitAdd;
-                sta[14] = this.bitSubb;
-                sta[15] = this.bitMul;
-                sta[16] = this.bitDiv;
-                sta[17] = this.bitEqu;
-                sta[18] = this.bitStpa;
-                sta[19] = this.bitStpb;
+                ushort[] registers = new ushort[20];
+                registers[0] = this.bitIn;
+                registers[1] = this.bitOut;
+                registers[2] = this.bitEi;
+                registers[3] = this.bitEo;
+                registers[4] = this.bitAux;
+                registers[5] = this.bitPbit;
+                registers[6] = this.bitSign;
+                registers[7] = this.bitFunc;
+                registers[8] = this.bitCmp;
+                registers[9] = this.bitTmr;
+                registers[10] = this.bitFtmr;
+                registers[11] = this.bitCnt;
+                registers[12] = this.bitCr;
+                registers[13] = this.bitAdd;
+                registers[14] = this.bitSubb;
+                registers[15] = this.bitMul;
+                registers[16] = this.bitDiv;
+                registers[17] = this.bitEqu;
+                registers[18] = this.bitStpa;
+                registers[19] = this.bitStpb;
 
                 // The array index must follow the same order as the read in SetInfo, or flags land
                 // in the wrong registers.
-                ModbusPortManager.GetMaster().WriteMultipleRegisters(1, 0x5010, sta);
+                ModbusPortManager.GetMaster().WriteMultipleRegisters(1, 0x5010, registers);
 
                 return true;
             }
@@ -217,47 +217,47 @@ namespace jalrovio
             try
             {
                 //设置Ftmr,Tmr,REG信息
-                ushort[] sta = new ushort[64];
+                ushort[] registers = new ushort[64];
                 for (int i = 0; i < 16; i++)
                 {
-                    sta[i] = m_resFtmr[i];
-                    sta[16+i] = m_resTmr[i];
+                    registers[i] = m_resFtmr[i];
+                    registers[16+i] = m_resTmr[i];
                     // The split is the reverse of the read: high word at the even offset, low word
                     // at the odd one. For example, 65538 becomes 0x0001 and 0x0002.
-                    sta[32+i*2] = (ushort)((m_resReg[i] >> 16) & 0xffff);
-                    sta[32+i*2+1] = (ushort)(m_resReg[i] & 0xffff);
+                    registers[32+i*2] = (ushort)((m_resReg[i] >> 16) & 0xffff);
+                    registers[32+i*2+1] = (ushort)(m_resReg[i] & 0xffff);
                 }
 
                 // The three blocks are written one after another. If a later write fails, the
                 // earlier blocks have already changed in the controller.
-                ModbusPortManager.GetMaster().WriteMultipleRegisters(1, 0x5030, sta);
+                ModbusPortManager.GetMaster().WriteMultipleRegisters(1, 0x5030, registers);
 
                 //设置计算值
-                sta = new ushort[112];
+                registers = new ushort[112];
                 for (int i = 0; i < 16; i++)
                 {
-                    sta[i*2] = (ushort)((m_resRadd[i] >> 16) & 0xffff);
-                    sta[i*2+1] = (ushort)(m_resRadd[i] & 0xffff);
-                    sta[32+i*2] = (ushort)((m_resRsub[i] >> 16) & 0xffff);
-                    sta[32+i*2+1] = (ushort)(m_resRsub[i] & 0xffff);
-                    sta[64+i*2] = (ushort)((m_resRmul[i] >> 16) & 0xffff);
-                    sta[64+i*2+1] = (ushort)(m_resRmul[i] & 0xffff);
-                    sta[96+i] = m_resCnt[i];
+                    registers[i*2] = (ushort)((m_resRadd[i] >> 16) & 0xffff);
+                    registers[i*2+1] = (ushort)(m_resRadd[i] & 0xffff);
+                    registers[32+i*2] = (ushort)((m_resRsub[i] >> 16) & 0xffff);
+                    registers[32+i*2+1] = (ushort)(m_resRsub[i] & 0xffff);
+                    registers[64+i*2] = (ushort)((m_resRmul[i] >> 16) & 0xffff);
+                    registers[64+i*2+1] = (ushort)(m_resRmul[i] & 0xffff);
+                    registers[96+i] = m_resCnt[i];
                 }
 
-                ModbusPortManager.GetMaster().WriteMultipleRegisters(1, 0x6000, sta);
+                ModbusPortManager.GetMaster().WriteMultipleRegisters(1, 0x6000, registers);
 
                 //设置比较值
-                sta = new ushort[64];
+                registers = new ushort[64];
                 for (int i = 0; i < 16; i++)
                 {
-                    sta[i*2] = (ushort)((m_resRdiv[i] >> 16) & 0xffff);
-                    sta[i*2+1] = (ushort)(m_resRdiv[i] & 0xffff);
-                    sta[32+i*2] = (ushort)((m_resVar[i] >> 16) & 0xffff);
-                    sta[32+i*2+1] = (ushort)(m_resVar[i] & 0xffff);
+                    registers[i*2] = (ushort)((m_resRdiv[i] >> 16) & 0xffff);
+                    registers[i*2+1] = (ushort)(m_resRdiv[i] & 0xffff);
+                    registers[32+i*2] = (ushort)((m_resVar[i] >> 16) & 0xffff);
+                    registers[32+i*2+1] = (ushort)(m_resVar[i] & 0xffff);
                 }
 
-                ModbusPortManager.GetMaster().WriteMultipleRegisters(1, 0x7000, sta);
+                ModbusPortManager.GetMaster().WriteMultipleRegisters(1, 0x7000, registers);
 
                 return true;
             }
@@ -270,7 +270,7 @@ namespace jalrovio
         public string GetContentTitle(string key, string data)
         {
             string[] keys = ItemCatalog.LadderTables.SplitKey(key);
-            string[] datas = ItemCatalog.LadderTables.ParseOperand(data);
+            string[] operand = ItemCatalog.LadderTables.ParseOperand(data);
 
             int idx = -1;
 
@@ -284,7 +284,7 @@ namespace jalrovio
 
             else if ((idx = Array.IndexOf(ItemCatalog.LadderTables.CategoriesWithDevices, keys[0])) != -1)
             {
-                return datas[0] + datas[1];
+                return operand[0] + operand[1];
             }
 
             return "";
@@ -298,7 +298,7 @@ namespace jalrovio
                 if (! string.IsNullOrEmpty(key) || ! string.IsNullOrEmpty(data))
                 {
                     string[] keys = ItemCatalog.LadderTables.SplitKey(key);
-                    string[] datas = ItemCatalog.LadderTables.ParseOperand(data);
+                    string[] operand = ItemCatalog.LadderTables.ParseOperand(data);
 
                     int idx = -1;
 
@@ -306,22 +306,22 @@ namespace jalrovio
                     // index taken from its second part. Ushort results are found by the key and
                     // its second part instead. The lookup tables are chosen by the current
                     // settings offset.
-                    if ((idx = Array.IndexOf(ItemCatalog.LadderTables.IntContentKeys[ProjectModel.AppSettings.Offset], datas[0])) != -1)
+                    if ((idx = Array.IndexOf(ItemCatalog.LadderTables.IntContentKeys[ProjectModel.AppSettings.Offset], operand[0])) != -1)
                     {
                         // The name table entry must match a public int[] property, or the cast
                         // throws and an empty string is returned. Arrays are null until SetInfo
                         // has succeeded once.
-                        int[] vars = (int[])(this.GetType().GetProperty(ItemCatalog.LadderTables.IntContentProperties[ProjectModel.AppSettings.Offset][idx]).GetValue(this, null));
-                        int resIdx = Convert.ToInt32(datas[1]);
+                        int[] values = (int[])(this.GetType().GetProperty(ItemCatalog.LadderTables.IntContentProperties[ProjectModel.AppSettings.Offset][idx]).GetValue(this, null));
+                        int resIdx = Convert.ToInt32(operand[1]);
 
-                        return vars[resIdx].ToString();
+                        return values[resIdx].ToString();
                     }
                     else if ((idx = Array.IndexOf(ItemCatalog.LadderTables.UShortContentKeys[ProjectModel.AppSettings.Offset], keys[0])) != -1)
                     {
-                        ushort[] vars = (ushort[])(this.GetType().GetProperty(ItemCatalog.LadderTables.UShortContentProperties[ProjectModel.AppSettings.Offset][idx]).GetValue(this, null));
+                        ushort[] values = (ushort[])(this.GetType().GetProperty(ItemCatalog.LadderTables.UShortContentProperties[ProjectModel.AppSettings.Offset][idx]).GetValue(this, null));
                         int resIdx = Convert.ToInt32(keys[1]);
 
-                        return vars[resIdx].ToString();
+                        return values[resIdx].ToString();
                     }
                 }
             }
@@ -340,33 +340,33 @@ namespace jalrovio
                 if (! string.IsNullOrEmpty(key) || ! string.IsNullOrEmpty(data))
                 {
                     string[] keys = ItemCatalog.LadderTables.SplitKey(key);
-                    string[] datas = ItemCatalog.LadderTables.ParseOperand(data);
+                    string[] operand = ItemCatalog.LadderTables.ParseOperand(data);
 
                     int idx = -1;
 
-                    if ((idx = Array.IndexOf(ItemCatalog.LadderTables.IntContentKeys[ProjectModel.AppSettings.Offset], datas[0])) != -1)
+                    if ((idx = Array.IndexOf(ItemCatalog.LadderTables.IntContentKeys[ProjectModel.AppSettings.Offset], operand[0])) != -1)
                     {
-                        System.Reflection.PropertyInfo var = this.GetType().GetProperty(ItemCatalog.LadderTables.IntContentProperties[ProjectModel.AppSettings.Offset][idx]);
-                        int[] vars = (int[])var.GetValue(this, null);
-                        int resIdx = Convert.ToInt32(datas[1]);
+                        System.Reflection.PropertyInfo prop = this.GetType().GetProperty(ItemCatalog.LadderTables.IntContentProperties[ProjectModel.AppSettings.Offset][idx]);
+                        int[] values = (int[])prop.GetValue(this, null);
+                        int resIdx = Convert.ToInt32(operand[1]);
 
                         // The array is changed in place. SetValue then stores the same reference
                         // back, so a later SaveContent sends the new value.
-                        vars[resIdx] = Convert.ToInt32(value);
-                        var.SetValue(this, vars, null);
+                        values[resIdx] = Convert.ToInt32(value);
+                        prop.SetValue(this, values, null);
 
                         return true;
                     }
                     else if ((idx = Array.IndexOf(ItemCatalog.LadderTables.UShortContentKeys[ProjectModel.AppSettings.Offset], keys[0])) != -1)
                     {
-                        System.Reflection.PropertyInfo var = this.GetType().GetProperty(ItemCatalog.LadderTables.UShortContentProperties[ProjectModel.AppSettings.Offset][idx]);
-                        ushort[] vars = (ushort[])var.GetValue(this, null);
+                        System.Reflection.PropertyInfo prop = this.GetType().GetProperty(ItemCatalog.LadderTables.UShortContentProperties[ProjectModel.AppSettings.Offset][idx]);
+                        ushort[] values = (ushort[])prop.GetValue(this, null);
                         int resIdx = Convert.ToInt32(keys[1]);
 
                         // Convert.ToUInt16 throws on negative or too-large text. The catch then
                         // returns false and the value is left unchanged.
-                        vars[resIdx] = Convert.ToUInt16(value);
-                        var.SetValue(this, vars, null);
+                        values[resIdx] = Convert.ToUInt16(value);
+                        prop.SetValue(this, values, null);
 
                         return true;
                     }
@@ -422,7 +422,7 @@ namespace jalrovio
             {
                 // The current word is read before the comparison so the bit can be changed in
                 // place.
-                ushort sta = GetBits(key);
+                ushort word = GetBits(key);
                 if (this.GetBit(key) != flag)
                 {
                     string[] names = ItemCatalog.LadderTables.SplitKey(key);
@@ -433,7 +433,7 @@ namespace jalrovio
                     {
                         // The whole word is rewritten with just one bit changed. It is based on
                         // the value read above, so the other bits are kept.
-                        this.GetType().GetProperty(ItemCatalog.LadderTables.BitFlagProperties[ProjectModel.AppSettings.Offset][idx]).SetValue(this, UiHelpers.UiHelper.SetBit(sta, Convert.ToInt32(names[1]), flag), null);
+                        this.GetType().GetProperty(ItemCatalog.LadderTables.BitFlagProperties[ProjectModel.AppSettings.Offset][idx]).SetValue(this, UiHelpers.UiHelper.SetBit(word, Convert.ToInt32(names[1]), flag), null);
 
                         return true;
                     }
@@ -489,20 +489,20 @@ namespace jalrovio
             // integer. Unlike the other accessors, this method has no catch, so a bad key throws
             // to the caller.
             string[] names = ItemCatalog.LadderTables.SplitKey(key);
-            ushort sta = this.GetBits(key);
-            int result = Convert.ToInt32(names[1]);
+            ushort word = this.GetBits(key);
+            int bit = Convert.ToInt32(names[1]);
 
             if (Array.IndexOf(ItemCatalog.LadderTables.BitFlagKeys[ProjectModel.AppSettings.Offset], names[0]) != -1)
             {
                 // Flag-style keys treat the value as a bit mask, and the second key part is the
                 // bit position.
-                return ((sta >> result) & 1) == 1;
+                return ((word >> bit) & 1) == 1;
             }
             else if (Array.IndexOf(ItemCatalog.LadderTables.BitValueKeys[ProjectModel.AppSettings.Offset], names[0]) != -1)
             {
                 // Value-style keys hold a selected number in the low byte rather than a bit mask.
                 // The flag is true only when that byte equals the number in the key.
-                return (sta & 0xff) == Convert.ToInt32(names[1]);
+                return (word & 0xff) == Convert.ToInt32(names[1]);
             }
 
             return false;
