@@ -13,20 +13,20 @@ namespace UiHelpers {
         public static string GetOrCreateUuid() {
             // Reads the user-scoped setting, so each Windows user profile gets its own ID; the
             // stored value is reused on later runs.
-            string A = jalrovio.Properties.Settings.Default.Uuid;
-            if (string.IsNullOrEmpty(A))//检查是否存储过，没有存储的话，生成一个新的UUID存储
+            string uuid = jalrovio.Properties.Settings.Default.Uuid;
+            if (string.IsNullOrEmpty(uuid))//检查是否存储过，没有存储的话，生成一个新的UUID存储
             {
                 // A GUID without hyphens gives 32 hex characters. Save persists it so the next run
                 // reads the same ID.
-                A = Guid.NewGuid().ToString().Replace("-","");
-                jalrovio.Properties.Settings.Default.Uuid = A;
+                uuid = Guid.NewGuid().ToString().Replace("-","");
+                jalrovio.Properties.Settings.Default.Uuid = uuid;
                 jalrovio.Properties.Settings.Default.Save();
             }
-            return A;
+            return uuid;
         }
 
         //效验字符为字母、数字及下划线
-        public static bool MatchesFormatA(string text) {
+        public static bool IsWord(string text) {
             // \w also matches non-ASCII letters and digits, not just ASCII, and an empty string
             // fails because + needs at least one character.
             Regex r = new Regex("^\\w+$");
@@ -34,7 +34,7 @@ namespace UiHelpers {
         }
 
         //效验字符为小数
-        public static bool MatchesFormatB(string text) {
+        public static bool IsDecimal(string text) {
             // Accepts "-12", "3." and "3.5" but rejects ".5" and "+1", since at least one digit
             // must come before the point.
             Regex r = new Regex("^[-]?\\d+[.]?\\d*$");
@@ -42,7 +42,7 @@ namespace UiHelpers {
         }
 
         //效验字符为纯数字
-        public static bool MatchesFormatC(string text) {
+        public static bool IsDigits(string text) {
             Regex r = new Regex("^\\d+$");
             return r.IsMatch(text);
         }
@@ -53,7 +53,7 @@ namespace UiHelpers {
                 if (control.InvokeRequired) {
                     // Invoke blocks until the UI thread has run the setter, and any exception,
                     // including on a disposed control, is swallowed below.
-                    control.Invoke(new Action<string>((x) => { control.Text = x; }), text);
+                    control.Invoke(new Action<string>((value) => { control.Text = value; }), text);
                 } else {
                     control.Text = text;
                 }
@@ -72,7 +72,7 @@ namespace UiHelpers {
                     // The timestamp goes on its own line, then the message in the given colour;
                     // the selection colour is reset so later typed or appended text keeps the
                     // default colour.
-                    rtb.Invoke(new Action<string, Color>((x, y) => {
+                    rtb.Invoke(new Action<string, Color>((line, lineColor) => {
                         //添加时间
                         rtb.AppendText(DateTime.Now.ToString("HH:mm:ss:fff"));
                         rtb.AppendText("\n");
@@ -80,9 +80,9 @@ namespace UiHelpers {
                         rtb.SelectionStart = rtb.TextLength;
                         rtb.SelectionLength = 0;
                         //设置字体颜色
-                        rtb.SelectionColor = y;
+                        rtb.SelectionColor = lineColor;
                         //添加数据
-                        rtb.AppendText(x);
+                        rtb.AppendText(line);
                         //设置字体颜色
                         rtb.SelectionColor = rtb.ForeColor;
                         //添加换行
@@ -128,7 +128,7 @@ namespace UiHelpers {
         public static void SetControlVisible(Control control, bool visible) {
             try {
                 if (control.InvokeRequired) {
-                    control.Invoke(new Action<bool>((x) => { control.Visible = x; }), visible);
+                    control.Invoke(new Action<bool>((value) => { control.Visible = value; }), visible);
                 } else {
                     control.Visible = visible;
                 }
@@ -136,12 +136,12 @@ namespace UiHelpers {
         }
 
         //设置复选框的选中状态
-        public static void SetCheckBoxChecked(CheckBox control, bool flag) {
+        public static void SetCheckBoxChecked(CheckBox control, bool isChecked) {
             try {
                 if (control.InvokeRequired) {
-                    control.Invoke(new Action<bool>((x) => { control.Checked = x; }), flag);
+                    control.Invoke(new Action<bool>((value) => { control.Checked = value; }), isChecked);
                 } else {
-                    control.Checked = flag;
+                    control.Checked = isChecked;
                 }
             } catch (Exception) { }
         }
@@ -152,19 +152,19 @@ namespace UiHelpers {
                 if (window.InvokeRequired) {
                     // MessageBox.Show is modal, so the calling worker thread stays blocked until
                     // the user closes the box.
-                    window.Invoke(new Action<string>((x) => { MessageBox.Show(window, text); }), text);
+                    window.Invoke(new Action<string>((message) => { MessageBox.Show(window, text); }), text);
                 } else {
                     MessageBox.Show(window, text);
                 }
             } catch (Exception) { }
         }
 
-        //一个16位整数的第o bit置0或1
-        public static ushort SetBit(ushort d, int o, bool v) {
-            int i = v ? 1 : 0;
-            // o should be 0 to 15; for example SetBit(0x00F0, 4, false) clears bit 4 and gives
+        //一个16位整数的第bit位置0或1
+        public static ushort SetBit(ushort word, int bit, bool set) {
+            int i = set ? 1 : 0;
+            // bit should be 0 to 15; for example SetBit(0x00F0, 4, false) clears bit 4 and gives
             // 0x00E0.
-            return (ushort)((d & ~(1 << o)) | (i << o));
+            return (ushort)((word & ~(1 << bit)) | (i << bit));
         }
 
         //限制字符串长度，超出部分用省略号表示

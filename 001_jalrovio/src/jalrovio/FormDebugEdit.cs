@@ -162,8 +162,8 @@ namespace jalrovio
         private bool Checkinput()
         {
             // Only changed values need a number; unchanged ones are written back as they were read.
-            return (!this.Changed(this.hasContent1, this.tbContent1, this.contentValue1) || UiHelpers.UiHelper.MatchesFormatC(this.tbContent1.Text.Trim()))
-                && (!this.Changed(this.hasContent2, this.tbContent2, this.contentValue2) || UiHelpers.UiHelper.MatchesFormatC(this.tbContent2.Text.Trim()));
+            return (!this.Changed(this.hasContent1, this.tbContent1, this.contentValue1) || UiHelpers.UiHelper.IsDigits(this.tbContent1.Text.Trim()))
+                && (!this.Changed(this.hasContent2, this.tbContent2, this.contentValue2) || UiHelpers.UiHelper.IsDigits(this.tbContent2.Text.Trim()));
         }
 
         /// <summary>

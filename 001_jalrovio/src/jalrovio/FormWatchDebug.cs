@@ -112,7 +112,7 @@ namespace jalrovio
             try
             {
                 // Only the text kinds need a number; the check and choice kinds always pass.
-                if (this.tbContent.Visible && !UiHelpers.UiHelper.MatchesFormatC(this.tbContent.Text.Trim()))
+                if (this.tbContent.Visible && !UiHelpers.UiHelper.IsDigits(this.tbContent.Text.Trim()))
                 {
                     result = false;
                 }
