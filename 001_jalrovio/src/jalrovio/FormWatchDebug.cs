@@ -62,7 +62,7 @@ namespace jalrovio
                 ushort bits = debugInfo.GetBits(title);
                 // 255 maps to the last item; any other value is used as an index and throws if it
                 // is not below the item count.
-                this.cbMultiple.SelectedIndex = ((bits == 255) ? (this.cbMultiple.Items.Count - 1) : ((int)bits));
+                this.cbMultiple.SelectedIndex = ((bits == 255) ? (this.cbMultiple.Items.Count - 1) : bits);
             }
             else if (type == ItemCatalog.LadderTables.KindText)
             {
