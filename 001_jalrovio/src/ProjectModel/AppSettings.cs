@@ -43,15 +43,15 @@ namespace ProjectModel
         }
 
         /// <summary>Program words per model.</summary>
-        public static readonly int[] Timeouts = { 1000 };
+        public static readonly int[] ProgramWords = { 1000 };
         /// <summary>Register that the download frames are written to, per model.</summary>
-        public static readonly ushort[] BufferLimits = { 0x8000 };
+        public static readonly ushort[] DownloadRegisters = { 0x8000 };
         /// <summary>Program words per download frame.</summary>
-        public const int ItemLimit = 100;
+        public const int FrameWords = 100;
         /// <summary>Last word of every download frame.</summary>
         public const ushort MagicCode = 0xAA55;
         /// <summary>Rows of the parameter table.</summary>
-        public const int Dimension = 8;
+        public const int ParamRows = 8;
 
         public static readonly Color ErrorColor = Color.Red;
         public static readonly Color OkColor = Color.Green;

@@ -169,10 +169,10 @@ namespace jalrovio {
             if (SaveProgram(false)) {
                 try {
                     // The instruction words are padded with zeros up to the model's word count so
-                    // every block below can be filled with ItemLimit words without reading past
+                    // every block below can be filled with FrameWords words without reading past
                     // the end.
                     List<ushort> array = new List<ushort>(ExpectedWords);
-                    for (var i = ExpectedWords.Count; i < ProjectModel.AppSettings.Timeouts[ProjectModel.AppSettings.Model]; i++) {
+                    for (var i = ExpectedWords.Count; i < ProjectModel.AppSettings.ProgramWords[ProjectModel.AppSettings.Model]; i++) {
                         array.Add(0);
                     }
                     ushort[] param = new ushort[103];
@@ -180,48 +180,48 @@ namespace jalrovio {
                         param[i] = 0;
                     }
                     // Word 0 of every frame carries the total frame count: one parameter frame
-                    // plus one frame per full ItemLimit block. With a count of 1000 and ItemLimit
+                    // plus one frame per full FrameWords block. With a count of 1000 and FrameWords
                     // 100 this gives 11.
-                    param[0] = (ushort)(ProjectModel.AppSettings.Timeouts[ProjectModel.AppSettings.Model] / ProjectModel.AppSettings.ItemLimit + 1);
+                    param[0] = (ushort)(ProjectModel.AppSettings.ProgramWords[ProjectModel.AppSettings.Model] / ProjectModel.AppSettings.FrameWords + 1);
                     // Word 1 is the frame sequence number; the parameter frame is always 0 and the
                     // data frames count up from 1.
                     param[1] = 0;
                     param[102] = ProjectModel.AppSettings.MagicCode;
                     // Each coil table row contributes its column 2 value as two words, high half
                     // first, so a value of 0x00012345 is sent as 0x0001 then 0x2345.
-                    for (int i = 0; i < ProjectModel.AppSettings.Dimension; i++) {
+                    for (int i = 0; i < ProjectModel.AppSettings.ParamRows; i++) {
                         param[2 + i * 2] = (ushort)((Convert.ToInt32(coilTable.Rows[i][2]) >> 16) & 0xffff);
                         param[2 + i * 2 + 1] = (ushort)(Convert.ToInt32(coilTable.Rows[i][2]) & 0xffff);
                     }
                     ushort col_order = 0;
                     // Column 0 of each row becomes one bit of a mask, row i at bit i; rows 0 and 2
-                    // set gives 0b101 = 5. The shift only fits a ushort while Dimension stays at
+                    // set gives 0b101 = 5. The shift only fits a ushort while ParamRows stays at
                     // 16 or below.
-                    for (int i = 0; i < ProjectModel.AppSettings.Dimension; i++) {
+                    for (int i = 0; i < ProjectModel.AppSettings.ParamRows; i++) {
                         col_order += (ushort)(Convert.ToInt32(coilTable.Rows[i][0]) << i);
                     }
-                    param[2 + 2 * ProjectModel.AppSettings.Dimension] = col_order;
+                    param[2 + 2 * ProjectModel.AppSettings.ParamRows] = col_order;
 
                     // The parameter frame is written before any data frame, and every frame goes
                     // to unit 1 at the same model-specific register address.
-                    ModbusPortManager.GetMaster().WriteMultipleRegisters(1, ProjectModel.AppSettings.BufferLimits[ProjectModel.AppSettings.Model], param);
+                    ModbusPortManager.GetMaster().WriteMultipleRegisters(1, ProjectModel.AppSettings.DownloadRegisters[ProjectModel.AppSettings.Model], param);
                     // Integer division drops any remainder, so words beyond the last full
-                    // ItemLimit block are not sent even though the frame count in word 0 includes
+                    // FrameWords block are not sent even though the frame count in word 0 includes
                     // them.
-                    for (int i = 0; i < ProjectModel.AppSettings.Timeouts[ProjectModel.AppSettings.Model] / ProjectModel.AppSettings.ItemLimit; i++) {
+                    for (int i = 0; i < ProjectModel.AppSettings.ProgramWords[ProjectModel.AppSettings.Model] / ProjectModel.AppSettings.FrameWords; i++) {
                         ushort[] array1 = new ushort[103];
                         for (int j = 0; j < array1.Length; j++) {
                             array1[j] = 0;
                         }
-                        array1[0] = (ushort)(ProjectModel.AppSettings.Timeouts[ProjectModel.AppSettings.Model] / ProjectModel.AppSettings.ItemLimit + 1);
+                        array1[0] = (ushort)(ProjectModel.AppSettings.ProgramWords[ProjectModel.AppSettings.Model] / ProjectModel.AppSettings.FrameWords + 1);
                         array1[1] = (ushort)(i + 1);
                         array1[102] = ProjectModel.AppSettings.MagicCode;
-                        for (int k = 0; k < ProjectModel.AppSettings.ItemLimit; k++) {
+                        for (int k = 0; k < ProjectModel.AppSettings.FrameWords; k++) {
                             // The frame payload begins at index 2, after the count and sequence
                             // words, and takes block i of the padded array.
-                            array1[k + 2] = array[i * ProjectModel.AppSettings.ItemLimit + k];
+                            array1[k + 2] = array[i * ProjectModel.AppSettings.FrameWords + k];
                         }
-                        ModbusPortManager.GetMaster().WriteMultipleRegisters(1, ProjectModel.AppSettings.BufferLimits[ProjectModel.AppSettings.Model], array1);
+                        ModbusPortManager.GetMaster().WriteMultipleRegisters(1, ProjectModel.AppSettings.DownloadRegisters[ProjectModel.AppSettings.Model], array1);
                     }
                     fSave = true;
                 } catch { }

@@ -79,10 +79,10 @@ namespace jalrovio
                                 // of 1000, reaching the marker with 1001 words fails.
                                 if (ResourceStrings.StringTable.GetString(3360).Equals(map[ResourceStrings.StringTable.GetString(1468)]))
                                 {
-                                    if (ExpectedWords.Count > ProjectModel.AppSettings.Timeouts[ProjectModel.AppSettings.Model])
+                                    if (ExpectedWords.Count > ProjectModel.AppSettings.ProgramWords[ProjectModel.AppSettings.Model])
                                     {
                                         LogMessage(string.Concat(ResourceStrings.StringTable.GetString(3550),
-                                                ProjectModel.AppSettings.Timeouts[ProjectModel.AppSettings.Model].ToString(),
+                                                ProjectModel.AppSettings.ProgramWords[ProjectModel.AppSettings.Model].ToString(),
                                                 ResourceStrings.StringTable.GetString(3566)),
                                             ProjectModel.AppSettings.ErrorColor, true);
                                         return false;

@@ -199,12 +199,12 @@ namespace jalrovio
         }
 
         /// <summary>
-        /// Adds AppSettings.Dimension blank rows. Each one is inserted at its own index, so they
+        /// Adds AppSettings.ParamRows blank rows. Each one is inserted at its own index, so they
         /// end up in order. Zero or a negative dimension adds none.
         /// </summary>
         private void FillStepRows()
         {
-            for (int i = 0; i < ProjectModel.AppSettings.Dimension; i++)
+            for (int i = 0; i < ProjectModel.AppSettings.ParamRows; i++)
             {
                 InsertEmptyRow(i);
             }
