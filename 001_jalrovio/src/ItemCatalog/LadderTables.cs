@@ -145,7 +145,7 @@ namespace ItemCatalog
         }
 
         /// <summary>Display text of an operand: the constant's value, else the code and index.</summary>
-        public static string Please(string operand)
+        public static string OperandText(string operand)
         {
             string[] parts = ParseOperand(operand);
             return parts[2] ?? parts[0] + parts[1];
@@ -240,7 +240,7 @@ namespace ItemCatalog
         public static string GetSymbol(Dictionary<string, string> map, string variant)
         {
             int op = Array.IndexOf(OpCodes, string.IsNullOrEmpty(variant) ? map[R.Get(1468)] : variant);
-            string[] parts = { op == -1 ? "" : Mnemonics[op], map[R.Get(1444)], Please(map[R.Get(1480)]), Please(map[R.Get(1500)]) };
+            string[] parts = { op == -1 ? "" : Mnemonics[op], map[R.Get(1444)], OperandText(map[R.Get(1480)]), OperandText(map[R.Get(1500)]) };
             return string.Join(" ", parts.Where(p => !string.IsNullOrEmpty(p)));
         }
 

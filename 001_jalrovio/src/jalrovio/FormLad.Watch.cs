@@ -28,7 +28,7 @@ namespace jalrovio
 			string result;
 			if (flag)
 			{
-				result = ResourceStrings.StringTable.GetString(4598) + ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1480)]);
+				result = ResourceStrings.StringTable.GetString(4598) + ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1480)]);
 				return result;
 			}
 			else
@@ -39,7 +39,7 @@ namespace jalrovio
 					bool flag3 = ResourceStrings.StringTable.GetString(4616).Equals(o[0]);
 					if (flag3)
 					{
-						result = ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4626) + ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1500)]) + ResourceStrings.StringTable.GetString(4636);
+						result = ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4626) + ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1500)]) + ResourceStrings.StringTable.GetString(4636);
 						return result;
 					}
 					// These three cases repeat the first operand on both sides of the shared
@@ -47,31 +47,31 @@ namespace jalrovio
 					bool flag4 = ResourceStrings.StringTable.GetString(4646).Equals(o[0]);
 					if (flag4)
 					{
-						result = ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4666) + ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1500)]);
+						result = ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4666) + ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1500)]);
 						return result;
 					}
 					bool flag5 = ResourceStrings.StringTable.GetString(4676).Equals(o[0]);
 					if (flag5)
 					{
-						result = ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4688) + ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1500)]);
+						result = ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4688) + ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1500)]);
 						return result;
 					}
 					bool flag6 = ResourceStrings.StringTable.GetString(4698).Equals(o[0]);
 					if (flag6)
 					{
-						result = ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4708) + ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1500)]);
+						result = ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4708) + ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1500)]);
 						return result;
 					}
 					bool flag7 = ResourceStrings.StringTable.GetString(4718).Equals(o[0]);
 					if (flag7)
 					{
-						result = ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4728) + ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1500)]);
+						result = ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4728) + ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1500)]);
 						return result;
 					}
 					bool flag8 = ResourceStrings.StringTable.GetString(4738).Equals(o[0]);
 					if (flag8)
 					{
-						result = ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4748) + ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1500)]);
+						result = ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4748) + ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1500)]);
 						return result;
 					}
 				}
