@@ -155,8 +155,8 @@ namespace ItemCatalog
         public static string[] SplitTitle(string title)
         {
             string[] key = SplitKey(title);
-            int m = AppSettings.Model;
-            string device = ValueDevices[m].Concat(ChoiceDevices[m]).Concat(TextDevices[m]).Concat(ReversedTextDevices[m])
+            int model = AppSettings.Model;
+            string device = ValueDevices[model].Concat(ChoiceDevices[model]).Concat(TextDevices[model]).Concat(ReversedTextDevices[model])
                 .FirstOrDefault(d => d.Split(' ')[0] == key[0]);
             return new[] { device ?? key[0], key[1] ?? "0" };
         }
