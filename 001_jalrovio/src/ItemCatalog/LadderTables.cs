@@ -101,7 +101,7 @@ namespace ItemCatalog
         public static readonly string[][] ReversedTextDevices = { Devices(IntContentKeys[0]) };
 
         // Breakpoints: the value is the position in BreakTypeNames; none is never stored.
-        public const int YghriEUYxD = -1, MarkStop = 0, MarkPause = 1, MarkWatch = 2, MarkDisabled = 3;
+        public const int MarkNone = -1, MarkStop = 0, MarkPause = 1, MarkWatch = 2, MarkDisabled = 3;
         public static readonly string[] BreakTypeNames = { "停止", "暂停", "监视", "禁用" };
 
         static string[] Numbers(int count)
@@ -145,7 +145,7 @@ namespace ItemCatalog
         }
 
         /// <summary>Display text of an operand: the constant's value, else the code and index.</summary>
-        public static string Please(string operand)
+        public static string OperandText(string operand)
         {
             string[] parts = ParseOperand(operand);
             return parts[2] ?? parts[0] + parts[1];
@@ -155,8 +155,8 @@ namespace ItemCatalog
         public static string[] SplitTitle(string title)
         {
             string[] key = SplitKey(title);
-            int m = AppSettings.Model;
-            string device = ValueDevices[m].Concat(ChoiceDevices[m]).Concat(TextDevices[m]).Concat(ReversedTextDevices[m])
+            int model = AppSettings.Model;
+            string device = ValueDevices[model].Concat(ChoiceDevices[model]).Concat(TextDevices[model]).Concat(ReversedTextDevices[model])
                 .FirstOrDefault(d => d.Split(' ')[0] == key[0]);
             return new[] { device ?? key[0], key[1] ?? "0" };
         }
@@ -240,7 +240,7 @@ namespace ItemCatalog
         public static string GetSymbol(Dictionary<string, string> map, string variant)
         {
             int op = Array.IndexOf(OpCodes, string.IsNullOrEmpty(variant) ? map[R.Get(1468)] : variant);
-            string[] parts = { op == -1 ? "" : Mnemonics[op], map[R.Get(1444)], Please(map[R.Get(1480)]), Please(map[R.Get(1500)]) };
+            string[] parts = { op == -1 ? "" : Mnemonics[op], map[R.Get(1444)], OperandText(map[R.Get(1480)]), OperandText(map[R.Get(1500)]) };
             return string.Join(" ", parts.Where(p => !string.IsNullOrEmpty(p)));
         }
 

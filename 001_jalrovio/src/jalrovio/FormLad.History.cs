@@ -14,7 +14,7 @@ namespace jalrovio {
                     historyItems[i].Text = history[i];
                     historyItems[i].Enabled = true;
                 } else {
-                    historyItems[i].Text = StringResources.StringTable.Gu3qIcD99n(4832);
+                    historyItems[i].Text = StringResources.StringTable.GetString(4832);
                     historyItems[i].Enabled = false;
                 }
             }
@@ -44,7 +44,7 @@ namespace jalrovio {
         }
 
         private void ClearHistory(object sender, EventArgs e) {
-            if (MessageBox.Show(StringResources.StringTable.Gu3qIcD99n(4846), StringResources.StringTable.Gu3qIcD99n(948), MessageBoxButtons.YesNo) != DialogResult.Yes) {
+            if (MessageBox.Show(StringResources.StringTable.GetString(4846), StringResources.StringTable.GetString(948), MessageBoxButtons.YesNo) != DialogResult.Yes) {
                 return;
             }
 

@@ -62,7 +62,7 @@ namespace jalrovio
                 ushort bits = debugInfo.GetBits(title);
                 // 255 maps to the last item; any other value is used as an index and throws if it
                 // is not below the item count.
-                this.cbMultiple.SelectedIndex = ((bits == 255) ? (this.cbMultiple.Items.Count - 1) : ((int)bits));
+                this.cbMultiple.SelectedIndex = ((bits == 255) ? (this.cbMultiple.Items.Count - 1) : bits);
             }
             else if (type == ItemCatalog.LadderTables.KindText)
             {
@@ -112,7 +112,7 @@ namespace jalrovio
             try
             {
                 // Only the text kinds need a number; the check and choice kinds always pass.
-                if (this.tbContent.Visible && !UiHelpers.UiHelper.MatchesFormatC(this.tbContent.Text.Trim()))
+                if (this.tbContent.Visible && !UiHelpers.UiHelper.IsDigits(this.tbContent.Text.Trim()))
                 {
                     result = false;
                 }
