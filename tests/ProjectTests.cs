@@ -79,7 +79,7 @@ public class ProjectTests : IDisposable
             (() => { Place(0, 17, "ClearSelectedCell"); Place(3, 0, "MarkRowAlt"); }, 3704, 0, 17), // contacts, no output
             (() => { lad.Call("OnFinish", 0, 17, Cell(1168, R.Get(1796) + "0")); lad.Call("OnFinish", 3, 0, Cell(1520, R.Get(1788) + "3")); }, 3746, 3, 17), // END not alone
             (() => { Place(3, 0, "ClearSelectedRowCells"); Place(3, 0, "MarkRowAlt"); Place(1, 1, "MarkCellJump"); }, 3582, 0, 1), // branch not closed
-            (() => { Place(1, 1, "MarkCellStop"); AppSettings.ProgramWords[0] = 8; }, 3550, -1, 0), // too many words
+            (() => { Place(1, 1, "MarkCellStop"); AppSettings.ProgramWordLimits[0] = 8; }, 3550, -1, 0), // too many words
         };
         try
         {
@@ -97,7 +97,7 @@ public class ProjectTests : IDisposable
         }
         finally
         {
-            AppSettings.ProgramWords[0] = 1000;
+            AppSettings.ProgramWordLimits[0] = 1000;
         }
     }
 

@@ -43,7 +43,7 @@ namespace ProjectModel
         }
 
         /// <summary>Program words per model.</summary>
-        public static readonly int[] ProgramWords = { 1000 };
+        public static readonly int[] ProgramWordLimits = { 1000 };
         /// <summary>Register that the download frames are written to, per model.</summary>
         public static readonly ushort[] DownloadRegisters = { 0x8000 };
         /// <summary>Program words per download frame.</summary>

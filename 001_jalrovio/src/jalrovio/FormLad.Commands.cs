@@ -172,7 +172,7 @@ namespace jalrovio {
                     // every block below can be filled with FrameWords words without reading past
                     // the end.
                     List<ushort> words = new List<ushort>(ProgramWords);
-                    for (var i = ProgramWords.Count; i < ProjectModel.AppSettings.ProgramWords[ProjectModel.AppSettings.Model]; i++) {
+                    for (var i = ProgramWords.Count; i < ProjectModel.AppSettings.ProgramWordLimits[ProjectModel.AppSettings.Model]; i++) {
                         words.Add(0);
                     }
                     ushort[] param = new ushort[103];
@@ -182,7 +182,7 @@ namespace jalrovio {
                     // Word 0 of every frame carries the total frame count: one parameter frame
                     // plus one frame per full FrameWords block. With a count of 1000 and FrameWords
                     // 100 this gives 11.
-                    param[0] = (ushort)(ProjectModel.AppSettings.ProgramWords[ProjectModel.AppSettings.Model] / ProjectModel.AppSettings.FrameWords + 1);
+                    param[0] = (ushort)(ProjectModel.AppSettings.ProgramWordLimits[ProjectModel.AppSettings.Model] / ProjectModel.AppSettings.FrameWords + 1);
                     // Word 1 is the frame sequence number; the parameter frame is always 0 and the
                     // data frames count up from 1.
                     param[1] = 0;
@@ -208,12 +208,12 @@ namespace jalrovio {
                     // Integer division drops any remainder, so words beyond the last full
                     // FrameWords block are not sent even though the frame count in word 0 includes
                     // them.
-                    for (int i = 0; i < ProjectModel.AppSettings.ProgramWords[ProjectModel.AppSettings.Model] / ProjectModel.AppSettings.FrameWords; i++) {
+                    for (int i = 0; i < ProjectModel.AppSettings.ProgramWordLimits[ProjectModel.AppSettings.Model] / ProjectModel.AppSettings.FrameWords; i++) {
                         ushort[] frame = new ushort[103];
                         for (int j = 0; j < frame.Length; j++) {
                             frame[j] = 0;
                         }
-                        frame[0] = (ushort)(ProjectModel.AppSettings.ProgramWords[ProjectModel.AppSettings.Model] / ProjectModel.AppSettings.FrameWords + 1);
+                        frame[0] = (ushort)(ProjectModel.AppSettings.ProgramWordLimits[ProjectModel.AppSettings.Model] / ProjectModel.AppSettings.FrameWords + 1);
                         frame[1] = (ushort)(i + 1);
                         frame[102] = ProjectModel.AppSettings.MagicCode;
                         for (int k = 0; k < ProjectModel.AppSettings.FrameWords; k++) {

@@ -79,10 +79,10 @@ namespace jalrovio
                                 // of 1000, reaching the marker with 1001 words fails.
                                 if (ResourceStrings.StringTable.GetString(3360).Equals(map[ResourceStrings.StringTable.GetString(1468)]))
                                 {
-                                    if (ProgramWords.Count > ProjectModel.AppSettings.ProgramWords[ProjectModel.AppSettings.Model])
+                                    if (ProgramWords.Count > ProjectModel.AppSettings.ProgramWordLimits[ProjectModel.AppSettings.Model])
                                     {
                                         LogMessage(string.Concat(ResourceStrings.StringTable.GetString(3550),
-                                                ProjectModel.AppSettings.ProgramWords[ProjectModel.AppSettings.Model].ToString(),
+                                                ProjectModel.AppSettings.ProgramWordLimits[ProjectModel.AppSettings.Model].ToString(),
                                                 ResourceStrings.StringTable.GetString(3566)),
                                             ProjectModel.AppSettings.ErrorColor, true);
                                         return false;

@@ -485,7 +485,7 @@ namespace jalrovio
 			// The buffer is sized from the configured program length in words, two bytes per word,
 			// so every word of ProgramWords must fit; words past the end of ProgramWords stay
 			// zero and still feed the CRC.
-			byte[] array3 = new byte[ProjectModel.AppSettings.ProgramWords[ProjectModel.AppSettings.Offset] * 2];
+			byte[] array3 = new byte[ProjectModel.AppSettings.ProgramWordLimits[ProjectModel.AppSettings.Offset] * 2];
 			for (int i = 0; i < array2.Length; i++)
 			{
 				// Words are packed low byte first; e.g. 0x1234 becomes bytes 0x34, 0x12.
