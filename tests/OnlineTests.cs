@@ -110,7 +110,7 @@ public class OnlineTests
     {
         using (var o = new Online(2))
         {
-            o.Click("OnSimulateStepClicked");
+            o.Click("OnDownloadClicked");
             Assert.Contains(R.Get(3872), o.Log);
             JObject frames = (JObject)o.Dump["frames"];
             Assert.Equal(11, frames.Count);
@@ -121,7 +121,7 @@ public class OnlineTests
             Assert.Equal(words, frames["1"].ToObject<int[]>().Skip(2).Take(words.Length));
             Assert.Equal(new[] { 11, 10 }, frames["10"].ToObject<int[]>().Take(2));
 
-            o.Click("OnSimulateRunClicked");
+            o.Click("OnDownloadAndDebugClicked");
             Assert.Equal(2, o.Mode);
             Assert.False(o.Enabled("EditPanel") || o.Enabled("DisconnectButton"));
             Assert.True(o.Enabled("OnlinePanel") && o.Enabled("ResetButton2"));
@@ -137,7 +137,7 @@ public class OnlineTests
     {
         using (var o = new Online(3))
         {
-            o.Click("OnSimulateRunClicked");
+            o.Click("OnDownloadAndDebugClicked");
             Assert.Equal(new[] { 1 }, o.Highlighted());
             o.Click("OnStepClick");
             o.Click("OnStepClick");
@@ -195,7 +195,7 @@ public class OnlineTests
             Assert.Equal(new[] { 1, 2, 5, 6 }, breaks.Keys.OrderBy(k => k));
 
             // Compiled and downloaded, then run: the breakpoints go out and the run stops at step 1.
-            o.Click("OnSimulateRunClicked");
+            o.Click("OnDownloadAndDebugClicked");
             o.Click("OnStartClick");
             Assert.Equal(new[] { 0, 0x0001, 0x0006, 0x1002, 0x3005 }, o.Read(0x5005, 5).Select(w => (int)w).OrderBy(w => w));
             Online.WaitFor(() => o.Mode == 3);
@@ -240,7 +240,7 @@ public class OnlineTests
             Assert.Equal(new[] { R.Get(4568) + 1, R.Get(1788) + 0 }, watches.Rows.Cast<DataRow>().Select(r => r[0].ToString()));
 
             // In step mode the value column edits the live value, which the controller holds.
-            o.Click("OnSimulateRunClicked");
+            o.Click("OnDownloadAndDebugClicked");
             Ui.Answer(f => { ((TextBox)Ui.Get(f, "tbContent")).Text = "1234"; Ui.Call(f, "okBtn_Click", null, EventArgs.Empty); });
             o.Lad.Call("WatchGrid_CellDoubleClick", null, new DataGridViewCellEventArgs(2, 0));
             Assert.Equal(1234, o.Reg(0x5030 + 16 + 1));
@@ -264,7 +264,7 @@ public class OnlineTests
     {
         using (var o = new Online(2))
         {
-            o.Click("OnSimulateRunClicked");
+            o.Click("OnDownloadAndDebugClicked");
             o.Click("OnStartClick");
             Assert.Equal(1, o.Mode);
             int answered = 0;
@@ -272,7 +272,7 @@ public class OnlineTests
             Process.Start("kill", "-USR1 " + o.Plc.Id).WaitForExit();
             Online.WaitFor(() => answered == 1 && o.Log.Contains(R.Get(3068)) && o.Mode == 0);
 
-            o.Click("OnSimulateRunClicked");
+            o.Click("OnDownloadAndDebugClicked");
             o.Click("OnStartClick");
             Ui.Answer(f => { f.DialogResult = DialogResult.OK; answered++; });
             o.Plc.Kill();

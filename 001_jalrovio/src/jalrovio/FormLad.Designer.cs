@@ -274,7 +274,7 @@ namespace jalrovio
             this.NewItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N)));
             this.NewItem.Size = new System.Drawing.Size(190, 22);
             this.NewItem.Text = "New [&N]";
-            this.NewItem.Click += new System.EventHandler(this.OnEditClicked);
+            this.NewItem.Click += new System.EventHandler(this.OnNewClicked);
             // 
             // FileMenuSeparatorA
             // 
@@ -318,14 +318,14 @@ namespace jalrovio
             this.OpenFileItem.Name = "compileMi";
             this.OpenFileItem.Size = new System.Drawing.Size(190, 22);
             this.OpenFileItem.Text = "Check [F4]";
-            this.OpenFileItem.Click += new System.EventHandler(this.OnRunOptionClicked);
+            this.OpenFileItem.Click += new System.EventHandler(this.OnExportImageClicked);
             // 
             // SaveFileItem
             // 
             this.SaveFileItem.Name = "saveProgramMi";
             this.SaveFileItem.Size = new System.Drawing.Size(190, 22);
             this.SaveFileItem.Text = "Save Program...";
-            this.SaveFileItem.Click += new System.EventHandler(this.OnSaveClicked2);
+            this.SaveFileItem.Click += new System.EventHandler(this.OnPrintClicked);
             // 
             // ContextMenuSeparatorD
             // 
@@ -437,7 +437,7 @@ namespace jalrovio
             this.CommentItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z)));
             this.CommentItem.Size = new System.Drawing.Size(193, 22);
             this.CommentItem.Text = "Undo [&Z]";
-            this.CommentItem.Click += new System.EventHandler(this.OnStartMenuClicked);
+            this.CommentItem.Click += new System.EventHandler(this.OnUndoMenuClicked);
             // 
             // RedoEditItem
             // 
@@ -446,7 +446,7 @@ namespace jalrovio
             this.RedoEditItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Y)));
             this.RedoEditItem.Size = new System.Drawing.Size(193, 22);
             this.RedoEditItem.Text = "Redo [&Y]";
-            this.RedoEditItem.Click += new System.EventHandler(this.OnStopMenuClicked);
+            this.RedoEditItem.Click += new System.EventHandler(this.OnRedoMenuClicked);
             // 
             // ToolsMenuSeparator
             // 
@@ -459,7 +459,7 @@ namespace jalrovio
             this.CopyItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X)));
             this.CopyItem.Size = new System.Drawing.Size(193, 22);
             this.CopyItem.Text = "Cut [&X]";
-            this.CopyItem.Click += new System.EventHandler(this.OnCopyMenuClicked);
+            this.CopyItem.Click += new System.EventHandler(this.OnCutCellMenuClicked);
             // 
             // PasteItem
             // 
@@ -467,7 +467,7 @@ namespace jalrovio
             this.PasteItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
             this.PasteItem.Size = new System.Drawing.Size(193, 22);
             this.PasteItem.Text = "Copy [&C]";
-            this.PasteItem.Click += new System.EventHandler(this.OnPasteMenuClicked);
+            this.PasteItem.Click += new System.EventHandler(this.OnCopyCellMenuClicked);
             // 
             // DeleteItem
             // 
@@ -475,7 +475,7 @@ namespace jalrovio
             this.DeleteItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V)));
             this.DeleteItem.Size = new System.Drawing.Size(193, 22);
             this.DeleteItem.Text = "Paste [&V]";
-            this.DeleteItem.Click += new System.EventHandler(this.OnDeleteMenuClicked);
+            this.DeleteItem.Click += new System.EventHandler(this.OnPasteCellMenuClicked);
             // 
             // InsertMenuSeparatorB
             // 
@@ -489,7 +489,7 @@ namespace jalrovio
             | System.Windows.Forms.Keys.X)));
             this.ViewMenu.Size = new System.Drawing.Size(193, 22);
             this.ViewMenu.Text = "Cut Selected Row";
-            this.ViewMenu.Click += new System.EventHandler(this.OnRefreshMenuClicked);
+            this.ViewMenu.Click += new System.EventHandler(this.OnCutRowMenuClicked);
             // 
             // ZoomMenuItem
             // 
@@ -499,7 +499,7 @@ namespace jalrovio
             | System.Windows.Forms.Keys.C)));
             this.ZoomMenuItem.Size = new System.Drawing.Size(193, 22);
             this.ZoomMenuItem.Text = "Copy Selected Row";
-            this.ZoomMenuItem.Click += new System.EventHandler(this.OnClearErrorsMenuClicked);
+            this.ZoomMenuItem.Click += new System.EventHandler(this.OnCopyRowMenuClicked);
             // 
             // ShowGridItem
             // 
@@ -509,7 +509,7 @@ namespace jalrovio
             | System.Windows.Forms.Keys.V)));
             this.ShowGridItem.Size = new System.Drawing.Size(193, 22);
             this.ShowGridItem.Text = "Paste and Insert";
-            this.ShowGridItem.Click += new System.EventHandler(this.OnValidateMenuClicked);
+            this.ShowGridItem.Click += new System.EventHandler(this.OnPasteRowMenuClicked);
             // 
             // ViewMenuSeparator
             // 
@@ -522,7 +522,7 @@ namespace jalrovio
             this.InsertContactItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Left)));
             this.InsertContactItem.Size = new System.Drawing.Size(193, 22);
             this.InsertContactItem.Text = "Divide Selected Row";
-            this.InsertContactItem.Click += new System.EventHandler(this.OnInsertCoilClicked);
+            this.InsertContactItem.Click += new System.EventHandler(this.OnMoveCellLeftClicked);
             // 
             // InsertCoilItem
             // 
@@ -530,7 +530,7 @@ namespace jalrovio
             this.InsertCoilItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Right)));
             this.InsertCoilItem.Size = new System.Drawing.Size(193, 22);
             this.InsertCoilItem.Text = "Join Selected Row";
-            this.InsertCoilItem.Click += new System.EventHandler(this.OnInsertTimerClicked);
+            this.InsertCoilItem.Click += new System.EventHandler(this.OnMoveCellRightClicked);
             // 
             // ContextStepItem
             // 
@@ -545,7 +545,7 @@ namespace jalrovio
             this.InsertTimerItem.ShortcutKeys = System.Windows.Forms.Keys.Delete;
             this.InsertTimerItem.Size = new System.Drawing.Size(193, 22);
             this.InsertTimerItem.Text = "Delete Selected Row";
-            this.InsertTimerItem.Click += new System.EventHandler(this.OnUndoMenuClicked);
+            this.InsertTimerItem.Click += new System.EventHandler(this.OnClearCellMenuClicked);
             // 
             // FileMenuSeparatorB
             // 
@@ -565,14 +565,14 @@ namespace jalrovio
             this.InsertMenu.Name = "cutPgmMi";
             this.InsertMenu.Size = new System.Drawing.Size(193, 22);
             this.InsertMenu.Text = "Cut Connect Symbols";
-            this.InsertMenu.Click += new System.EventHandler(this.OnInsertContactMenuClicked);
+            this.InsertMenu.Click += new System.EventHandler(this.OnAppendRungMenuClicked);
             // 
             // InsertCounterItem
             // 
             this.InsertCounterItem.Name = "copyPgmMi";
             this.InsertCounterItem.Size = new System.Drawing.Size(193, 22);
             this.InsertCounterItem.Text = "Copy Connect Symbols";
-            this.InsertCounterItem.Click += new System.EventHandler(this.OnRedoMenuClicked);
+            this.InsertCounterItem.Click += new System.EventHandler(this.OnClearRowMenuClicked);
             // 
             // PasteSymbolsItem
             // 
@@ -580,7 +580,7 @@ namespace jalrovio
             this.PasteSymbolsItem.Name = "pastePgmMi";
             this.PasteSymbolsItem.Size = new System.Drawing.Size(193, 22);
             this.PasteSymbolsItem.Text = "Paste Connect Symbols";
-            this.PasteSymbolsItem.Click += new System.EventHandler(this.OnZoomInMenuClicked);
+            this.PasteSymbolsItem.Click += new System.EventHandler(this.OnDeleteRowMenuClicked);
             // 
             // ToolbarSeparator
             // 
@@ -593,7 +593,7 @@ namespace jalrovio
             this.RedoItem.Name = "selectMi";
             this.RedoItem.Size = new System.Drawing.Size(193, 22);
             this.RedoItem.Text = "Select [&A]";
-            this.RedoItem.Click += new System.EventHandler(this.OnResetSimulationClicked);
+            this.RedoItem.Click += new System.EventHandler(this.OnParametersMenuClicked);
             // 
             // InsertBranchItem
             // 
@@ -614,7 +614,7 @@ namespace jalrovio
             this.RunMenu.Name = "operationModeSwmiMi";
             this.RunMenu.Size = new System.Drawing.Size(180, 22);
             this.RunMenu.Text = "[SWMI] SWitch ON";
-            this.RunMenu.Click += new System.EventHandler(this.OnZoomOutClicked);
+            this.RunMenu.Click += new System.EventHandler(this.OnOpenEditDialogMenuClicked);
             // 
             // StartRunItem
             // 
@@ -622,7 +622,7 @@ namespace jalrovio
             this.StartRunItem.Name = "operationModeSwnsmiMi";
             this.StartRunItem.Size = new System.Drawing.Size(180, 22);
             this.StartRunItem.Text = "[SWNSMI] SWitch ON";
-            this.StartRunItem.Click += new System.EventHandler(this.OnResetZoomClicked);
+            this.StartRunItem.Click += new System.EventHandler(this.OnOpenRowEditorMenuClicked);
             // 
             // StopRunItem
             // 
@@ -630,7 +630,7 @@ namespace jalrovio
             this.StopRunItem.Name = "operationModeCdMi";
             this.StopRunItem.Size = new System.Drawing.Size(180, 22);
             this.StopRunItem.Text = "[CD] Constant Scan";
-            this.StopRunItem.Click += new System.EventHandler(this.OnShowGridClicked);
+            this.StopRunItem.Click += new System.EventHandler(this.OnOpenLastColumnEditorMenuClicked);
             // 
             // StepItem
             // 
@@ -650,7 +650,7 @@ namespace jalrovio
             this.BreakpointItem.Name = "operationModeNcmMi";
             this.BreakpointItem.Size = new System.Drawing.Size(148, 22);
             this.BreakpointItem.Text = "[NCM] Constant Update";
-            this.BreakpointItem.Click += new System.EventHandler(this.OnOptionsClicked);
+            this.BreakpointItem.Click += new System.EventHandler(this.OnEraseCellMenuClicked);
             // 
             // ClearBreakpointsItem
             // 
@@ -658,7 +658,7 @@ namespace jalrovio
             this.ClearBreakpointsItem.Name = "operationModeDs98Mi";
             this.ClearBreakpointsItem.Size = new System.Drawing.Size(148, 22);
             this.ClearBreakpointsItem.Text = "[DS98] Constant Scan";
-            this.ClearBreakpointsItem.Click += new System.EventHandler(this.OnHelpClicked);
+            this.ClearBreakpointsItem.Click += new System.EventHandler(this.OnMarkCellSkippedMenuClicked);
             // 
             // DebugMenu
             // 
@@ -666,7 +666,7 @@ namespace jalrovio
             this.DebugMenu.Name = "operationModeDh98Mi";
             this.DebugMenu.Size = new System.Drawing.Size(148, 22);
             this.DebugMenu.Text = "[DH98] Constant Scan";
-            this.DebugMenu.Click += new System.EventHandler(this.OnExportClicked);
+            this.DebugMenu.Click += new System.EventHandler(this.OnMarkCellJumpMenuClicked);
             // 
             // ShowDebugInfoItem
             // 
@@ -674,7 +674,7 @@ namespace jalrovio
             this.ShowDebugInfoItem.Name = "operationModeNm98Mi";
             this.ShowDebugInfoItem.Size = new System.Drawing.Size(148, 22);
             this.ShowDebugInfoItem.Text = "[NM98] Constant Scan";
-            this.ShowDebugInfoItem.Click += new System.EventHandler(this.OnImportClicked);
+            this.ShowDebugInfoItem.Click += new System.EventHandler(this.OnMarkCellCallMenuClicked);
             // 
             // WatchItem
             // 
@@ -682,7 +682,7 @@ namespace jalrovio
             this.WatchItem.Name = "operationModeMm98Mi";
             this.WatchItem.Size = new System.Drawing.Size(148, 22);
             this.WatchItem.Text = "[MM98] Constant Scan";
-            this.WatchItem.Click += new System.EventHandler(this.OnPrintClicked);
+            this.WatchItem.Click += new System.EventHandler(this.OnMarkCellStopMenuClicked);
             // 
             // ForceValueItem
             // 
@@ -690,7 +690,7 @@ namespace jalrovio
             this.ForceValueItem.Name = "operationModeF32MdMi";
             this.ForceValueItem.Size = new System.Drawing.Size(180, 22);
             this.ForceValueItem.Text = "[F32MD] Constant Scan";
-            this.ForceValueItem.Click += new System.EventHandler(this.OnToggleLineNumbersClicked);
+            this.ForceValueItem.Click += new System.EventHandler(this.OnMarkRowEndMenuClicked);
             // 
             // ToolsMenu
             // 
@@ -698,7 +698,7 @@ namespace jalrovio
             this.ToolsMenu.Name = "operationModeF32MmMi";
             this.ToolsMenu.Size = new System.Drawing.Size(180, 22);
             this.ToolsMenu.Text = "[F32MM] Constant Update";
-            this.ToolsMenu.Click += new System.EventHandler(this.OnExportDiagramClicked);
+            this.ToolsMenu.Click += new System.EventHandler(this.OnMarkRowAltMenuClicked);
             // 
             // ExitItem
             // 
@@ -728,7 +728,7 @@ namespace jalrovio
             this.UndoItem.ShortcutKeys = System.Windows.Forms.Keys.F6;
             this.UndoItem.Size = new System.Drawing.Size(180, 22);
             this.UndoItem.Text = "Offline Mode [F6]...";
-            this.UndoItem.Click += new System.EventHandler(this.OnDebugOffClicked);
+            this.UndoItem.Click += new System.EventHandler(this.OnSaveProgramMenuClicked);
             // 
             // InsertMenuItem
             // 
@@ -737,7 +737,7 @@ namespace jalrovio
             this.InsertMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F7;
             this.InsertMenuItem.Size = new System.Drawing.Size(180, 22);
             this.InsertMenuItem.Text = "Online Mode [F7]...";
-            this.InsertMenuItem.Click += new System.EventHandler(this.OnSimulateStepClicked);
+            this.InsertMenuItem.Click += new System.EventHandler(this.OnDownloadClicked);
             // 
             // EditMenu
             // 
@@ -746,7 +746,7 @@ namespace jalrovio
             this.EditMenu.ShortcutKeys = System.Windows.Forms.Keys.F8;
             this.EditMenu.Size = new System.Drawing.Size(180, 22);
             this.EditMenu.Text = "Simulation Mode [F8]...";
-            this.EditMenu.Click += new System.EventHandler(this.OnSimulateClicked);
+            this.EditMenu.Click += new System.EventHandler(this.OnStopPlcMenuClicked);
             // 
             // EditMenuSeparatorA
             // 
@@ -820,7 +820,7 @@ namespace jalrovio
             this.CutItem.Name = "codeViewMi";
             this.CutItem.Size = new System.Drawing.Size(180, 22);
             this.CutItem.Text = "View Code...";
-            this.CutItem.Click += new System.EventHandler(this.OnOpenCodeClicked);
+            this.CutItem.Click += new System.EventHandler(this.OnOpenCodeMenuClicked);
             // 
             // RecentFilesItem
             // 
@@ -918,7 +918,7 @@ namespace jalrovio
             this.ContextCutItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X)));
             this.ContextCutItem.Size = new System.Drawing.Size(193, 22);
             this.ContextCutItem.Text = "Cut [&X]";
-            this.ContextCutItem.Click += new System.EventHandler(this.OnCopyButtonClicked);
+            this.ContextCutItem.Click += new System.EventHandler(this.OnCutCellClicked);
             // 
             // ContextCopyItem
             // 
@@ -926,7 +926,7 @@ namespace jalrovio
             this.ContextCopyItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
             this.ContextCopyItem.Size = new System.Drawing.Size(193, 22);
             this.ContextCopyItem.Text = "Copy [&C]";
-            this.ContextCopyItem.Click += new System.EventHandler(this.OnPasteClicked);
+            this.ContextCopyItem.Click += new System.EventHandler(this.OnCopyCellClicked);
             // 
             // ContextPasteItem
             // 
@@ -934,7 +934,7 @@ namespace jalrovio
             this.ContextPasteItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V)));
             this.ContextPasteItem.Size = new System.Drawing.Size(193, 22);
             this.ContextPasteItem.Text = "Paste [&V]";
-            this.ContextPasteItem.Click += new System.EventHandler(this.OnDeleteClicked);
+            this.ContextPasteItem.Click += new System.EventHandler(this.OnPasteCellClicked);
             // 
             // ContextMenuSeparatorA
             // 
@@ -948,7 +948,7 @@ namespace jalrovio
             | System.Windows.Forms.Keys.X)));
             this.ContextInsertItem.Size = new System.Drawing.Size(193, 22);
             this.ContextInsertItem.Text = "Cut Selected Row";
-            this.ContextInsertItem.Click += new System.EventHandler(this.OnRefreshClicked);
+            this.ContextInsertItem.Click += new System.EventHandler(this.OnCutRowClicked);
             // 
             // ContextDeleteItem
             // 
@@ -958,7 +958,7 @@ namespace jalrovio
             | System.Windows.Forms.Keys.C)));
             this.ContextDeleteItem.Size = new System.Drawing.Size(193, 22);
             this.ContextDeleteItem.Text = "Copy Selected Row";
-            this.ContextDeleteItem.Click += new System.EventHandler(this.OnClearErrorsClicked);
+            this.ContextDeleteItem.Click += new System.EventHandler(this.OnCopyRowClicked);
             // 
             // ContextCommentItem
             // 
@@ -968,7 +968,7 @@ namespace jalrovio
             | System.Windows.Forms.Keys.V)));
             this.ContextCommentItem.Size = new System.Drawing.Size(193, 22);
             this.ContextCommentItem.Text = "Paste and Insert";
-            this.ContextCommentItem.Click += new System.EventHandler(this.OnValidateClicked);
+            this.ContextCommentItem.Click += new System.EventHandler(this.OnPasteRowClicked);
             // 
             // ContextMenuSeparatorB
             // 
@@ -988,7 +988,7 @@ namespace jalrovio
             this.ContextBreakpointItem.ShortcutKeys = System.Windows.Forms.Keys.Delete;
             this.ContextBreakpointItem.Size = new System.Drawing.Size(193, 22);
             this.ContextBreakpointItem.Text = "Delete Selected Row";
-            this.ContextBreakpointItem.Click += new System.EventHandler(this.OnUndoClicked);
+            this.ContextBreakpointItem.Click += new System.EventHandler(this.OnClearCellClicked);
             // 
             // ContextMenuSeparatorC
             // 
@@ -1008,14 +1008,14 @@ namespace jalrovio
             this.ContextWatchItem.Name = "cds_cutPgmMi";
             this.ContextWatchItem.Size = new System.Drawing.Size(193, 22);
             this.ContextWatchItem.Text = "Cut Connect Symbols";
-            this.ContextWatchItem.Click += new System.EventHandler(this.OnInsertContactClicked);
+            this.ContextWatchItem.Click += new System.EventHandler(this.OnAppendRungClicked);
             // 
             // ContextForceItem
             // 
             this.ContextForceItem.Name = "cds_copyPgmMi";
             this.ContextForceItem.Size = new System.Drawing.Size(193, 22);
             this.ContextForceItem.Text = "Copy Connect Symbols";
-            this.ContextForceItem.Click += new System.EventHandler(this.OnRedoClicked);
+            this.ContextForceItem.Click += new System.EventHandler(this.OnClearRowClicked);
             // 
             // ContextRunItem
             // 
@@ -1023,7 +1023,7 @@ namespace jalrovio
             this.ContextRunItem.Name = "cds_pastePgmMi";
             this.ContextRunItem.Size = new System.Drawing.Size(193, 22);
             this.ContextRunItem.Text = "Paste Connect Symbols";
-            this.ContextRunItem.Click += new System.EventHandler(this.OnZoomInClicked);
+            this.ContextRunItem.Click += new System.EventHandler(this.OnDeleteRowClicked);
             // 
             // EditPanel
             // 
@@ -1242,7 +1242,7 @@ namespace jalrovio
             this.AddButton.TabIndex = 16;
             this.AddButton.Text = "ADD";
             this.AddButton.UseVisualStyleBackColor = true;
-            this.AddButton.Click += new System.EventHandler(this.OnResetMenuClicked);
+            this.AddButton.Click += new System.EventHandler(this.OnParametersClicked);
             // 
             // TypeComboBox
             // 
@@ -1252,7 +1252,7 @@ namespace jalrovio
             this.TypeComboBox.Name = "elementF32Lb";
             this.TypeComboBox.Size = new System.Drawing.Size(121, 20);
             this.TypeComboBox.TabIndex = 22;
-            this.TypeComboBox.SelectedIndexChanged += new System.EventHandler(this.OnSpacerClicked);
+            this.TypeComboBox.SelectedIndexChanged += new System.EventHandler(this.OnTypeChanged);
             // 
             // SearchTextBox
             // 
@@ -1491,7 +1491,7 @@ namespace jalrovio
             this.MoveUpButton.Size = new System.Drawing.Size(30, 30);
             this.MoveUpButton.TabIndex = 7;
             this.MoveUpButton.UseVisualStyleBackColor = true;
-            this.MoveUpButton.Click += new System.EventHandler(this.OnDebugModifierClicked);
+            this.MoveUpButton.Click += new System.EventHandler(this.OnSaveProgramClicked);
             // 
             // ForceAllButton
             // 
@@ -1511,7 +1511,7 @@ namespace jalrovio
             this.MoveDownButton.Size = new System.Drawing.Size(30, 30);
             this.MoveDownButton.TabIndex = 19;
             this.MoveDownButton.UseVisualStyleBackColor = true;
-            this.MoveDownButton.Click += new System.EventHandler(this.OnStartClicked);
+            this.MoveDownButton.Click += new System.EventHandler(this.OnUndoClicked);
             // 
             // ReleaseAllButton
             // 
@@ -1531,7 +1531,7 @@ namespace jalrovio
             this.CopyRungButton.Size = new System.Drawing.Size(30, 30);
             this.CopyRungButton.TabIndex = 20;
             this.CopyRungButton.UseVisualStyleBackColor = true;
-            this.CopyRungButton.Click += new System.EventHandler(this.OnStopClicked);
+            this.CopyRungButton.Click += new System.EventHandler(this.OnRedoClicked);
             // 
             // ForceOnlineButton
             // 
@@ -1551,7 +1551,7 @@ namespace jalrovio
             this.DisconnectButton.Size = new System.Drawing.Size(30, 30);
             this.DisconnectButton.TabIndex = 27;
             this.DisconnectButton.UseVisualStyleBackColor = true;
-            this.DisconnectButton.Click += new System.EventHandler(this.OnSimulateRunClicked);
+            this.DisconnectButton.Click += new System.EventHandler(this.OnDownloadAndDebugClicked);
             // 
             // StartButtonOnline
             // 
@@ -1621,7 +1621,7 @@ namespace jalrovio
             this.CloseDebugButton.TabIndex = 21;
             this.CloseDebugButton.Text = "FASCL";
             this.CloseDebugButton.UseVisualStyleBackColor = true;
-            this.CloseDebugButton.Click += new System.EventHandler(this.OnOpenCodeMenuClicked);
+            this.CloseDebugButton.Click += new System.EventHandler(this.OnOpenCodeClicked);
             // 
             // RowContextMenu
             // 

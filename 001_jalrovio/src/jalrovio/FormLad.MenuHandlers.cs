@@ -28,7 +28,7 @@ namespace jalrovio
             }
         }
 
-        private void OnEditClicked(object sender, EventArgs e)
+        private void OnNewClicked(object sender, EventArgs e)
         {
             // New-project and fill actions are allowed only in requiredMode; otherwise an error is
             // logged and nothing changes.
@@ -42,7 +42,7 @@ namespace jalrovio
             }
         }
 
-        private void OnRunOptionClicked(object sender, EventArgs e)
+        private void OnExportImageClicked(object sender, EventArgs e)
         {
             if (CurrentMode != requiredMode)
             {
@@ -56,7 +56,7 @@ namespace jalrovio
             }
         }
 
-        private void OnSaveClicked2(object sender, EventArgs e)
+        private void OnPrintClicked(object sender, EventArgs e)
         {
             SaveCells();
         }
@@ -66,17 +66,17 @@ namespace jalrovio
             Close();
         }
 
-        private void OnCopyMenuClicked(object sender, EventArgs e)
+        private void OnCutCellMenuClicked(object sender, EventArgs e)
         {
             ClearSelectedCell2();
         }
 
-        private void OnPasteMenuClicked(object sender, EventArgs e)
+        private void OnCopyCellMenuClicked(object sender, EventArgs e)
         {
             CopyCellData();
         }
 
-        private void OnDeleteMenuClicked(object sender, EventArgs e)
+        private void OnPasteCellMenuClicked(object sender, EventArgs e)
         {
             PasteCellData();
         }
@@ -86,62 +86,62 @@ namespace jalrovio
             ClearSelectedRow();
         }
 
-        private void OnInsertContactMenuClicked(object sender, EventArgs e)
+        private void OnAppendRungMenuClicked(object sender, EventArgs e)
         {
             SelectLastRow();
         }
 
-        private void OnInsertCoilClicked(object sender, EventArgs e)
+        private void OnMoveCellLeftClicked(object sender, EventArgs e)
         {
             MoveCellLeft();
         }
 
-        private void OnInsertTimerClicked(object sender, EventArgs e)
+        private void OnMoveCellRightClicked(object sender, EventArgs e)
         {
             MoveCellRight();
         }
 
-        private void OnUndoMenuClicked(object sender, EventArgs e)
+        private void OnClearCellMenuClicked(object sender, EventArgs e)
         {
             ClearSelectedCell();
         }
 
-        private void OnRedoMenuClicked(object sender, EventArgs e)
+        private void OnClearRowMenuClicked(object sender, EventArgs e)
         {
             ClearSelectedRow2();
         }
 
-        private void OnZoomInMenuClicked(object sender, EventArgs e)
+        private void OnDeleteRowMenuClicked(object sender, EventArgs e)
         {
             DeleteSelectedRow();
         }
 
-        private void OnZoomOutClicked(object sender, EventArgs e)
+        private void OnOpenEditDialogMenuClicked(object sender, EventArgs e)
         {
             OpenEditDialog();
         }
 
-        private void OnResetZoomClicked(object sender, EventArgs e)
+        private void OnOpenRowEditorMenuClicked(object sender, EventArgs e)
         {
             OpenRowEditor();
         }
 
-        private void OnShowGridClicked(object sender, EventArgs e)
+        private void OnOpenLastColumnEditorMenuClicked(object sender, EventArgs e)
         {
             OpenLastColumnEditor();
         }
 
-        private void OnToggleLineNumbersClicked(object sender, EventArgs e)
+        private void OnMarkRowEndMenuClicked(object sender, EventArgs e)
         {
             MarkRowEnd();
         }
 
-        private void OnExportDiagramClicked(object sender, EventArgs e)
+        private void OnMarkRowAltMenuClicked(object sender, EventArgs e)
         {
             MarkRowAlt();
         }
 
-        private void OnSimulateClicked(object sender, EventArgs e)
+        private void OnStopPlcMenuClicked(object sender, EventArgs e)
         {
             // Every controller command first checks the serial port so the user gets a port
             // message instead of a communication failure.
@@ -155,7 +155,7 @@ namespace jalrovio
             }
         }
 
-        private void OnSimulateStepClicked(object sender, EventArgs e)
+        private void OnDownloadClicked(object sender, EventArgs e)
         {
             if (!ModbusPortManager.IsPortOpen())
             {
@@ -171,7 +171,7 @@ namespace jalrovio
             }
         }
 
-        private void OnSimulateRunClicked(object sender, EventArgs e)
+        private void OnDownloadAndDebugClicked(object sender, EventArgs e)
         {
             if (!ModbusPortManager.IsPortOpen())
             {
@@ -187,17 +187,17 @@ namespace jalrovio
             }
         }
 
-        private void OnDebugOffClicked(object sender, EventArgs e)
+        private void OnSaveProgramMenuClicked(object sender, EventArgs e)
         {
             SaveProgram(false);
         }
 
-        private void OnResetSimulationClicked(object sender, EventArgs e)
+        private void OnParametersMenuClicked(object sender, EventArgs e)
         {
             ShowParameterDialog();
         }
 
-        private void OnOpenCodeClicked(object sender, EventArgs e)
+        private void OnOpenCodeMenuClicked(object sender, EventArgs e)
         {
             OpenCodeWindow();
         }
@@ -211,37 +211,37 @@ namespace jalrovio
             new AboutForm().ShowDialog();
         }
 
-        private void OnOptionsClicked(object sender, EventArgs e)
+        private void OnEraseCellMenuClicked(object sender, EventArgs e)
         {
             EraseCell();
         }
 
-        private void OnHelpClicked(object sender, EventArgs e)
+        private void OnMarkCellSkippedMenuClicked(object sender, EventArgs e)
         {
             MarkCellSkipped();
         }
 
-        private void OnExportClicked(object sender, EventArgs e)
+        private void OnMarkCellJumpMenuClicked(object sender, EventArgs e)
         {
             MarkCellJump();
         }
 
-        private void OnImportClicked(object sender, EventArgs e)
+        private void OnMarkCellCallMenuClicked(object sender, EventArgs e)
         {
             MarkCellCall();
         }
 
-        private void OnPrintClicked(object sender, EventArgs e)
+        private void OnMarkCellStopMenuClicked(object sender, EventArgs e)
         {
             MarkCellStop();
         }
 
-        private void OnResetMenuClicked(object sender, EventArgs e)
+        private void OnParametersClicked(object sender, EventArgs e)
         {
             ShowParameterDialog();
         }
 
-        private void OnDebugModifierClicked(object sender, EventArgs e)
+        private void OnSaveProgramClicked(object sender, EventArgs e)
         {
             // Only Shift, Control and Alt held together pass true; any other combination saves
             // normally.
@@ -253,37 +253,37 @@ namespace jalrovio
             ((DataGridView)sender).Invalidate();
         }
 
-        private void OnRefreshMenuClicked(object sender, EventArgs e)
+        private void OnCutRowMenuClicked(object sender, EventArgs e)
         {
             CutSelectedRow();
         }
 
-        private void OnClearErrorsMenuClicked(object sender, EventArgs e)
+        private void OnCopyRowMenuClicked(object sender, EventArgs e)
         {
             CopyRowToClipboard();
         }
 
-        private void OnValidateMenuClicked(object sender, EventArgs e)
+        private void OnPasteRowMenuClicked(object sender, EventArgs e)
         {
             PasteRow();
         }
 
-        private void OnStartMenuClicked(object sender, EventArgs e)
+        private void OnUndoMenuClicked(object sender, EventArgs e)
         {
             UndoHistory();
         }
 
-        private void OnStopMenuClicked(object sender, EventArgs e)
+        private void OnRedoMenuClicked(object sender, EventArgs e)
         {
             RedoHistory();
         }
 
-        private void OnStartClicked(object sender, EventArgs e)
+        private void OnUndoClicked(object sender, EventArgs e)
         {
             UndoHistory();
         }
 
-        private void OnStopClicked(object sender, EventArgs e)
+        private void OnRedoClicked(object sender, EventArgs e)
         {
             RedoHistory();
         }
@@ -509,37 +509,37 @@ namespace jalrovio
             return c;
         }
 
-        private void OnCopyButtonClicked(object sender, EventArgs e)
+        private void OnCutCellClicked(object sender, EventArgs e)
         {
             ClearSelectedCell2();
         }
 
-        private void OnPasteClicked(object sender, EventArgs e)
+        private void OnCopyCellClicked(object sender, EventArgs e)
         {
             CopyCellData();
         }
 
-        private void OnDeleteClicked(object sender, EventArgs e)
+        private void OnPasteCellClicked(object sender, EventArgs e)
         {
             PasteCellData();
         }
 
-        private void OnRefreshClicked(object sender, EventArgs e)
+        private void OnCutRowClicked(object sender, EventArgs e)
         {
             CutSelectedRow();
         }
 
-        private void OnClearErrorsClicked(object sender, EventArgs e)
+        private void OnCopyRowClicked(object sender, EventArgs e)
         {
             CopyRowToClipboard();
         }
 
-        private void OnValidateClicked(object sender, EventArgs e)
+        private void OnPasteRowClicked(object sender, EventArgs e)
         {
             PasteRow();
         }
 
-        private void OnUndoClicked(object sender, EventArgs e)
+        private void OnClearCellClicked(object sender, EventArgs e)
         {
             ClearSelectedCell();
         }
@@ -549,22 +549,22 @@ namespace jalrovio
             ClearSelectedRow();
         }
 
-        private void OnInsertContactClicked(object sender, EventArgs e)
+        private void OnAppendRungClicked(object sender, EventArgs e)
         {
             SelectLastRow();
         }
 
-        private void OnRedoClicked(object sender, EventArgs e)
+        private void OnClearRowClicked(object sender, EventArgs e)
         {
             ClearSelectedRow2();
         }
 
-        private void OnZoomInClicked(object sender, EventArgs e)
+        private void OnDeleteRowClicked(object sender, EventArgs e)
         {
             DeleteSelectedRow();
         }
 
-        private void OnOpenCodeMenuClicked(object sender, EventArgs e)
+        private void OnOpenCodeClicked(object sender, EventArgs e)
         {
             OpenCodeWindow();
         }
@@ -579,7 +579,7 @@ namespace jalrovio
             OpenCellEditor();
         }
 
-        private void OnSpacerClicked(object sender, EventArgs e)
+        private void OnTypeChanged(object sender, EventArgs e)
         {
         }
 
