@@ -41,7 +41,7 @@ public class OnlineTests
             }
             Select(rungs, 0);
             Lad.Call("MarkRowAlt");
-            Lad.Call("CheckConnection", null, EventArgs.Empty);
+            Lad.Call("OnTogglePortClick", null, EventArgs.Empty);
         }
 
         void Place(int row, int col, string type, string key, string operand)
@@ -125,7 +125,7 @@ public class OnlineTests
             Assert.Equal(2, o.Mode);
             Assert.False(o.Enabled("EditPanel") || o.Enabled("DisconnectButton"));
             Assert.True(o.Enabled("OnlinePanel") && o.Enabled("ResetButton2"));
-            o.Click("OnResetClick");
+            o.Click("OnStopClick");
             Assert.Equal(0, o.Mode);
             Assert.True(o.Enabled("EditPanel") && !o.Enabled("OnlinePanel"));
             Assert.Equal(0, o.Read(0x5002, 1)[0]);
@@ -148,7 +148,7 @@ public class OnlineTests
             o.Click("StepBackMenu_Click");
             Assert.Equal(1, o.Step);
             Assert.Equal(new[] { 2 }, o.Highlighted());
-            o.Click("OnStopClick");
+            o.Click("OnResetClick");
             Assert.Equal(0, o.Step);
             Assert.Equal(2, o.Mode);
         }
@@ -200,14 +200,14 @@ public class OnlineTests
             Assert.Equal(new[] { 0, 0x0001, 0x0006, 0x1002, 0x3005 }, o.Read(0x5005, 5).Select(w => (int)w).OrderBy(w => w));
             Online.WaitFor(() => o.Mode == 3);
             Assert.Equal(1, o.Step);
-            o.Click("MonitorButton_Click");
+            o.Click("StartMenu_Click");
             Online.WaitFor(() => o.Mode == 3 && o.Step == 2);
             Ui.Answer(DialogResult.Yes);
             Ui.Call(list, "buttonClear_Click", null, EventArgs.Empty);
             Assert.Empty(breaks);
 
             // Back in edit mode: marks on steps 5 and 6, then both rows cut; no mark outlives its step.
-            o.Click("OnResetClick");
+            o.Click("OnStopClick");
             o.HeaderClick(4, MouseButtons.Left);
             o.HeaderClick(5, MouseButtons.Left);
             foreach (int row in new[] { 5, 4 })

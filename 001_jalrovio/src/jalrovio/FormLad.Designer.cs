@@ -760,7 +760,7 @@ namespace jalrovio
             this.ExportMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F5;
             this.ExportMenuItem.Size = new System.Drawing.Size(180, 22);
             this.ExportMenuItem.Text = "Write Program [F5]";
-            this.ExportMenuItem.Click += new System.EventHandler(this.MonitorButton_Click);
+            this.ExportMenuItem.Click += new System.EventHandler(this.StartMenu_Click);
             // 
             // ImportMenuItem
             // 
@@ -769,7 +769,7 @@ namespace jalrovio
             this.ImportMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F9;
             this.ImportMenuItem.Size = new System.Drawing.Size(180, 22);
             this.ImportMenuItem.Text = "Read Program [F9]";
-            this.ImportMenuItem.Click += new System.EventHandler(this.ConnectButton_Click);
+            this.ImportMenuItem.Click += new System.EventHandler(this.StepModeMenu_Click);
             // 
             // PrintPreviewItem
             // 
@@ -778,7 +778,7 @@ namespace jalrovio
             this.PrintPreviewItem.ShortcutKeys = System.Windows.Forms.Keys.F10;
             this.PrintPreviewItem.Size = new System.Drawing.Size(180, 22);
             this.PrintPreviewItem.Text = "RUN";
-            this.PrintPreviewItem.Click += new System.EventHandler(this.StepButton_Click);
+            this.PrintPreviewItem.Click += new System.EventHandler(this.StepMenu_Click);
             // 
             // PageSetupItem
             // 
@@ -787,7 +787,7 @@ namespace jalrovio
             this.PageSetupItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F5)));
             this.PageSetupItem.Size = new System.Drawing.Size(180, 22);
             this.PageSetupItem.Text = "Monitor Mode [F5]";
-            this.PageSetupItem.Click += new System.EventHandler(this.StopButton_Click);
+            this.PageSetupItem.Click += new System.EventHandler(this.ResetMenu_Click);
             // 
             // InsertMenuSeparatorA
             // 
@@ -1289,7 +1289,7 @@ namespace jalrovio
             this.DebugPanel.Name = "toolPanel";
             this.DebugPanel.Size = new System.Drawing.Size(1264, 44);
             this.DebugPanel.TabIndex = 0;
-            this.DebugPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.ViewPanel_Paint);
+            this.DebugPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.DebugPanel_Paint);
             // 
             // ScrollPanel
             // 
@@ -1346,7 +1346,7 @@ namespace jalrovio
             this.ClearButton.Size = new System.Drawing.Size(30, 30);
             this.ClearButton.TabIndex = 37;
             this.ClearButton.UseVisualStyleBackColor = true;
-            this.ClearButton.Click += new System.EventHandler(this.CheckConnection);
+            this.ClearButton.Click += new System.EventHandler(this.OnTogglePortClick);
             // 
             // StatusPanel
             // 
@@ -1541,7 +1541,7 @@ namespace jalrovio
             this.ForceOnlineButton.Size = new System.Drawing.Size(30, 30);
             this.ForceOnlineButton.TabIndex = 39;
             this.ForceOnlineButton.UseVisualStyleBackColor = true;
-            this.ForceOnlineButton.Click += new System.EventHandler(this.OnResetClick);
+            this.ForceOnlineButton.Click += new System.EventHandler(this.OnStopClick);
             // 
             // DisconnectButton
             // 
@@ -1571,7 +1571,7 @@ namespace jalrovio
             this.PauseButton.Size = new System.Drawing.Size(30, 30);
             this.PauseButton.TabIndex = 31;
             this.PauseButton.UseVisualStyleBackColor = true;
-            this.PauseButton.Click += new System.EventHandler(this.OnRunClick);
+            this.PauseButton.Click += new System.EventHandler(this.OnStepModeClick);
             // 
             // ResetButton2
             // 
@@ -1591,7 +1591,7 @@ namespace jalrovio
             this.ResetButton.Size = new System.Drawing.Size(30, 30);
             this.ResetButton.TabIndex = 33;
             this.ResetButton.UseVisualStyleBackColor = true;
-            this.ResetButton.Click += new System.EventHandler(this.OnStopClick);
+            this.ResetButton.Click += new System.EventHandler(this.OnResetClick);
             // 
             // MonitorButton
             // 
@@ -1601,7 +1601,7 @@ namespace jalrovio
             this.MonitorButton.Size = new System.Drawing.Size(30, 30);
             this.MonitorButton.TabIndex = 35;
             this.MonitorButton.UseVisualStyleBackColor = true;
-            this.MonitorButton.Click += new System.EventHandler(this.OnClearClick);
+            this.MonitorButton.Click += new System.EventHandler(this.OnClearBreakpointsClick);
             // 
             // OpenButton
             // 

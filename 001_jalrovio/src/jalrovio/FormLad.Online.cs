@@ -16,7 +16,7 @@ namespace jalrovio
 	public partial class FormLad : Form, FormLadEdit.IEditListener
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnClearClick(object sender, EventArgs e)
+		private void OnClearBreakpointsClick(object sender, EventArgs e)
 		{
 			if (MessageBox.Show(ResourceStrings.StringTable.GetString(4446), ResourceStrings.StringTable.GetString(948), MessageBoxButtons.YesNo) == DialogResult.Yes)
 			{
@@ -40,7 +40,7 @@ namespace jalrovio
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnRunClick(object sender, EventArgs e)
+		private void OnStepModeClick(object sender, EventArgs e)
 		{
 			if (!ModbusPortManager.IsPortOpen())
 			{
@@ -68,7 +68,7 @@ namespace jalrovio
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnStopClick(object sender, EventArgs e)
+		private void OnResetClick(object sender, EventArgs e)
 		{
 			if (!ModbusPortManager.IsPortOpen())
 			{
@@ -464,7 +464,7 @@ namespace jalrovio
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnResetClick(object sender, EventArgs e)
+		private void OnStopClick(object sender, EventArgs e)
 		{
 			if (!ModbusPortManager.IsPortOpen())
 			{
@@ -535,7 +535,7 @@ namespace jalrovio
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void CheckConnection(object sender, EventArgs e)
+		private void OnTogglePortClick(object sender, EventArgs e)
 		{
 			if (ModbusPortManager.IsPortOpen())
 			{

@@ -329,11 +329,11 @@ namespace jalrovio
 			}
 		}
 
-		private void ViewPanel_Paint(object c, PaintEventArgs o)
+		private void DebugPanel_Paint(object c, PaintEventArgs o)
 		{
 		}
 
-		private void MonitorButton_Click(object c, EventArgs o)
+		private void StartMenu_Click(object c, EventArgs o)
 		{
 			// Every link action checks that the port is open first. Each one reports the same
 			// failure message whether the port is closed or the call returns false.
@@ -352,7 +352,7 @@ namespace jalrovio
 			}
 		}
 
-		private void ConnectButton_Click(object c, EventArgs o)
+		private void StepModeMenu_Click(object c, EventArgs o)
 		{
 			bool flag = !ModbusPortManager.IsPortOpen();
 			if (flag)
@@ -369,7 +369,7 @@ namespace jalrovio
 			}
 		}
 
-		private void StepButton_Click(object c, EventArgs o)
+		private void StepMenu_Click(object c, EventArgs o)
 		{
 			bool flag = !ModbusPortManager.IsPortOpen();
 			if (flag)
@@ -386,7 +386,7 @@ namespace jalrovio
 			}
 		}
 
-		private void StopButton_Click(object c, EventArgs o)
+		private void ResetMenu_Click(object c, EventArgs o)
 		{
 			bool flag = !ModbusPortManager.IsPortOpen();
 			if (flag)
