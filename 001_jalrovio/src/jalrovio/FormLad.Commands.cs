@@ -85,8 +85,8 @@ namespace jalrovio {
                 ResetInputLabels();
                 CreateDataTable();
                 InsertInitialRows();
-                BuildStepTable();
-                FillStepRows();
+                BuildCoilTable();
+                FillCoilRows();
 
                 Breakpoints.Clear();
 

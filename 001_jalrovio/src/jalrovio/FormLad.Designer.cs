@@ -1461,7 +1461,7 @@ namespace jalrovio
             this.SearchButton.Size = new System.Drawing.Size(30, 30);
             this.SearchButton.TabIndex = 5;
             this.SearchButton.UseVisualStyleBackColor = true;
-            this.SearchButton.Click += new System.EventHandler(this.OnEditClicked2);
+            this.SearchButton.Click += new System.EventHandler(this.OnInsertRungButtonClicked);
             // 
             // NewRungButton
             // 

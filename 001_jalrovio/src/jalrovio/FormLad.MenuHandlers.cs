@@ -83,12 +83,12 @@ namespace jalrovio
 
         private void OnInsertRungMenuClicked(object sender, EventArgs e)
         {
-            ClearSelectedRow();
+            InsertRowAtSelection();
         }
 
         private void OnAppendRungMenuClicked(object sender, EventArgs e)
         {
-            SelectLastRow();
+            AppendRow();
         }
 
         private void OnMoveCellLeftClicked(object sender, EventArgs e)
@@ -390,7 +390,7 @@ namespace jalrovio
                     // whose running count is neither zero nor the value of hilpUrY9DO, so the
                     // first and last positions get no menu.
                     if (CurrentMode != MonitorMode
-                        && CountTrueUpTo(e.RowIndex) != 0 && CountTrueUpTo(e.RowIndex) != CountSteps())
+                        && GetStepNumber(e.RowIndex) != 0 && GetStepNumber(e.RowIndex) != CountSteps())
                     {
                         // The row action is enabled only when the mode is neither the editing mode
                         // nor monitor mode, even though the menu itself shows in the editing mode.
@@ -427,11 +427,11 @@ namespace jalrovio
                 {
                     // A left click on a row header cycles that step's breakpoint state, under the
                     // same row limits as the right-click menu.
-                    if (CurrentMode != MonitorMode && CountTrueUpTo(e.RowIndex) != 0 && CountTrueUpTo(e.RowIndex) != CountSteps())
+                    if (CurrentMode != MonitorMode && GetStepNumber(e.RowIndex) != 0 && GetStepNumber(e.RowIndex) != CountSteps())
                     {
                         // Breakpoints are keyed by the step count up to the row, not by grid row
                         // index, so inserting rows above does not move a stored key.
-                        int step = CountTrueUpTo(e.RowIndex);
+                        int step = GetStepNumber(e.RowIndex);
                         if (step > 0)
                         {
                             if (Breakpoints.ContainsKey(step))
@@ -546,12 +546,12 @@ namespace jalrovio
 
         private void OnInsertRungClicked(object sender, EventArgs e)
         {
-            ClearSelectedRow();
+            InsertRowAtSelection();
         }
 
         private void OnAppendRungClicked(object sender, EventArgs e)
         {
-            SelectLastRow();
+            AppendRow();
         }
 
         private void OnClearRowClicked(object sender, EventArgs e)

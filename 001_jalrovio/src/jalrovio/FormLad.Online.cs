@@ -412,8 +412,8 @@ namespace jalrovio
 			{
 				// Selecting the row below first and then the target scrolls the grid so the rung
 				// comes into view; the selection is then dropped.
-				this.ladderGrid.CurrentCell = this.ladderGrid.Rows[this.FindMatchRow(this.CurrentStep) + 1].Cells[0];
-				this.ladderGrid.CurrentCell = this.ladderGrid.Rows[this.FindMatchRow(this.CurrentStep)].Cells[0];
+				this.ladderGrid.CurrentCell = this.ladderGrid.Rows[this.FindStepRow(this.CurrentStep) + 1].Cells[0];
+				this.ladderGrid.CurrentCell = this.ladderGrid.Rows[this.FindStepRow(this.CurrentStep)].Cells[0];
 			}
 			this.ladderGrid.CurrentCell = null;
 		}
@@ -604,7 +604,7 @@ namespace jalrovio
 					if (ResourceStrings.StringTable.GetString(1168).Equals(dictionary[ResourceStrings.StringTable.GetString(1468)]))
 					{
 						// Live line state is looked up by a counted index, not the raw grid row.
-						int rowIndex = this.CountTrueUpTo(e.RowIndex);
+						int rowIndex = this.GetStepNumber(e.RowIndex);
 						int lineInfo = this.debugInfo.GetLineInfo(rowIndex);
 						bool flag2 = Array.IndexOf<string>(ItemCatalog.LadderTables.InvertedPrefixes, array[0]) != -1;
 						if (ResourceStrings.StringTable.GetString(4568).Equals(array[0]) || ResourceStrings.StringTable.GetString(4580).Equals(array[0]))

@@ -113,7 +113,7 @@ namespace jalrovio
         /// isStep holds only the last row's result after the loop. lastRow must be a valid row
         /// index.
         /// </summary>
-        private int CountTrueUpTo(int lastRow)
+        private int GetStepNumber(int lastRow)
         {
             bool isStep = false;
             int count = 0;
@@ -151,7 +151,7 @@ namespace jalrovio
         /// Inverse of the numbering above: maps a 1-based step to its grid row. Returns -1 for 0,
         /// negative or past-the-end steps.
         /// </summary>
-        private int FindMatchRow(int step)
+        private int FindStepRow(int step)
         {
             int count = 0;
             for (int row = 0; row < ladderTable.Rows.Count; row++)
@@ -189,7 +189,7 @@ namespace jalrovio
         /// The coil table has four text columns named "0" to "3". InsertEmptyRow fills columns 0
         /// and 2 with "0", as FormParam's reset does, and leaves 1 and 3 empty.
         /// </summary>
-        private void BuildStepTable()
+        private void BuildCoilTable()
         {
             coilTable = new DataTable();
             for (int i = 0; i < 4; i++)
@@ -202,7 +202,7 @@ namespace jalrovio
         /// Adds AppSettings.Dimension blank rows. Each one is inserted at its own index, so they
         /// end up in order. Zero or a negative dimension adds none.
         /// </summary>
-        private void FillStepRows()
+        private void FillCoilRows()
         {
             for (int i = 0; i < ProjectModel.AppSettings.Dimension; i++)
             {
@@ -224,7 +224,7 @@ namespace jalrovio
         /// The watch table has three columns: name, address and a third left empty when the row is
         /// added.
         /// </summary>
-        private void BuildLogTable()
+        private void BuildWatchTable()
         {
             WatchTable = new DataTable();
             for (int i = 0; i < 3; i++)
@@ -325,7 +325,7 @@ namespace jalrovio
         /// Editing actions are refused, with an error message, unless the screen is in
         /// requiredMode. EraseCell and the Mark methods do not check the mode.
         /// </summary>
-        private void SelectLastRow()
+        private void AppendRow()
         {
             if (CurrentMode != requiredMode)
             {
@@ -337,12 +337,12 @@ namespace jalrovio
             RebuildLadderGrid(ladderTable.Rows.Count - 1, 0);
         }
 
-        private void OnEditClicked2(object sender, EventArgs e)
+        private void OnInsertRungButtonClicked(object sender, EventArgs e)
         {
-            ClearSelectedRow();
+            InsertRowAtSelection();
         }
 
-        private void ClearSelectedRow()
+        private void InsertRowAtSelection()
         {
             if (CurrentMode != requiredMode)
             {

@@ -253,7 +253,7 @@ namespace jalrovio
 				if (flag2)
 				{
 					DataRow dataRow = this.WatchTable.Rows[o.RowIndex];
-					this.OnAddAndModifyWatch(dataRow);
+					this.OnModifyWatch(dataRow);
 					// Debug info is reloaded only in the two states in which column 2 edits are
 					// allowed.
 					bool flag3 = this.CurrentMode == FormLad.BranchIndex || this.CurrentMode == FormLad.LockedMode;
@@ -283,7 +283,7 @@ namespace jalrovio
 		/// matches this same row and nothing is written. A real change clears the value column so
 		/// no stale reading stays under the new definition.
 		/// </summary>
-		private void OnAddAndModifyWatch(DataRow r)
+		private void OnModifyWatch(DataRow r)
 		{
 			string text = r[0].ToString();
 			int num = Convert.ToInt32(r[1]);
@@ -536,9 +536,9 @@ namespace jalrovio
 			}
 			else
 			{
-				// The step-back position is the count from CountTrueUpTo, the same key used for
+				// The step-back position is the count from GetStepNumber, the same key used for
 				// breakpoints.
-				bool flag2 = !this.StepBack(this.CountTrueUpTo(this.SelectedAddress));
+				bool flag2 = !this.StepBack(this.GetStepNumber(this.SelectedAddress));
 				if (flag2)
 				{
 					this.LogMessage(ResourceStrings.StringTable.GetString(3860), ProjectModel.AppSettings.ErrorColor, true);
@@ -548,29 +548,29 @@ namespace jalrovio
 
 		private void BreakAction1Menu_Click(object c, EventArgs o)
 		{
-			this.breakActionAdd(this.SelectedAddress, ItemCatalog.LadderTables.MarkStop);
+			this.SetBreakpointAction(this.SelectedAddress, ItemCatalog.LadderTables.MarkStop);
 		}
 
 		private void BreakAction2Menu_Click(object c, EventArgs o)
 		{
-			this.breakActionAdd(this.SelectedAddress, ItemCatalog.LadderTables.MarkPause);
+			this.SetBreakpointAction(this.SelectedAddress, ItemCatalog.LadderTables.MarkPause);
 		}
 
 		private void BreakAction3Menu_Click(object c, EventArgs o)
 		{
-			this.breakActionAdd(this.SelectedAddress, ItemCatalog.LadderTables.MarkWatch);
+			this.SetBreakpointAction(this.SelectedAddress, ItemCatalog.LadderTables.MarkWatch);
 		}
 
 		private void BreakAction4Menu_Click(object c, EventArgs o)
 		{
-			this.breakActionAdd(this.SelectedAddress, ItemCatalog.LadderTables.MarkDisabled);
+			this.SetBreakpointAction(this.SelectedAddress, ItemCatalog.LadderTables.MarkDisabled);
 		}
 
 		private void RemoveBreakpointMenu_Click(object c, EventArgs o)
 		{
-			// Removal uses the same CountTrueUpTo key as breakActionAdd, so a count of zero or
+			// Removal uses the same GetStepNumber key as SetBreakpointAction, so a count of zero or
 			// below never matches a breakpoint.
-			int breakAddr = this.CountTrueUpTo(this.SelectedAddress);
+			int breakAddr = this.GetStepNumber(this.SelectedAddress);
 			bool flag = breakAddr > 0 && this.Breakpoints.ContainsKey(breakAddr);
 			if (flag)
 			{
@@ -580,14 +580,14 @@ namespace jalrovio
 		}
 
 		/// <summary>
-		/// Breakpoints are keyed by the count returned from CountTrueUpTo(addr), not by addr
+		/// Breakpoints are keyed by the count returned from GetStepNumber(addr), not by addr
 		/// itself, and only a count above zero can carry one. An action of -1 removes an existing
 		/// breakpoint. Any other action replaces the stored action of an existing breakpoint, or
 		/// adds a new one while fewer than five exist.
 		/// </summary>
-		private void breakActionAdd(int addr, int action)
+		private void SetBreakpointAction(int addr, int action)
 		{
-			int breakAddr = this.CountTrueUpTo(addr);
+			int breakAddr = this.GetStepNumber(addr);
 			bool flag = breakAddr > 0;
 			if (flag)
 			{

@@ -137,9 +137,9 @@ namespace jalrovio
             // rebuilt from it. Keep these calls in this order.
             CreateDataTable();
             InsertInitialRows();
-            BuildStepTable();
-            FillStepRows();
-            BuildLogTable();
+            BuildCoilTable();
+            FillCoilRows();
+            BuildWatchTable();
             ResetForcedMap();
 
 
