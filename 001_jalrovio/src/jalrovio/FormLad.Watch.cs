@@ -18,60 +18,60 @@ namespace jalrovio
 		/// <summary>
 		/// Builds the display text of an instruction from the category, which is the first element
 		/// of the Section result. Categories that match neither table, or device categories with no
-		/// case below, give "". Every key read must exist in c, since the Dictionary indexer throws
+		/// case below, give "". Every key read must exist in block, since the Dictionary indexer throws
 		/// KeyNotFoundException for a missing key.
 		/// </summary>
-		private string FormatInstruction(Dictionary<string, string> c)
+		private string FormatInstruction(Dictionary<string, string> block)
 		{
-			string[] o = ItemCatalog.LadderTables.SplitKey(c[ResourceStrings.StringTable.GetString(1444)]);
-			bool flag = Array.IndexOf(ItemCatalog.LadderTables.CategoriesWithFields, o[0]) != -1;
+			string[] keyParts = ItemCatalog.LadderTables.SplitKey(block[ResourceStrings.StringTable.GetString(1444)]);
+			bool flag = Array.IndexOf(ItemCatalog.LadderTables.CategoriesWithFields, keyParts[0]) != -1;
 			string result;
 			if (flag)
 			{
-				result = ResourceStrings.StringTable.GetString(4598) + ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1480)]);
+				result = ResourceStrings.StringTable.GetString(4598) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]);
 				return result;
 			}
 			else
 			{
-				bool flag2 = Array.IndexOf(ItemCatalog.LadderTables.CategoriesWithDevices, o[0]) != -1;
+				bool flag2 = Array.IndexOf(ItemCatalog.LadderTables.CategoriesWithDevices, keyParts[0]) != -1;
 				if (flag2)
 				{
-					bool flag3 = ResourceStrings.StringTable.GetString(4616).Equals(o[0]);
+					bool flag3 = ResourceStrings.StringTable.GetString(4616).Equals(keyParts[0]);
 					if (flag3)
 					{
-						result = ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4626) + ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1500)]) + ResourceStrings.StringTable.GetString(4636);
+						result = ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4626) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1500)]) + ResourceStrings.StringTable.GetString(4636);
 						return result;
 					}
 					// These three cases repeat the first operand on both sides of the shared
 					// separator before the second operand. They differ only in the joining string.
-					bool flag4 = ResourceStrings.StringTable.GetString(4646).Equals(o[0]);
+					bool flag4 = ResourceStrings.StringTable.GetString(4646).Equals(keyParts[0]);
 					if (flag4)
 					{
-						result = ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4666) + ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1500)]);
+						result = ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4666) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1500)]);
 						return result;
 					}
-					bool flag5 = ResourceStrings.StringTable.GetString(4676).Equals(o[0]);
+					bool flag5 = ResourceStrings.StringTable.GetString(4676).Equals(keyParts[0]);
 					if (flag5)
 					{
-						result = ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4688) + ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1500)]);
+						result = ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4688) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1500)]);
 						return result;
 					}
-					bool flag6 = ResourceStrings.StringTable.GetString(4698).Equals(o[0]);
+					bool flag6 = ResourceStrings.StringTable.GetString(4698).Equals(keyParts[0]);
 					if (flag6)
 					{
-						result = ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4708) + ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1500)]);
+						result = ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4708) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1500)]);
 						return result;
 					}
-					bool flag7 = ResourceStrings.StringTable.GetString(4718).Equals(o[0]);
+					bool flag7 = ResourceStrings.StringTable.GetString(4718).Equals(keyParts[0]);
 					if (flag7)
 					{
-						result = ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4728) + ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1500)]);
+						result = ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4728) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1500)]);
 						return result;
 					}
-					bool flag8 = ResourceStrings.StringTable.GetString(4738).Equals(o[0]);
+					bool flag8 = ResourceStrings.StringTable.GetString(4738).Equals(keyParts[0]);
 					if (flag8)
 					{
-						result = ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4748) + ItemCatalog.LadderTables.Please(c[ResourceStrings.StringTable.GetString(1500)]);
+						result = ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4748) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1500)]);
 						return result;
 					}
 				}
@@ -84,27 +84,27 @@ namespace jalrovio
 		/// Rebuilt only when debugInfo is non-null and ready and the mode key matches. Otherwise
 		/// the tooltip keeps whatever text it already had.
 		/// </summary>
-		private void UpdateCellToolTip(DataGridViewImageCell c, Dictionary<string, string> o)
+		private void UpdateCellToolTip(DataGridViewImageCell cell, Dictionary<string, string> block)
 		{
-			bool flag = this.debugInfo != null && this.debugInfo.isReady && ResourceStrings.StringTable.GetString(1168).Equals(o[ResourceStrings.StringTable.GetString(1468)]);
+			bool flag = this.debugInfo != null && this.debugInfo.isReady && ResourceStrings.StringTable.GetString(1168).Equals(block[ResourceStrings.StringTable.GetString(1468)]);
 			if (flag)
 			{
-				c.ToolTipText = "";
-				string text = o[ResourceStrings.StringTable.GetString(1778)];
-				c.ToolTipText += (string.IsNullOrWhiteSpace(text) ? "" : (text + ResourceStrings.StringTable.GetString(610)));
-				string contentValue = this.debugInfo.GetContentValue(o[ResourceStrings.StringTable.GetString(1444)], o[ResourceStrings.StringTable.GetString(1480)]);
+				cell.ToolTipText = "";
+				string text = block[ResourceStrings.StringTable.GetString(1778)];
+				cell.ToolTipText += (string.IsNullOrWhiteSpace(text) ? "" : (text + ResourceStrings.StringTable.GetString(610)));
+				string contentValue = this.debugInfo.GetContentValue(block[ResourceStrings.StringTable.GetString(1444)], block[ResourceStrings.StringTable.GetString(1480)]);
 				// A second operand value is read only for categories in CategoriesWithDevices.
 				// Every other category leaves contentValue2 empty, so nothing is added for it.
-				string contentValue2 = (Array.IndexOf(ItemCatalog.LadderTables.CategoriesWithDevices, ItemCatalog.LadderTables.SplitKey(o[ResourceStrings.StringTable.GetString(1444)])[0]) != -1) ? this.debugInfo.GetContentValue(o[ResourceStrings.StringTable.GetString(1444)], o[ResourceStrings.StringTable.GetString(1500)]) : "";
-				c.ToolTipText += (string.IsNullOrWhiteSpace(contentValue) ? "" : (this.debugInfo.GetContentTitle(o[ResourceStrings.StringTable.GetString(1444)], o[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + contentValue));
+				string contentValue2 = (Array.IndexOf(ItemCatalog.LadderTables.CategoriesWithDevices, ItemCatalog.LadderTables.SplitKey(block[ResourceStrings.StringTable.GetString(1444)])[0]) != -1) ? this.debugInfo.GetContentValue(block[ResourceStrings.StringTable.GetString(1444)], block[ResourceStrings.StringTable.GetString(1500)]) : "";
+				cell.ToolTipText += (string.IsNullOrWhiteSpace(contentValue) ? "" : (this.debugInfo.GetContentTitle(block[ResourceStrings.StringTable.GetString(1444)], block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + contentValue));
 				// The separator follows the first value only when that value is non-empty, so a
 				// tooltip never starts or ends with a stray separator after it.
-				c.ToolTipText += (string.IsNullOrWhiteSpace(contentValue) ? "" : ResourceStrings.StringTable.GetString(610));
-				c.ToolTipText += (string.IsNullOrWhiteSpace(contentValue2) ? "" : (this.debugInfo.GetContentTitle(o[ResourceStrings.StringTable.GetString(1444)], o[ResourceStrings.StringTable.GetString(1500)]) + ResourceStrings.StringTable.GetString(4656) + contentValue2));
+				cell.ToolTipText += (string.IsNullOrWhiteSpace(contentValue) ? "" : ResourceStrings.StringTable.GetString(610));
+				cell.ToolTipText += (string.IsNullOrWhiteSpace(contentValue2) ? "" : (this.debugInfo.GetContentTitle(block[ResourceStrings.StringTable.GetString(1444)], block[ResourceStrings.StringTable.GetString(1500)]) + ResourceStrings.StringTable.GetString(4656) + contentValue2));
 			}
 		}
 
-		private void AddWatchMenu_Click(object c, EventArgs o)
+		private void AddWatchMenu_Click(object sender, EventArgs e)
 		{
 			this.OnAddNewWatch();
 		}
@@ -142,7 +142,7 @@ namespace jalrovio
 			}
 		}
 
-		private void DeleteWatchMenu_Click(object c, EventArgs o)
+		private void DeleteWatchMenu_Click(object sender, EventArgs e)
 		{
 			bool flag = MessageBox.Show(ResourceStrings.StringTable.GetString(4758), ResourceStrings.StringTable.GetString(948), MessageBoxButtons.YesNo) == DialogResult.Yes;
 			if (flag)
@@ -165,17 +165,17 @@ namespace jalrovio
 		/// Section element for choice-type watches. Column 1 maps the stored type through
 		/// KindLabels, and column 2 shows a live value only while debugInfo is ready.
 		/// </summary>
-		private void WatchGrid_CellPainting(object c, DataGridViewCellPaintingEventArgs o)
+		private void WatchGrid_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
 		{
-			bool flag = o.RowIndex >= 0 && o.ColumnIndex >= 0;
+			bool flag = e.RowIndex >= 0 && e.ColumnIndex >= 0;
 			if (flag)
 			{
-				DataGridViewTextBoxCell dataGridViewTextBoxCell = (DataGridViewTextBoxCell)this.LadderGrid.Rows[o.RowIndex].Cells[o.ColumnIndex];
-				string text = this.WatchTable.Rows[o.RowIndex][o.ColumnIndex].ToString();
-				bool flag2 = o.ColumnIndex == 0;
+				DataGridViewTextBoxCell dataGridViewTextBoxCell = (DataGridViewTextBoxCell)this.LadderGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
+				string text = this.WatchTable.Rows[e.RowIndex][e.ColumnIndex].ToString();
+				bool flag2 = e.ColumnIndex == 0;
 				if (flag2)
 				{
-					bool flag3 = Convert.ToInt32(this.WatchTable.Rows[o.RowIndex][1]) == ItemCatalog.LadderTables.KindChoice;
+					bool flag3 = Convert.ToInt32(this.WatchTable.Rows[e.RowIndex][1]) == ItemCatalog.LadderTables.KindChoice;
 					if (flag3)
 					{
 						dataGridViewTextBoxCell.Value = ItemCatalog.LadderTables.SplitKey(text)[0];
@@ -187,18 +187,18 @@ namespace jalrovio
 				}
 				else
 				{
-					bool flag4 = o.ColumnIndex == 1;
+					bool flag4 = e.ColumnIndex == 1;
 					if (flag4)
 					{
 						dataGridViewTextBoxCell.Value = ItemCatalog.LadderTables.KindLabels[Convert.ToInt32(text)];
 					}
 					else
 					{
-						bool flag5 = o.ColumnIndex == 2 && this.debugInfo != null && this.debugInfo.isReady;
+						bool flag5 = e.ColumnIndex == 2 && this.debugInfo != null && this.debugInfo.isReady;
 						if (flag5)
 						{
-							string key = this.WatchTable.Rows[o.RowIndex][0].ToString();
-							int num = Convert.ToInt32(this.WatchTable.Rows[o.RowIndex][1]);
+							string key = this.WatchTable.Rows[e.RowIndex][0].ToString();
+							int num = Convert.ToInt32(this.WatchTable.Rows[e.RowIndex][1]);
 							bool flag6 = num == ItemCatalog.LadderTables.KindCheck;
 							if (flag6)
 							{
@@ -244,15 +244,15 @@ namespace jalrovio
 			}
 		}
 
-		private void WatchGrid_CellDoubleClick(object c, DataGridViewCellEventArgs o)
+		private void WatchGrid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 		{
-			bool flag = o.RowIndex != -1;
+			bool flag = e.RowIndex != -1;
 			if (flag)
 			{
-				bool flag2 = o.ColumnIndex == 0 || o.ColumnIndex == 1;
+				bool flag2 = e.ColumnIndex == 0 || e.ColumnIndex == 1;
 				if (flag2)
 				{
-					DataRow dataRow = this.WatchTable.Rows[o.RowIndex];
+					DataRow dataRow = this.WatchTable.Rows[e.RowIndex];
 					this.OnModifyWatch(dataRow);
 					// Debug info is reloaded only in the two states in which column 2 edits are
 					// allowed.
@@ -264,13 +264,13 @@ namespace jalrovio
 				}
 				else
 				{
-					bool flag4 = o.ColumnIndex == 2;
+					bool flag4 = e.ColumnIndex == 2;
 					if (flag4)
 					{
 						bool flag5 = this.CurrentMode == FormLad.BranchIndex || this.CurrentMode == FormLad.LockedMode;
 						if (flag5)
 						{
-							DataRow dataRow2 = this.WatchTable.Rows[o.RowIndex];
+							DataRow dataRow2 = this.WatchTable.Rows[e.RowIndex];
 							this.OnModifyWatchValue(dataRow2);
 						}
 					}
@@ -329,11 +329,11 @@ namespace jalrovio
 			}
 		}
 
-		private void DebugPanel_Paint(object c, PaintEventArgs o)
+		private void DebugPanel_Paint(object sender, PaintEventArgs e)
 		{
 		}
 
-		private void StartMenu_Click(object c, EventArgs o)
+		private void StartMenu_Click(object sender, EventArgs e)
 		{
 			// Every link action checks that the port is open first. Each one reports the same
 			// failure message whether the port is closed or the call returns false.
@@ -352,7 +352,7 @@ namespace jalrovio
 			}
 		}
 
-		private void StepModeMenu_Click(object c, EventArgs o)
+		private void StepModeMenu_Click(object sender, EventArgs e)
 		{
 			bool flag = !ModbusPortManager.IsPortOpen();
 			if (flag)
@@ -369,7 +369,7 @@ namespace jalrovio
 			}
 		}
 
-		private void StepMenu_Click(object c, EventArgs o)
+		private void StepMenu_Click(object sender, EventArgs e)
 		{
 			bool flag = !ModbusPortManager.IsPortOpen();
 			if (flag)
@@ -386,7 +386,7 @@ namespace jalrovio
 			}
 		}
 
-		private void ResetMenu_Click(object c, EventArgs o)
+		private void ResetMenu_Click(object sender, EventArgs e)
 		{
 			bool flag = !ModbusPortManager.IsPortOpen();
 			if (flag)
@@ -409,7 +409,7 @@ namespace jalrovio
 			}
 		}
 
-		private void BreakpointsButton_Click(object c, EventArgs o)
+		private void BreakpointsButton_Click(object sender, EventArgs e)
 		{
 			// Any open breakpoint window is closed before a new one is made, so only one window is
 			// shown. The new window works on the same breakpoint dictionary.
@@ -422,7 +422,7 @@ namespace jalrovio
 			this.breakForm.Show(this);
 		}
 
-		private void ClearBreakpointsMenu_Click(object c, EventArgs o)
+		private void ClearBreakpointsMenu_Click(object sender, EventArgs e)
 		{
 			bool flag = MessageBox.Show(ResourceStrings.StringTable.GetString(4446), ResourceStrings.StringTable.GetString(948), MessageBoxButtons.YesNo) == DialogResult.Yes;
 			if (flag)
@@ -432,7 +432,7 @@ namespace jalrovio
 			}
 		}
 
-		private void BreakpointsMenu_Click(object c, EventArgs o)
+		private void BreakpointsMenu_Click(object sender, EventArgs e)
 		{
 			bool flag = this.breakForm != null;
 			if (flag)
@@ -443,7 +443,7 @@ namespace jalrovio
 			this.breakForm.Show(this);
 		}
 
-		private void UsedMenu_Click(object c, EventArgs o)
+		private void UsedMenu_Click(object sender, EventArgs e)
 		{
 			// Same single-window rule for the usage window.
 			bool flag = this.tableViewer != null;
@@ -455,7 +455,7 @@ namespace jalrovio
 			this.tableViewer.Show(this);
 		}
 
-		private void ClearWatchMenu_Click(object c, EventArgs o)
+		private void ClearWatchMenu_Click(object sender, EventArgs e)
 		{
 			bool flag = MessageBox.Show(ResourceStrings.StringTable.GetString(4806), ResourceStrings.StringTable.GetString(948), MessageBoxButtons.YesNo) == DialogResult.Yes;
 			if (flag)
@@ -466,7 +466,7 @@ namespace jalrovio
 			}
 		}
 
-		private void NewMenu_Click(object c, EventArgs o)
+		private void NewMenu_Click(object sender, EventArgs e)
 		{
 			// New, Open and Save run only in state requiredMode. In any other state they log an
 			// error and do nothing.
@@ -481,7 +481,7 @@ namespace jalrovio
 			}
 		}
 
-		private void OpenMenu_Click(object c, EventArgs o)
+		private void OpenMenu_Click(object sender, EventArgs e)
 		{
 			bool flag = this.CurrentMode != FormLad.requiredMode;
 			if (flag)
@@ -494,7 +494,7 @@ namespace jalrovio
 			}
 		}
 
-		private void SaveMenu_Click(object c, EventArgs o)
+		private void SaveMenu_Click(object sender, EventArgs e)
 		{
 			bool flag = this.CurrentMode != FormLad.requiredMode;
 			if (flag)
@@ -507,27 +507,27 @@ namespace jalrovio
 			}
 		}
 
-		private void ParameterMenu_Click(object c, EventArgs o)
+		private void ParameterMenu_Click(object sender, EventArgs e)
 		{
 			this.ShowParameterDialog();
 		}
 
-		private void ToolMenu_Click(object c, EventArgs o)
+		private void ToolMenu_Click(object sender, EventArgs e)
 		{
 			this.LaunchTool(true);
 		}
 
-		private void CopyRowMenu_Click(object c, EventArgs o)
+		private void CopyRowMenu_Click(object sender, EventArgs e)
 		{
 			this.CopyRowToClipboard();
 		}
 
-		private void PasteRowMenu_Click(object c, EventArgs o)
+		private void PasteRowMenu_Click(object sender, EventArgs e)
 		{
 			this.PasteRow();
 		}
 
-		private void StepBackMenu_Click(object c, EventArgs o)
+		private void StepBackMenu_Click(object sender, EventArgs e)
 		{
 			bool flag = !ModbusPortManager.IsPortOpen();
 			if (flag)
@@ -546,27 +546,27 @@ namespace jalrovio
 			}
 		}
 
-		private void BreakAction1Menu_Click(object c, EventArgs o)
+		private void BreakAction1Menu_Click(object sender, EventArgs e)
 		{
 			this.SetBreakpointAction(this.SelectedAddress, ItemCatalog.LadderTables.MarkStop);
 		}
 
-		private void BreakAction2Menu_Click(object c, EventArgs o)
+		private void BreakAction2Menu_Click(object sender, EventArgs e)
 		{
 			this.SetBreakpointAction(this.SelectedAddress, ItemCatalog.LadderTables.MarkPause);
 		}
 
-		private void BreakAction3Menu_Click(object c, EventArgs o)
+		private void BreakAction3Menu_Click(object sender, EventArgs e)
 		{
 			this.SetBreakpointAction(this.SelectedAddress, ItemCatalog.LadderTables.MarkWatch);
 		}
 
-		private void BreakAction4Menu_Click(object c, EventArgs o)
+		private void BreakAction4Menu_Click(object sender, EventArgs e)
 		{
 			this.SetBreakpointAction(this.SelectedAddress, ItemCatalog.LadderTables.MarkDisabled);
 		}
 
-		private void RemoveBreakpointMenu_Click(object c, EventArgs o)
+		private void RemoveBreakpointMenu_Click(object sender, EventArgs e)
 		{
 			// Removal uses the same GetStepNumber key as SetBreakpointAction, so a count of zero or
 			// below never matches a breakpoint.
