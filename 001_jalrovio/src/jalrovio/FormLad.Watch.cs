@@ -24,60 +24,43 @@ namespace jalrovio
 		private string FormatInstruction(Dictionary<string, string> block)
 		{
 			string[] keyParts = ItemCatalog.LadderTables.SplitKey(block[ResourceStrings.StringTable.GetString(1444)]);
-			bool flag = Array.IndexOf(ItemCatalog.LadderTables.CategoriesWithFields, keyParts[0]) != -1;
-			string result;
-			if (flag)
+			if (Array.IndexOf(ItemCatalog.LadderTables.CategoriesWithFields, keyParts[0]) != -1)
 			{
-				result = ResourceStrings.StringTable.GetString(4598) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]);
-				return result;
+				return ResourceStrings.StringTable.GetString(4598) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]);
 			}
 			else
 			{
-				bool flag2 = Array.IndexOf(ItemCatalog.LadderTables.CategoriesWithDevices, keyParts[0]) != -1;
-				if (flag2)
+				if (Array.IndexOf(ItemCatalog.LadderTables.CategoriesWithDevices, keyParts[0]) != -1)
 				{
-					bool flag3 = ResourceStrings.StringTable.GetString(4616).Equals(keyParts[0]);
-					if (flag3)
+					if (ResourceStrings.StringTable.GetString(4616).Equals(keyParts[0]))
 					{
-						result = ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4626) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1500)]) + ResourceStrings.StringTable.GetString(4636);
-						return result;
+						return ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4626) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1500)]) + ResourceStrings.StringTable.GetString(4636);
 					}
 					// These three cases repeat the first operand on both sides of the shared
 					// separator before the second operand. They differ only in the joining string.
-					bool flag4 = ResourceStrings.StringTable.GetString(4646).Equals(keyParts[0]);
-					if (flag4)
+					if (ResourceStrings.StringTable.GetString(4646).Equals(keyParts[0]))
 					{
-						result = ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4666) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1500)]);
-						return result;
+						return ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4666) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1500)]);
 					}
-					bool flag5 = ResourceStrings.StringTable.GetString(4676).Equals(keyParts[0]);
-					if (flag5)
+					if (ResourceStrings.StringTable.GetString(4676).Equals(keyParts[0]))
 					{
-						result = ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4688) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1500)]);
-						return result;
+						return ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4688) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1500)]);
 					}
-					bool flag6 = ResourceStrings.StringTable.GetString(4698).Equals(keyParts[0]);
-					if (flag6)
+					if (ResourceStrings.StringTable.GetString(4698).Equals(keyParts[0]))
 					{
-						result = ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4708) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1500)]);
-						return result;
+						return ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4708) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1500)]);
 					}
-					bool flag7 = ResourceStrings.StringTable.GetString(4718).Equals(keyParts[0]);
-					if (flag7)
+					if (ResourceStrings.StringTable.GetString(4718).Equals(keyParts[0]))
 					{
-						result = ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4728) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1500)]);
-						return result;
+						return ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4728) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1500)]);
 					}
-					bool flag8 = ResourceStrings.StringTable.GetString(4738).Equals(keyParts[0]);
-					if (flag8)
+					if (ResourceStrings.StringTable.GetString(4738).Equals(keyParts[0]))
 					{
-						result = ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4748) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1500)]);
-						return result;
+						return ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4748) + ItemCatalog.LadderTables.Please(block[ResourceStrings.StringTable.GetString(1500)]);
 					}
 				}
 			}
-			result = "";
-			return result;
+			return "";
 		}
 
 		/// <summary>
@@ -86,8 +69,7 @@ namespace jalrovio
 		/// </summary>
 		private void UpdateCellToolTip(DataGridViewImageCell cell, Dictionary<string, string> block)
 		{
-			bool flag = this.debugInfo != null && this.debugInfo.isReady && ResourceStrings.StringTable.GetString(1168).Equals(block[ResourceStrings.StringTable.GetString(1468)]);
-			if (flag)
+			if (this.debugInfo != null && this.debugInfo.isReady && ResourceStrings.StringTable.GetString(1168).Equals(block[ResourceStrings.StringTable.GetString(1468)]))
 			{
 				cell.ToolTipText = "";
 				string text = block[ResourceStrings.StringTable.GetString(1778)];
@@ -116,24 +98,20 @@ namespace jalrovio
 		private void OnAddNewWatch()
 		{
 			FormAddWatch formAddWatch = new FormAddWatch("", 0);
-			bool flag = formAddWatch.ShowDialog() == DialogResult.OK;
-			if (flag)
+			if (formAddWatch.ShowDialog() == DialogResult.OK)
 			{
-				bool flag2 = false;
-				string b = formAddWatch.title;
-				int num = formAddWatch.type;
-				foreach (object obj in this.WatchTable.Rows)
+				bool found = false;
+				string title = formAddWatch.title;
+				int type = formAddWatch.type;
+				foreach (DataRow dataRow in this.WatchTable.Rows)
 				{
-					DataRow dataRow = (DataRow)obj;
-					bool flag3 = b.Equals(dataRow[0].ToString()) && num.ToString().Equals(dataRow[1].ToString());
-					if (flag3)
+					if (title.Equals(dataRow[0].ToString()) && type.ToString().Equals(dataRow[1].ToString()))
 					{
-						flag2 = true;
+						found = true;
 						break;
 					}
 				}
-				bool flag4 = !flag2;
-				if (flag4)
+				if (!found)
 				{
 					this.AddWatchRow(formAddWatch.title, formAddWatch.type);
 					this.FillSummaryGrid();
@@ -144,14 +122,12 @@ namespace jalrovio
 
 		private void DeleteWatchMenu_Click(object sender, EventArgs e)
 		{
-			bool flag = MessageBox.Show(ResourceStrings.StringTable.GetString(4758), ResourceStrings.StringTable.GetString(948), MessageBoxButtons.YesNo) == DialogResult.Yes;
-			if (flag)
+			if (MessageBox.Show(ResourceStrings.StringTable.GetString(4758), ResourceStrings.StringTable.GetString(948), MessageBoxButtons.YesNo) == DialogResult.Yes)
 			{
 				// Only the row of the first selected cell is deleted, found by its grid row index
 				// in the table.
 				DataGridViewCell dataGridViewCell = (this.LadderGrid.SelectedCells.Count > 0) ? this.LadderGrid.SelectedCells[0] : null;
-				bool flag2 = dataGridViewCell != null;
-				if (flag2)
+				if (dataGridViewCell != null)
 				{
 					this.WatchTable.Rows[dataGridViewCell.RowIndex].Delete();
 					this.FillSummaryGrid();
@@ -167,47 +143,40 @@ namespace jalrovio
 		/// </summary>
 		private void WatchGrid_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
 		{
-			bool flag = e.RowIndex >= 0 && e.ColumnIndex >= 0;
-			if (flag)
+			if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
 			{
-				DataGridViewTextBoxCell dataGridViewTextBoxCell = (DataGridViewTextBoxCell)this.LadderGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
+				DataGridViewTextBoxCell cell = (DataGridViewTextBoxCell)this.LadderGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
 				string text = this.WatchTable.Rows[e.RowIndex][e.ColumnIndex].ToString();
-				bool flag2 = e.ColumnIndex == 0;
-				if (flag2)
+				if (e.ColumnIndex == 0)
 				{
-					bool flag3 = Convert.ToInt32(this.WatchTable.Rows[e.RowIndex][1]) == ItemCatalog.LadderTables.KindChoice;
-					if (flag3)
+					if (Convert.ToInt32(this.WatchTable.Rows[e.RowIndex][1]) == ItemCatalog.LadderTables.KindChoice)
 					{
-						dataGridViewTextBoxCell.Value = ItemCatalog.LadderTables.SplitKey(text)[0];
+						cell.Value = ItemCatalog.LadderTables.SplitKey(text)[0];
 					}
 					else
 					{
-						dataGridViewTextBoxCell.Value = text;
+						cell.Value = text;
 					}
 				}
 				else
 				{
-					bool flag4 = e.ColumnIndex == 1;
-					if (flag4)
+					if (e.ColumnIndex == 1)
 					{
-						dataGridViewTextBoxCell.Value = ItemCatalog.LadderTables.KindLabels[Convert.ToInt32(text)];
+						cell.Value = ItemCatalog.LadderTables.KindLabels[Convert.ToInt32(text)];
 					}
 					else
 					{
-						bool flag5 = e.ColumnIndex == 2 && this.debugInfo != null && this.debugInfo.isReady;
-						if (flag5)
+						if (e.ColumnIndex == 2 && this.debugInfo != null && this.debugInfo.isReady)
 						{
 							string key = this.WatchTable.Rows[e.RowIndex][0].ToString();
-							int num = Convert.ToInt32(this.WatchTable.Rows[e.RowIndex][1]);
-							bool flag6 = num == ItemCatalog.LadderTables.KindCheck;
-							if (flag6)
+							int type = Convert.ToInt32(this.WatchTable.Rows[e.RowIndex][1]);
+							if (type == ItemCatalog.LadderTables.KindCheck)
 							{
 								text = (this.debugInfo.GetBit(key) ? ResourceStrings.StringTable.GetString(3512) : ResourceStrings.StringTable.GetString(4788));
 							}
 							else
 							{
-								bool flag7 = num == ItemCatalog.LadderTables.KindChoice;
-								if (flag7)
+								if (type == ItemCatalog.LadderTables.KindChoice)
 								{
 									ushort bits = this.debugInfo.GetBits(key);
 									// A bits value of exactly 255 is shown as fixed text instead
@@ -216,15 +185,13 @@ namespace jalrovio
 								}
 								else
 								{
-									bool flag8 = num == ItemCatalog.LadderTables.KindText;
-									if (flag8)
+									if (type == ItemCatalog.LadderTables.KindText)
 									{
 										text = this.debugInfo.GetContentValue(key, "");
 									}
 									else
 									{
-										bool flag9 = num == ItemCatalog.LadderTables.KindReversedText;
-										if (flag9)
+										if (type == ItemCatalog.LadderTables.KindReversedText)
 										{
 											// Reversed-text watches pass the key as the second
 											// argument, with "" as the first.
@@ -237,7 +204,7 @@ namespace jalrovio
 									}
 								}
 							}
-							dataGridViewTextBoxCell.Value = text;
+							cell.Value = text;
 						}
 					}
 				}
@@ -246,32 +213,27 @@ namespace jalrovio
 
 		private void WatchGrid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 		{
-			bool flag = e.RowIndex != -1;
-			if (flag)
+			if (e.RowIndex != -1)
 			{
-				bool flag2 = e.ColumnIndex == 0 || e.ColumnIndex == 1;
-				if (flag2)
+				if (e.ColumnIndex == 0 || e.ColumnIndex == 1)
 				{
-					DataRow dataRow = this.WatchTable.Rows[e.RowIndex];
-					this.OnModifyWatch(dataRow);
+					DataRow row = this.WatchTable.Rows[e.RowIndex];
+					this.OnModifyWatch(row);
 					// Debug info is reloaded only in the two states in which column 2 edits are
 					// allowed.
-					bool flag3 = this.CurrentMode == FormLad.BranchIndex || this.CurrentMode == FormLad.LockedMode;
-					if (flag3)
+					if (this.CurrentMode == FormLad.BranchIndex || this.CurrentMode == FormLad.LockedMode)
 					{
 						this.LoadDebugInfo();
 					}
 				}
 				else
 				{
-					bool flag4 = e.ColumnIndex == 2;
-					if (flag4)
+					if (e.ColumnIndex == 2)
 					{
-						bool flag5 = this.CurrentMode == FormLad.BranchIndex || this.CurrentMode == FormLad.LockedMode;
-						if (flag5)
+						if (this.CurrentMode == FormLad.BranchIndex || this.CurrentMode == FormLad.LockedMode)
 						{
-							DataRow dataRow2 = this.WatchTable.Rows[e.RowIndex];
-							this.OnModifyWatchValue(dataRow2);
+							DataRow row = this.WatchTable.Rows[e.RowIndex];
+							this.OnModifyWatchValue(row);
 						}
 					}
 				}
@@ -283,48 +245,43 @@ namespace jalrovio
 		/// matches this same row and nothing is written. A real change clears the value column so
 		/// no stale reading stays under the new definition.
 		/// </summary>
-		private void OnModifyWatch(DataRow r)
+		private void OnModifyWatch(DataRow row)
 		{
-			string text = r[0].ToString();
-			int num = Convert.ToInt32(r[1]);
-			FormAddWatch formAddWatch = new FormAddWatch(text, num);
-			bool flag = formAddWatch.ShowDialog() == DialogResult.OK;
-			if (flag)
+			string title = row[0].ToString();
+			int type = Convert.ToInt32(row[1]);
+			FormAddWatch formAddWatch = new FormAddWatch(title, type);
+			if (formAddWatch.ShowDialog() == DialogResult.OK)
 			{
-				bool flag2 = false;
-				text = formAddWatch.title;
-				num = formAddWatch.type;
-				foreach (object obj in this.WatchTable.Rows)
+				bool found = false;
+				title = formAddWatch.title;
+				type = formAddWatch.type;
+				foreach (DataRow dataRow in this.WatchTable.Rows)
 				{
-					DataRow dataRow = (DataRow)obj;
-					bool flag3 = text.Equals(dataRow[0].ToString()) && num.ToString().Equals(dataRow[1].ToString());
-					if (flag3)
+					if (title.Equals(dataRow[0].ToString()) && type.ToString().Equals(dataRow[1].ToString()))
 					{
-						flag2 = true;
+						found = true;
 						break;
 					}
 				}
-				bool flag4 = !flag2;
-				if (flag4)
+				if (!found)
 				{
-					r[0] = text;
-					r[1] = num;
-					r[2] = "";
+					row[0] = title;
+					row[1] = type;
+					row[2] = "";
 					this.FillSummaryGrid();
 					this.LadderGrid.Invalidate();
 				}
 			}
 		}
 
-		private void OnModifyWatchValue(DataRow r)
+		private void OnModifyWatchValue(DataRow row)
 		{
-			string title = r[0].ToString();
-			int num = Convert.ToInt32(r[1]);
-			bool flag = this.debugInfo != null && this.debugInfo.isReady;
-			if (flag)
+			string title = row[0].ToString();
+			int type = Convert.ToInt32(row[1]);
+			if (this.debugInfo != null && this.debugInfo.isReady)
 			{
 				// Modal, so LoadDebugInfo runs only after the dialog has closed.
-				new FormWatchDebug(title, num, this.debugInfo).ShowDialog();
+				new FormWatchDebug(title, type, this.debugInfo).ShowDialog();
 				this.LoadDebugInfo();
 			}
 		}
@@ -337,15 +294,13 @@ namespace jalrovio
 		{
 			// Every link action checks that the port is open first. Each one reports the same
 			// failure message whether the port is closed or the call returns false.
-			bool flag = !ModbusPortManager.IsPortOpen();
-			if (flag)
+			if (!ModbusPortManager.IsPortOpen())
 			{
 				this.LogMessage(ResourceStrings.StringTable.GetString(3846), ProjectModel.AppSettings.ErrorColor, true);
 			}
 			else
 			{
-				bool flag2 = !this.StartMonitor();
-				if (flag2)
+				if (!this.StartMonitor())
 				{
 					this.LogMessage(ResourceStrings.StringTable.GetString(3860), ProjectModel.AppSettings.ErrorColor, true);
 				}
@@ -354,15 +309,13 @@ namespace jalrovio
 
 		private void StepModeMenu_Click(object sender, EventArgs e)
 		{
-			bool flag = !ModbusPortManager.IsPortOpen();
-			if (flag)
+			if (!ModbusPortManager.IsPortOpen())
 			{
 				this.LogMessage(ResourceStrings.StringTable.GetString(3846), ProjectModel.AppSettings.ErrorColor, true);
 			}
 			else
 			{
-				bool flag2 = !this.EnterStepMode();
-				if (flag2)
+				if (!this.EnterStepMode())
 				{
 					this.LogMessage(ResourceStrings.StringTable.GetString(3860), ProjectModel.AppSettings.ErrorColor, true);
 				}
@@ -371,15 +324,13 @@ namespace jalrovio
 
 		private void StepMenu_Click(object sender, EventArgs e)
 		{
-			bool flag = !ModbusPortManager.IsPortOpen();
-			if (flag)
+			if (!ModbusPortManager.IsPortOpen())
 			{
 				this.LogMessage(ResourceStrings.StringTable.GetString(3846), ProjectModel.AppSettings.ErrorColor, true);
 			}
 			else
 			{
-				bool flag2 = !this.StepOnce();
-				if (flag2)
+				if (!this.StepOnce())
 				{
 					this.LogMessage(ResourceStrings.StringTable.GetString(3860), ProjectModel.AppSettings.ErrorColor, true);
 				}
@@ -388,17 +339,15 @@ namespace jalrovio
 
 		private void ResetMenu_Click(object sender, EventArgs e)
 		{
-			bool flag = !ModbusPortManager.IsPortOpen();
-			if (flag)
+			if (!ModbusPortManager.IsPortOpen())
 			{
 				this.LogMessage(ResourceStrings.StringTable.GetString(3846), ProjectModel.AppSettings.ErrorColor, true);
 			}
 			else
 			{
 				// After a successful stop the connection is set up again. The result of that
-				// ConnectServer call is not checked, so a failure there logs nothing.
-				bool flag2 = this.StopPlc();
-				if (flag2)
+				// EnterStepMode call is not checked, so a failure there logs nothing.
+				if (this.StopPlc())
 				{
 					this.EnterStepMode();
 				}
@@ -413,8 +362,7 @@ namespace jalrovio
 		{
 			// Any open breakpoint window is closed before a new one is made, so only one window is
 			// shown. The new window works on the same breakpoint dictionary.
-			bool flag = this.breakForm != null;
-			if (flag)
+			if (this.breakForm != null)
 			{
 				this.breakForm.Close();
 			}
@@ -424,8 +372,7 @@ namespace jalrovio
 
 		private void ClearBreakpointsMenu_Click(object sender, EventArgs e)
 		{
-			bool flag = MessageBox.Show(ResourceStrings.StringTable.GetString(4446), ResourceStrings.StringTable.GetString(948), MessageBoxButtons.YesNo) == DialogResult.Yes;
-			if (flag)
+			if (MessageBox.Show(ResourceStrings.StringTable.GetString(4446), ResourceStrings.StringTable.GetString(948), MessageBoxButtons.YesNo) == DialogResult.Yes)
 			{
 				this.Breakpoints.Clear();
 				this.RefreshHeader();
@@ -434,8 +381,7 @@ namespace jalrovio
 
 		private void BreakpointsMenu_Click(object sender, EventArgs e)
 		{
-			bool flag = this.breakForm != null;
-			if (flag)
+			if (this.breakForm != null)
 			{
 				this.breakForm.Close();
 			}
@@ -446,8 +392,7 @@ namespace jalrovio
 		private void UsedMenu_Click(object sender, EventArgs e)
 		{
 			// Same single-window rule for the usage window.
-			bool flag = this.tableViewer != null;
-			if (flag)
+			if (this.tableViewer != null)
 			{
 				this.tableViewer.Close();
 			}
@@ -457,8 +402,7 @@ namespace jalrovio
 
 		private void ClearWatchMenu_Click(object sender, EventArgs e)
 		{
-			bool flag = MessageBox.Show(ResourceStrings.StringTable.GetString(4806), ResourceStrings.StringTable.GetString(948), MessageBoxButtons.YesNo) == DialogResult.Yes;
-			if (flag)
+			if (MessageBox.Show(ResourceStrings.StringTable.GetString(4806), ResourceStrings.StringTable.GetString(948), MessageBoxButtons.YesNo) == DialogResult.Yes)
 			{
 				this.WatchTable.Rows.Clear();
 				this.FillSummaryGrid();
@@ -470,8 +414,7 @@ namespace jalrovio
 		{
 			// New, Open and Save run only in state requiredMode. In any other state they log an
 			// error and do nothing.
-			bool flag = this.CurrentMode != FormLad.requiredMode;
-			if (flag)
+			if (this.CurrentMode != FormLad.requiredMode)
 			{
 				this.LogMessage(ResourceStrings.StringTable.GetString(3432), ProjectModel.AppSettings.ErrorColor, true);
 			}
@@ -483,8 +426,7 @@ namespace jalrovio
 
 		private void OpenMenu_Click(object sender, EventArgs e)
 		{
-			bool flag = this.CurrentMode != FormLad.requiredMode;
-			if (flag)
+			if (this.CurrentMode != FormLad.requiredMode)
 			{
 				this.LogMessage(ResourceStrings.StringTable.GetString(3432), ProjectModel.AppSettings.ErrorColor, true);
 			}
@@ -496,8 +438,7 @@ namespace jalrovio
 
 		private void SaveMenu_Click(object sender, EventArgs e)
 		{
-			bool flag = this.CurrentMode != FormLad.requiredMode;
-			if (flag)
+			if (this.CurrentMode != FormLad.requiredMode)
 			{
 				this.LogMessage(ResourceStrings.StringTable.GetString(3432), ProjectModel.AppSettings.ErrorColor, true);
 			}
@@ -529,8 +470,7 @@ namespace jalrovio
 
 		private void StepBackMenu_Click(object sender, EventArgs e)
 		{
-			bool flag = !ModbusPortManager.IsPortOpen();
-			if (flag)
+			if (!ModbusPortManager.IsPortOpen())
 			{
 				this.LogMessage(ResourceStrings.StringTable.GetString(3846), ProjectModel.AppSettings.ErrorColor, true);
 			}
@@ -538,8 +478,7 @@ namespace jalrovio
 			{
 				// The step-back position is the count from GetStepNumber, the same key used for
 				// breakpoints.
-				bool flag2 = !this.StepBack(this.GetStepNumber(this.SelectedAddress));
-				if (flag2)
+				if (!this.StepBack(this.GetStepNumber(this.SelectedAddress)))
 				{
 					this.LogMessage(ResourceStrings.StringTable.GetString(3860), ProjectModel.AppSettings.ErrorColor, true);
 				}
@@ -570,39 +509,35 @@ namespace jalrovio
 		{
 			// Removal uses the same GetStepNumber key as SetBreakpointAction, so a count of zero or
 			// below never matches a breakpoint.
-			int breakAddr = this.GetStepNumber(this.SelectedAddress);
-			bool flag = breakAddr > 0 && this.Breakpoints.ContainsKey(breakAddr);
-			if (flag)
+			int step = this.GetStepNumber(this.SelectedAddress);
+			if (step > 0 && this.Breakpoints.ContainsKey(step))
 			{
-				this.Breakpoints.Remove(breakAddr);
+				this.Breakpoints.Remove(step);
 				this.RefreshHeader();
 			}
 		}
 
 		/// <summary>
-		/// Breakpoints are keyed by the count returned from GetStepNumber(addr), not by addr
+		/// Breakpoints are keyed by the count returned from GetStepNumber(row), not by row
 		/// itself, and only a count above zero can carry one. An action of -1 removes an existing
 		/// breakpoint. Any other action replaces the stored action of an existing breakpoint, or
 		/// adds a new one while fewer than five exist.
 		/// </summary>
-		private void SetBreakpointAction(int addr, int action)
+		private void SetBreakpointAction(int row, int action)
 		{
-			int breakAddr = this.GetStepNumber(addr);
-			bool flag = breakAddr > 0;
-			if (flag)
+			int step = this.GetStepNumber(row);
+			if (step > 0)
 			{
-				bool flag2 = this.Breakpoints.ContainsKey(breakAddr);
-				if (flag2)
+				if (this.Breakpoints.ContainsKey(step))
 				{
-					bool flag3 = action == -1;
-					if (flag3)
+					if (action == -1)
 					{
-						this.Breakpoints.Remove(breakAddr);
+						this.Breakpoints.Remove(step);
 						this.RefreshHeader();
 					}
 					else
 					{
-						this.Breakpoints[breakAddr] = action;
+						this.Breakpoints[step] = action;
 						this.RefreshHeader();
 					}
 				}
@@ -610,10 +545,9 @@ namespace jalrovio
 				{
 					// Five breakpoints at most. Changing the action of one already stored is
 					// allowed at the limit, because that branch never reaches this count check.
-					bool flag4 = this.Breakpoints.Count < 5;
-					if (flag4)
+					if (this.Breakpoints.Count < 5)
 					{
-						this.Breakpoints[breakAddr] = action;
+						this.Breakpoints[step] = action;
 						this.RefreshHeader();
 					}
 					else
