@@ -177,12 +177,12 @@ namespace jalrovio
 						0,
 						0
 					});
-					ushort[] array = ModbusPortManager.GetMaster().ReadHoldingRegisters(1, 20480, 4);
+					ushort[] reply = ModbusPortManager.GetMaster().ReadHoldingRegisters(1, 20480, 4);
 					// The third word of the reply is the controller status; an invalid status is
 					// treated as a lost link and the form disconnects.
-					if (this.IsRunning(array[2]))
+					if (this.IsRunning(reply[2]))
 					{
-						if (this.IsStartCommand(array[2]))
+						if (this.IsStartCommand(reply[2]))
 						{
 							this.CurrentStep = 0;
 							this.RefreshHeader();
@@ -292,14 +292,14 @@ namespace jalrovio
 						0,
 						0
 					});
-					ushort[] array = ModbusPortManager.GetMaster().ReadHoldingRegisters(1, 20480, 4);
-					if (this.IsRunning(array[2]))
+					ushort[] reply = ModbusPortManager.GetMaster().ReadHoldingRegisters(1, 20480, 4);
+					if (this.IsRunning(reply[2]))
 					{
-						if (this.IsStartCommand(array[2]))
+						if (this.IsStartCommand(reply[2]))
 						{
 							// The controller reports the step it actually stopped at in the fourth
 							// word, which may differ from the one requested.
-							this.CurrentStep = (int)array[3];
+							this.CurrentStep = reply[3];
 							this.RefreshHeader();
 							this.SelectCurrentRung();
 							result = true;
@@ -362,12 +362,12 @@ namespace jalrovio
 						0,
 						0
 					});
-					ushort[] array = ModbusPortManager.GetMaster().ReadHoldingRegisters(1, 20480, 4);
-					if (this.IsRunning(array[2]))
+					ushort[] reply = ModbusPortManager.GetMaster().ReadHoldingRegisters(1, 20480, 4);
+					if (this.IsRunning(reply[2]))
 					{
-						if (this.IsStartCommand(array[2]))
+						if (this.IsStartCommand(reply[2]))
 						{
-							this.CurrentStep = (int)array[3];
+							this.CurrentStep = reply[3];
 							this.RefreshHeader();
 							this.SelectCurrentRung();
 							result = true;
@@ -480,21 +480,21 @@ namespace jalrovio
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private bool VerifyProgramChecksum()
 		{
-			ushort[] array = ModbusPortManager.GetMaster().ReadHoldingRegisters(1, 20480, 2);
-			ushort[] array2 = this.ExpectedWords.ToArray();
+			ushort[] reply = ModbusPortManager.GetMaster().ReadHoldingRegisters(1, 20480, 2);
+			ushort[] words = this.ExpectedWords.ToArray();
 			// The buffer is sized from the configured program length in words, two bytes per word,
 			// so every word of ExpectedWords must fit; words past the end of ExpectedWords stay
 			// zero and still feed the CRC.
-			byte[] array3 = new byte[ProjectModel.AppSettings.Timeouts[ProjectModel.AppSettings.Offset] * 2];
-			for (int i = 0; i < array2.Length; i++)
+			byte[] bytes = new byte[ProjectModel.AppSettings.Timeouts[ProjectModel.AppSettings.Offset] * 2];
+			for (int i = 0; i < words.Length; i++)
 			{
 				// Words are packed low byte first; e.g. 0x1234 becomes bytes 0x34, 0x12.
-				array3[i * 2] = (byte)(array2[i] & 255);
-				array3[i * 2 + 1] = (byte)(array2[i] >> 8 & 255);
+				bytes[i * 2] = (byte)(words[i] & 255);
+				bytes[i * 2 + 1] = (byte)(words[i] >> 8 & 255);
 			}
 			// The controller reports its CRC in the first register and its step count in the
 			// second; both must match for the loaded program to count as current.
-			return this.CountSteps() == (int)array[1] && Crc16.ComputeCrc16(array3) == array[0];
+			return this.CountSteps() == reply[1] && Crc16.ComputeCrc16(bytes) == reply[0];
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -502,19 +502,19 @@ namespace jalrovio
 		{
 			// All five registers are always written, so unused slots go out as zero and clear
 			// breakpoints left on the controller.
-			ushort[] array = new ushort[5];
-			List<int> list = this.Breakpoints.Keys.ToList<int>();
+			ushort[] registers = new ushort[5];
+			List<int> keys = this.Breakpoints.Keys.ToList<int>();
 			// At most five breakpoints are sent; any beyond the first five in key order are
 			// silently left out.
 			for (int i = 0; i < Math.Min(this.Breakpoints.Count, 5); i++)
 			{
-				int key = list[i];
+				int key = keys[i];
 				// Each register packs the breakpoint value into the top four bits and the key into
 				// the low twelve; e.g. key 37 with value 2 gives 0x2025. Keys above 4095 or values
 				// above 15 would spill into the other field.
-				array[i] = (ushort)((this.Breakpoints[list[i]] << 12) | key);
+				registers[i] = (ushort)((this.Breakpoints[keys[i]] << 12) | key);
 			}
-			ModbusPortManager.GetMaster().WriteMultipleRegisters(1, 20485, array);
+			ModbusPortManager.GetMaster().WriteMultipleRegisters(1, 20485, registers);
 			return true;
 		}
 
@@ -592,46 +592,46 @@ namespace jalrovio
 			{
 				return;
 			}
-			DataGridViewImageCell dataGridViewImageCell = (DataGridViewImageCell)this.ladderGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
-			if (this.NeedsRepaint(dataGridViewImageCell))
+			DataGridViewImageCell cell = (DataGridViewImageCell)this.ladderGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
+			if (this.NeedsRepaint(cell))
 			{
-				dataGridViewImageCell.Style.BackColor = ProjectModel.AppSettings.HighlightColor;
-				Dictionary<string, string> dictionary = this.DeserializeBlock((byte[])this.ladderTable.Rows[e.RowIndex][e.ColumnIndex]);
-				string[] array = ItemCatalog.LadderTables.SplitKey(dictionary[ResourceStrings.StringTable.GetString(1444)]);
-				bool flag = false;
+				cell.Style.BackColor = ProjectModel.AppSettings.HighlightColor;
+				Dictionary<string, string> block = this.DeserializeBlock((byte[])this.ladderTable.Rows[e.RowIndex][e.ColumnIndex]);
+				string[] keyParts = ItemCatalog.LadderTables.SplitKey(block[ResourceStrings.StringTable.GetString(1444)]);
+				bool isOn = false;
 				if (this.ShowLiveState && this.debugInfo != null && this.debugInfo.isReady)
 				{
-					if (ResourceStrings.StringTable.GetString(1168).Equals(dictionary[ResourceStrings.StringTable.GetString(1468)]))
+					if (ResourceStrings.StringTable.GetString(1168).Equals(block[ResourceStrings.StringTable.GetString(1468)]))
 					{
 						// Live line state is looked up by a counted index, not the raw grid row.
 						int rowIndex = this.GetStepNumber(e.RowIndex);
 						int lineInfo = this.debugInfo.GetLineInfo(rowIndex);
-						bool flag2 = Array.IndexOf<string>(ItemCatalog.LadderTables.InvertedPrefixes, array[0]) != -1;
-						if (ResourceStrings.StringTable.GetString(4568).Equals(array[0]) || ResourceStrings.StringTable.GetString(4580).Equals(array[0]))
+						bool isInverted = Array.IndexOf<string>(ItemCatalog.LadderTables.InvertedPrefixes, keyParts[0]) != -1;
+						if (ResourceStrings.StringTable.GetString(4568).Equals(keyParts[0]) || ResourceStrings.StringTable.GetString(4580).Equals(keyParts[0]))
 						{
-							flag = this.debugInfo.GetBit(dictionary[ResourceStrings.StringTable.GetString(1444)]);
+							isOn = this.debugInfo.GetBit(block[ResourceStrings.StringTable.GetString(1444)]);
 						}
 						else
 						{
 							// A normal contact shows on for any nonzero line state; an inverted
 							// one shows on only for state 2.
-							flag = ((lineInfo != 0 && !flag2) || (lineInfo == 2 && flag2));
+							isOn = ((lineInfo != 0 && !isInverted) || (lineInfo == 2 && isInverted));
 						}
 					}
-					else if (ResourceStrings.StringTable.GetString(1520).Equals(dictionary[ResourceStrings.StringTable.GetString(1468)]) || ResourceStrings.StringTable.GetString(1528).Equals(dictionary[ResourceStrings.StringTable.GetString(1468)]))
+					else if (ResourceStrings.StringTable.GetString(1520).Equals(block[ResourceStrings.StringTable.GetString(1468)]) || ResourceStrings.StringTable.GetString(1528).Equals(block[ResourceStrings.StringTable.GetString(1468)]))
 					{
-						bool bit = this.debugInfo.GetBit(dictionary[ResourceStrings.StringTable.GetString(1444)]);
-						bool flag3 = ResourceStrings.StringTable.GetString(1520).Equals(dictionary[ResourceStrings.StringTable.GetString(1468)]);
+						bool bit = this.debugInfo.GetBit(block[ResourceStrings.StringTable.GetString(1444)]);
+						bool isFirstKind = ResourceStrings.StringTable.GetString(1520).Equals(block[ResourceStrings.StringTable.GetString(1468)]);
 						// For the two coil kinds the bit is shown on when it matches the kind, so
 						// the second kind reads as on when its bit is off.
-						flag = (bit == flag3);
+						isOn = (bit == isFirstKind);
 					}
 				}
-				dataGridViewImageCell.ToolTipText = dictionary[ResourceStrings.StringTable.GetString(1778)];
-				Bitmap image = GetButtonBitmap(dictionary, flag);
-				this.DrawCellText(image, dictionary);
-				this.UpdateCellToolTip(dataGridViewImageCell, dictionary);
-				dataGridViewImageCell.Value = image;
+				cell.ToolTipText = block[ResourceStrings.StringTable.GetString(1778)];
+				Bitmap image = GetButtonBitmap(block, isOn);
+				this.DrawCellText(image, block);
+				this.UpdateCellToolTip(cell, block);
+				cell.Value = image;
 			}
 		}
 
@@ -639,34 +639,34 @@ namespace jalrovio
 		private Bitmap DrawCellText(Bitmap image, Dictionary<string, string> element)
 		{
 			Font font = new Font(ResourceStrings.StringTable.GetString(1246), 12f, FontStyle.Regular);
-			Font font2 = new Font(ResourceStrings.StringTable.GetString(1246), 9f, FontStyle.Regular);
-			Font font3 = new Font(ResourceStrings.StringTable.GetString(1246), 9f, FontStyle.Regular);
+			Font instructionFont = new Font(ResourceStrings.StringTable.GetString(1246), 9f, FontStyle.Regular);
+			Font tooltipFont = new Font(ResourceStrings.StringTable.GetString(1246), 9f, FontStyle.Regular);
 			Brush black = Brushes.Black;
 			Brush darkGray = Brushes.DarkGray;
 			using (Graphics graphics = Graphics.FromImage(image))
 			{
 				if (ResourceStrings.StringTable.GetString(1168).Equals(element[ResourceStrings.StringTable.GetString(1468)]))
 				{
-					string[] array = ItemCatalog.LadderTables.SplitKey(element[ResourceStrings.StringTable.GetString(1444)]);
-					if (Array.IndexOf<string>(ItemCatalog.LadderTables.InvertedPrefixes, array[0]) != -1)
+					string[] keyParts = ItemCatalog.LadderTables.SplitKey(element[ResourceStrings.StringTable.GetString(1444)]);
+					if (Array.IndexOf<string>(ItemCatalog.LadderTables.InvertedPrefixes, keyParts[0]) != -1)
 					{
 						graphics.DrawString(ResourceStrings.StringTable.GetString(4592), font, black, 10f, 48f);
 					}
 					graphics.DrawString(element[ResourceStrings.StringTable.GetString(1444)], font, black, 25f, 48f);
-					graphics.DrawString(UiHelper.TruncateByByteWidth(element[ResourceStrings.StringTable.GetString(1778)], 20), font3, darkGray, 75f, 50f);
-					graphics.DrawString(this.FormatInstruction(element), font2, black, 38f, 24f);
+					graphics.DrawString(UiHelper.TruncateByByteWidth(element[ResourceStrings.StringTable.GetString(1778)], 20), tooltipFont, darkGray, 75f, 50f);
+					graphics.DrawString(this.FormatInstruction(element), instructionFont, black, 38f, 24f);
 				}
 				else
 				{
-					SizeF sizeF = graphics.MeasureString(element[ResourceStrings.StringTable.GetString(1444)], font);
+					SizeF textSize = graphics.MeasureString(element[ResourceStrings.StringTable.GetString(1444)], font);
 					// Non-contact cells center the operand horizontally, one pixel left of true
 					// center.
-					graphics.DrawString(element[ResourceStrings.StringTable.GetString(1444)], font, black, ((float)image.Width - sizeF.Width - 1f) / 2f, 48f);
+					graphics.DrawString(element[ResourceStrings.StringTable.GetString(1444)], font, black, (image.Width - textSize.Width - 1f) / 2f, 48f);
 				}
 			}
 			font.Dispose();
-			font2.Dispose();
-			font3.Dispose();
+			instructionFont.Dispose();
+			tooltipFont.Dispose();
 			return image;
 		}
 	}
