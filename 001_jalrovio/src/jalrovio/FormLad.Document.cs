@@ -42,7 +42,7 @@ namespace jalrovio
                                 JObject jObjCoil = new JObject();
                                 JObject jObjObj = new JObject();
                                 JObject jObjHeadCfg = new JObject();
-                                JObject jObjAdcRules = new JObject();
+                                JObject jObjBreakpoints = new JObject();
                                 JObject jObjLineNo = new JObject();
 
                                 jObj.Add(LanguageResource.JalroVioResource.GetString("FormLad_String18"), ProjectModel.AppSettings.Model);
@@ -111,12 +111,12 @@ namespace jalrovio
 
                                 foreach (KeyValuePair<int, int> kv in Breakpoints)
                                 {
-                                    jObjAdcRules.Add(kv.Key.ToString(), kv.Value);
+                                    jObjBreakpoints.Add(kv.Key.ToString(), kv.Value);
                                 }
                                 // Breakpoints are stored as a JSON object; its keys are the int
                                 // keys turned into strings, and LoadDocument parses them back with
                                 // Convert.ToInt32.
-                                jObj.Add(LanguageResource.JalroVioResource.GetString("FormLad_String33"), System.Convert.ToBase64String(System.Text.Encoding.GetEncoding(LanguageResource.JalroVioResource.GetString("FormLad_String34")).GetBytes(jObjAdcRules.ToString(Newtonsoft.Json.Formatting.None))));
+                                jObj.Add(LanguageResource.JalroVioResource.GetString("FormLad_String33"), System.Convert.ToBase64String(System.Text.Encoding.GetEncoding(LanguageResource.JalroVioResource.GetString("FormLad_String34")).GetBytes(jObjBreakpoints.ToString(Newtonsoft.Json.Formatting.None))));
 
                                 JArray jArrGroups = new JArray();
 
@@ -241,7 +241,7 @@ namespace jalrovio
                 LogMessage(LanguageResource.JalroVioResource.GetString("FormLad_String37"), ProjectModel.AppSettings.ErrorColor, true);
             }
         }
-        private void LoadDocument(string path, bool closeStatusCtrl = false)
+        private void LoadDocument(string path, bool showDialog = false)
         {
             bool status = true;
             try
@@ -366,7 +366,7 @@ namespace jalrovio
 
             if (status == true)
             {
-                LogMessage(LanguageResource.JalroVioResource.GetString("FormLad_String40"), ProjectModel.AppSettings.OkColor, closeStatusCtrl);
+                LogMessage(LanguageResource.JalroVioResource.GetString("FormLad_String40"), ProjectModel.AppSettings.OkColor, showDialog);
             }
             else
             {

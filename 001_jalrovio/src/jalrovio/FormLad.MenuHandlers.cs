@@ -318,7 +318,7 @@ namespace jalrovio
             RegisterFileType(StringResources.StringTable.Gu3qIcD99n(3896), StringResources.StringTable.Gu3qIcD99n(3932));
         }
 
-        private void OpenProgramFile(string path, bool o)
+        private void OpenProgramFile(string path, bool showDialog)
         {
             // Paths that do not contain the expected string are dropped silently, with no message,
             // both for command-line arguments and for the remembered last path.
@@ -326,7 +326,7 @@ namespace jalrovio
             {
                 return;
             }
-            LoadDocument(path, o);
+            LoadDocument(path, showDialog);
         }
 
         private void RegisterFileType(string progID, string ext)
@@ -387,7 +387,7 @@ namespace jalrovio
                 if (e.ColumnIndex == -1)
                 {
                     // Row-header menus are offered only outside monitor mode and only for rows
-                    // whose running count is neither zero nor the value of hilpUrY9DO, so the
+                    // whose running count is neither zero nor the value of CountSteps, so the
                     // first and last positions get no menu.
                     if (CurrentMode != MonitorMode
                         && GetStepNumber(e.RowIndex) != 0 && GetStepNumber(e.RowIndex) != CountSteps())
@@ -400,8 +400,7 @@ namespace jalrovio
                         // SelectedAddress keeps the grid row index, not the step count, for the
                         // handler the menu item calls.
                         SelectedAddress = e.RowIndex;
-                        Point p = Control.MousePosition;
-                        RowContextMenu.Show(p);
+                        RowContextMenu.Show(Control.MousePosition);
                     }
                 }
                 else
@@ -415,8 +414,7 @@ namespace jalrovio
                         if (cell != null)
                         {
                             cell.Selected = true;
-                            Point p = Control.MousePosition;
-                            CellContextMenu.Show(p);
+                            CellContextMenu.Show(Control.MousePosition);
                         }
                     }
                 }
@@ -459,8 +457,7 @@ namespace jalrovio
                                 {
                                     // A new entry starts from the first state and is advanced
                                     // once, so it is stored as the second state.
-                                    int toStatus = NextRowState(ItemCatalog.LadderTables.YghriEUYxD);
-                                    Breakpoints[step] = toStatus;
+                                    Breakpoints[step] = NextRowState(ItemCatalog.LadderTables.YghriEUYxD);
                                     RefreshHeader();
                                 }
                                 else
@@ -488,25 +485,25 @@ namespace jalrovio
         /// Cycles a breakpoint state through three values, first to second, second to third, third
         /// back to first; any other value resets to the first.
         /// </summary>
-        private int NextRowState(int c)
+        private int NextRowState(int state)
         {
-            if (c == ItemCatalog.LadderTables.YghriEUYxD)
+            if (state == ItemCatalog.LadderTables.YghriEUYxD)
             {
-                c = ItemCatalog.LadderTables.MarkStop;
+                state = ItemCatalog.LadderTables.MarkStop;
             }
-            else if (c == ItemCatalog.LadderTables.MarkStop)
+            else if (state == ItemCatalog.LadderTables.MarkStop)
             {
-                c = ItemCatalog.LadderTables.MarkDisabled;
+                state = ItemCatalog.LadderTables.MarkDisabled;
             }
-            else if (c == ItemCatalog.LadderTables.MarkDisabled)
+            else if (state == ItemCatalog.LadderTables.MarkDisabled)
             {
-                c = ItemCatalog.LadderTables.YghriEUYxD;
+                state = ItemCatalog.LadderTables.YghriEUYxD;
             }
             else
             {
-                c = ItemCatalog.LadderTables.YghriEUYxD;
+                state = ItemCatalog.LadderTables.YghriEUYxD;
             }
-            return c;
+            return state;
         }
 
         private void OnCutCellClicked(object sender, EventArgs e)

@@ -221,7 +221,7 @@ namespace jalrovio
         }
 
         /// <summary>
-        /// The watch table has three columns: name, address and a third left empty when the row is
+        /// The watch table has three columns: name, type and a third left empty when the row is
         /// added.
         /// </summary>
         private void BuildWatchTable()
@@ -233,11 +233,11 @@ namespace jalrovio
             }
         }
 
-        private void AddWatchRow(string name, int address)
+        private void AddWatchRow(string name, int type)
         {
             DataRow row = WatchTable.NewRow();
             row[0] = name;
-            row[1] = address;
+            row[1] = type;
             row[2] = "";
             WatchTable.Rows.Add(row);
         }
