@@ -41,7 +41,7 @@ public class OnlineTests
             }
             Select(rungs, 0);
             Lad.Call("MarkRowAlt");
-            Lad.Call("CheckConnection", null, EventArgs.Empty);
+            Lad.Call("OnTogglePortClick", null, EventArgs.Empty);
         }
 
         void Place(int row, int col, string type, string key, string operand)
@@ -110,7 +110,7 @@ public class OnlineTests
     {
         using (var o = new Online(2))
         {
-            o.Click("OnSimulateStepClicked");
+            o.Click("OnDownloadClicked");
             Assert.Contains(R.Get(3872), o.Log);
             JObject frames = (JObject)o.Dump["frames"];
             Assert.Equal(11, frames.Count);
@@ -121,11 +121,11 @@ public class OnlineTests
             Assert.Equal(words, frames["1"].ToObject<int[]>().Skip(2).Take(words.Length));
             Assert.Equal(new[] { 11, 10 }, frames["10"].ToObject<int[]>().Take(2));
 
-            o.Click("OnSimulateRunClicked");
+            o.Click("OnDownloadAndDebugClicked");
             Assert.Equal(2, o.Mode);
             Assert.False(o.Enabled("EditPanel") || o.Enabled("DisconnectButton"));
             Assert.True(o.Enabled("OnlinePanel") && o.Enabled("ResetButton2"));
-            o.Click("OnResetClick");
+            o.Click("OnStopClick");
             Assert.Equal(0, o.Mode);
             Assert.True(o.Enabled("EditPanel") && !o.Enabled("OnlinePanel"));
             Assert.Equal(0, o.Read(0x5002, 1)[0]);
@@ -137,7 +137,7 @@ public class OnlineTests
     {
         using (var o = new Online(3))
         {
-            o.Click("OnSimulateRunClicked");
+            o.Click("OnDownloadAndDebugClicked");
             Assert.Equal(new[] { 1 }, o.Highlighted());
             o.Click("OnStepClick");
             o.Click("OnStepClick");
@@ -148,7 +148,7 @@ public class OnlineTests
             o.Click("StepBackMenu_Click");
             Assert.Equal(1, o.Step);
             Assert.Equal(new[] { 2 }, o.Highlighted());
-            o.Click("OnStopClick");
+            o.Click("OnResetClick");
             Assert.Equal(0, o.Step);
             Assert.Equal(2, o.Mode);
         }
@@ -195,19 +195,19 @@ public class OnlineTests
             Assert.Equal(new[] { 1, 2, 5, 6 }, breaks.Keys.OrderBy(k => k));
 
             // Compiled and downloaded, then run: the breakpoints go out and the run stops at step 1.
-            o.Click("OnSimulateRunClicked");
+            o.Click("OnDownloadAndDebugClicked");
             o.Click("OnStartClick");
             Assert.Equal(new[] { 0, 0x0001, 0x0006, 0x1002, 0x3005 }, o.Read(0x5005, 5).Select(w => (int)w).OrderBy(w => w));
             Online.WaitFor(() => o.Mode == 3);
             Assert.Equal(1, o.Step);
-            o.Click("MonitorButton_Click");
+            o.Click("StartMenu_Click");
             Online.WaitFor(() => o.Mode == 3 && o.Step == 2);
             Ui.Answer(DialogResult.Yes);
             Ui.Call(list, "buttonClear_Click", null, EventArgs.Empty);
             Assert.Empty(breaks);
 
             // Back in edit mode: marks on steps 5 and 6, then both rows cut; no mark outlives its step.
-            o.Click("OnResetClick");
+            o.Click("OnStopClick");
             o.HeaderClick(4, MouseButtons.Left);
             o.HeaderClick(5, MouseButtons.Left);
             foreach (int row in new[] { 5, 4 })
@@ -240,7 +240,7 @@ public class OnlineTests
             Assert.Equal(new[] { R.Get(4568) + 1, R.Get(1788) + 0 }, watches.Rows.Cast<DataRow>().Select(r => r[0].ToString()));
 
             // In step mode the value column edits the live value, which the controller holds.
-            o.Click("OnSimulateRunClicked");
+            o.Click("OnDownloadAndDebugClicked");
             Ui.Answer(f => { ((TextBox)Ui.Get(f, "tbContent")).Text = "1234"; Ui.Call(f, "okBtn_Click", null, EventArgs.Empty); });
             o.Lad.Call("WatchGrid_CellDoubleClick", null, new DataGridViewCellEventArgs(2, 0));
             Assert.Equal(1234, o.Reg(0x5030 + 16 + 1));
@@ -264,7 +264,7 @@ public class OnlineTests
     {
         using (var o = new Online(2))
         {
-            o.Click("OnSimulateRunClicked");
+            o.Click("OnDownloadAndDebugClicked");
             o.Click("OnStartClick");
             Assert.Equal(1, o.Mode);
             int answered = 0;
@@ -272,7 +272,7 @@ public class OnlineTests
             Process.Start("kill", "-USR1 " + o.Plc.Id).WaitForExit();
             Online.WaitFor(() => answered == 1 && o.Log.Contains(R.Get(3068)) && o.Mode == 0);
 
-            o.Click("OnSimulateRunClicked");
+            o.Click("OnDownloadAndDebugClicked");
             o.Click("OnStartClick");
             Ui.Answer(f => { f.DialogResult = DialogResult.OK; answered++; });
             o.Plc.Kill();

@@ -28,7 +28,7 @@ namespace jalrovio
             }
         }
 
-        private void OnEditClicked(object sender, EventArgs e)
+        private void OnNewClicked(object sender, EventArgs e)
         {
             // New-project and fill actions are allowed only in EditMode; otherwise an error is
             // logged and nothing changes.
@@ -42,7 +42,7 @@ namespace jalrovio
             }
         }
 
-        private void OnRunOptionClicked(object sender, EventArgs e)
+        private void OnExportImageClicked(object sender, EventArgs e)
         {
             if (CurrentMode != EditMode)
             {
@@ -56,7 +56,7 @@ namespace jalrovio
             }
         }
 
-        private void OnSaveClicked2(object sender, EventArgs e)
+        private void OnPrintClicked(object sender, EventArgs e)
         {
             PrintGrid();
         }
@@ -66,82 +66,82 @@ namespace jalrovio
             Close();
         }
 
-        private void OnCopyMenuClicked(object sender, EventArgs e)
+        private void OnCutCellMenuClicked(object sender, EventArgs e)
         {
             CutSelectedCell();
         }
 
-        private void OnPasteMenuClicked(object sender, EventArgs e)
+        private void OnCopyCellMenuClicked(object sender, EventArgs e)
         {
             CopyCellData();
         }
 
-        private void OnDeleteMenuClicked(object sender, EventArgs e)
+        private void OnPasteCellMenuClicked(object sender, EventArgs e)
         {
             PasteCellData();
         }
 
         private void OnInsertRungMenuClicked(object sender, EventArgs e)
         {
-            ClearSelectedRow();
+            InsertRowAtSelection();
         }
 
-        private void OnInsertContactMenuClicked(object sender, EventArgs e)
+        private void OnAppendRungMenuClicked(object sender, EventArgs e)
         {
-            SelectLastRow();
+            AppendRow();
         }
 
-        private void OnInsertCoilClicked(object sender, EventArgs e)
+        private void OnMoveCellLeftClicked(object sender, EventArgs e)
         {
             MoveCellLeft();
         }
 
-        private void OnInsertTimerClicked(object sender, EventArgs e)
+        private void OnMoveCellRightClicked(object sender, EventArgs e)
         {
             MoveCellRight();
         }
 
-        private void OnUndoMenuClicked(object sender, EventArgs e)
+        private void OnClearCellMenuClicked(object sender, EventArgs e)
         {
             ClearSelectedCell();
         }
 
-        private void OnRedoMenuClicked(object sender, EventArgs e)
+        private void OnClearRowMenuClicked(object sender, EventArgs e)
         {
             ClearSelectedRowCells();
         }
 
-        private void OnZoomInMenuClicked(object sender, EventArgs e)
+        private void OnDeleteRowMenuClicked(object sender, EventArgs e)
         {
             DeleteSelectedRow();
         }
 
-        private void OnZoomOutClicked(object sender, EventArgs e)
+        private void OnOpenEditDialogMenuClicked(object sender, EventArgs e)
         {
             OpenEditDialog();
         }
 
-        private void OnResetZoomClicked(object sender, EventArgs e)
+        private void OnOpenRowEditorMenuClicked(object sender, EventArgs e)
         {
             OpenRowEditor();
         }
 
-        private void OnShowGridClicked(object sender, EventArgs e)
+        private void OnOpenLastColumnEditorMenuClicked(object sender, EventArgs e)
         {
             OpenLastColumnEditor();
         }
 
-        private void OnToggleLineNumbersClicked(object sender, EventArgs e)
+        private void OnMarkRowEndMenuClicked(object sender, EventArgs e)
         {
             MarkRowEnd();
         }
 
-        private void OnExportDiagramClicked(object sender, EventArgs e)
+        private void OnMarkRowAltMenuClicked(object sender, EventArgs e)
         {
             MarkRowAlt();
         }
 
-        private void OnSimulateClicked(object sender, EventArgs e)
+        private void OnStopPlcMenuClicked(object sender, EventArgs e)
         {
             // Every controller command first checks the serial port so the user gets a port
             // message instead of a communication failure.
@@ -155,7 +155,7 @@ namespace jalrovio
             }
         }
 
-        private void OnSimulateStepClicked(object sender, EventArgs e)
+        private void OnDownloadClicked(object sender, EventArgs e)
         {
             if (!ModbusPortManager.IsPortOpen())
             {
@@ -171,7 +171,7 @@ namespace jalrovio
             }
         }
 
-        private void OnSimulateRunClicked(object sender, EventArgs e)
+        private void OnDownloadAndDebugClicked(object sender, EventArgs e)
         {
             if (!ModbusPortManager.IsPortOpen())
             {
@@ -187,17 +187,17 @@ namespace jalrovio
             }
         }
 
-        private void OnDebugOffClicked(object sender, EventArgs e)
+        private void OnSaveProgramMenuClicked(object sender, EventArgs e)
         {
             SaveProgram(false);
         }
 
-        private void OnResetSimulationClicked(object sender, EventArgs e)
+        private void OnParametersMenuClicked(object sender, EventArgs e)
         {
             ShowParameterDialog();
         }
 
-        private void OnOpenCodeClicked(object sender, EventArgs e)
+        private void OnOpenCodeMenuClicked(object sender, EventArgs e)
         {
             OpenCodeWindow();
         }
@@ -211,37 +211,37 @@ namespace jalrovio
             new AboutForm().ShowDialog();
         }
 
-        private void OnOptionsClicked(object sender, EventArgs e)
+        private void OnEraseCellMenuClicked(object sender, EventArgs e)
         {
             EraseCell();
         }
 
-        private void OnHelpClicked(object sender, EventArgs e)
+        private void OnMarkCellSkippedMenuClicked(object sender, EventArgs e)
         {
             MarkCellSkipped();
         }
 
-        private void OnExportClicked(object sender, EventArgs e)
+        private void OnMarkCellJumpMenuClicked(object sender, EventArgs e)
         {
             MarkCellJump();
         }
 
-        private void OnImportClicked(object sender, EventArgs e)
+        private void OnMarkCellCallMenuClicked(object sender, EventArgs e)
         {
             MarkCellCall();
         }
 
-        private void OnPrintClicked(object sender, EventArgs e)
+        private void OnMarkCellStopMenuClicked(object sender, EventArgs e)
         {
             MarkCellStop();
         }
 
-        private void OnResetMenuClicked(object sender, EventArgs e)
+        private void OnParametersClicked(object sender, EventArgs e)
         {
             ShowParameterDialog();
         }
 
-        private void OnDebugModifierClicked(object sender, EventArgs e)
+        private void OnSaveProgramClicked(object sender, EventArgs e)
         {
             // Only Shift, Control and Alt held together pass true; any other combination saves
             // normally.
@@ -253,37 +253,37 @@ namespace jalrovio
             ((DataGridView)sender).Invalidate();
         }
 
-        private void OnRefreshMenuClicked(object sender, EventArgs e)
+        private void OnCutRowMenuClicked(object sender, EventArgs e)
         {
             CutSelectedRow();
         }
 
-        private void OnClearErrorsMenuClicked(object sender, EventArgs e)
+        private void OnCopyRowMenuClicked(object sender, EventArgs e)
         {
             CopyRowToClipboard();
         }
 
-        private void OnValidateMenuClicked(object sender, EventArgs e)
+        private void OnPasteRowMenuClicked(object sender, EventArgs e)
         {
             PasteRow();
         }
 
-        private void OnStartMenuClicked(object sender, EventArgs e)
+        private void OnUndoMenuClicked(object sender, EventArgs e)
         {
             UndoHistory();
         }
 
-        private void OnStopMenuClicked(object sender, EventArgs e)
+        private void OnRedoMenuClicked(object sender, EventArgs e)
         {
             RedoHistory();
         }
 
-        private void OnStartClicked(object sender, EventArgs e)
+        private void OnUndoClicked(object sender, EventArgs e)
         {
             UndoHistory();
         }
 
-        private void OnStopClicked(object sender, EventArgs e)
+        private void OnRedoClicked(object sender, EventArgs e)
         {
             RedoHistory();
         }
@@ -318,7 +318,7 @@ namespace jalrovio
             RegisterFileType(StringResources.StringTable.GetString(3896), StringResources.StringTable.GetString(3932));
         }
 
-        private void OpenProgramFile(string path, bool o)
+        private void OpenProgramFile(string path, bool showDialog)
         {
             // Paths that do not contain the expected string are dropped silently, with no message,
             // both for command-line arguments and for the remembered last path.
@@ -326,7 +326,7 @@ namespace jalrovio
             {
                 return;
             }
-            LoadDocument(path, o);
+            LoadDocument(path, showDialog);
         }
 
         private void RegisterFileType(string progID, string ext)
@@ -387,10 +387,10 @@ namespace jalrovio
                 if (e.ColumnIndex == -1)
                 {
                     // Row-header menus are offered only outside monitor mode and only for rows
-                    // whose running count is neither zero nor the value of hilpUrY9DO, so the
+                    // whose running count is neither zero nor the value of CountSteps, so the
                     // first and last positions get no menu.
                     if (CurrentMode != MonitorMode
-                        && CountTrueUpTo(e.RowIndex) != 0 && CountTrueUpTo(e.RowIndex) != CountSteps())
+                        && GetStepNumber(e.RowIndex) != 0 && GetStepNumber(e.RowIndex) != CountSteps())
                     {
                         // The row action is enabled only when the mode is neither the editing mode
                         // nor monitor mode, even though the menu itself shows in the editing mode.
@@ -400,8 +400,7 @@ namespace jalrovio
                         // SelectedRowIndex keeps the grid row index, not the step count, for the
                         // handler the menu item calls.
                         SelectedRowIndex = e.RowIndex;
-                        Point p = Control.MousePosition;
-                        RowContextMenu.Show(p);
+                        RowContextMenu.Show(Control.MousePosition);
                     }
                 }
                 else
@@ -415,8 +414,7 @@ namespace jalrovio
                         if (cell != null)
                         {
                             cell.Selected = true;
-                            Point p = Control.MousePosition;
-                            CellContextMenu.Show(p);
+                            CellContextMenu.Show(Control.MousePosition);
                         }
                     }
                 }
@@ -427,11 +425,11 @@ namespace jalrovio
                 {
                     // A left click on a row header cycles that step's breakpoint state, under the
                     // same row limits as the right-click menu.
-                    if (CurrentMode != MonitorMode && CountTrueUpTo(e.RowIndex) != 0 && CountTrueUpTo(e.RowIndex) != CountSteps())
+                    if (CurrentMode != MonitorMode && GetStepNumber(e.RowIndex) != 0 && GetStepNumber(e.RowIndex) != CountSteps())
                     {
                         // Breakpoints are keyed by the step count up to the row, not by grid row
                         // index, so inserting rows above does not move a stored key.
-                        int step = CountTrueUpTo(e.RowIndex);
+                        int step = GetStepNumber(e.RowIndex);
                         if (step > 0)
                         {
                             if (Breakpoints.ContainsKey(step))
@@ -459,8 +457,7 @@ namespace jalrovio
                                 {
                                     // A new entry starts from the first state and is advanced
                                     // once, so it is stored as the second state.
-                                    int toStatus = NextRowState(ItemCatalog.LadderTables.MarkNone);
-                                    Breakpoints[step] = toStatus;
+                                    Breakpoints[step] = NextRowState(ItemCatalog.LadderTables.MarkNone);
                                     RefreshHeader();
                                 }
                                 else
@@ -488,83 +485,83 @@ namespace jalrovio
         /// Cycles a breakpoint state through three values, first to second, second to third, third
         /// back to first; any other value resets to the first.
         /// </summary>
-        private int NextRowState(int c)
+        private int NextRowState(int state)
         {
-            if (c == ItemCatalog.LadderTables.MarkNone)
+            if (state == ItemCatalog.LadderTables.MarkNone)
             {
-                c = ItemCatalog.LadderTables.MarkStop;
+                state = ItemCatalog.LadderTables.MarkStop;
             }
-            else if (c == ItemCatalog.LadderTables.MarkStop)
+            else if (state == ItemCatalog.LadderTables.MarkStop)
             {
-                c = ItemCatalog.LadderTables.MarkDisabled;
+                state = ItemCatalog.LadderTables.MarkDisabled;
             }
-            else if (c == ItemCatalog.LadderTables.MarkDisabled)
+            else if (state == ItemCatalog.LadderTables.MarkDisabled)
             {
-                c = ItemCatalog.LadderTables.MarkNone;
+                state = ItemCatalog.LadderTables.MarkNone;
             }
             else
             {
-                c = ItemCatalog.LadderTables.MarkNone;
+                state = ItemCatalog.LadderTables.MarkNone;
             }
-            return c;
+            return state;
         }
 
-        private void OnCopyButtonClicked(object sender, EventArgs e)
+        private void OnCutCellClicked(object sender, EventArgs e)
         {
             CutSelectedCell();
         }
 
-        private void OnPasteClicked(object sender, EventArgs e)
+        private void OnCopyCellClicked(object sender, EventArgs e)
         {
             CopyCellData();
         }
 
-        private void OnDeleteClicked(object sender, EventArgs e)
+        private void OnPasteCellClicked(object sender, EventArgs e)
         {
             PasteCellData();
         }
 
-        private void OnRefreshClicked(object sender, EventArgs e)
+        private void OnCutRowClicked(object sender, EventArgs e)
         {
             CutSelectedRow();
         }
 
-        private void OnClearErrorsClicked(object sender, EventArgs e)
+        private void OnCopyRowClicked(object sender, EventArgs e)
         {
             CopyRowToClipboard();
         }
 
-        private void OnValidateClicked(object sender, EventArgs e)
+        private void OnPasteRowClicked(object sender, EventArgs e)
         {
             PasteRow();
         }
 
-        private void OnUndoClicked(object sender, EventArgs e)
+        private void OnClearCellClicked(object sender, EventArgs e)
         {
             ClearSelectedCell();
         }
 
         private void OnInsertRungClicked(object sender, EventArgs e)
         {
-            ClearSelectedRow();
+            InsertRowAtSelection();
         }
 
-        private void OnInsertContactClicked(object sender, EventArgs e)
+        private void OnAppendRungClicked(object sender, EventArgs e)
         {
-            SelectLastRow();
+            AppendRow();
         }
 
-        private void OnRedoClicked(object sender, EventArgs e)
+        private void OnClearRowClicked(object sender, EventArgs e)
         {
             ClearSelectedRowCells();
         }
 
-        private void OnZoomInClicked(object sender, EventArgs e)
+        private void OnDeleteRowClicked(object sender, EventArgs e)
         {
             DeleteSelectedRow();
         }
 
-        private void OnOpenCodeMenuClicked(object sender, EventArgs e)
+        private void OnOpenCodeClicked(object sender, EventArgs e)
         {
             OpenCodeWindow();
         }
@@ -579,7 +576,7 @@ namespace jalrovio
             OpenCellEditor();
         }
 
-        private void OnSpacerClicked(object sender, EventArgs e)
+        private void OnTypeChanged(object sender, EventArgs e)
         {
         }
 

@@ -18,93 +18,75 @@ namespace jalrovio
 		/// <summary>
 		/// Builds the display text of an instruction from the category, which is the first element
 		/// of the Section result. Categories that match neither table, or device categories with no
-		/// case below, give "". Every key read must exist in c, since the Dictionary indexer throws
+		/// case below, give "". Every key read must exist in block, since the Dictionary indexer throws
 		/// KeyNotFoundException for a missing key.
 		/// </summary>
-		private string FormatInstruction(Dictionary<string, string> c)
+		private string FormatInstruction(Dictionary<string, string> block)
 		{
-			string[] o = ItemCatalog.LadderTables.SplitKey(c[ResourceStrings.StringTable.GetString(1444)]);
-			bool flag = Array.IndexOf(ItemCatalog.LadderTables.CategoriesWithFields, o[0]) != -1;
-			string result;
-			if (flag)
+			string[] keyParts = ItemCatalog.LadderTables.SplitKey(block[ResourceStrings.StringTable.GetString(1444)]);
+			if (Array.IndexOf(ItemCatalog.LadderTables.CategoriesWithFields, keyParts[0]) != -1)
 			{
-				result = ResourceStrings.StringTable.GetString(4598) + ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1480)]);
-				return result;
+				return ResourceStrings.StringTable.GetString(4598) + ItemCatalog.LadderTables.OperandText(block[ResourceStrings.StringTable.GetString(1480)]);
 			}
 			else
 			{
-				bool flag2 = Array.IndexOf(ItemCatalog.LadderTables.CategoriesWithDevices, o[0]) != -1;
-				if (flag2)
+				if (Array.IndexOf(ItemCatalog.LadderTables.CategoriesWithDevices, keyParts[0]) != -1)
 				{
-					bool flag3 = ResourceStrings.StringTable.GetString(4616).Equals(o[0]);
-					if (flag3)
+					if (ResourceStrings.StringTable.GetString(4616).Equals(keyParts[0]))
 					{
-						result = ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4626) + ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1500)]) + ResourceStrings.StringTable.GetString(4636);
-						return result;
+						return ItemCatalog.LadderTables.OperandText(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4626) + ItemCatalog.LadderTables.OperandText(block[ResourceStrings.StringTable.GetString(1500)]) + ResourceStrings.StringTable.GetString(4636);
 					}
 					// These three cases repeat the first operand on both sides of the shared
 					// separator before the second operand. They differ only in the joining string.
-					bool flag4 = ResourceStrings.StringTable.GetString(4646).Equals(o[0]);
-					if (flag4)
+					if (ResourceStrings.StringTable.GetString(4646).Equals(keyParts[0]))
 					{
-						result = ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4666) + ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1500)]);
-						return result;
+						return ItemCatalog.LadderTables.OperandText(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.OperandText(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4666) + ItemCatalog.LadderTables.OperandText(block[ResourceStrings.StringTable.GetString(1500)]);
 					}
-					bool flag5 = ResourceStrings.StringTable.GetString(4676).Equals(o[0]);
-					if (flag5)
+					if (ResourceStrings.StringTable.GetString(4676).Equals(keyParts[0]))
 					{
-						result = ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4688) + ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1500)]);
-						return result;
+						return ItemCatalog.LadderTables.OperandText(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.OperandText(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4688) + ItemCatalog.LadderTables.OperandText(block[ResourceStrings.StringTable.GetString(1500)]);
 					}
-					bool flag6 = ResourceStrings.StringTable.GetString(4698).Equals(o[0]);
-					if (flag6)
+					if (ResourceStrings.StringTable.GetString(4698).Equals(keyParts[0]))
 					{
-						result = ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4708) + ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1500)]);
-						return result;
+						return ItemCatalog.LadderTables.OperandText(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.OperandText(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4708) + ItemCatalog.LadderTables.OperandText(block[ResourceStrings.StringTable.GetString(1500)]);
 					}
-					bool flag7 = ResourceStrings.StringTable.GetString(4718).Equals(o[0]);
-					if (flag7)
+					if (ResourceStrings.StringTable.GetString(4718).Equals(keyParts[0]))
 					{
-						result = ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4728) + ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1500)]);
-						return result;
+						return ItemCatalog.LadderTables.OperandText(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + ItemCatalog.LadderTables.OperandText(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4728) + ItemCatalog.LadderTables.OperandText(block[ResourceStrings.StringTable.GetString(1500)]);
 					}
-					bool flag8 = ResourceStrings.StringTable.GetString(4738).Equals(o[0]);
-					if (flag8)
+					if (ResourceStrings.StringTable.GetString(4738).Equals(keyParts[0]))
 					{
-						result = ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4748) + ItemCatalog.LadderTables.OperandText(c[ResourceStrings.StringTable.GetString(1500)]);
-						return result;
+						return ItemCatalog.LadderTables.OperandText(block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4748) + ItemCatalog.LadderTables.OperandText(block[ResourceStrings.StringTable.GetString(1500)]);
 					}
 				}
 			}
-			result = "";
-			return result;
+			return "";
 		}
 
 		/// <summary>
 		/// Rebuilt only when debugInfo is non-null and ready and the mode key matches. Otherwise
 		/// the tooltip keeps whatever text it already had.
 		/// </summary>
-		private void UpdateCellToolTip(DataGridViewImageCell c, Dictionary<string, string> o)
+		private void UpdateCellToolTip(DataGridViewImageCell cell, Dictionary<string, string> block)
 		{
-			bool flag = this.debugInfo != null && this.debugInfo.isReady && ResourceStrings.StringTable.GetString(1168).Equals(o[ResourceStrings.StringTable.GetString(1468)]);
-			if (flag)
+			if (this.debugInfo != null && this.debugInfo.isReady && ResourceStrings.StringTable.GetString(1168).Equals(block[ResourceStrings.StringTable.GetString(1468)]))
 			{
-				c.ToolTipText = "";
-				string text = o[ResourceStrings.StringTable.GetString(1778)];
-				c.ToolTipText += (string.IsNullOrWhiteSpace(text) ? "" : (text + ResourceStrings.StringTable.GetString(610)));
-				string contentValue = this.debugInfo.GetContentValue(o[ResourceStrings.StringTable.GetString(1444)], o[ResourceStrings.StringTable.GetString(1480)]);
+				cell.ToolTipText = "";
+				string text = block[ResourceStrings.StringTable.GetString(1778)];
+				cell.ToolTipText += (string.IsNullOrWhiteSpace(text) ? "" : (text + ResourceStrings.StringTable.GetString(610)));
+				string contentValue = this.debugInfo.GetContentValue(block[ResourceStrings.StringTable.GetString(1444)], block[ResourceStrings.StringTable.GetString(1480)]);
 				// A second operand value is read only for categories in CategoriesWithDevices.
 				// Every other category leaves contentValue2 empty, so nothing is added for it.
-				string contentValue2 = (Array.IndexOf(ItemCatalog.LadderTables.CategoriesWithDevices, ItemCatalog.LadderTables.SplitKey(o[ResourceStrings.StringTable.GetString(1444)])[0]) != -1) ? this.debugInfo.GetContentValue(o[ResourceStrings.StringTable.GetString(1444)], o[ResourceStrings.StringTable.GetString(1500)]) : "";
-				c.ToolTipText += (string.IsNullOrWhiteSpace(contentValue) ? "" : (this.debugInfo.GetContentTitle(o[ResourceStrings.StringTable.GetString(1444)], o[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + contentValue));
+				string contentValue2 = (Array.IndexOf(ItemCatalog.LadderTables.CategoriesWithDevices, ItemCatalog.LadderTables.SplitKey(block[ResourceStrings.StringTable.GetString(1444)])[0]) != -1) ? this.debugInfo.GetContentValue(block[ResourceStrings.StringTable.GetString(1444)], block[ResourceStrings.StringTable.GetString(1500)]) : "";
+				cell.ToolTipText += (string.IsNullOrWhiteSpace(contentValue) ? "" : (this.debugInfo.GetContentTitle(block[ResourceStrings.StringTable.GetString(1444)], block[ResourceStrings.StringTable.GetString(1480)]) + ResourceStrings.StringTable.GetString(4656) + contentValue));
 				// The separator follows the first value only when that value is non-empty, so a
 				// tooltip never starts or ends with a stray separator after it.
-				c.ToolTipText += (string.IsNullOrWhiteSpace(contentValue) ? "" : ResourceStrings.StringTable.GetString(610));
-				c.ToolTipText += (string.IsNullOrWhiteSpace(contentValue2) ? "" : (this.debugInfo.GetContentTitle(o[ResourceStrings.StringTable.GetString(1444)], o[ResourceStrings.StringTable.GetString(1500)]) + ResourceStrings.StringTable.GetString(4656) + contentValue2));
+				cell.ToolTipText += (string.IsNullOrWhiteSpace(contentValue) ? "" : ResourceStrings.StringTable.GetString(610));
+				cell.ToolTipText += (string.IsNullOrWhiteSpace(contentValue2) ? "" : (this.debugInfo.GetContentTitle(block[ResourceStrings.StringTable.GetString(1444)], block[ResourceStrings.StringTable.GetString(1500)]) + ResourceStrings.StringTable.GetString(4656) + contentValue2));
 			}
 		}
 
-		private void AddWatchMenu_Click(object c, EventArgs o)
+		private void AddWatchMenu_Click(object sender, EventArgs e)
 		{
 			this.OnAddNewWatch();
 		}
@@ -116,24 +98,20 @@ namespace jalrovio
 		private void OnAddNewWatch()
 		{
 			FormAddWatch formAddWatch = new FormAddWatch("", 0);
-			bool flag = formAddWatch.ShowDialog() == DialogResult.OK;
-			if (flag)
+			if (formAddWatch.ShowDialog() == DialogResult.OK)
 			{
-				bool flag2 = false;
-				string b = formAddWatch.title;
-				int num = formAddWatch.type;
-				foreach (object obj in this.WatchTable.Rows)
+				bool found = false;
+				string title = formAddWatch.title;
+				int type = formAddWatch.type;
+				foreach (DataRow dataRow in this.WatchTable.Rows)
 				{
-					DataRow dataRow = (DataRow)obj;
-					bool flag3 = b.Equals(dataRow[0].ToString()) && num.ToString().Equals(dataRow[1].ToString());
-					if (flag3)
+					if (title.Equals(dataRow[0].ToString()) && type.ToString().Equals(dataRow[1].ToString()))
 					{
-						flag2 = true;
+						found = true;
 						break;
 					}
 				}
-				bool flag4 = !flag2;
-				if (flag4)
+				if (!found)
 				{
 					this.AddWatchRow(formAddWatch.title, formAddWatch.type);
 					this.FillWatchGrid();
@@ -142,16 +120,14 @@ namespace jalrovio
 			}
 		}
 
-		private void DeleteWatchMenu_Click(object c, EventArgs o)
+		private void DeleteWatchMenu_Click(object sender, EventArgs e)
 		{
-			bool flag = MessageBox.Show(ResourceStrings.StringTable.GetString(4758), ResourceStrings.StringTable.GetString(948), MessageBoxButtons.YesNo) == DialogResult.Yes;
-			if (flag)
+			if (MessageBox.Show(ResourceStrings.StringTable.GetString(4758), ResourceStrings.StringTable.GetString(948), MessageBoxButtons.YesNo) == DialogResult.Yes)
 			{
 				// Only the row of the first selected cell is deleted, found by its grid row index
 				// in the table.
 				DataGridViewCell dataGridViewCell = (this.LadderGrid.SelectedCells.Count > 0) ? this.LadderGrid.SelectedCells[0] : null;
-				bool flag2 = dataGridViewCell != null;
-				if (flag2)
+				if (dataGridViewCell != null)
 				{
 					this.WatchTable.Rows[dataGridViewCell.RowIndex].Delete();
 					this.FillWatchGrid();
@@ -165,49 +141,42 @@ namespace jalrovio
 		/// Section element for choice-type watches. Column 1 maps the stored type through
 		/// KindLabels, and column 2 shows a live value only while debugInfo is ready.
 		/// </summary>
-		private void WatchGrid_CellPainting(object c, DataGridViewCellPaintingEventArgs o)
+		private void WatchGrid_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
 		{
-			bool flag = o.RowIndex >= 0 && o.ColumnIndex >= 0;
-			if (flag)
+			if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
 			{
-				DataGridViewTextBoxCell dataGridViewTextBoxCell = (DataGridViewTextBoxCell)this.LadderGrid.Rows[o.RowIndex].Cells[o.ColumnIndex];
-				string text = this.WatchTable.Rows[o.RowIndex][o.ColumnIndex].ToString();
-				bool flag2 = o.ColumnIndex == 0;
-				if (flag2)
+				DataGridViewTextBoxCell cell = (DataGridViewTextBoxCell)this.LadderGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
+				string text = this.WatchTable.Rows[e.RowIndex][e.ColumnIndex].ToString();
+				if (e.ColumnIndex == 0)
 				{
-					bool flag3 = Convert.ToInt32(this.WatchTable.Rows[o.RowIndex][1]) == ItemCatalog.LadderTables.KindChoice;
-					if (flag3)
+					if (Convert.ToInt32(this.WatchTable.Rows[e.RowIndex][1]) == ItemCatalog.LadderTables.KindChoice)
 					{
-						dataGridViewTextBoxCell.Value = ItemCatalog.LadderTables.SplitKey(text)[0];
+						cell.Value = ItemCatalog.LadderTables.SplitKey(text)[0];
 					}
 					else
 					{
-						dataGridViewTextBoxCell.Value = text;
+						cell.Value = text;
 					}
 				}
 				else
 				{
-					bool flag4 = o.ColumnIndex == 1;
-					if (flag4)
+					if (e.ColumnIndex == 1)
 					{
-						dataGridViewTextBoxCell.Value = ItemCatalog.LadderTables.KindLabels[Convert.ToInt32(text)];
+						cell.Value = ItemCatalog.LadderTables.KindLabels[Convert.ToInt32(text)];
 					}
 					else
 					{
-						bool flag5 = o.ColumnIndex == 2 && this.debugInfo != null && this.debugInfo.isReady;
-						if (flag5)
+						if (e.ColumnIndex == 2 && this.debugInfo != null && this.debugInfo.isReady)
 						{
-							string key = this.WatchTable.Rows[o.RowIndex][0].ToString();
-							int num = Convert.ToInt32(this.WatchTable.Rows[o.RowIndex][1]);
-							bool flag6 = num == ItemCatalog.LadderTables.KindCheck;
-							if (flag6)
+							string key = this.WatchTable.Rows[e.RowIndex][0].ToString();
+							int type = Convert.ToInt32(this.WatchTable.Rows[e.RowIndex][1]);
+							if (type == ItemCatalog.LadderTables.KindCheck)
 							{
 								text = (this.debugInfo.GetBit(key) ? ResourceStrings.StringTable.GetString(3512) : ResourceStrings.StringTable.GetString(4788));
 							}
 							else
 							{
-								bool flag7 = num == ItemCatalog.LadderTables.KindChoice;
-								if (flag7)
+								if (type == ItemCatalog.LadderTables.KindChoice)
 								{
 									ushort bits = this.debugInfo.GetBits(key);
 									// A bits value of exactly 255 is shown as fixed text instead
@@ -216,15 +185,13 @@ namespace jalrovio
 								}
 								else
 								{
-									bool flag8 = num == ItemCatalog.LadderTables.KindText;
-									if (flag8)
+									if (type == ItemCatalog.LadderTables.KindText)
 									{
 										text = this.debugInfo.GetContentValue(key, "");
 									}
 									else
 									{
-										bool flag9 = num == ItemCatalog.LadderTables.KindReversedText;
-										if (flag9)
+										if (type == ItemCatalog.LadderTables.KindReversedText)
 										{
 											// Reversed-text watches pass the key as the second
 											// argument, with "" as the first.
@@ -237,41 +204,36 @@ namespace jalrovio
 									}
 								}
 							}
-							dataGridViewTextBoxCell.Value = text;
+							cell.Value = text;
 						}
 					}
 				}
 			}
 		}
 
-		private void WatchGrid_CellDoubleClick(object c, DataGridViewCellEventArgs o)
+		private void WatchGrid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 		{
-			bool flag = o.RowIndex != -1;
-			if (flag)
+			if (e.RowIndex != -1)
 			{
-				bool flag2 = o.ColumnIndex == 0 || o.ColumnIndex == 1;
-				if (flag2)
+				if (e.ColumnIndex == 0 || e.ColumnIndex == 1)
 				{
-					DataRow dataRow = this.WatchTable.Rows[o.RowIndex];
-					this.OnAddAndModifyWatch(dataRow);
+					DataRow row = this.WatchTable.Rows[e.RowIndex];
+					this.OnModifyWatch(row);
 					// Debug info is reloaded only in the two states in which column 2 edits are
 					// allowed.
-					bool flag3 = this.CurrentMode == FormLad.StepMode || this.CurrentMode == FormLad.LockedMode;
-					if (flag3)
+					if (this.CurrentMode == FormLad.StepMode || this.CurrentMode == FormLad.LockedMode)
 					{
 						this.LoadDebugInfo();
 					}
 				}
 				else
 				{
-					bool flag4 = o.ColumnIndex == 2;
-					if (flag4)
+					if (e.ColumnIndex == 2)
 					{
-						bool flag5 = this.CurrentMode == FormLad.StepMode || this.CurrentMode == FormLad.LockedMode;
-						if (flag5)
+						if (this.CurrentMode == FormLad.StepMode || this.CurrentMode == FormLad.LockedMode)
 						{
-							DataRow dataRow2 = this.WatchTable.Rows[o.RowIndex];
-							this.OnModifyWatchValue(dataRow2);
+							DataRow row = this.WatchTable.Rows[e.RowIndex];
+							this.OnModifyWatchValue(row);
 						}
 					}
 				}
@@ -283,122 +245,109 @@ namespace jalrovio
 		/// matches this same row and nothing is written. A real change clears the value column so
 		/// no stale reading stays under the new definition.
 		/// </summary>
-		private void OnAddAndModifyWatch(DataRow r)
+		private void OnModifyWatch(DataRow row)
 		{
-			string text = r[0].ToString();
-			int num = Convert.ToInt32(r[1]);
-			FormAddWatch formAddWatch = new FormAddWatch(text, num);
-			bool flag = formAddWatch.ShowDialog() == DialogResult.OK;
-			if (flag)
+			string title = row[0].ToString();
+			int type = Convert.ToInt32(row[1]);
+			FormAddWatch formAddWatch = new FormAddWatch(title, type);
+			if (formAddWatch.ShowDialog() == DialogResult.OK)
 			{
-				bool flag2 = false;
-				text = formAddWatch.title;
-				num = formAddWatch.type;
-				foreach (object obj in this.WatchTable.Rows)
+				bool found = false;
+				title = formAddWatch.title;
+				type = formAddWatch.type;
+				foreach (DataRow dataRow in this.WatchTable.Rows)
 				{
-					DataRow dataRow = (DataRow)obj;
-					bool flag3 = text.Equals(dataRow[0].ToString()) && num.ToString().Equals(dataRow[1].ToString());
-					if (flag3)
+					if (title.Equals(dataRow[0].ToString()) && type.ToString().Equals(dataRow[1].ToString()))
 					{
-						flag2 = true;
+						found = true;
 						break;
 					}
 				}
-				bool flag4 = !flag2;
-				if (flag4)
+				if (!found)
 				{
-					r[0] = text;
-					r[1] = num;
-					r[2] = "";
+					row[0] = title;
+					row[1] = type;
+					row[2] = "";
 					this.FillWatchGrid();
 					this.LadderGrid.Invalidate();
 				}
 			}
 		}
 
-		private void OnModifyWatchValue(DataRow r)
+		private void OnModifyWatchValue(DataRow row)
 		{
-			string title = r[0].ToString();
-			int num = Convert.ToInt32(r[1]);
-			bool flag = this.debugInfo != null && this.debugInfo.isReady;
-			if (flag)
+			string title = row[0].ToString();
+			int type = Convert.ToInt32(row[1]);
+			if (this.debugInfo != null && this.debugInfo.isReady)
 			{
 				// Modal, so LoadDebugInfo runs only after the dialog has closed.
-				new FormWatchDebug(title, num, this.debugInfo).ShowDialog();
+				new FormWatchDebug(title, type, this.debugInfo).ShowDialog();
 				this.LoadDebugInfo();
 			}
 		}
 
-		private void ViewPanel_Paint(object c, PaintEventArgs o)
+		private void DebugPanel_Paint(object sender, PaintEventArgs e)
 		{
 		}
 
-		private void MonitorButton_Click(object c, EventArgs o)
+		private void StartMenu_Click(object sender, EventArgs e)
 		{
 			// Every link action checks that the port is open first. Each one reports the same
 			// failure message whether the port is closed or the call returns false.
-			bool flag = !ModbusPortManager.IsPortOpen();
-			if (flag)
+			if (!ModbusPortManager.IsPortOpen())
 			{
 				this.LogMessage(ResourceStrings.StringTable.GetString(3846), ProjectModel.AppSettings.ErrorColor, true);
 			}
 			else
 			{
-				bool flag2 = !this.StartMonitor();
-				if (flag2)
+				if (!this.StartMonitor())
 				{
 					this.LogMessage(ResourceStrings.StringTable.GetString(3860), ProjectModel.AppSettings.ErrorColor, true);
 				}
 			}
 		}
 
-		private void ConnectButton_Click(object c, EventArgs o)
+		private void StepModeMenu_Click(object sender, EventArgs e)
 		{
-			bool flag = !ModbusPortManager.IsPortOpen();
-			if (flag)
+			if (!ModbusPortManager.IsPortOpen())
 			{
 				this.LogMessage(ResourceStrings.StringTable.GetString(3846), ProjectModel.AppSettings.ErrorColor, true);
 			}
 			else
 			{
-				bool flag2 = !this.EnterStepMode();
-				if (flag2)
+				if (!this.EnterStepMode())
 				{
 					this.LogMessage(ResourceStrings.StringTable.GetString(3860), ProjectModel.AppSettings.ErrorColor, true);
 				}
 			}
 		}
 
-		private void StepButton_Click(object c, EventArgs o)
+		private void StepMenu_Click(object sender, EventArgs e)
 		{
-			bool flag = !ModbusPortManager.IsPortOpen();
-			if (flag)
+			if (!ModbusPortManager.IsPortOpen())
 			{
 				this.LogMessage(ResourceStrings.StringTable.GetString(3846), ProjectModel.AppSettings.ErrorColor, true);
 			}
 			else
 			{
-				bool flag2 = !this.StepOnce();
-				if (flag2)
+				if (!this.StepOnce())
 				{
 					this.LogMessage(ResourceStrings.StringTable.GetString(3860), ProjectModel.AppSettings.ErrorColor, true);
 				}
 			}
 		}
 
-		private void StopButton_Click(object c, EventArgs o)
+		private void ResetMenu_Click(object sender, EventArgs e)
 		{
-			bool flag = !ModbusPortManager.IsPortOpen();
-			if (flag)
+			if (!ModbusPortManager.IsPortOpen())
 			{
 				this.LogMessage(ResourceStrings.StringTable.GetString(3846), ProjectModel.AppSettings.ErrorColor, true);
 			}
 			else
 			{
 				// After a successful stop the connection is set up again. The result of that
-				// ConnectServer call is not checked, so a failure there logs nothing.
-				bool flag2 = this.StopPlc();
-				if (flag2)
+				// EnterStepMode call is not checked, so a failure there logs nothing.
+				if (this.StopPlc())
 				{
 					this.EnterStepMode();
 				}
@@ -409,12 +358,11 @@ namespace jalrovio
 			}
 		}
 
-		private void BreakpointsButton_Click(object c, EventArgs o)
+		private void BreakpointsButton_Click(object sender, EventArgs e)
 		{
 			// Any open breakpoint window is closed before a new one is made, so only one window is
 			// shown. The new window works on the same breakpoint dictionary.
-			bool flag = this.breakForm != null;
-			if (flag)
+			if (this.breakForm != null)
 			{
 				this.breakForm.Close();
 			}
@@ -422,20 +370,18 @@ namespace jalrovio
 			this.breakForm.Show(this);
 		}
 
-		private void ClearBreakpointsMenu_Click(object c, EventArgs o)
+		private void ClearBreakpointsMenu_Click(object sender, EventArgs e)
 		{
-			bool flag = MessageBox.Show(ResourceStrings.StringTable.GetString(4446), ResourceStrings.StringTable.GetString(948), MessageBoxButtons.YesNo) == DialogResult.Yes;
-			if (flag)
+			if (MessageBox.Show(ResourceStrings.StringTable.GetString(4446), ResourceStrings.StringTable.GetString(948), MessageBoxButtons.YesNo) == DialogResult.Yes)
 			{
 				this.Breakpoints.Clear();
 				this.RefreshHeader();
 			}
 		}
 
-		private void BreakpointsMenu_Click(object c, EventArgs o)
+		private void BreakpointsMenu_Click(object sender, EventArgs e)
 		{
-			bool flag = this.breakForm != null;
-			if (flag)
+			if (this.breakForm != null)
 			{
 				this.breakForm.Close();
 			}
@@ -443,11 +389,10 @@ namespace jalrovio
 			this.breakForm.Show(this);
 		}
 
-		private void UsedMenu_Click(object c, EventArgs o)
+		private void UsedMenu_Click(object sender, EventArgs e)
 		{
 			// Same single-window rule for the usage window.
-			bool flag = this.tableViewer != null;
-			if (flag)
+			if (this.tableViewer != null)
 			{
 				this.tableViewer.Close();
 			}
@@ -455,10 +400,9 @@ namespace jalrovio
 			this.tableViewer.Show(this);
 		}
 
-		private void ClearWatchMenu_Click(object c, EventArgs o)
+		private void ClearWatchMenu_Click(object sender, EventArgs e)
 		{
-			bool flag = MessageBox.Show(ResourceStrings.StringTable.GetString(4806), ResourceStrings.StringTable.GetString(948), MessageBoxButtons.YesNo) == DialogResult.Yes;
-			if (flag)
+			if (MessageBox.Show(ResourceStrings.StringTable.GetString(4806), ResourceStrings.StringTable.GetString(948), MessageBoxButtons.YesNo) == DialogResult.Yes)
 			{
 				this.WatchTable.Rows.Clear();
 				this.FillWatchGrid();
@@ -466,12 +410,11 @@ namespace jalrovio
 			}
 		}
 
-		private void NewMenu_Click(object c, EventArgs o)
+		private void NewMenu_Click(object sender, EventArgs e)
 		{
 			// New, Open and Save run only in state EditMode. In any other state they log an
 			// error and do nothing.
-			bool flag = this.CurrentMode != FormLad.EditMode;
-			if (flag)
+			if (this.CurrentMode != FormLad.EditMode)
 			{
 				this.LogMessage(ResourceStrings.StringTable.GetString(3432), ProjectModel.AppSettings.ErrorColor, true);
 			}
@@ -481,10 +424,9 @@ namespace jalrovio
 			}
 		}
 
-		private void OpenMenu_Click(object c, EventArgs o)
+		private void OpenMenu_Click(object sender, EventArgs e)
 		{
-			bool flag = this.CurrentMode != FormLad.EditMode;
-			if (flag)
+			if (this.CurrentMode != FormLad.EditMode)
 			{
 				this.LogMessage(ResourceStrings.StringTable.GetString(3432), ProjectModel.AppSettings.ErrorColor, true);
 			}
@@ -494,10 +436,9 @@ namespace jalrovio
 			}
 		}
 
-		private void SaveMenu_Click(object c, EventArgs o)
+		private void SaveMenu_Click(object sender, EventArgs e)
 		{
-			bool flag = this.CurrentMode != FormLad.EditMode;
-			if (flag)
+			if (this.CurrentMode != FormLad.EditMode)
 			{
 				this.LogMessage(ResourceStrings.StringTable.GetString(3432), ProjectModel.AppSettings.ErrorColor, true);
 			}
@@ -507,102 +448,96 @@ namespace jalrovio
 			}
 		}
 
-		private void ParameterMenu_Click(object c, EventArgs o)
+		private void ParameterMenu_Click(object sender, EventArgs e)
 		{
 			this.ShowParameterDialog();
 		}
 
-		private void ToolMenu_Click(object c, EventArgs o)
+		private void ToolMenu_Click(object sender, EventArgs e)
 		{
 			this.LaunchTool(true);
 		}
 
-		private void CopyRowMenu_Click(object c, EventArgs o)
+		private void CopyRowMenu_Click(object sender, EventArgs e)
 		{
 			this.CopyRowToClipboard();
 		}
 
-		private void PasteRowMenu_Click(object c, EventArgs o)
+		private void PasteRowMenu_Click(object sender, EventArgs e)
 		{
 			this.PasteRow();
 		}
 
-		private void StepBackMenu_Click(object c, EventArgs o)
+		private void StepBackMenu_Click(object sender, EventArgs e)
 		{
-			bool flag = !ModbusPortManager.IsPortOpen();
-			if (flag)
+			if (!ModbusPortManager.IsPortOpen())
 			{
 				this.LogMessage(ResourceStrings.StringTable.GetString(3846), ProjectModel.AppSettings.ErrorColor, true);
 			}
 			else
 			{
-				// The step-back position is the count from CountTrueUpTo, the same key used for
+				// The step-back position is the count from GetStepNumber, the same key used for
 				// breakpoints.
-				bool flag2 = !this.StepBack(this.CountTrueUpTo(this.SelectedRowIndex));
-				if (flag2)
+				if (!this.StepBack(this.GetStepNumber(this.SelectedRowIndex)))
 				{
 					this.LogMessage(ResourceStrings.StringTable.GetString(3860), ProjectModel.AppSettings.ErrorColor, true);
 				}
 			}
 		}
 
-		private void BreakAction1Menu_Click(object c, EventArgs o)
+		private void BreakAction1Menu_Click(object sender, EventArgs e)
 		{
-			this.breakActionAdd(this.SelectedRowIndex, ItemCatalog.LadderTables.MarkStop);
+			this.SetBreakpointAction(this.SelectedRowIndex, ItemCatalog.LadderTables.MarkStop);
 		}
 
-		private void BreakAction2Menu_Click(object c, EventArgs o)
+		private void BreakAction2Menu_Click(object sender, EventArgs e)
 		{
-			this.breakActionAdd(this.SelectedRowIndex, ItemCatalog.LadderTables.MarkPause);
+			this.SetBreakpointAction(this.SelectedRowIndex, ItemCatalog.LadderTables.MarkPause);
 		}
 
-		private void BreakAction3Menu_Click(object c, EventArgs o)
+		private void BreakAction3Menu_Click(object sender, EventArgs e)
 		{
-			this.breakActionAdd(this.SelectedRowIndex, ItemCatalog.LadderTables.MarkWatch);
+			this.SetBreakpointAction(this.SelectedRowIndex, ItemCatalog.LadderTables.MarkWatch);
 		}
 
-		private void BreakAction4Menu_Click(object c, EventArgs o)
+		private void BreakAction4Menu_Click(object sender, EventArgs e)
 		{
-			this.breakActionAdd(this.SelectedRowIndex, ItemCatalog.LadderTables.MarkDisabled);
+			this.SetBreakpointAction(this.SelectedRowIndex, ItemCatalog.LadderTables.MarkDisabled);
 		}
 
-		private void RemoveBreakpointMenu_Click(object c, EventArgs o)
+		private void RemoveBreakpointMenu_Click(object sender, EventArgs e)
 		{
-			// Removal uses the same CountTrueUpTo key as breakActionAdd, so a count of zero or
+			// Removal uses the same GetStepNumber key as SetBreakpointAction, so a count of zero or
 			// below never matches a breakpoint.
-			int breakAddr = this.CountTrueUpTo(this.SelectedRowIndex);
-			bool flag = breakAddr > 0 && this.Breakpoints.ContainsKey(breakAddr);
-			if (flag)
+			int step = this.GetStepNumber(this.SelectedRowIndex);
+			if (step > 0 && this.Breakpoints.ContainsKey(step))
 			{
-				this.Breakpoints.Remove(breakAddr);
+				this.Breakpoints.Remove(step);
 				this.RefreshHeader();
 			}
 		}
 
 		/// <summary>
-		/// Breakpoints are keyed by the count returned from CountTrueUpTo(addr), not by addr
+		/// Breakpoints are keyed by the count returned from GetStepNumber(row), not by row
 		/// itself, and only a count above zero can carry one. An action of -1 removes an existing
 		/// breakpoint. Any other action replaces the stored action of an existing breakpoint, or
 		/// adds a new one while fewer than five exist.
 		/// </summary>
-		private void breakActionAdd(int addr, int action)
+		private void SetBreakpointAction(int row, int action)
 		{
-			int breakAddr = this.CountTrueUpTo(addr);
-			bool flag = breakAddr > 0;
-			if (flag)
+			int step = this.GetStepNumber(row);
+			if (step > 0)
 			{
-				bool flag2 = this.Breakpoints.ContainsKey(breakAddr);
-				if (flag2)
+				if (this.Breakpoints.ContainsKey(step))
 				{
-					bool flag3 = action == -1;
-					if (flag3)
+					if (action == -1)
 					{
-						this.Breakpoints.Remove(breakAddr);
+						this.Breakpoints.Remove(step);
 						this.RefreshHeader();
 					}
 					else
 					{
-						this.Breakpoints[breakAddr] = action;
+						this.Breakpoints[step] = action;
 						this.RefreshHeader();
 					}
 				}
@@ -610,10 +545,9 @@ namespace jalrovio
 				{
 					// Five breakpoints at most. Changing the action of one already stored is
 					// allowed at the limit, because that branch never reaches this count check.
-					bool flag4 = this.Breakpoints.Count < 5;
-					if (flag4)
+					if (this.Breakpoints.Count < 5)
 					{
-						this.Breakpoints[breakAddr] = action;
+						this.Breakpoints[step] = action;
 						this.RefreshHeader();
 					}
 					else
