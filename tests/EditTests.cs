@@ -55,13 +55,13 @@ public class EditTests
     // under a branch on rows 1-2 closed by a row end on row 1.
     static void Draw(Lad lad)
     {
-        Select(lad, 0, 0); Edit(f => { }); Click(lad, "RunMenu");
-        Select(lad, 0, 1); Edit(f => Pick(f, "categoryIndexListBox", 1)); Click(lad, "ZoomInButton");
-        Select(lad, 0, 2); Edit(f => { }); Click(lad, "StopRunItem");
-        Select(lad, 1, 0); Click(lad, "DownloadButton");
-        Select(lad, 1, 1); Click(lad, "ClearBreakpointsItem");
-        Select(lad, 2, 0); Edit(f => Pick(f, "categoryIndexListBox", 2)); Click(lad, "FitButton");
-        Select(lad, 2, 1); Click(lad, "WatchItem");
+        Select(lad, 0, 0); Edit(f => { }); Click(lad, "EditDialogItem");
+        Select(lad, 0, 1); Edit(f => Pick(f, "categoryIndexListBox", 1)); Click(lad, "RowEditorButton");
+        Select(lad, 0, 2); Edit(f => { }); Click(lad, "LastColumnEditorItem");
+        Select(lad, 1, 0); Click(lad, "MarkRowEndButton");
+        Select(lad, 1, 1); Click(lad, "MarkCellSkippedItem");
+        Select(lad, 2, 0); Edit(f => Pick(f, "categoryIndexListBox", 2)); Click(lad, "EditDialogButton");
+        Select(lad, 2, 1); Click(lad, "MarkCellStopItem");
     }
 
     [Fact]
@@ -81,11 +81,11 @@ public class EditTests
             Assert.Equal(last + 1, Ui.Run(() => Grid(lad).Rows[1].Cells.Count));
             Assert.Equal("", Type(lad, 2, last));
             // The remaining pieces, on row 3: END, then the wire and the two other branch pieces.
-            Select(lad, 3, 4); Click(lad, "CompileButton");
+            Select(lad, 3, 4); Click(lad, "MarkRowAltButton");
             Assert.Equal(S(3360), Type(lad, 3, last));
-            Select(lad, 3, 0); Click(lad, "HelpButton");
-            Select(lad, 3, 1); Click(lad, "PrintButton");
-            Select(lad, 3, 2); Click(lad, "UploadButton");
+            Select(lad, 3, 0); Click(lad, "EraseCellButton");
+            Select(lad, 3, 1); Click(lad, "MarkCellJumpButton");
+            Select(lad, 3, 2); Click(lad, "MarkCellCallButton");
             Assert.Equal(new[] { S(3290), S(3332), S(3348) }, new[] { Type(lad, 3, 0), Type(lad, 3, 1), Type(lad, 3, 2) });
             Assert.Equal(title + S(3120), Ui.Run(() => lad.Form.Text));
         }
@@ -117,7 +117,7 @@ public class EditTests
                 }
                 ((Button)Ui.Get(f, "cancelButton")).PerformClick();
             });
-            Click(lad, "RunMenu");
+            Click(lad, "EditDialogItem");
             Assert.Equal(new[] { 0, 1, 2 }, marked);
             Select(lad, 0, last);
             string[] shown = null;
@@ -162,42 +162,42 @@ public class EditTests
             int last = Last(lad);
             int rows = Table(lad).Rows.Count;
             // Pasting with nothing copied changes nothing.
-            Select(lad, 5, 0); Click(lad, "DeleteItem"); Click(lad, "ShowGridItem");
+            Select(lad, 5, 0); Click(lad, "PasteItem"); Click(lad, "PasteRowItem");
             Assert.Equal("", Type(lad, 5, 0));
             // Cell: copy and paste, cut and paste, clear (Del), move left and right (Ctrl+arrows).
-            Select(lad, 0, 0); Click(lad, "PasteItem");
+            Select(lad, 0, 0); Click(lad, "CopyItem");
             Select(lad, 5, 0); Click(lad, "ContextPasteItem");
             Assert.Equal(S(1520), Type(lad, 5, 0));
-            Select(lad, 0, 1); Click(lad, "CopyItem");
+            Select(lad, 0, 1); Click(lad, "CutItem");
             Assert.Equal("", Type(lad, 0, 1));
-            Select(lad, 5, 3); Click(lad, "DeleteItem");
+            Select(lad, 5, 3); Click(lad, "PasteItem");
             Assert.Equal(S(1788) + "1", Cell(lad, 5, 3)[S(1444)]);
-            Select(lad, 5, 0); Click(lad, "InsertTimerItem");
+            Select(lad, 5, 0); Click(lad, "ClearCellItem");
             Assert.Equal("", Type(lad, 5, 0));
             // The moved cell stays the selected one, so the keys can be pressed again.
-            Select(lad, 5, 3); Click(lad, "InsertContactItem"); Click(lad, "InsertContactItem");
+            Select(lad, 5, 3); Click(lad, "MoveCellLeftItem"); Click(lad, "MoveCellLeftItem");
             Assert.Equal(new[] { S(1528), S(3290), S(3290) }, new[] { Type(lad, 5, 1), Type(lad, 5, 2), Type(lad, 5, 3) });
-            Click(lad, "InsertCoilItem");
+            Click(lad, "MoveCellRightItem");
             Assert.Equal(new[] { S(3290), S(1528) }, new[] { Type(lad, 5, 1), Type(lad, 5, 2) });
             // Row: copy and paste over another row, cut, insert a blank row, append, clear, delete.
-            Select(lad, 0, 0); Click(lad, "ReleaseAllButton");
-            Select(lad, 6, 0); Click(lad, "ForceAllButton");
+            Select(lad, 0, 0); Click(lad, "CopyRowButton");
+            Select(lad, 6, 0); Click(lad, "PasteRowButton");
             Assert.Equal(S(1168), Type(lad, 6, last));
-            Select(lad, 6, 0); Click(lad, "ViewMenu");
+            Select(lad, 6, 0); Click(lad, "CutRowItem");
             Assert.Equal(rows - 1, Table(lad).Rows.Count);
-            Select(lad, 0, 0); Click(lad, "SearchButton");
+            Select(lad, 0, 0); Click(lad, "InsertRowButton");
             Assert.Equal(new[] { "", S(1520) }, new[] { Type(lad, 0, 0), Type(lad, 1, 0) });
-            Select(lad, 0, 0); Click(lad, "ContextCommentItem");
+            Select(lad, 0, 0); Click(lad, "ContextPasteRowItem");
             Assert.Equal(S(1168), Type(lad, 0, last));
-            Select(lad, 0, 0); Click(lad, "InsertCounterItem");
+            Select(lad, 0, 0); Click(lad, "ClearRowItem");
             Assert.Equal("", Type(lad, 0, last));
-            Click(lad, "InsertMenu");
+            Click(lad, "AppendRowItem");
             Assert.Equal(rows + 1, Table(lad).Rows.Count);
-            Select(lad, 0, 0); Click(lad, "NewRungButton");
+            Select(lad, 0, 0); Click(lad, "DeleteRowButton");
             Assert.Equal(S(1520), Type(lad, 0, 0));
             Assert.Equal(rows, Table(lad).Rows.Count);
             // Cutting the last row selects the new last row.
-            Select(lad, rows - 1, 0); Click(lad, "ViewMenu");
+            Select(lad, rows - 1, 0); Click(lad, "CutRowItem");
             Assert.Equal(rows - 1, Table(lad).Rows.Count);
         }
     }
@@ -207,36 +207,36 @@ public class EditTests
     {
         using (var lad = new Lad())
         {
-            Select(lad, 0, 0); Edit(f => { }); Click(lad, "RunMenu");
-            Select(lad, 0, 0); Click(lad, "InsertTimerItem");
-            Click(lad, "CommentItem");
+            Select(lad, 0, 0); Edit(f => { }); Click(lad, "EditDialogItem");
+            Select(lad, 0, 0); Click(lad, "ClearCellItem");
+            Click(lad, "UndoItem");
             Assert.Equal(S(1520), Type(lad, 0, 0));
-            Click(lad, "CopyRungButton");
+            Click(lad, "RedoButton");
             Assert.Equal("", Type(lad, 0, 0));
             Assert.False(Ui.Run(() => ((ToolStripMenuItem)lad.Get("RedoEditItem")).Enabled));
             // Past the cap the oldest states are dropped, and undo still steps back.
             int cap = (int)typeof(jalrovio.FormLad).GetField("DefaultHeight", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
             for (int i = 0; i < cap; i++)
             {
-                Select(lad, 1, 0); Click(lad, "ContextBreakpointItem");
+                Select(lad, 1, 0); Click(lad, "ContextClearCellItem");
             }
-            Select(lad, 2, 0); Edit(f => { }); Click(lad, "FitButton");
+            Select(lad, 2, 0); Edit(f => { }); Click(lad, "EditDialogButton");
             Assert.Equal(cap, ((System.Collections.IList)lad.Get("dataTables")).Count);
-            Click(lad, "MoveDownButton");
+            Click(lad, "UndoButton");
             Assert.Equal("", Type(lad, 2, 0));
             Click(lad, "RedoEditItem");
             Assert.Equal(S(1520), Type(lad, 2, 0));
             // Redo and undo to a state with fewer rows, scrolled to the last row: the view stays
             // inside the grid.
             int rows = Table(lad).Rows.Count;
-            Select(lad, 0, 0); Click(lad, "ViewMenu");
-            Click(lad, "MoveDownButton");
+            Select(lad, 0, 0); Click(lad, "CutRowItem");
+            Click(lad, "UndoButton");
             Ui.Run(() => Grid(lad).FirstDisplayedScrollingRowIndex = rows - 1);
             Click(lad, "RedoEditItem");
             Assert.Equal(rows - 2, Ui.Run(() => Grid(lad).FirstDisplayedScrollingRowIndex));
-            Click(lad, "InsertMenu");
+            Click(lad, "AppendRowItem");
             Ui.Run(() => Grid(lad).FirstDisplayedScrollingRowIndex = rows - 1);
-            Click(lad, "MoveDownButton");
+            Click(lad, "UndoButton");
             Assert.Equal(rows - 2, Ui.Run(() => Grid(lad).FirstDisplayedScrollingRowIndex));
         }
     }
@@ -256,15 +256,15 @@ public class EditTests
             lad.Call("OnSearchKeyPress", box, new KeyPressEventArgs('\r'));
             Func<int[]> at = () => Ui.Run(() => { var c = Grid(lad).SelectedCells[0]; return new[] { c.RowIndex, c.ColumnIndex }; });
             Assert.Equal(new[] { 0, 1 }, at());
-            Click(lad, "ApplyButton");
+            Click(lad, "FindNextButton");
             Assert.Equal(new[] { 0, Last(lad) }, at());
-            Click(lad, "ApplyButton");
+            Click(lad, "FindNextButton");
             Assert.Equal(new[] { 2, 0 }, at());
             Ui.Answer(DialogResult.OK);
-            Click(lad, "ApplyButton");
+            Click(lad, "FindNextButton");
             Assert.Contains("FormLad_String43", Log(lad));
             Select(lad, 2, 0);
-            Click(lad, "ConnectButton");
+            Click(lad, "FindPreviousButton");
             Assert.Equal(new[] { 0, Last(lad) }, at());
         }
     }
@@ -283,7 +283,7 @@ public class EditTests
                 g.Rows[1].Cells[4].Value = "12";
                 ((Button)Ui.Get(f, "updateBtn")).PerformClick();
             });
-            Click(lad, "AddButton");
+            Click(lad, "ExtraParameterButton");
             DataTable coil = (DataTable)lad.Get("coilTable");
             Assert.Equal(new[] { "1", "7", "12" }, coil.Rows[1].ItemArray.Take(3).Select(v => v.ToString()));
             string[] shown = null;
@@ -292,16 +292,16 @@ public class EditTests
                 shown = new[] { ((DataGridView)Ui.Get(f, "paramGridView")).Rows[1].Cells[2].Value.ToString() };
                 ((Button)Ui.Get(f, "cancelBtn")).PerformClick();
             });
-            Click(lad, "RedoItem");
+            Click(lad, "ParameterItem");
             Assert.Equal(new[] { "7" }, shown);
 
-            Click(lad, "LogMenuItem");
+            Click(lad, "UsageItem");
             Form used = (Form)lad.Get("tableViewer");
             Func<string[]> slots = () => Ui.Run(() => ((ListBox)Ui.Get(used, "listBoxUsed")).Items.Cast<string>().ToArray());
             Assert.Equal(new[] { "1", "1", "1" }, slots().Take(3));
             Assert.Equal("", slots()[3]);
             Ui.Run(() => { ((ListBox)Ui.Get(used, "listBoxType")).SelectedIndex = 2; ((TextBox)Ui.Get(used, "tbNote")).Text = "备用"; });
-            Click(lad, "LogMenuItem");
+            Click(lad, "UsageItem");
             used = (Form)lad.Get("tableViewer");
             Ui.Run(() => ((ListBox)Ui.Get(used, "listBoxType")).SelectedIndex = 2);
             Assert.Equal("备用", Ui.Run(() => ((TextBox)Ui.Get(used, "tbNote")).Text));
@@ -318,7 +318,7 @@ public class EditTests
             byte[][] before = Table(lad).Rows[0].ItemArray.Cast<byte[]>().ToArray();
             lad.Call("SetState", 2);
             int boxes = 0;
-            foreach (string c in new[] { "InsertTimerItem", "CopyItem", "ViewMenu", "InsertMenu", "CommentItem", "RunMenu", "RedoItem" })
+            foreach (string c in new[] { "ClearCellItem", "CutItem", "CutRowItem", "AppendRowItem", "UndoItem", "EditDialogItem", "ParameterItem" })
             {
                 Select(lad, 0, 0);
                 Ui.Answer(f => { boxes++; f.DialogResult = DialogResult.OK; });

@@ -123,8 +123,8 @@ public class OnlineTests
 
             o.Click("OnSimulateRunClicked");
             Assert.Equal(2, o.Mode);
-            Assert.False(o.Enabled("EditPanel") || o.Enabled("DisconnectButton"));
-            Assert.True(o.Enabled("OnlinePanel") && o.Enabled("ResetButton2"));
+            Assert.False(o.Enabled("EditPanel") || o.Enabled("DownloadDebugButton"));
+            Assert.True(o.Enabled("OnlinePanel") && o.Enabled("StepOnceButton"));
             o.Click("OnResetClick");
             Assert.Equal(0, o.Mode);
             Assert.True(o.Enabled("EditPanel") && !o.Enabled("OnlinePanel"));

@@ -17,14 +17,14 @@ namespace jalrovio
             this.FileMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.NewItem = new System.Windows.Forms.ToolStripMenuItem();
             this.FileMenuSeparatorA = new System.Windows.Forms.ToolStripSeparator();
-            this.ContextLanguageItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ContextOptionsItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ContextHelpItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.OpenItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.SaveItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.SaveAsItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ContextMenuSeparatorE = new System.Windows.Forms.ToolStripSeparator();
-            this.OpenFileItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.SaveFileItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.SaveImageItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.PrintItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ContextMenuSeparatorD = new System.Windows.Forms.ToolStripSeparator();
-            this.TreeFilterItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.HistoryMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.history0Item = new System.Windows.Forms.ToolStripMenuItem();
             this.history1Item = new System.Windows.Forms.ToolStripMenuItem();
             this.history2Item = new System.Windows.Forms.ToolStripMenuItem();
@@ -32,62 +32,62 @@ namespace jalrovio
             this.history4Item = new System.Windows.Forms.ToolStripMenuItem();
             this.TreeMenuSeparatorC = new System.Windows.Forms.ToolStripSeparator();
             this.ClearHistoryItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.SaveAsItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ExitItem = new System.Windows.Forms.ToolStripMenuItem();
             this.MainEditMenu = new System.Windows.Forms.ToolStripMenuItem();
-            this.CommentItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.UndoItem = new System.Windows.Forms.ToolStripMenuItem();
             this.RedoEditItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ToolsMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.CutItem = new System.Windows.Forms.ToolStripMenuItem();
             this.CopyItem = new System.Windows.Forms.ToolStripMenuItem();
             this.PasteItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.DeleteItem = new System.Windows.Forms.ToolStripMenuItem();
             this.InsertMenuSeparatorB = new System.Windows.Forms.ToolStripSeparator();
-            this.ViewMenu = new System.Windows.Forms.ToolStripMenuItem();
-            this.ZoomMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ShowGridItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.CutRowItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.CopyRowItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.PasteRowItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ViewMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
-            this.InsertContactItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.InsertCoilItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ContextStepItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.InsertTimerItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.MoveCellLeftItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.MoveCellRightItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.EditCellItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ClearCellItem = new System.Windows.Forms.ToolStripMenuItem();
             this.FileMenuSeparatorB = new System.Windows.Forms.ToolStripSeparator();
-            this.SelectAllItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.InsertMenu = new System.Windows.Forms.ToolStripMenuItem();
-            this.InsertCounterItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.PasteSymbolsItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.InsertRowItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.AppendRowItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ClearRowItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.DeleteRowItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ToolbarSeparator = new System.Windows.Forms.ToolStripSeparator();
-            this.RedoItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.InsertBranchItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.RunMenu = new System.Windows.Forms.ToolStripMenuItem();
-            this.StartRunItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.StopRunItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.StepItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.BreakpointItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ClearBreakpointsItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.DebugMenu = new System.Windows.Forms.ToolStripMenuItem();
-            this.ShowDebugInfoItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.WatchItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ForceValueItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ToolsMenu = new System.Windows.Forms.ToolStripMenuItem();
-            this.ExitItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.UndoItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.InsertMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.EditMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.ParameterItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ElementMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.EditDialogItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.RowEditorItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.LastColumnEditorItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.MarkCellMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.EraseCellItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.MarkCellSkippedItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.MarkCellJumpItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.MarkCellCallItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.MarkCellStopItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.MarkRowEndItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.MarkRowAltItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.OnlineMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.SaveProgramItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.DownloadItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.StopItem = new System.Windows.Forms.ToolStripMenuItem();
             this.EditMenuSeparatorA = new System.Windows.Forms.ToolStripSeparator();
-            this.ExportMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ImportMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.PrintPreviewItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.PageSetupItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.StartMonitorItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.StepModeItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.StepOnceItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ResetItem = new System.Windows.Forms.ToolStripMenuItem();
             this.InsertMenuSeparatorA = new System.Windows.Forms.ToolStripSeparator();
-            this.OpenMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.SaveMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.BreakpointsItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ClearBreakpointsItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ExtraMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
-            this.CutItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.RecentFilesItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.OptionsItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.LanguageItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.StatusSeparator = new System.Windows.Forms.ToolStripSeparator();
-            this.LogMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.CodeWindowItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.LaunchToolItem = new System.Windows.Forms.ToolStripMenuItem();
             this.HelpMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.HelpItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.StatusSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.UsageItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.AboutItem = new System.Windows.Forms.ToolStripMenuItem();
             this.StatusStrip = new System.Windows.Forms.StatusStrip();
             this.PositionLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.StatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
@@ -96,81 +96,81 @@ namespace jalrovio
             this.ContextCopyItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ContextPasteItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ContextMenuSeparatorA = new System.Windows.Forms.ToolStripSeparator();
-            this.ContextInsertItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ContextDeleteItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ContextCommentItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ContextCutRowItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ContextCopyRowItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ContextPasteRowItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ContextMenuSeparatorB = new System.Windows.Forms.ToolStripSeparator();
-            this.ContextStopItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ContextBreakpointItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ContextEditCellItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ContextClearCellItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ContextMenuSeparatorC = new System.Windows.Forms.ToolStripSeparator();
-            this.ContextSelectAllItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ContextWatchItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ContextForceItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ContextRunItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ContextInsertRowItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ContextAppendRowItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ContextClearRowItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ContextDeleteRowItem = new System.Windows.Forms.ToolStripMenuItem();
             this.EditPanel = new System.Windows.Forms.Panel();
-            this.FitButton = new System.Windows.Forms.Button();
-            this.ZoomInButton = new System.Windows.Forms.Button();
-            this.SaveButton = new System.Windows.Forms.Button();
-            this.DownloadButton = new System.Windows.Forms.Button();
-            this.CompileButton = new System.Windows.Forms.Button();
-            this.HelpButton = new System.Windows.Forms.Button();
-            this.FillBlankButton = new System.Windows.Forms.Button();
-            this.PrintButton = new System.Windows.Forms.Button();
-            this.UploadButton = new System.Windows.Forms.Button();
-            this.ZoomOutButton = new System.Windows.Forms.Button();
+            this.EditDialogButton = new System.Windows.Forms.Button();
+            this.RowEditorButton = new System.Windows.Forms.Button();
+            this.LastColumnEditorButton = new System.Windows.Forms.Button();
+            this.MarkRowEndButton = new System.Windows.Forms.Button();
+            this.MarkRowAltButton = new System.Windows.Forms.Button();
+            this.EraseCellButton = new System.Windows.Forms.Button();
+            this.MarkCellSkippedButton = new System.Windows.Forms.Button();
+            this.MarkCellJumpButton = new System.Windows.Forms.Button();
+            this.MarkCellCallButton = new System.Windows.Forms.Button();
+            this.MarkCellStopButton = new System.Windows.Forms.Button();
             this.ToolbarPanel = new System.Windows.Forms.Panel();
             this.CodePanel = new System.Windows.Forms.Panel();
             this.OnlinePanel = new System.Windows.Forms.Panel();
             this.LadderGrid = new System.Windows.Forms.DataGridView();
-            this.SetButton = new System.Windows.Forms.Button();
-            this.ForceButton = new System.Windows.Forms.Button();
+            this.ClearWatchesButton = new System.Windows.Forms.Button();
+            this.DeleteWatchButton = new System.Windows.Forms.Button();
             this.AddWatchButton = new System.Windows.Forms.Button();
             this.portComboBox = new System.Windows.Forms.ComboBox();
-            this.AddButton = new System.Windows.Forms.Button();
+            this.ExtraParameterButton = new System.Windows.Forms.Button();
             this.TypeComboBox = new System.Windows.Forms.ComboBox();
             this.SearchTextBox = new System.Windows.Forms.TextBox();
             this.CommentMarkLabel = new System.Windows.Forms.Label();
             this.DebugPanel = new System.Windows.Forms.Panel();
             this.ScrollPanel = new System.Windows.Forms.Panel();
-            this.ApplyButton = new System.Windows.Forms.Button();
+            this.FindNextButton = new System.Windows.Forms.Button();
             this.TimeLabel = new System.Windows.Forms.Label();
-            this.ConnectButton = new System.Windows.Forms.Button();
-            this.ClearButton = new System.Windows.Forms.Button();
+            this.FindPreviousButton = new System.Windows.Forms.Button();
+            this.PortButton = new System.Windows.Forms.Button();
             this.StatusPanel = new System.Windows.Forms.Panel();
             this.CommentLabel = new System.Windows.Forms.Label();
             this.NameLabel = new System.Windows.Forms.Label();
             this.TypeLabel = new System.Windows.Forms.Label();
             this.ValueLabel = new System.Windows.Forms.Label();
-            this.PrepareButton = new System.Windows.Forms.Button();
-            this.AboutButton = new System.Windows.Forms.Button();
-            this.SettingsButton = new System.Windows.Forms.Button();
-            this.SearchButton = new System.Windows.Forms.Button();
-            this.NewRungButton = new System.Windows.Forms.Button();
-            this.ExportButton = new System.Windows.Forms.Button();
-            this.MoveUpButton = new System.Windows.Forms.Button();
-            this.ForceAllButton = new System.Windows.Forms.Button();
-            this.MoveDownButton = new System.Windows.Forms.Button();
-            this.ReleaseAllButton = new System.Windows.Forms.Button();
-            this.CopyRungButton = new System.Windows.Forms.Button();
-            this.ForceOnlineButton = new System.Windows.Forms.Button();
-            this.DisconnectButton = new System.Windows.Forms.Button();
-            this.StartButtonOnline = new System.Windows.Forms.Button();
-            this.PauseButton = new System.Windows.Forms.Button();
-            this.ResetButton2 = new System.Windows.Forms.Button();
-            this.ResetButton = new System.Windows.Forms.Button();
-            this.MonitorButton = new System.Windows.Forms.Button();
             this.OpenButton = new System.Windows.Forms.Button();
-            this.CloseDebugButton = new System.Windows.Forms.Button();
+            this.NewButton = new System.Windows.Forms.Button();
+            this.SaveButton = new System.Windows.Forms.Button();
+            this.InsertRowButton = new System.Windows.Forms.Button();
+            this.DeleteRowButton = new System.Windows.Forms.Button();
+            this.ParameterButton = new System.Windows.Forms.Button();
+            this.SaveProgramButton = new System.Windows.Forms.Button();
+            this.PasteRowButton = new System.Windows.Forms.Button();
+            this.UndoButton = new System.Windows.Forms.Button();
+            this.CopyRowButton = new System.Windows.Forms.Button();
+            this.RedoButton = new System.Windows.Forms.Button();
+            this.StopButton = new System.Windows.Forms.Button();
+            this.DownloadDebugButton = new System.Windows.Forms.Button();
+            this.StartMonitorButton = new System.Windows.Forms.Button();
+            this.StepModeButton = new System.Windows.Forms.Button();
+            this.StepOnceButton = new System.Windows.Forms.Button();
+            this.ResetButton = new System.Windows.Forms.Button();
+            this.ClearBreakpointsButton = new System.Windows.Forms.Button();
+            this.BreakpointsButton = new System.Windows.Forms.Button();
+            this.CodeWindowButton = new System.Windows.Forms.Button();
             this.ToolTipHelper = new System.Windows.Forms.ToolTip(this.components);
             this.RowContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.RowActionItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.StepBackItem = new System.Windows.Forms.ToolStripMenuItem();
             this.TreeMenuSeparatorA = new System.Windows.Forms.ToolStripSeparator();
-            this.TreeCollapseItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.TreeRenameItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.TreeDeleteItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.TreeAddItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.BreakpointStopItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.BreakpointPauseItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.BreakpointWatchItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.BreakpointDisabledItem = new System.Windows.Forms.ToolStripMenuItem();
             this.TreeMenuSeparatorB = new System.Windows.Forms.ToolStripSeparator();
-            this.TreeSortItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.RemoveBreakpointItem = new System.Windows.Forms.ToolStripMenuItem();
             ((System.ComponentModel.ISupportInitialize)(this.ladderGrid)).BeginInit();
             this.MainMenu.SuspendLayout();
             this.StatusStrip.SuspendLayout();
@@ -240,9 +240,9 @@ namespace jalrovio
             this.MainMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.FileMenu,
             this.MainEditMenu,
-            this.InsertBranchItem,
-            this.ExitItem,
-            this.OptionsItem});
+            this.ElementMenu,
+            this.OnlineMenu,
+            this.HelpMenu});
             this.MainMenu.Location = new System.Drawing.Point(0, 0);
             this.MainMenu.Name = "menuStrip1";
             this.MainMenu.Size = new System.Drawing.Size(1264, 25);
@@ -254,15 +254,15 @@ namespace jalrovio
             this.FileMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.NewItem,
             this.FileMenuSeparatorA,
-            this.ContextLanguageItem,
-            this.ContextOptionsItem,
-            this.ContextHelpItem,
+            this.OpenItem,
+            this.SaveItem,
+            this.SaveAsItem,
             this.ContextMenuSeparatorE,
-            this.OpenFileItem,
-            this.SaveFileItem,
+            this.SaveImageItem,
+            this.PrintItem,
             this.ContextMenuSeparatorD,
-            this.TreeFilterItem,
-            this.SaveAsItem});
+            this.HistoryMenu,
+            this.ExitItem});
             this.FileMenu.Name = "fileMi";
             this.FileMenu.Size = new System.Drawing.Size(58, 21);
             this.FileMenu.Text = "&F";
@@ -281,60 +281,60 @@ namespace jalrovio
             this.FileMenuSeparatorA.Name = "toolStripSeparator11";
             this.FileMenuSeparatorA.Size = new System.Drawing.Size(187, 6);
             // 
-            // ContextLanguageItem
+            // OpenItem
             // 
-            this.ContextLanguageItem.Image = global::jalrovio.Properties.Resources.GnKsgaPUvE();
-            this.ContextLanguageItem.Name = "loadMi";
-            this.ContextLanguageItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O)));
-            this.ContextLanguageItem.Size = new System.Drawing.Size(190, 22);
-            this.ContextLanguageItem.Text = "Open [&O]...";
-            this.ContextLanguageItem.Click += new System.EventHandler(this.OnOpenClicked);
+            this.OpenItem.Image = global::jalrovio.Properties.Resources.GnKsgaPUvE();
+            this.OpenItem.Name = "loadMi";
+            this.OpenItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O)));
+            this.OpenItem.Size = new System.Drawing.Size(190, 22);
+            this.OpenItem.Text = "Open [&O]...";
+            this.OpenItem.Click += new System.EventHandler(this.OnOpenClicked);
             // 
-            // ContextOptionsItem
+            // SaveItem
             // 
-            this.ContextOptionsItem.Image = global::jalrovio.Properties.Resources.VJFszOuUba();
-            this.ContextOptionsItem.Name = "saveMi";
-            this.ContextOptionsItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
-            this.ContextOptionsItem.Size = new System.Drawing.Size(190, 22);
-            this.ContextOptionsItem.Text = "Save [&S]...";
-            this.ContextOptionsItem.Click += new System.EventHandler(this.OnSaveClicked);
+            this.SaveItem.Image = global::jalrovio.Properties.Resources.VJFszOuUba();
+            this.SaveItem.Name = "saveMi";
+            this.SaveItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
+            this.SaveItem.Size = new System.Drawing.Size(190, 22);
+            this.SaveItem.Text = "Save [&S]...";
+            this.SaveItem.Click += new System.EventHandler(this.OnSaveClicked);
             // 
-            // ContextHelpItem
+            // SaveAsItem
             // 
-            this.ContextHelpItem.Name = "saveAsMi";
-            this.ContextHelpItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
+            this.SaveAsItem.Name = "saveAsMi";
+            this.SaveAsItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
             | System.Windows.Forms.Keys.S)));
-            this.ContextHelpItem.Size = new System.Drawing.Size(190, 22);
-            this.ContextHelpItem.Text = "Save As...";
-            this.ContextHelpItem.Click += new System.EventHandler(this.OnSaveAsClicked);
+            this.SaveAsItem.Size = new System.Drawing.Size(190, 22);
+            this.SaveAsItem.Text = "Save As...";
+            this.SaveAsItem.Click += new System.EventHandler(this.OnSaveAsClicked);
             // 
             // ContextMenuSeparatorE
             // 
             this.ContextMenuSeparatorE.Name = "toolStripSeparator12";
             this.ContextMenuSeparatorE.Size = new System.Drawing.Size(187, 6);
             // 
-            // OpenFileItem
+            // SaveImageItem
             // 
-            this.OpenFileItem.Name = "compileMi";
-            this.OpenFileItem.Size = new System.Drawing.Size(190, 22);
-            this.OpenFileItem.Text = "Check [F4]";
-            this.OpenFileItem.Click += new System.EventHandler(this.OnRunOptionClicked);
+            this.SaveImageItem.Name = "compileMi";
+            this.SaveImageItem.Size = new System.Drawing.Size(190, 22);
+            this.SaveImageItem.Text = "Check [F4]";
+            this.SaveImageItem.Click += new System.EventHandler(this.OnRunOptionClicked);
             // 
-            // SaveFileItem
+            // PrintItem
             // 
-            this.SaveFileItem.Name = "saveProgramMi";
-            this.SaveFileItem.Size = new System.Drawing.Size(190, 22);
-            this.SaveFileItem.Text = "Save Program...";
-            this.SaveFileItem.Click += new System.EventHandler(this.OnSaveClicked2);
+            this.PrintItem.Name = "saveProgramMi";
+            this.PrintItem.Size = new System.Drawing.Size(190, 22);
+            this.PrintItem.Text = "Save Program...";
+            this.PrintItem.Click += new System.EventHandler(this.OnSaveClicked2);
             // 
             // ContextMenuSeparatorD
             // 
             this.ContextMenuSeparatorD.Name = "toolStripSeparator28";
             this.ContextMenuSeparatorD.Size = new System.Drawing.Size(187, 6);
             // 
-            // TreeFilterItem
+            // HistoryMenu
             // 
-            this.TreeFilterItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.HistoryMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.history0Item,
             this.history1Item,
             this.history2Item,
@@ -342,10 +342,10 @@ namespace jalrovio
             this.history4Item,
             this.TreeMenuSeparatorC,
             this.ClearHistoryItem});
-            this.TreeFilterItem.Name = "historyMi";
-            this.TreeFilterItem.Size = new System.Drawing.Size(190, 22);
-            this.TreeFilterItem.Text = "History";
-            this.TreeFilterItem.DropDownOpening += new System.EventHandler(this.UpdateHistoryMenu);
+            this.HistoryMenu.Name = "historyMi";
+            this.HistoryMenu.Size = new System.Drawing.Size(190, 22);
+            this.HistoryMenu.Text = "History";
+            this.HistoryMenu.DropDownOpening += new System.EventHandler(this.UpdateHistoryMenu);
             // 
             // history0Item
             // 
@@ -394,50 +394,50 @@ namespace jalrovio
             this.ClearHistoryItem.Text = "Clear History";
             this.ClearHistoryItem.Click += new System.EventHandler(this.ClearHistory);
             // 
-            // SaveAsItem
+            // ExitItem
             // 
-            this.SaveAsItem.Name = "exitMi";
-            this.SaveAsItem.Size = new System.Drawing.Size(190, 22);
-            this.SaveAsItem.Text = "Exit";
-            this.SaveAsItem.Click += new System.EventHandler(this.OnExitClicked);
+            this.ExitItem.Name = "exitMi";
+            this.ExitItem.Size = new System.Drawing.Size(190, 22);
+            this.ExitItem.Text = "Exit";
+            this.ExitItem.Click += new System.EventHandler(this.OnExitClicked);
             // 
             // MainEditMenu
             // 
             this.MainEditMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.CommentItem,
+            this.UndoItem,
             this.RedoEditItem,
             this.ToolsMenuSeparator,
+            this.CutItem,
             this.CopyItem,
             this.PasteItem,
-            this.DeleteItem,
             this.InsertMenuSeparatorB,
-            this.ViewMenu,
-            this.ZoomMenuItem,
-            this.ShowGridItem,
+            this.CutRowItem,
+            this.CopyRowItem,
+            this.PasteRowItem,
             this.ViewMenuSeparator,
-            this.InsertContactItem,
-            this.InsertCoilItem,
-            this.ContextStepItem,
-            this.InsertTimerItem,
+            this.MoveCellLeftItem,
+            this.MoveCellRightItem,
+            this.EditCellItem,
+            this.ClearCellItem,
             this.FileMenuSeparatorB,
-            this.SelectAllItem,
-            this.InsertMenu,
-            this.InsertCounterItem,
-            this.PasteSymbolsItem,
+            this.InsertRowItem,
+            this.AppendRowItem,
+            this.ClearRowItem,
+            this.DeleteRowItem,
             this.ToolbarSeparator,
-            this.RedoItem});
+            this.ParameterItem});
             this.MainEditMenu.Name = "editMi";
             this.MainEditMenu.Size = new System.Drawing.Size(59, 21);
             this.MainEditMenu.Text = "&E";
             // 
-            // CommentItem
+            // UndoItem
             // 
-            this.CommentItem.Image = global::jalrovio.Properties.Resources.bOxqsBXd3M();
-            this.CommentItem.Name = "undoMi";
-            this.CommentItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z)));
-            this.CommentItem.Size = new System.Drawing.Size(193, 22);
-            this.CommentItem.Text = "Undo [&Z]";
-            this.CommentItem.Click += new System.EventHandler(this.OnStartMenuClicked);
+            this.UndoItem.Image = global::jalrovio.Properties.Resources.bOxqsBXd3M();
+            this.UndoItem.Name = "undoMi";
+            this.UndoItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z)));
+            this.UndoItem.Size = new System.Drawing.Size(193, 22);
+            this.UndoItem.Text = "Undo [&Z]";
+            this.UndoItem.Click += new System.EventHandler(this.OnStartMenuClicked);
             // 
             // RedoEditItem
             // 
@@ -453,419 +453,419 @@ namespace jalrovio
             this.ToolsMenuSeparator.Name = "toolStripSeparator13";
             this.ToolsMenuSeparator.Size = new System.Drawing.Size(190, 6);
             // 
+            // CutItem
+            // 
+            this.CutItem.Name = "cutMi";
+            this.CutItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X)));
+            this.CutItem.Size = new System.Drawing.Size(193, 22);
+            this.CutItem.Text = "Cut [&X]";
+            this.CutItem.Click += new System.EventHandler(this.OnCopyMenuClicked);
+            // 
             // CopyItem
             // 
-            this.CopyItem.Name = "cutMi";
-            this.CopyItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X)));
+            this.CopyItem.Name = "copyMi";
+            this.CopyItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
             this.CopyItem.Size = new System.Drawing.Size(193, 22);
-            this.CopyItem.Text = "Cut [&X]";
-            this.CopyItem.Click += new System.EventHandler(this.OnCopyMenuClicked);
+            this.CopyItem.Text = "Copy [&C]";
+            this.CopyItem.Click += new System.EventHandler(this.OnPasteMenuClicked);
             // 
             // PasteItem
             // 
-            this.PasteItem.Name = "copyMi";
-            this.PasteItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
+            this.PasteItem.Name = "pasteMi";
+            this.PasteItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V)));
             this.PasteItem.Size = new System.Drawing.Size(193, 22);
-            this.PasteItem.Text = "Copy [&C]";
-            this.PasteItem.Click += new System.EventHandler(this.OnPasteMenuClicked);
-            // 
-            // DeleteItem
-            // 
-            this.DeleteItem.Name = "pasteMi";
-            this.DeleteItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V)));
-            this.DeleteItem.Size = new System.Drawing.Size(193, 22);
-            this.DeleteItem.Text = "Paste [&V]";
-            this.DeleteItem.Click += new System.EventHandler(this.OnDeleteMenuClicked);
+            this.PasteItem.Text = "Paste [&V]";
+            this.PasteItem.Click += new System.EventHandler(this.OnDeleteMenuClicked);
             // 
             // InsertMenuSeparatorB
             // 
             this.InsertMenuSeparatorB.Name = "toolStripSeparator14";
             this.InsertMenuSeparatorB.Size = new System.Drawing.Size(190, 6);
             // 
-            // ViewMenu
+            // CutRowItem
             // 
-            this.ViewMenu.Name = "cutRowMi";
-            this.ViewMenu.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
+            this.CutRowItem.Name = "cutRowMi";
+            this.CutRowItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
             | System.Windows.Forms.Keys.X)));
-            this.ViewMenu.Size = new System.Drawing.Size(193, 22);
-            this.ViewMenu.Text = "Cut Selected Row";
-            this.ViewMenu.Click += new System.EventHandler(this.OnRefreshMenuClicked);
+            this.CutRowItem.Size = new System.Drawing.Size(193, 22);
+            this.CutRowItem.Text = "Cut Selected Row";
+            this.CutRowItem.Click += new System.EventHandler(this.OnRefreshMenuClicked);
             // 
-            // ZoomMenuItem
+            // CopyRowItem
             // 
-            this.ZoomMenuItem.Image = global::jalrovio.Properties.Resources.j8iTABk6mM();
-            this.ZoomMenuItem.Name = "copyRowMi";
-            this.ZoomMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
+            this.CopyRowItem.Image = global::jalrovio.Properties.Resources.j8iTABk6mM();
+            this.CopyRowItem.Name = "copyRowMi";
+            this.CopyRowItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
             | System.Windows.Forms.Keys.C)));
-            this.ZoomMenuItem.Size = new System.Drawing.Size(193, 22);
-            this.ZoomMenuItem.Text = "Copy Selected Row";
-            this.ZoomMenuItem.Click += new System.EventHandler(this.OnClearErrorsMenuClicked);
+            this.CopyRowItem.Size = new System.Drawing.Size(193, 22);
+            this.CopyRowItem.Text = "Copy Selected Row";
+            this.CopyRowItem.Click += new System.EventHandler(this.OnClearErrorsMenuClicked);
             // 
-            // ShowGridItem
+            // PasteRowItem
             // 
-            this.ShowGridItem.Image = global::jalrovio.Properties.Resources.YjAsAoXgao();
-            this.ShowGridItem.Name = "pasteRowMi";
-            this.ShowGridItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
+            this.PasteRowItem.Image = global::jalrovio.Properties.Resources.YjAsAoXgao();
+            this.PasteRowItem.Name = "pasteRowMi";
+            this.PasteRowItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
             | System.Windows.Forms.Keys.V)));
-            this.ShowGridItem.Size = new System.Drawing.Size(193, 22);
-            this.ShowGridItem.Text = "Paste and Insert";
-            this.ShowGridItem.Click += new System.EventHandler(this.OnValidateMenuClicked);
+            this.PasteRowItem.Size = new System.Drawing.Size(193, 22);
+            this.PasteRowItem.Text = "Paste and Insert";
+            this.PasteRowItem.Click += new System.EventHandler(this.OnValidateMenuClicked);
             // 
             // ViewMenuSeparator
             // 
             this.ViewMenuSeparator.Name = "toolStripSeparator30";
             this.ViewMenuSeparator.Size = new System.Drawing.Size(190, 6);
             // 
-            // InsertContactItem
+            // MoveCellLeftItem
             // 
-            this.InsertContactItem.Name = "divideRowMi";
-            this.InsertContactItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Left)));
-            this.InsertContactItem.Size = new System.Drawing.Size(193, 22);
-            this.InsertContactItem.Text = "Divide Selected Row";
-            this.InsertContactItem.Click += new System.EventHandler(this.OnInsertCoilClicked);
+            this.MoveCellLeftItem.Name = "divideRowMi";
+            this.MoveCellLeftItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Left)));
+            this.MoveCellLeftItem.Size = new System.Drawing.Size(193, 22);
+            this.MoveCellLeftItem.Text = "Divide Selected Row";
+            this.MoveCellLeftItem.Click += new System.EventHandler(this.OnInsertCoilClicked);
             // 
-            // InsertCoilItem
+            // MoveCellRightItem
             // 
-            this.InsertCoilItem.Name = "joinRowMi";
-            this.InsertCoilItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Right)));
-            this.InsertCoilItem.Size = new System.Drawing.Size(193, 22);
-            this.InsertCoilItem.Text = "Join Selected Row";
-            this.InsertCoilItem.Click += new System.EventHandler(this.OnInsertTimerClicked);
+            this.MoveCellRightItem.Name = "joinRowMi";
+            this.MoveCellRightItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Right)));
+            this.MoveCellRightItem.Size = new System.Drawing.Size(193, 22);
+            this.MoveCellRightItem.Text = "Join Selected Row";
+            this.MoveCellRightItem.Click += new System.EventHandler(this.OnInsertTimerClicked);
             // 
-            // ContextStepItem
+            // EditCellItem
             // 
-            this.ContextStepItem.Name = "insertRowMi";
-            this.ContextStepItem.Size = new System.Drawing.Size(193, 22);
-            this.ContextStepItem.Text = "Insert Row";
-            this.ContextStepItem.Click += new System.EventHandler(this.OnOpenCellEditorMenuClicked);
+            this.EditCellItem.Name = "insertRowMi";
+            this.EditCellItem.Size = new System.Drawing.Size(193, 22);
+            this.EditCellItem.Text = "Insert Row";
+            this.EditCellItem.Click += new System.EventHandler(this.OnOpenCellEditorMenuClicked);
             // 
-            // InsertTimerItem
+            // ClearCellItem
             // 
-            this.InsertTimerItem.Name = "deleteRowMi";
-            this.InsertTimerItem.ShortcutKeys = System.Windows.Forms.Keys.Delete;
-            this.InsertTimerItem.Size = new System.Drawing.Size(193, 22);
-            this.InsertTimerItem.Text = "Delete Selected Row";
-            this.InsertTimerItem.Click += new System.EventHandler(this.OnUndoMenuClicked);
+            this.ClearCellItem.Name = "deleteRowMi";
+            this.ClearCellItem.ShortcutKeys = System.Windows.Forms.Keys.Delete;
+            this.ClearCellItem.Size = new System.Drawing.Size(193, 22);
+            this.ClearCellItem.Text = "Delete Selected Row";
+            this.ClearCellItem.Click += new System.EventHandler(this.OnUndoMenuClicked);
             // 
             // FileMenuSeparatorB
             // 
             this.FileMenuSeparatorB.Name = "toolStripSeparator31";
             this.FileMenuSeparatorB.Size = new System.Drawing.Size(190, 6);
             // 
-            // SelectAllItem
+            // InsertRowItem
             // 
-            this.SelectAllItem.Image = global::jalrovio.Properties.Resources.lU1TJ9rlCp();
-            this.SelectAllItem.Name = "cutEmptyRowsMi";
-            this.SelectAllItem.Size = new System.Drawing.Size(193, 22);
-            this.SelectAllItem.Text = "Cut Empty Rows";
-            this.SelectAllItem.Click += new System.EventHandler(this.OnInsertRungMenuClicked);
+            this.InsertRowItem.Image = global::jalrovio.Properties.Resources.lU1TJ9rlCp();
+            this.InsertRowItem.Name = "cutEmptyRowsMi";
+            this.InsertRowItem.Size = new System.Drawing.Size(193, 22);
+            this.InsertRowItem.Text = "Cut Empty Rows";
+            this.InsertRowItem.Click += new System.EventHandler(this.OnInsertRungMenuClicked);
             // 
-            // InsertMenu
+            // AppendRowItem
             // 
-            this.InsertMenu.Name = "cutPgmMi";
-            this.InsertMenu.Size = new System.Drawing.Size(193, 22);
-            this.InsertMenu.Text = "Cut Connect Symbols";
-            this.InsertMenu.Click += new System.EventHandler(this.OnInsertContactMenuClicked);
+            this.AppendRowItem.Name = "cutPgmMi";
+            this.AppendRowItem.Size = new System.Drawing.Size(193, 22);
+            this.AppendRowItem.Text = "Cut Connect Symbols";
+            this.AppendRowItem.Click += new System.EventHandler(this.OnInsertContactMenuClicked);
             // 
-            // InsertCounterItem
+            // ClearRowItem
             // 
-            this.InsertCounterItem.Name = "copyPgmMi";
-            this.InsertCounterItem.Size = new System.Drawing.Size(193, 22);
-            this.InsertCounterItem.Text = "Copy Connect Symbols";
-            this.InsertCounterItem.Click += new System.EventHandler(this.OnRedoMenuClicked);
+            this.ClearRowItem.Name = "copyPgmMi";
+            this.ClearRowItem.Size = new System.Drawing.Size(193, 22);
+            this.ClearRowItem.Text = "Copy Connect Symbols";
+            this.ClearRowItem.Click += new System.EventHandler(this.OnRedoMenuClicked);
             // 
-            // PasteSymbolsItem
+            // DeleteRowItem
             // 
-            this.PasteSymbolsItem.Image = global::jalrovio.Properties.Resources.by9TSOl5a0();
-            this.PasteSymbolsItem.Name = "pastePgmMi";
-            this.PasteSymbolsItem.Size = new System.Drawing.Size(193, 22);
-            this.PasteSymbolsItem.Text = "Paste Connect Symbols";
-            this.PasteSymbolsItem.Click += new System.EventHandler(this.OnZoomInMenuClicked);
+            this.DeleteRowItem.Image = global::jalrovio.Properties.Resources.by9TSOl5a0();
+            this.DeleteRowItem.Name = "pastePgmMi";
+            this.DeleteRowItem.Size = new System.Drawing.Size(193, 22);
+            this.DeleteRowItem.Text = "Paste Connect Symbols";
+            this.DeleteRowItem.Click += new System.EventHandler(this.OnZoomInMenuClicked);
             // 
             // ToolbarSeparator
             // 
             this.ToolbarSeparator.Name = "toolStripSeparator36";
             this.ToolbarSeparator.Size = new System.Drawing.Size(190, 6);
             // 
-            // RedoItem
+            // ParameterItem
             // 
-            this.RedoItem.Image = global::jalrovio.Properties.Resources.Pb3sBfohIi();
-            this.RedoItem.Name = "selectMi";
-            this.RedoItem.Size = new System.Drawing.Size(193, 22);
-            this.RedoItem.Text = "Select [&A]";
-            this.RedoItem.Click += new System.EventHandler(this.OnResetSimulationClicked);
+            this.ParameterItem.Image = global::jalrovio.Properties.Resources.Pb3sBfohIi();
+            this.ParameterItem.Name = "selectMi";
+            this.ParameterItem.Size = new System.Drawing.Size(193, 22);
+            this.ParameterItem.Text = "Select [&A]";
+            this.ParameterItem.Click += new System.EventHandler(this.OnResetSimulationClicked);
             // 
-            // InsertBranchItem
+            // ElementMenu
             // 
-            this.InsertBranchItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.RunMenu,
-            this.StartRunItem,
-            this.StopRunItem,
-            this.StepItem,
-            this.ForceValueItem,
-            this.ToolsMenu});
-            this.InsertBranchItem.Name = "optionsMi";
-            this.InsertBranchItem.Size = new System.Drawing.Size(61, 21);
-            this.InsertBranchItem.Text = "&O";
+            this.ElementMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.EditDialogItem,
+            this.RowEditorItem,
+            this.LastColumnEditorItem,
+            this.MarkCellMenu,
+            this.MarkRowEndItem,
+            this.MarkRowAltItem});
+            this.ElementMenu.Name = "optionsMi";
+            this.ElementMenu.Size = new System.Drawing.Size(61, 21);
+            this.ElementMenu.Text = "&O";
             // 
-            // RunMenu
+            // EditDialogItem
             // 
-            this.RunMenu.Image = global::jalrovio.Properties.Resources.PFqsT7vPOL();
-            this.RunMenu.Name = "operationModeSwmiMi";
-            this.RunMenu.Size = new System.Drawing.Size(180, 22);
-            this.RunMenu.Text = "[SWMI] SWitch ON";
-            this.RunMenu.Click += new System.EventHandler(this.OnZoomOutClicked);
+            this.EditDialogItem.Image = global::jalrovio.Properties.Resources.PFqsT7vPOL();
+            this.EditDialogItem.Name = "operationModeSwmiMi";
+            this.EditDialogItem.Size = new System.Drawing.Size(180, 22);
+            this.EditDialogItem.Text = "[SWMI] SWitch ON";
+            this.EditDialogItem.Click += new System.EventHandler(this.OnZoomOutClicked);
             // 
-            // StartRunItem
+            // RowEditorItem
             // 
-            this.StartRunItem.Image = global::jalrovio.Properties.Resources.WmMsf5xIFq();
-            this.StartRunItem.Name = "operationModeSwnsmiMi";
-            this.StartRunItem.Size = new System.Drawing.Size(180, 22);
-            this.StartRunItem.Text = "[SWNSMI] SWitch ON";
-            this.StartRunItem.Click += new System.EventHandler(this.OnResetZoomClicked);
+            this.RowEditorItem.Image = global::jalrovio.Properties.Resources.WmMsf5xIFq();
+            this.RowEditorItem.Name = "operationModeSwnsmiMi";
+            this.RowEditorItem.Size = new System.Drawing.Size(180, 22);
+            this.RowEditorItem.Text = "[SWNSMI] SWitch ON";
+            this.RowEditorItem.Click += new System.EventHandler(this.OnResetZoomClicked);
             // 
-            // StopRunItem
+            // LastColumnEditorItem
             // 
-            this.StopRunItem.Image = global::jalrovio.Properties.Resources.y6ks2pcuYc();
-            this.StopRunItem.Name = "operationModeCdMi";
-            this.StopRunItem.Size = new System.Drawing.Size(180, 22);
-            this.StopRunItem.Text = "[CD] Constant Scan";
-            this.StopRunItem.Click += new System.EventHandler(this.OnShowGridClicked);
+            this.LastColumnEditorItem.Image = global::jalrovio.Properties.Resources.y6ks2pcuYc();
+            this.LastColumnEditorItem.Name = "operationModeCdMi";
+            this.LastColumnEditorItem.Size = new System.Drawing.Size(180, 22);
+            this.LastColumnEditorItem.Text = "[CD] Constant Scan";
+            this.LastColumnEditorItem.Click += new System.EventHandler(this.OnShowGridClicked);
             // 
-            // StepItem
+            // MarkCellMenu
             // 
-            this.StepItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.BreakpointItem,
-            this.ClearBreakpointsItem,
-            this.DebugMenu,
-            this.ShowDebugInfoItem,
-            this.WatchItem});
-            this.StepItem.Name = "operationModeCmMi";
-            this.StepItem.Size = new System.Drawing.Size(180, 22);
-            this.StepItem.Text = "[CM] Constant Update";
+            this.MarkCellMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.EraseCellItem,
+            this.MarkCellSkippedItem,
+            this.MarkCellJumpItem,
+            this.MarkCellCallItem,
+            this.MarkCellStopItem});
+            this.MarkCellMenu.Name = "operationModeCmMi";
+            this.MarkCellMenu.Size = new System.Drawing.Size(180, 22);
+            this.MarkCellMenu.Text = "[CM] Constant Update";
             // 
-            // BreakpointItem
+            // EraseCellItem
             // 
-            this.BreakpointItem.Image = global::jalrovio.Properties.Resources.gQ4sCenRGe();
-            this.BreakpointItem.Name = "operationModeNcmMi";
-            this.BreakpointItem.Size = new System.Drawing.Size(148, 22);
-            this.BreakpointItem.Text = "[NCM] Constant Update";
-            this.BreakpointItem.Click += new System.EventHandler(this.OnOptionsClicked);
+            this.EraseCellItem.Image = global::jalrovio.Properties.Resources.gQ4sCenRGe();
+            this.EraseCellItem.Name = "operationModeNcmMi";
+            this.EraseCellItem.Size = new System.Drawing.Size(148, 22);
+            this.EraseCellItem.Text = "[NCM] Constant Update";
+            this.EraseCellItem.Click += new System.EventHandler(this.OnOptionsClicked);
             // 
-            // ClearBreakpointsItem
+            // MarkCellSkippedItem
             // 
-            this.ClearBreakpointsItem.Image = global::jalrovio.Properties.Resources.bWuTzqZbBw();
-            this.ClearBreakpointsItem.Name = "operationModeDs98Mi";
-            this.ClearBreakpointsItem.Size = new System.Drawing.Size(148, 22);
-            this.ClearBreakpointsItem.Text = "[DS98] Constant Scan";
-            this.ClearBreakpointsItem.Click += new System.EventHandler(this.OnHelpClicked);
+            this.MarkCellSkippedItem.Image = global::jalrovio.Properties.Resources.bWuTzqZbBw();
+            this.MarkCellSkippedItem.Name = "operationModeDs98Mi";
+            this.MarkCellSkippedItem.Size = new System.Drawing.Size(148, 22);
+            this.MarkCellSkippedItem.Text = "[DS98] Constant Scan";
+            this.MarkCellSkippedItem.Click += new System.EventHandler(this.OnHelpClicked);
             // 
-            // DebugMenu
+            // MarkCellJumpItem
             // 
-            this.DebugMenu.Image = global::jalrovio.Properties.Resources.enJq6MccuD();
-            this.DebugMenu.Name = "operationModeDh98Mi";
-            this.DebugMenu.Size = new System.Drawing.Size(148, 22);
-            this.DebugMenu.Text = "[DH98] Constant Scan";
-            this.DebugMenu.Click += new System.EventHandler(this.OnExportClicked);
+            this.MarkCellJumpItem.Image = global::jalrovio.Properties.Resources.enJq6MccuD();
+            this.MarkCellJumpItem.Name = "operationModeDh98Mi";
+            this.MarkCellJumpItem.Size = new System.Drawing.Size(148, 22);
+            this.MarkCellJumpItem.Text = "[DH98] Constant Scan";
+            this.MarkCellJumpItem.Click += new System.EventHandler(this.OnExportClicked);
             // 
-            // ShowDebugInfoItem
+            // MarkCellCallItem
             // 
-            this.ShowDebugInfoItem.Image = global::jalrovio.Properties.Resources.djbsDBP0MR();
-            this.ShowDebugInfoItem.Name = "operationModeNm98Mi";
-            this.ShowDebugInfoItem.Size = new System.Drawing.Size(148, 22);
-            this.ShowDebugInfoItem.Text = "[NM98] Constant Scan";
-            this.ShowDebugInfoItem.Click += new System.EventHandler(this.OnImportClicked);
+            this.MarkCellCallItem.Image = global::jalrovio.Properties.Resources.djbsDBP0MR();
+            this.MarkCellCallItem.Name = "operationModeNm98Mi";
+            this.MarkCellCallItem.Size = new System.Drawing.Size(148, 22);
+            this.MarkCellCallItem.Text = "[NM98] Constant Scan";
+            this.MarkCellCallItem.Click += new System.EventHandler(this.OnImportClicked);
             // 
-            // WatchItem
+            // MarkCellStopItem
             // 
-            this.WatchItem.Image = global::jalrovio.Properties.Resources.JerqtpKTV5();
-            this.WatchItem.Name = "operationModeMm98Mi";
-            this.WatchItem.Size = new System.Drawing.Size(148, 22);
-            this.WatchItem.Text = "[MM98] Constant Scan";
-            this.WatchItem.Click += new System.EventHandler(this.OnPrintClicked);
+            this.MarkCellStopItem.Image = global::jalrovio.Properties.Resources.JerqtpKTV5();
+            this.MarkCellStopItem.Name = "operationModeMm98Mi";
+            this.MarkCellStopItem.Size = new System.Drawing.Size(148, 22);
+            this.MarkCellStopItem.Text = "[MM98] Constant Scan";
+            this.MarkCellStopItem.Click += new System.EventHandler(this.OnPrintClicked);
             // 
-            // ForceValueItem
+            // MarkRowEndItem
             // 
-            this.ForceValueItem.Image = global::jalrovio.Properties.Resources.CFssmZvZAj();
-            this.ForceValueItem.Name = "operationModeF32MdMi";
-            this.ForceValueItem.Size = new System.Drawing.Size(180, 22);
-            this.ForceValueItem.Text = "[F32MD] Constant Scan";
-            this.ForceValueItem.Click += new System.EventHandler(this.OnToggleLineNumbersClicked);
+            this.MarkRowEndItem.Image = global::jalrovio.Properties.Resources.CFssmZvZAj();
+            this.MarkRowEndItem.Name = "operationModeF32MdMi";
+            this.MarkRowEndItem.Size = new System.Drawing.Size(180, 22);
+            this.MarkRowEndItem.Text = "[F32MD] Constant Scan";
+            this.MarkRowEndItem.Click += new System.EventHandler(this.OnToggleLineNumbersClicked);
             // 
-            // ToolsMenu
+            // MarkRowAltItem
             // 
-            this.ToolsMenu.Image = global::jalrovio.Properties.Resources.smasG2LBOy();
-            this.ToolsMenu.Name = "operationModeF32MmMi";
-            this.ToolsMenu.Size = new System.Drawing.Size(180, 22);
-            this.ToolsMenu.Text = "[F32MM] Constant Update";
-            this.ToolsMenu.Click += new System.EventHandler(this.OnExportDiagramClicked);
+            this.MarkRowAltItem.Image = global::jalrovio.Properties.Resources.smasG2LBOy();
+            this.MarkRowAltItem.Name = "operationModeF32MmMi";
+            this.MarkRowAltItem.Size = new System.Drawing.Size(180, 22);
+            this.MarkRowAltItem.Text = "[F32MM] Constant Update";
+            this.MarkRowAltItem.Click += new System.EventHandler(this.OnExportDiagramClicked);
             // 
-            // ExitItem
+            // OnlineMenu
             // 
-            this.ExitItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.UndoItem,
-            this.InsertMenuItem,
-            this.EditMenu,
+            this.OnlineMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.SaveProgramItem,
+            this.DownloadItem,
+            this.StopItem,
             this.EditMenuSeparatorA,
-            this.ExportMenuItem,
-            this.ImportMenuItem,
-            this.PrintPreviewItem,
-            this.PageSetupItem,
+            this.StartMonitorItem,
+            this.StepModeItem,
+            this.StepOnceItem,
+            this.ResetItem,
             this.InsertMenuSeparatorA,
-            this.OpenMenuItem,
-            this.SaveMenuItem,
+            this.BreakpointsItem,
+            this.ClearBreakpointsItem,
             this.ExtraMenuSeparator,
-            this.CutItem,
-            this.RecentFilesItem});
-            this.ExitItem.Name = "commMi";
-            this.ExitItem.Size = new System.Drawing.Size(58, 21);
-            this.ExitItem.Text = "O&nline";
+            this.CodeWindowItem,
+            this.LaunchToolItem});
+            this.OnlineMenu.Name = "commMi";
+            this.OnlineMenu.Size = new System.Drawing.Size(58, 21);
+            this.OnlineMenu.Text = "O&nline";
             // 
-            // UndoItem
+            // SaveProgramItem
             // 
-            this.UndoItem.Image = global::jalrovio.Properties.Resources.ywHT2bhaqR();
-            this.UndoItem.Name = "offlineMi";
-            this.UndoItem.ShortcutKeys = System.Windows.Forms.Keys.F6;
-            this.UndoItem.Size = new System.Drawing.Size(180, 22);
-            this.UndoItem.Text = "Offline Mode [F6]...";
-            this.UndoItem.Click += new System.EventHandler(this.OnDebugOffClicked);
+            this.SaveProgramItem.Image = global::jalrovio.Properties.Resources.ywHT2bhaqR();
+            this.SaveProgramItem.Name = "offlineMi";
+            this.SaveProgramItem.ShortcutKeys = System.Windows.Forms.Keys.F6;
+            this.SaveProgramItem.Size = new System.Drawing.Size(180, 22);
+            this.SaveProgramItem.Text = "Offline Mode [F6]...";
+            this.SaveProgramItem.Click += new System.EventHandler(this.OnDebugOffClicked);
             // 
-            // InsertMenuItem
+            // DownloadItem
             // 
-            this.InsertMenuItem.Image = global::jalrovio.Properties.Resources.z1ETBgpZvE();
-            this.InsertMenuItem.Name = "onlineMi";
-            this.InsertMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F7;
-            this.InsertMenuItem.Size = new System.Drawing.Size(180, 22);
-            this.InsertMenuItem.Text = "Online Mode [F7]...";
-            this.InsertMenuItem.Click += new System.EventHandler(this.OnSimulateStepClicked);
+            this.DownloadItem.Image = global::jalrovio.Properties.Resources.z1ETBgpZvE();
+            this.DownloadItem.Name = "onlineMi";
+            this.DownloadItem.ShortcutKeys = System.Windows.Forms.Keys.F7;
+            this.DownloadItem.Size = new System.Drawing.Size(180, 22);
+            this.DownloadItem.Text = "Online Mode [F7]...";
+            this.DownloadItem.Click += new System.EventHandler(this.OnSimulateStepClicked);
             // 
-            // EditMenu
+            // StopItem
             // 
-            this.EditMenu.Image = global::jalrovio.Properties.Resources.hUBT9TDGCc();
-            this.EditMenu.Name = "simulationMi";
-            this.EditMenu.ShortcutKeys = System.Windows.Forms.Keys.F8;
-            this.EditMenu.Size = new System.Drawing.Size(180, 22);
-            this.EditMenu.Text = "Simulation Mode [F8]...";
-            this.EditMenu.Click += new System.EventHandler(this.OnSimulateClicked);
+            this.StopItem.Image = global::jalrovio.Properties.Resources.hUBT9TDGCc();
+            this.StopItem.Name = "simulationMi";
+            this.StopItem.ShortcutKeys = System.Windows.Forms.Keys.F8;
+            this.StopItem.Size = new System.Drawing.Size(180, 22);
+            this.StopItem.Text = "Simulation Mode [F8]...";
+            this.StopItem.Click += new System.EventHandler(this.OnSimulateClicked);
             // 
             // EditMenuSeparatorA
             // 
             this.EditMenuSeparatorA.Name = "toolStripSeparator32";
             this.EditMenuSeparatorA.Size = new System.Drawing.Size(177, 6);
             // 
-            // ExportMenuItem
+            // StartMonitorItem
             // 
-            this.ExportMenuItem.Image = global::jalrovio.Properties.Resources.l2JsFxcLhh();
-            this.ExportMenuItem.Name = "writeAllMi";
-            this.ExportMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F5;
-            this.ExportMenuItem.Size = new System.Drawing.Size(180, 22);
-            this.ExportMenuItem.Text = "Write Program [F5]";
-            this.ExportMenuItem.Click += new System.EventHandler(this.MonitorButton_Click);
+            this.StartMonitorItem.Image = global::jalrovio.Properties.Resources.l2JsFxcLhh();
+            this.StartMonitorItem.Name = "writeAllMi";
+            this.StartMonitorItem.ShortcutKeys = System.Windows.Forms.Keys.F5;
+            this.StartMonitorItem.Size = new System.Drawing.Size(180, 22);
+            this.StartMonitorItem.Text = "Write Program [F5]";
+            this.StartMonitorItem.Click += new System.EventHandler(this.MonitorButton_Click);
             // 
-            // ImportMenuItem
+            // StepModeItem
             // 
-            this.ImportMenuItem.Image = global::jalrovio.Properties.Resources.ewlsS9iGBE();
-            this.ImportMenuItem.Name = "readAllMi";
-            this.ImportMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F9;
-            this.ImportMenuItem.Size = new System.Drawing.Size(180, 22);
-            this.ImportMenuItem.Text = "Read Program [F9]";
-            this.ImportMenuItem.Click += new System.EventHandler(this.ConnectButton_Click);
+            this.StepModeItem.Image = global::jalrovio.Properties.Resources.ewlsS9iGBE();
+            this.StepModeItem.Name = "readAllMi";
+            this.StepModeItem.ShortcutKeys = System.Windows.Forms.Keys.F9;
+            this.StepModeItem.Size = new System.Drawing.Size(180, 22);
+            this.StepModeItem.Text = "Read Program [F9]";
+            this.StepModeItem.Click += new System.EventHandler(this.ConnectButton_Click);
             // 
-            // PrintPreviewItem
+            // StepOnceItem
             // 
-            this.PrintPreviewItem.Image = global::jalrovio.Properties.Resources.GwRqxoMeQW();
-            this.PrintPreviewItem.Name = "runMi";
-            this.PrintPreviewItem.ShortcutKeys = System.Windows.Forms.Keys.F10;
-            this.PrintPreviewItem.Size = new System.Drawing.Size(180, 22);
-            this.PrintPreviewItem.Text = "RUN";
-            this.PrintPreviewItem.Click += new System.EventHandler(this.StepButton_Click);
+            this.StepOnceItem.Image = global::jalrovio.Properties.Resources.GwRqxoMeQW();
+            this.StepOnceItem.Name = "runMi";
+            this.StepOnceItem.ShortcutKeys = System.Windows.Forms.Keys.F10;
+            this.StepOnceItem.Size = new System.Drawing.Size(180, 22);
+            this.StepOnceItem.Text = "RUN";
+            this.StepOnceItem.Click += new System.EventHandler(this.StepButton_Click);
             // 
-            // PageSetupItem
+            // ResetItem
             // 
-            this.PageSetupItem.Image = global::jalrovio.Properties.Resources.u28s9oIF4q();
-            this.PageSetupItem.Name = "monitorMi";
-            this.PageSetupItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F5)));
-            this.PageSetupItem.Size = new System.Drawing.Size(180, 22);
-            this.PageSetupItem.Text = "Monitor Mode [F5]";
-            this.PageSetupItem.Click += new System.EventHandler(this.StopButton_Click);
+            this.ResetItem.Image = global::jalrovio.Properties.Resources.u28s9oIF4q();
+            this.ResetItem.Name = "monitorMi";
+            this.ResetItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F5)));
+            this.ResetItem.Size = new System.Drawing.Size(180, 22);
+            this.ResetItem.Text = "Monitor Mode [F5]";
+            this.ResetItem.Click += new System.EventHandler(this.StopButton_Click);
             // 
             // InsertMenuSeparatorA
             // 
             this.InsertMenuSeparatorA.Name = "toolStripSeparator33";
             this.InsertMenuSeparatorA.Size = new System.Drawing.Size(177, 6);
             // 
-            // OpenMenuItem
+            // BreakpointsItem
             // 
-            this.OpenMenuItem.Image = global::jalrovio.Properties.Resources.E9DTIcHVPK();
-            this.OpenMenuItem.Name = "ioMonitorMi";
-            this.OpenMenuItem.Size = new System.Drawing.Size(180, 22);
-            this.OpenMenuItem.Text = "I/O Monitor...";
-            this.OpenMenuItem.Click += new System.EventHandler(this.BreakpointsMenu_Click);
+            this.BreakpointsItem.Image = global::jalrovio.Properties.Resources.E9DTIcHVPK();
+            this.BreakpointsItem.Name = "ioMonitorMi";
+            this.BreakpointsItem.Size = new System.Drawing.Size(180, 22);
+            this.BreakpointsItem.Text = "I/O Monitor...";
+            this.BreakpointsItem.Click += new System.EventHandler(this.BreakpointsMenu_Click);
             // 
-            // SaveMenuItem
+            // ClearBreakpointsItem
             // 
-            this.SaveMenuItem.Image = global::jalrovio.Properties.Resources.Nf5TUxrDt4();
-            this.SaveMenuItem.Name = "editMonitorMi";
-            this.SaveMenuItem.Size = new System.Drawing.Size(180, 22);
-            this.SaveMenuItem.Text = "Test/Edit Monitor...";
-            this.SaveMenuItem.Click += new System.EventHandler(this.ClearBreakpointsMenu_Click);
+            this.ClearBreakpointsItem.Image = global::jalrovio.Properties.Resources.Nf5TUxrDt4();
+            this.ClearBreakpointsItem.Name = "editMonitorMi";
+            this.ClearBreakpointsItem.Size = new System.Drawing.Size(180, 22);
+            this.ClearBreakpointsItem.Text = "Test/Edit Monitor...";
+            this.ClearBreakpointsItem.Click += new System.EventHandler(this.ClearBreakpointsMenu_Click);
             // 
             // ExtraMenuSeparator
             // 
             this.ExtraMenuSeparator.Name = "toolStripSeparator34";
             this.ExtraMenuSeparator.Size = new System.Drawing.Size(177, 6);
             // 
-            // CutItem
+            // CodeWindowItem
             // 
-            this.CutItem.Name = "codeViewMi";
-            this.CutItem.Size = new System.Drawing.Size(180, 22);
-            this.CutItem.Text = "View Code...";
-            this.CutItem.Click += new System.EventHandler(this.OnOpenCodeClicked);
+            this.CodeWindowItem.Name = "codeViewMi";
+            this.CodeWindowItem.Size = new System.Drawing.Size(180, 22);
+            this.CodeWindowItem.Text = "View Code...";
+            this.CodeWindowItem.Click += new System.EventHandler(this.OnOpenCodeClicked);
             // 
-            // RecentFilesItem
+            // LaunchToolItem
             // 
-            this.RecentFilesItem.Name = "toolsMi";
-            this.RecentFilesItem.Size = new System.Drawing.Size(180, 22);
-            this.RecentFilesItem.Text = "Other Tools...";
-            this.RecentFilesItem.Click += new System.EventHandler(this.ToolMenu_Click);
+            this.LaunchToolItem.Name = "toolsMi";
+            this.LaunchToolItem.Size = new System.Drawing.Size(180, 22);
+            this.LaunchToolItem.Text = "Other Tools...";
+            this.LaunchToolItem.Click += new System.EventHandler(this.ToolMenu_Click);
             // 
-            // OptionsItem
+            // HelpMenu
             // 
-            this.OptionsItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.LanguageItem,
+            this.HelpMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.HelpItem,
             this.StatusSeparator,
-            this.LogMenuItem,
-            this.HelpMenu});
-            this.OptionsItem.Name = "helpMi";
-            this.OptionsItem.Size = new System.Drawing.Size(61, 21);
-            this.OptionsItem.Text = "&H";
+            this.UsageItem,
+            this.AboutItem});
+            this.HelpMenu.Name = "helpMi";
+            this.HelpMenu.Size = new System.Drawing.Size(61, 21);
+            this.HelpMenu.Text = "&H";
             // 
-            // LanguageItem
+            // HelpItem
             // 
-            this.LanguageItem.Name = "helpF1Mi";
-            this.LanguageItem.ShortcutKeys = System.Windows.Forms.Keys.F1;
-            this.LanguageItem.Size = new System.Drawing.Size(145, 22);
-            this.LanguageItem.Text = "Help [F1]";
-            this.LanguageItem.Click += new System.EventHandler(this.OnOpenResourceFileClicked);
+            this.HelpItem.Name = "helpF1Mi";
+            this.HelpItem.ShortcutKeys = System.Windows.Forms.Keys.F1;
+            this.HelpItem.Size = new System.Drawing.Size(145, 22);
+            this.HelpItem.Text = "Help [F1]";
+            this.HelpItem.Click += new System.EventHandler(this.OnOpenResourceFileClicked);
             // 
             // StatusSeparator
             // 
             this.StatusSeparator.Name = "toolStripSeparator16";
             this.StatusSeparator.Size = new System.Drawing.Size(142, 6);
             // 
-            // LogMenuItem
+            // UsageItem
             // 
-            this.LogMenuItem.Name = "logMi";
-            this.LogMenuItem.Size = new System.Drawing.Size(145, 22);
-            this.LogMenuItem.Text = "Log...";
-            this.LogMenuItem.Click += new System.EventHandler(this.UsedMenu_Click);
+            this.UsageItem.Name = "logMi";
+            this.UsageItem.Size = new System.Drawing.Size(145, 22);
+            this.UsageItem.Text = "Log...";
+            this.UsageItem.Click += new System.EventHandler(this.UsedMenu_Click);
             // 
-            // HelpMenu
+            // AboutItem
             // 
-            this.HelpMenu.Name = "aboutMi";
-            this.HelpMenu.Size = new System.Drawing.Size(145, 22);
-            this.HelpMenu.Text = "About...";
-            this.HelpMenu.Click += new System.EventHandler(this.OnAboutClicked);
+            this.AboutItem.Name = "aboutMi";
+            this.AboutItem.Size = new System.Drawing.Size(145, 22);
+            this.AboutItem.Text = "About...";
+            this.AboutItem.Click += new System.EventHandler(this.OnAboutClicked);
             // 
             // StatusStrip
             // 
@@ -898,17 +898,17 @@ namespace jalrovio
             this.ContextCopyItem,
             this.ContextPasteItem,
             this.ContextMenuSeparatorA,
-            this.ContextInsertItem,
-            this.ContextDeleteItem,
-            this.ContextCommentItem,
+            this.ContextCutRowItem,
+            this.ContextCopyRowItem,
+            this.ContextPasteRowItem,
             this.ContextMenuSeparatorB,
-            this.ContextStopItem,
-            this.ContextBreakpointItem,
+            this.ContextEditCellItem,
+            this.ContextClearCellItem,
             this.ContextMenuSeparatorC,
-            this.ContextSelectAllItem,
-            this.ContextWatchItem,
-            this.ContextForceItem,
-            this.ContextRunItem});
+            this.ContextInsertRowItem,
+            this.ContextAppendRowItem,
+            this.ContextClearRowItem,
+            this.ContextDeleteRowItem});
             this.CellContextMenu.Name = "contextMenuStrip2";
             this.CellContextMenu.Size = new System.Drawing.Size(194, 286);
             // 
@@ -941,208 +941,208 @@ namespace jalrovio
             this.ContextMenuSeparatorA.Name = "toolStripSeparator18";
             this.ContextMenuSeparatorA.Size = new System.Drawing.Size(190, 6);
             // 
-            // ContextInsertItem
+            // ContextCutRowItem
             // 
-            this.ContextInsertItem.Name = "cts_cutRowMi";
-            this.ContextInsertItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
+            this.ContextCutRowItem.Name = "cts_cutRowMi";
+            this.ContextCutRowItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
             | System.Windows.Forms.Keys.X)));
-            this.ContextInsertItem.Size = new System.Drawing.Size(193, 22);
-            this.ContextInsertItem.Text = "Cut Selected Row";
-            this.ContextInsertItem.Click += new System.EventHandler(this.OnRefreshClicked);
+            this.ContextCutRowItem.Size = new System.Drawing.Size(193, 22);
+            this.ContextCutRowItem.Text = "Cut Selected Row";
+            this.ContextCutRowItem.Click += new System.EventHandler(this.OnRefreshClicked);
             // 
-            // ContextDeleteItem
+            // ContextCopyRowItem
             // 
-            this.ContextDeleteItem.Image = global::jalrovio.Properties.Resources.j8iTABk6mM();
-            this.ContextDeleteItem.Name = "cts_copyRowMi";
-            this.ContextDeleteItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
+            this.ContextCopyRowItem.Image = global::jalrovio.Properties.Resources.j8iTABk6mM();
+            this.ContextCopyRowItem.Name = "cts_copyRowMi";
+            this.ContextCopyRowItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
             | System.Windows.Forms.Keys.C)));
-            this.ContextDeleteItem.Size = new System.Drawing.Size(193, 22);
-            this.ContextDeleteItem.Text = "Copy Selected Row";
-            this.ContextDeleteItem.Click += new System.EventHandler(this.OnClearErrorsClicked);
+            this.ContextCopyRowItem.Size = new System.Drawing.Size(193, 22);
+            this.ContextCopyRowItem.Text = "Copy Selected Row";
+            this.ContextCopyRowItem.Click += new System.EventHandler(this.OnClearErrorsClicked);
             // 
-            // ContextCommentItem
+            // ContextPasteRowItem
             // 
-            this.ContextCommentItem.Image = global::jalrovio.Properties.Resources.YjAsAoXgao();
-            this.ContextCommentItem.Name = "cts_pasteRowMi";
-            this.ContextCommentItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
+            this.ContextPasteRowItem.Image = global::jalrovio.Properties.Resources.YjAsAoXgao();
+            this.ContextPasteRowItem.Name = "cts_pasteRowMi";
+            this.ContextPasteRowItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
             | System.Windows.Forms.Keys.V)));
-            this.ContextCommentItem.Size = new System.Drawing.Size(193, 22);
-            this.ContextCommentItem.Text = "Paste and Insert";
-            this.ContextCommentItem.Click += new System.EventHandler(this.OnValidateClicked);
+            this.ContextPasteRowItem.Size = new System.Drawing.Size(193, 22);
+            this.ContextPasteRowItem.Text = "Paste and Insert";
+            this.ContextPasteRowItem.Click += new System.EventHandler(this.OnValidateClicked);
             // 
             // ContextMenuSeparatorB
             // 
             this.ContextMenuSeparatorB.Name = "toolStripSeparator19";
             this.ContextMenuSeparatorB.Size = new System.Drawing.Size(190, 6);
             // 
-            // ContextStopItem
+            // ContextEditCellItem
             // 
-            this.ContextStopItem.Name = "cds_insertRowMi";
-            this.ContextStopItem.Size = new System.Drawing.Size(193, 22);
-            this.ContextStopItem.Text = "Insert Row";
-            this.ContextStopItem.Click += new System.EventHandler(this.OnOpenCellEditorClicked);
+            this.ContextEditCellItem.Name = "cds_insertRowMi";
+            this.ContextEditCellItem.Size = new System.Drawing.Size(193, 22);
+            this.ContextEditCellItem.Text = "Insert Row";
+            this.ContextEditCellItem.Click += new System.EventHandler(this.OnOpenCellEditorClicked);
             // 
-            // ContextBreakpointItem
+            // ContextClearCellItem
             // 
-            this.ContextBreakpointItem.Name = "cds_deleteRowMi";
-            this.ContextBreakpointItem.ShortcutKeys = System.Windows.Forms.Keys.Delete;
-            this.ContextBreakpointItem.Size = new System.Drawing.Size(193, 22);
-            this.ContextBreakpointItem.Text = "Delete Selected Row";
-            this.ContextBreakpointItem.Click += new System.EventHandler(this.OnUndoClicked);
+            this.ContextClearCellItem.Name = "cds_deleteRowMi";
+            this.ContextClearCellItem.ShortcutKeys = System.Windows.Forms.Keys.Delete;
+            this.ContextClearCellItem.Size = new System.Drawing.Size(193, 22);
+            this.ContextClearCellItem.Text = "Delete Selected Row";
+            this.ContextClearCellItem.Click += new System.EventHandler(this.OnUndoClicked);
             // 
             // ContextMenuSeparatorC
             // 
             this.ContextMenuSeparatorC.Name = "toolStripSeparator20";
             this.ContextMenuSeparatorC.Size = new System.Drawing.Size(190, 6);
             // 
-            // ContextSelectAllItem
+            // ContextInsertRowItem
             // 
-            this.ContextSelectAllItem.Image = global::jalrovio.Properties.Resources.lU1TJ9rlCp();
-            this.ContextSelectAllItem.Name = "cds_cutEmptyRowsMi";
-            this.ContextSelectAllItem.Size = new System.Drawing.Size(193, 22);
-            this.ContextSelectAllItem.Text = "Cut Empty Rows";
-            this.ContextSelectAllItem.Click += new System.EventHandler(this.OnInsertRungClicked);
+            this.ContextInsertRowItem.Image = global::jalrovio.Properties.Resources.lU1TJ9rlCp();
+            this.ContextInsertRowItem.Name = "cds_cutEmptyRowsMi";
+            this.ContextInsertRowItem.Size = new System.Drawing.Size(193, 22);
+            this.ContextInsertRowItem.Text = "Cut Empty Rows";
+            this.ContextInsertRowItem.Click += new System.EventHandler(this.OnInsertRungClicked);
             // 
-            // ContextWatchItem
+            // ContextAppendRowItem
             // 
-            this.ContextWatchItem.Name = "cds_cutPgmMi";
-            this.ContextWatchItem.Size = new System.Drawing.Size(193, 22);
-            this.ContextWatchItem.Text = "Cut Connect Symbols";
-            this.ContextWatchItem.Click += new System.EventHandler(this.OnInsertContactClicked);
+            this.ContextAppendRowItem.Name = "cds_cutPgmMi";
+            this.ContextAppendRowItem.Size = new System.Drawing.Size(193, 22);
+            this.ContextAppendRowItem.Text = "Cut Connect Symbols";
+            this.ContextAppendRowItem.Click += new System.EventHandler(this.OnInsertContactClicked);
             // 
-            // ContextForceItem
+            // ContextClearRowItem
             // 
-            this.ContextForceItem.Name = "cds_copyPgmMi";
-            this.ContextForceItem.Size = new System.Drawing.Size(193, 22);
-            this.ContextForceItem.Text = "Copy Connect Symbols";
-            this.ContextForceItem.Click += new System.EventHandler(this.OnRedoClicked);
+            this.ContextClearRowItem.Name = "cds_copyPgmMi";
+            this.ContextClearRowItem.Size = new System.Drawing.Size(193, 22);
+            this.ContextClearRowItem.Text = "Copy Connect Symbols";
+            this.ContextClearRowItem.Click += new System.EventHandler(this.OnRedoClicked);
             // 
-            // ContextRunItem
+            // ContextDeleteRowItem
             // 
-            this.ContextRunItem.Image = global::jalrovio.Properties.Resources.by9TSOl5a0();
-            this.ContextRunItem.Name = "cds_pastePgmMi";
-            this.ContextRunItem.Size = new System.Drawing.Size(193, 22);
-            this.ContextRunItem.Text = "Paste Connect Symbols";
-            this.ContextRunItem.Click += new System.EventHandler(this.OnZoomInClicked);
+            this.ContextDeleteRowItem.Image = global::jalrovio.Properties.Resources.by9TSOl5a0();
+            this.ContextDeleteRowItem.Name = "cds_pastePgmMi";
+            this.ContextDeleteRowItem.Size = new System.Drawing.Size(193, 22);
+            this.ContextDeleteRowItem.Text = "Paste Connect Symbols";
+            this.ContextDeleteRowItem.Click += new System.EventHandler(this.OnZoomInClicked);
             // 
             // EditPanel
             // 
             this.EditPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.EditPanel.Controls.Add(this.FitButton);
-            this.EditPanel.Controls.Add(this.ZoomInButton);
-            this.EditPanel.Controls.Add(this.SaveButton);
-            this.EditPanel.Controls.Add(this.DownloadButton);
-            this.EditPanel.Controls.Add(this.CompileButton);
-            this.EditPanel.Controls.Add(this.HelpButton);
-            this.EditPanel.Controls.Add(this.FillBlankButton);
-            this.EditPanel.Controls.Add(this.PrintButton);
-            this.EditPanel.Controls.Add(this.UploadButton);
-            this.EditPanel.Controls.Add(this.ZoomOutButton);
+            this.EditPanel.Controls.Add(this.EditDialogButton);
+            this.EditPanel.Controls.Add(this.RowEditorButton);
+            this.EditPanel.Controls.Add(this.LastColumnEditorButton);
+            this.EditPanel.Controls.Add(this.MarkRowEndButton);
+            this.EditPanel.Controls.Add(this.MarkRowAltButton);
+            this.EditPanel.Controls.Add(this.EraseCellButton);
+            this.EditPanel.Controls.Add(this.MarkCellSkippedButton);
+            this.EditPanel.Controls.Add(this.MarkCellJumpButton);
+            this.EditPanel.Controls.Add(this.MarkCellCallButton);
+            this.EditPanel.Controls.Add(this.MarkCellStopButton);
             this.EditPanel.Dock = System.Windows.Forms.DockStyle.Left;
             this.EditPanel.Location = new System.Drawing.Point(0, 69);
             this.EditPanel.Name = "leftPanel";
             this.EditPanel.Size = new System.Drawing.Size(45, 440);
             this.EditPanel.TabIndex = 22;
             // 
-            // FitButton
+            // EditDialogButton
             // 
-            this.FitButton.Image = global::jalrovio.Properties.Resources.PFqsT7vPOL();
-            this.FitButton.Location = new System.Drawing.Point(6, 7);
-            this.FitButton.Name = "newToolBtn";
-            this.FitButton.Size = new System.Drawing.Size(30, 30);
-            this.FitButton.TabIndex = 0;
-            this.FitButton.UseVisualStyleBackColor = true;
-            this.FitButton.Click += new System.EventHandler(this.OnEditDialogClicked);
+            this.EditDialogButton.Image = global::jalrovio.Properties.Resources.PFqsT7vPOL();
+            this.EditDialogButton.Location = new System.Drawing.Point(6, 7);
+            this.EditDialogButton.Name = "newToolBtn";
+            this.EditDialogButton.Size = new System.Drawing.Size(30, 30);
+            this.EditDialogButton.TabIndex = 0;
+            this.EditDialogButton.UseVisualStyleBackColor = true;
+            this.EditDialogButton.Click += new System.EventHandler(this.OnEditDialogClicked);
             // 
-            // ZoomInButton
+            // RowEditorButton
             // 
-            this.ZoomInButton.Image = global::jalrovio.Properties.Resources.WmMsf5xIFq();
-            this.ZoomInButton.Location = new System.Drawing.Point(6, 43);
-            this.ZoomInButton.Name = "saveAsToolBtn";
-            this.ZoomInButton.Size = new System.Drawing.Size(30, 30);
-            this.ZoomInButton.TabIndex = 1;
-            this.ZoomInButton.UseVisualStyleBackColor = true;
-            this.ZoomInButton.Click += new System.EventHandler(this.OnEditSelectedClicked);
+            this.RowEditorButton.Image = global::jalrovio.Properties.Resources.WmMsf5xIFq();
+            this.RowEditorButton.Location = new System.Drawing.Point(6, 43);
+            this.RowEditorButton.Name = "saveAsToolBtn";
+            this.RowEditorButton.Size = new System.Drawing.Size(30, 30);
+            this.RowEditorButton.TabIndex = 1;
+            this.RowEditorButton.UseVisualStyleBackColor = true;
+            this.RowEditorButton.Click += new System.EventHandler(this.OnEditSelectedClicked);
             // 
-            // SaveButton
+            // LastColumnEditorButton
             // 
-            this.SaveButton.Image = global::jalrovio.Properties.Resources.y6ks2pcuYc();
-            this.SaveButton.Location = new System.Drawing.Point(6, 79);
-            this.SaveButton.Name = "undoToolBtn";
-            this.SaveButton.Size = new System.Drawing.Size(30, 30);
-            this.SaveButton.TabIndex = 2;
-            this.SaveButton.UseVisualStyleBackColor = true;
-            this.SaveButton.Click += new System.EventHandler(this.OnLastColumnEditClicked);
+            this.LastColumnEditorButton.Image = global::jalrovio.Properties.Resources.y6ks2pcuYc();
+            this.LastColumnEditorButton.Location = new System.Drawing.Point(6, 79);
+            this.LastColumnEditorButton.Name = "undoToolBtn";
+            this.LastColumnEditorButton.Size = new System.Drawing.Size(30, 30);
+            this.LastColumnEditorButton.TabIndex = 2;
+            this.LastColumnEditorButton.UseVisualStyleBackColor = true;
+            this.LastColumnEditorButton.Click += new System.EventHandler(this.OnLastColumnEditClicked);
             // 
-            // DownloadButton
+            // MarkRowEndButton
             // 
-            this.DownloadButton.Image = global::jalrovio.Properties.Resources.CFssmZvZAj();
-            this.DownloadButton.Location = new System.Drawing.Point(6, 115);
-            this.DownloadButton.Name = "redoToolBtn";
-            this.DownloadButton.Size = new System.Drawing.Size(30, 30);
-            this.DownloadButton.TabIndex = 3;
-            this.DownloadButton.UseVisualStyleBackColor = true;
-            this.DownloadButton.Click += new System.EventHandler(this.OnMarkRowClicked);
+            this.MarkRowEndButton.Image = global::jalrovio.Properties.Resources.CFssmZvZAj();
+            this.MarkRowEndButton.Location = new System.Drawing.Point(6, 115);
+            this.MarkRowEndButton.Name = "redoToolBtn";
+            this.MarkRowEndButton.Size = new System.Drawing.Size(30, 30);
+            this.MarkRowEndButton.TabIndex = 3;
+            this.MarkRowEndButton.UseVisualStyleBackColor = true;
+            this.MarkRowEndButton.Click += new System.EventHandler(this.OnMarkRowClicked);
             // 
-            // CompileButton
+            // MarkRowAltButton
             // 
-            this.CompileButton.Image = global::jalrovio.Properties.Resources.smasG2LBOy();
-            this.CompileButton.Location = new System.Drawing.Point(6, 151);
-            this.CompileButton.Name = "cutToolBtn";
-            this.CompileButton.Size = new System.Drawing.Size(30, 30);
-            this.CompileButton.TabIndex = 4;
-            this.CompileButton.UseVisualStyleBackColor = true;
-            this.CompileButton.Click += new System.EventHandler(this.OnMarkRowAltClicked);
+            this.MarkRowAltButton.Image = global::jalrovio.Properties.Resources.smasG2LBOy();
+            this.MarkRowAltButton.Location = new System.Drawing.Point(6, 151);
+            this.MarkRowAltButton.Name = "cutToolBtn";
+            this.MarkRowAltButton.Size = new System.Drawing.Size(30, 30);
+            this.MarkRowAltButton.TabIndex = 4;
+            this.MarkRowAltButton.UseVisualStyleBackColor = true;
+            this.MarkRowAltButton.Click += new System.EventHandler(this.OnMarkRowAltClicked);
             // 
-            // HelpButton
+            // EraseCellButton
             // 
-            this.HelpButton.Image = global::jalrovio.Properties.Resources.gQ4sCenRGe();
-            this.HelpButton.Location = new System.Drawing.Point(6, 187);
-            this.HelpButton.Name = "copyToolBtn";
-            this.HelpButton.Size = new System.Drawing.Size(30, 30);
-            this.HelpButton.TabIndex = 8;
-            this.HelpButton.UseVisualStyleBackColor = true;
-            this.HelpButton.Click += new System.EventHandler(this.OnEraseClicked);
+            this.EraseCellButton.Image = global::jalrovio.Properties.Resources.gQ4sCenRGe();
+            this.EraseCellButton.Location = new System.Drawing.Point(6, 187);
+            this.EraseCellButton.Name = "copyToolBtn";
+            this.EraseCellButton.Size = new System.Drawing.Size(30, 30);
+            this.EraseCellButton.TabIndex = 8;
+            this.EraseCellButton.UseVisualStyleBackColor = true;
+            this.EraseCellButton.Click += new System.EventHandler(this.OnEraseClicked);
             // 
-            // FillBlankButton
+            // MarkCellSkippedButton
             // 
-            this.FillBlankButton.Image = global::jalrovio.Properties.Resources.bWuTzqZbBw();
-            this.FillBlankButton.Location = new System.Drawing.Point(6, 223);
-            this.FillBlankButton.Name = "pasteToolBtn";
-            this.FillBlankButton.Size = new System.Drawing.Size(30, 30);
-            this.FillBlankButton.TabIndex = 9;
-            this.FillBlankButton.UseVisualStyleBackColor = true;
-            this.FillBlankButton.Click += new System.EventHandler(this.OnFillBlankClicked);
+            this.MarkCellSkippedButton.Image = global::jalrovio.Properties.Resources.bWuTzqZbBw();
+            this.MarkCellSkippedButton.Location = new System.Drawing.Point(6, 223);
+            this.MarkCellSkippedButton.Name = "pasteToolBtn";
+            this.MarkCellSkippedButton.Size = new System.Drawing.Size(30, 30);
+            this.MarkCellSkippedButton.TabIndex = 9;
+            this.MarkCellSkippedButton.UseVisualStyleBackColor = true;
+            this.MarkCellSkippedButton.Click += new System.EventHandler(this.OnFillBlankClicked);
             // 
-            // PrintButton
+            // MarkCellJumpButton
             // 
-            this.PrintButton.Image = global::jalrovio.Properties.Resources.enJq6MccuD();
-            this.PrintButton.Location = new System.Drawing.Point(6, 259);
-            this.PrintButton.Name = "operationModeToolBtn";
-            this.PrintButton.Size = new System.Drawing.Size(30, 30);
-            this.PrintButton.TabIndex = 10;
-            this.PrintButton.UseVisualStyleBackColor = true;
-            this.PrintButton.Click += new System.EventHandler(this.OnMarkJumpClicked);
+            this.MarkCellJumpButton.Image = global::jalrovio.Properties.Resources.enJq6MccuD();
+            this.MarkCellJumpButton.Location = new System.Drawing.Point(6, 259);
+            this.MarkCellJumpButton.Name = "operationModeToolBtn";
+            this.MarkCellJumpButton.Size = new System.Drawing.Size(30, 30);
+            this.MarkCellJumpButton.TabIndex = 10;
+            this.MarkCellJumpButton.UseVisualStyleBackColor = true;
+            this.MarkCellJumpButton.Click += new System.EventHandler(this.OnMarkJumpClicked);
             // 
-            // UploadButton
+            // MarkCellCallButton
             // 
-            this.UploadButton.Image = global::jalrovio.Properties.Resources.djbsDBP0MR();
-            this.UploadButton.Location = new System.Drawing.Point(6, 295);
-            this.UploadButton.Name = "registerSearchToolBtn";
-            this.UploadButton.Size = new System.Drawing.Size(30, 30);
-            this.UploadButton.TabIndex = 11;
-            this.UploadButton.UseVisualStyleBackColor = true;
-            this.UploadButton.Click += new System.EventHandler(this.OnMarkCallClicked);
+            this.MarkCellCallButton.Image = global::jalrovio.Properties.Resources.djbsDBP0MR();
+            this.MarkCellCallButton.Location = new System.Drawing.Point(6, 295);
+            this.MarkCellCallButton.Name = "registerSearchToolBtn";
+            this.MarkCellCallButton.Size = new System.Drawing.Size(30, 30);
+            this.MarkCellCallButton.TabIndex = 11;
+            this.MarkCellCallButton.UseVisualStyleBackColor = true;
+            this.MarkCellCallButton.Click += new System.EventHandler(this.OnMarkCallClicked);
             // 
-            // ZoomOutButton
+            // MarkCellStopButton
             // 
-            this.ZoomOutButton.Image = global::jalrovio.Properties.Resources.JerqtpKTV5();
-            this.ZoomOutButton.Location = new System.Drawing.Point(6, 331);
-            this.ZoomOutButton.Name = "addressSearchToolBtn";
-            this.ZoomOutButton.Size = new System.Drawing.Size(30, 30);
-            this.ZoomOutButton.TabIndex = 12;
-            this.ZoomOutButton.UseVisualStyleBackColor = true;
-            this.ZoomOutButton.Click += new System.EventHandler(this.OnMarkStopClicked);
+            this.MarkCellStopButton.Image = global::jalrovio.Properties.Resources.JerqtpKTV5();
+            this.MarkCellStopButton.Location = new System.Drawing.Point(6, 331);
+            this.MarkCellStopButton.Name = "addressSearchToolBtn";
+            this.MarkCellStopButton.Size = new System.Drawing.Size(30, 30);
+            this.MarkCellStopButton.TabIndex = 12;
+            this.MarkCellStopButton.UseVisualStyleBackColor = true;
+            this.MarkCellStopButton.Click += new System.EventHandler(this.OnMarkStopClicked);
             // 
             // ToolbarPanel
             // 
@@ -1168,8 +1168,8 @@ namespace jalrovio
             // 
             this.OnlinePanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.OnlinePanel.Controls.Add(this.LadderGrid);
-            this.OnlinePanel.Controls.Add(this.SetButton);
-            this.OnlinePanel.Controls.Add(this.ForceButton);
+            this.OnlinePanel.Controls.Add(this.ClearWatchesButton);
+            this.OnlinePanel.Controls.Add(this.DeleteWatchButton);
             this.OnlinePanel.Controls.Add(this.AddWatchButton);
             this.OnlinePanel.Dock = System.Windows.Forms.DockStyle.Left;
             this.OnlinePanel.Location = new System.Drawing.Point(0, 0);
@@ -1190,25 +1190,25 @@ namespace jalrovio
             this.LadderGrid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.WatchGrid_CellDoubleClick);
             this.LadderGrid.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.WatchGrid_CellPainting);
             // 
-            // SetButton
+            // ClearWatchesButton
             // 
-            this.SetButton.Image = global::jalrovio.Properties.Resources.mIcTYAnR1g();
-            this.SetButton.Location = new System.Drawing.Point(6, 77);
-            this.SetButton.Name = "joinDivRowBtn";
-            this.SetButton.Size = new System.Drawing.Size(30, 30);
-            this.SetButton.TabIndex = 2;
-            this.SetButton.UseVisualStyleBackColor = true;
-            this.SetButton.Click += new System.EventHandler(this.ClearWatchMenu_Click);
+            this.ClearWatchesButton.Image = global::jalrovio.Properties.Resources.mIcTYAnR1g();
+            this.ClearWatchesButton.Location = new System.Drawing.Point(6, 77);
+            this.ClearWatchesButton.Name = "joinDivRowBtn";
+            this.ClearWatchesButton.Size = new System.Drawing.Size(30, 30);
+            this.ClearWatchesButton.TabIndex = 2;
+            this.ClearWatchesButton.UseVisualStyleBackColor = true;
+            this.ClearWatchesButton.Click += new System.EventHandler(this.ClearWatchMenu_Click);
             // 
-            // ForceButton
+            // DeleteWatchButton
             // 
-            this.ForceButton.Image = global::jalrovio.Properties.Resources.AJfT0XpHbQ();
-            this.ForceButton.Location = new System.Drawing.Point(6, 41);
-            this.ForceButton.Name = "insertRowBtn";
-            this.ForceButton.Size = new System.Drawing.Size(30, 30);
-            this.ForceButton.TabIndex = 1;
-            this.ForceButton.UseVisualStyleBackColor = true;
-            this.ForceButton.Click += new System.EventHandler(this.DeleteWatchMenu_Click);
+            this.DeleteWatchButton.Image = global::jalrovio.Properties.Resources.AJfT0XpHbQ();
+            this.DeleteWatchButton.Location = new System.Drawing.Point(6, 41);
+            this.DeleteWatchButton.Name = "insertRowBtn";
+            this.DeleteWatchButton.Size = new System.Drawing.Size(30, 30);
+            this.DeleteWatchButton.TabIndex = 1;
+            this.DeleteWatchButton.UseVisualStyleBackColor = true;
+            this.DeleteWatchButton.Click += new System.EventHandler(this.DeleteWatchMenu_Click);
             // 
             // AddWatchButton
             // 
@@ -1234,15 +1234,15 @@ namespace jalrovio
             this.portComboBox.TabIndex = 13;
             this.portComboBox.SelectedIndexChanged += new System.EventHandler(this.OnPortChanged);
             // 
-            // AddButton
+            // ExtraParameterButton
             // 
-            this.AddButton.Location = new System.Drawing.Point(219, 53);
-            this.AddButton.Name = "addElementBtn";
-            this.AddButton.Size = new System.Drawing.Size(45, 30);
-            this.AddButton.TabIndex = 16;
-            this.AddButton.Text = "ADD";
-            this.AddButton.UseVisualStyleBackColor = true;
-            this.AddButton.Click += new System.EventHandler(this.OnResetMenuClicked);
+            this.ExtraParameterButton.Location = new System.Drawing.Point(219, 53);
+            this.ExtraParameterButton.Name = "addElementBtn";
+            this.ExtraParameterButton.Size = new System.Drawing.Size(45, 30);
+            this.ExtraParameterButton.TabIndex = 16;
+            this.ExtraParameterButton.Text = "ADD";
+            this.ExtraParameterButton.UseVisualStyleBackColor = true;
+            this.ExtraParameterButton.Click += new System.EventHandler(this.OnResetMenuClicked);
             // 
             // TypeComboBox
             // 
@@ -1282,8 +1282,8 @@ namespace jalrovio
             this.DebugPanel.Controls.Add(this.ScrollPanel);
             this.DebugPanel.Controls.Add(this.StatusPanel);
             this.DebugPanel.Controls.Add(this.TypeComboBox);
-            this.DebugPanel.Controls.Add(this.CloseDebugButton);
-            this.DebugPanel.Controls.Add(this.AddButton);
+            this.DebugPanel.Controls.Add(this.CodeWindowButton);
+            this.DebugPanel.Controls.Add(this.ExtraParameterButton);
             this.DebugPanel.Dock = System.Windows.Forms.DockStyle.Top;
             this.DebugPanel.Location = new System.Drawing.Point(0, 25);
             this.DebugPanel.Name = "toolPanel";
@@ -1293,29 +1293,29 @@ namespace jalrovio
             // 
             // ScrollPanel
             // 
-            this.ScrollPanel.Controls.Add(this.ApplyButton);
+            this.ScrollPanel.Controls.Add(this.FindNextButton);
             this.ScrollPanel.Controls.Add(this.portComboBox);
             this.ScrollPanel.Controls.Add(this.TimeLabel);
             this.ScrollPanel.Controls.Add(this.SearchTextBox);
             this.ScrollPanel.Controls.Add(this.CommentMarkLabel);
-            this.ScrollPanel.Controls.Add(this.ConnectButton);
-            this.ScrollPanel.Controls.Add(this.ClearButton);
+            this.ScrollPanel.Controls.Add(this.FindPreviousButton);
+            this.ScrollPanel.Controls.Add(this.PortButton);
             this.ScrollPanel.Dock = System.Windows.Forms.DockStyle.Right;
             this.ScrollPanel.Location = new System.Drawing.Point(892, 0);
             this.ScrollPanel.Name = "toolPanel2";
             this.ScrollPanel.Size = new System.Drawing.Size(370, 42);
             this.ScrollPanel.TabIndex = 45;
             // 
-            // ApplyButton
+            // FindNextButton
             // 
-            this.ApplyButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.ApplyButton.Image = global::jalrovio.Properties.Resources.rnTqpP3qXi();
-            this.ApplyButton.Location = new System.Drawing.Point(330, 6);
-            this.ApplyButton.Name = "xMotorBtn";
-            this.ApplyButton.Size = new System.Drawing.Size(30, 30);
-            this.ApplyButton.TabIndex = 4;
-            this.ApplyButton.UseVisualStyleBackColor = true;
-            this.ApplyButton.Click += new System.EventHandler(this.OnFindNextClicked);
+            this.FindNextButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.FindNextButton.Image = global::jalrovio.Properties.Resources.rnTqpP3qXi();
+            this.FindNextButton.Location = new System.Drawing.Point(330, 6);
+            this.FindNextButton.Name = "xMotorBtn";
+            this.FindNextButton.Size = new System.Drawing.Size(30, 30);
+            this.FindNextButton.TabIndex = 4;
+            this.FindNextButton.UseVisualStyleBackColor = true;
+            this.FindNextButton.Click += new System.EventHandler(this.OnFindNextClicked);
             // 
             // TimeLabel
             // 
@@ -1326,27 +1326,27 @@ namespace jalrovio
             this.TimeLabel.Size = new System.Drawing.Size(30, 30);
             this.TimeLabel.TabIndex = 43;
             // 
-            // ConnectButton
+            // FindPreviousButton
             // 
-            this.ConnectButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.ConnectButton.Image = global::jalrovio.Properties.Resources.YdDqhUhYhK();
-            this.ConnectButton.Location = new System.Drawing.Point(297, 6);
-            this.ConnectButton.Name = "fascl1Btn";
-            this.ConnectButton.Size = new System.Drawing.Size(30, 30);
-            this.ConnectButton.TabIndex = 6;
-            this.ConnectButton.UseVisualStyleBackColor = true;
-            this.ConnectButton.Click += new System.EventHandler(this.OnFindPreviousClicked);
+            this.FindPreviousButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.FindPreviousButton.Image = global::jalrovio.Properties.Resources.YdDqhUhYhK();
+            this.FindPreviousButton.Location = new System.Drawing.Point(297, 6);
+            this.FindPreviousButton.Name = "fascl1Btn";
+            this.FindPreviousButton.Size = new System.Drawing.Size(30, 30);
+            this.FindPreviousButton.TabIndex = 6;
+            this.FindPreviousButton.UseVisualStyleBackColor = true;
+            this.FindPreviousButton.Click += new System.EventHandler(this.OnFindPreviousClicked);
             // 
-            // ClearButton
+            // PortButton
             // 
-            this.ClearButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.ClearButton.Image = global::jalrovio.Properties.Resources.ERns5cWPwR();
-            this.ClearButton.Location = new System.Drawing.Point(132, 6);
-            this.ClearButton.Name = "clge3Btn";
-            this.ClearButton.Size = new System.Drawing.Size(30, 30);
-            this.ClearButton.TabIndex = 37;
-            this.ClearButton.UseVisualStyleBackColor = true;
-            this.ClearButton.Click += new System.EventHandler(this.CheckConnection);
+            this.PortButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.PortButton.Image = global::jalrovio.Properties.Resources.ERns5cWPwR();
+            this.PortButton.Location = new System.Drawing.Point(132, 6);
+            this.PortButton.Name = "clge3Btn";
+            this.PortButton.Size = new System.Drawing.Size(30, 30);
+            this.PortButton.TabIndex = 37;
+            this.PortButton.UseVisualStyleBackColor = true;
+            this.PortButton.Click += new System.EventHandler(this.CheckConnection);
             // 
             // StatusPanel
             // 
@@ -1354,25 +1354,25 @@ namespace jalrovio
             this.StatusPanel.Controls.Add(this.NameLabel);
             this.StatusPanel.Controls.Add(this.TypeLabel);
             this.StatusPanel.Controls.Add(this.ValueLabel);
-            this.StatusPanel.Controls.Add(this.PrepareButton);
-            this.StatusPanel.Controls.Add(this.AboutButton);
-            this.StatusPanel.Controls.Add(this.SettingsButton);
-            this.StatusPanel.Controls.Add(this.SearchButton);
-            this.StatusPanel.Controls.Add(this.NewRungButton);
-            this.StatusPanel.Controls.Add(this.ExportButton);
-            this.StatusPanel.Controls.Add(this.MoveUpButton);
-            this.StatusPanel.Controls.Add(this.ForceAllButton);
-            this.StatusPanel.Controls.Add(this.MoveDownButton);
-            this.StatusPanel.Controls.Add(this.ReleaseAllButton);
-            this.StatusPanel.Controls.Add(this.CopyRungButton);
-            this.StatusPanel.Controls.Add(this.ForceOnlineButton);
-            this.StatusPanel.Controls.Add(this.DisconnectButton);
-            this.StatusPanel.Controls.Add(this.StartButtonOnline);
-            this.StatusPanel.Controls.Add(this.PauseButton);
-            this.StatusPanel.Controls.Add(this.ResetButton2);
-            this.StatusPanel.Controls.Add(this.ResetButton);
-            this.StatusPanel.Controls.Add(this.MonitorButton);
             this.StatusPanel.Controls.Add(this.OpenButton);
+            this.StatusPanel.Controls.Add(this.NewButton);
+            this.StatusPanel.Controls.Add(this.SaveButton);
+            this.StatusPanel.Controls.Add(this.InsertRowButton);
+            this.StatusPanel.Controls.Add(this.DeleteRowButton);
+            this.StatusPanel.Controls.Add(this.ParameterButton);
+            this.StatusPanel.Controls.Add(this.SaveProgramButton);
+            this.StatusPanel.Controls.Add(this.PasteRowButton);
+            this.StatusPanel.Controls.Add(this.UndoButton);
+            this.StatusPanel.Controls.Add(this.CopyRowButton);
+            this.StatusPanel.Controls.Add(this.RedoButton);
+            this.StatusPanel.Controls.Add(this.StopButton);
+            this.StatusPanel.Controls.Add(this.DownloadDebugButton);
+            this.StatusPanel.Controls.Add(this.StartMonitorButton);
+            this.StatusPanel.Controls.Add(this.StepModeButton);
+            this.StatusPanel.Controls.Add(this.StepOnceButton);
+            this.StatusPanel.Controls.Add(this.ResetButton);
+            this.StatusPanel.Controls.Add(this.ClearBreakpointsButton);
+            this.StatusPanel.Controls.Add(this.BreakpointsButton);
             this.StatusPanel.Dock = System.Windows.Forms.DockStyle.Left;
             this.StatusPanel.Location = new System.Drawing.Point(0, 0);
             this.StatusPanel.Name = "toolPanel1";
@@ -1423,165 +1423,165 @@ namespace jalrovio
             this.ValueLabel.Text = ".";
             this.ValueLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // PrepareButton
+            // OpenButton
             // 
-            this.PrepareButton.Image = global::jalrovio.Properties.Resources.GnKsgaPUvE();
-            this.PrepareButton.Location = new System.Drawing.Point(39, 6);
-            this.PrepareButton.Name = "operationModeCdLb";
-            this.PrepareButton.Size = new System.Drawing.Size(30, 30);
-            this.PrepareButton.TabIndex = 45;
-            this.PrepareButton.UseVisualStyleBackColor = true;
-            this.PrepareButton.Click += new System.EventHandler(this.OpenMenu_Click);
+            this.OpenButton.Image = global::jalrovio.Properties.Resources.GnKsgaPUvE();
+            this.OpenButton.Location = new System.Drawing.Point(39, 6);
+            this.OpenButton.Name = "operationModeCdLb";
+            this.OpenButton.Size = new System.Drawing.Size(30, 30);
+            this.OpenButton.TabIndex = 45;
+            this.OpenButton.UseVisualStyleBackColor = true;
+            this.OpenButton.Click += new System.EventHandler(this.OpenMenu_Click);
             // 
-            // AboutButton
+            // NewButton
             // 
-            this.AboutButton.Image = global::jalrovio.Properties.Resources.FeYs7P6EAw();
-            this.AboutButton.Location = new System.Drawing.Point(6, 6);
-            this.AboutButton.Name = "operationModeCmLb";
-            this.AboutButton.Size = new System.Drawing.Size(30, 30);
-            this.AboutButton.TabIndex = 43;
-            this.AboutButton.UseVisualStyleBackColor = true;
-            this.AboutButton.Click += new System.EventHandler(this.NewMenu_Click);
+            this.NewButton.Image = global::jalrovio.Properties.Resources.FeYs7P6EAw();
+            this.NewButton.Location = new System.Drawing.Point(6, 6);
+            this.NewButton.Name = "operationModeCmLb";
+            this.NewButton.Size = new System.Drawing.Size(30, 30);
+            this.NewButton.TabIndex = 43;
+            this.NewButton.UseVisualStyleBackColor = true;
+            this.NewButton.Click += new System.EventHandler(this.NewMenu_Click);
             // 
-            // SettingsButton
+            // SaveButton
             // 
-            this.SettingsButton.Image = global::jalrovio.Properties.Resources.VJFszOuUba();
-            this.SettingsButton.Location = new System.Drawing.Point(72, 6);
-            this.SettingsButton.Name = "operationModeOffLb";
-            this.SettingsButton.Size = new System.Drawing.Size(30, 30);
-            this.SettingsButton.TabIndex = 44;
-            this.SettingsButton.UseVisualStyleBackColor = true;
-            this.SettingsButton.Click += new System.EventHandler(this.SaveMenu_Click);
+            this.SaveButton.Image = global::jalrovio.Properties.Resources.VJFszOuUba();
+            this.SaveButton.Location = new System.Drawing.Point(72, 6);
+            this.SaveButton.Name = "operationModeOffLb";
+            this.SaveButton.Size = new System.Drawing.Size(30, 30);
+            this.SaveButton.TabIndex = 44;
+            this.SaveButton.UseVisualStyleBackColor = true;
+            this.SaveButton.Click += new System.EventHandler(this.SaveMenu_Click);
             // 
-            // SearchButton
+            // InsertRowButton
             // 
-            this.SearchButton.Image = global::jalrovio.Properties.Resources.lU1TJ9rlCp();
-            this.SearchButton.Location = new System.Drawing.Point(253, 6);
-            this.SearchButton.Name = "invertContactLb";
-            this.SearchButton.Size = new System.Drawing.Size(30, 30);
-            this.SearchButton.TabIndex = 5;
-            this.SearchButton.UseVisualStyleBackColor = true;
-            this.SearchButton.Click += new System.EventHandler(this.OnEditClicked2);
+            this.InsertRowButton.Image = global::jalrovio.Properties.Resources.lU1TJ9rlCp();
+            this.InsertRowButton.Location = new System.Drawing.Point(253, 6);
+            this.InsertRowButton.Name = "invertContactLb";
+            this.InsertRowButton.Size = new System.Drawing.Size(30, 30);
+            this.InsertRowButton.TabIndex = 5;
+            this.InsertRowButton.UseVisualStyleBackColor = true;
+            this.InsertRowButton.Click += new System.EventHandler(this.OnEditClicked2);
             // 
-            // NewRungButton
+            // DeleteRowButton
             // 
-            this.NewRungButton.Image = global::jalrovio.Properties.Resources.by9TSOl5a0();
-            this.NewRungButton.Location = new System.Drawing.Point(286, 6);
-            this.NewRungButton.Name = "operationModeSwmiLb";
-            this.NewRungButton.Size = new System.Drawing.Size(30, 30);
-            this.NewRungButton.TabIndex = 6;
-            this.NewRungButton.UseVisualStyleBackColor = true;
-            this.NewRungButton.Click += new System.EventHandler(this.HandleDeleteClick);
+            this.DeleteRowButton.Image = global::jalrovio.Properties.Resources.by9TSOl5a0();
+            this.DeleteRowButton.Location = new System.Drawing.Point(286, 6);
+            this.DeleteRowButton.Name = "operationModeSwmiLb";
+            this.DeleteRowButton.Size = new System.Drawing.Size(30, 30);
+            this.DeleteRowButton.TabIndex = 6;
+            this.DeleteRowButton.UseVisualStyleBackColor = true;
+            this.DeleteRowButton.Click += new System.EventHandler(this.HandleDeleteClick);
             // 
-            // ExportButton
+            // ParameterButton
             // 
-            this.ExportButton.Image = global::jalrovio.Properties.Resources.Pb3sBfohIi();
-            this.ExportButton.Location = new System.Drawing.Point(606, 6);
-            this.ExportButton.Name = "operationModeSwnsmiLb";
-            this.ExportButton.Size = new System.Drawing.Size(30, 30);
-            this.ExportButton.TabIndex = 42;
-            this.ExportButton.UseVisualStyleBackColor = true;
-            this.ExportButton.Click += new System.EventHandler(this.ParameterMenu_Click);
+            this.ParameterButton.Image = global::jalrovio.Properties.Resources.Pb3sBfohIi();
+            this.ParameterButton.Location = new System.Drawing.Point(606, 6);
+            this.ParameterButton.Name = "operationModeSwnsmiLb";
+            this.ParameterButton.Size = new System.Drawing.Size(30, 30);
+            this.ParameterButton.TabIndex = 42;
+            this.ParameterButton.UseVisualStyleBackColor = true;
+            this.ParameterButton.Click += new System.EventHandler(this.ParameterMenu_Click);
             // 
-            // MoveUpButton
+            // SaveProgramButton
             // 
-            this.MoveUpButton.Image = global::jalrovio.Properties.Resources.ywHT2bhaqR();
-            this.MoveUpButton.Location = new System.Drawing.Point(335, 6);
-            this.MoveUpButton.Name = "operationModeNcdLb";
-            this.MoveUpButton.Size = new System.Drawing.Size(30, 30);
-            this.MoveUpButton.TabIndex = 7;
-            this.MoveUpButton.UseVisualStyleBackColor = true;
-            this.MoveUpButton.Click += new System.EventHandler(this.OnDebugModifierClicked);
+            this.SaveProgramButton.Image = global::jalrovio.Properties.Resources.ywHT2bhaqR();
+            this.SaveProgramButton.Location = new System.Drawing.Point(335, 6);
+            this.SaveProgramButton.Name = "operationModeNcdLb";
+            this.SaveProgramButton.Size = new System.Drawing.Size(30, 30);
+            this.SaveProgramButton.TabIndex = 7;
+            this.SaveProgramButton.UseVisualStyleBackColor = true;
+            this.SaveProgramButton.Click += new System.EventHandler(this.OnDebugModifierClicked);
             // 
-            // ForceAllButton
+            // PasteRowButton
             // 
-            this.ForceAllButton.Image = global::jalrovio.Properties.Resources.YjAsAoXgao();
-            this.ForceAllButton.Location = new System.Drawing.Point(220, 6);
-            this.ForceAllButton.Name = "operationModeStopLb";
-            this.ForceAllButton.Size = new System.Drawing.Size(30, 30);
-            this.ForceAllButton.TabIndex = 41;
-            this.ForceAllButton.UseVisualStyleBackColor = true;
-            this.ForceAllButton.Click += new System.EventHandler(this.PasteRowMenu_Click);
+            this.PasteRowButton.Image = global::jalrovio.Properties.Resources.YjAsAoXgao();
+            this.PasteRowButton.Location = new System.Drawing.Point(220, 6);
+            this.PasteRowButton.Name = "operationModeStopLb";
+            this.PasteRowButton.Size = new System.Drawing.Size(30, 30);
+            this.PasteRowButton.TabIndex = 41;
+            this.PasteRowButton.UseVisualStyleBackColor = true;
+            this.PasteRowButton.Click += new System.EventHandler(this.PasteRowMenu_Click);
             // 
-            // MoveDownButton
+            // UndoButton
             // 
-            this.MoveDownButton.Image = global::jalrovio.Properties.Resources.bOxqsBXd3M();
-            this.MoveDownButton.Location = new System.Drawing.Point(105, 6);
-            this.MoveDownButton.Name = "operationModeNcmLb";
-            this.MoveDownButton.Size = new System.Drawing.Size(30, 30);
-            this.MoveDownButton.TabIndex = 19;
-            this.MoveDownButton.UseVisualStyleBackColor = true;
-            this.MoveDownButton.Click += new System.EventHandler(this.OnStartClicked);
+            this.UndoButton.Image = global::jalrovio.Properties.Resources.bOxqsBXd3M();
+            this.UndoButton.Location = new System.Drawing.Point(105, 6);
+            this.UndoButton.Name = "operationModeNcmLb";
+            this.UndoButton.Size = new System.Drawing.Size(30, 30);
+            this.UndoButton.TabIndex = 19;
+            this.UndoButton.UseVisualStyleBackColor = true;
+            this.UndoButton.Click += new System.EventHandler(this.OnStartClicked);
             // 
-            // ReleaseAllButton
+            // CopyRowButton
             // 
-            this.ReleaseAllButton.Image = global::jalrovio.Properties.Resources.j8iTABk6mM();
-            this.ReleaseAllButton.Location = new System.Drawing.Point(187, 6);
-            this.ReleaseAllButton.Name = "operationModeDs98Lb";
-            this.ReleaseAllButton.Size = new System.Drawing.Size(30, 30);
-            this.ReleaseAllButton.TabIndex = 40;
-            this.ReleaseAllButton.UseVisualStyleBackColor = true;
-            this.ReleaseAllButton.Click += new System.EventHandler(this.CopyRowMenu_Click);
+            this.CopyRowButton.Image = global::jalrovio.Properties.Resources.j8iTABk6mM();
+            this.CopyRowButton.Location = new System.Drawing.Point(187, 6);
+            this.CopyRowButton.Name = "operationModeDs98Lb";
+            this.CopyRowButton.Size = new System.Drawing.Size(30, 30);
+            this.CopyRowButton.TabIndex = 40;
+            this.CopyRowButton.UseVisualStyleBackColor = true;
+            this.CopyRowButton.Click += new System.EventHandler(this.CopyRowMenu_Click);
             // 
-            // CopyRungButton
+            // RedoButton
             // 
-            this.CopyRungButton.Image = global::jalrovio.Properties.Resources.rOrs0F7k1E();
-            this.CopyRungButton.Location = new System.Drawing.Point(139, 6);
-            this.CopyRungButton.Name = "operationModeDh98Lb";
-            this.CopyRungButton.Size = new System.Drawing.Size(30, 30);
-            this.CopyRungButton.TabIndex = 20;
-            this.CopyRungButton.UseVisualStyleBackColor = true;
-            this.CopyRungButton.Click += new System.EventHandler(this.OnStopClicked);
+            this.RedoButton.Image = global::jalrovio.Properties.Resources.rOrs0F7k1E();
+            this.RedoButton.Location = new System.Drawing.Point(139, 6);
+            this.RedoButton.Name = "operationModeDh98Lb";
+            this.RedoButton.Size = new System.Drawing.Size(30, 30);
+            this.RedoButton.TabIndex = 20;
+            this.RedoButton.UseVisualStyleBackColor = true;
+            this.RedoButton.Click += new System.EventHandler(this.OnStopClicked);
             // 
-            // ForceOnlineButton
+            // StopButton
             // 
-            this.ForceOnlineButton.Image = global::jalrovio.Properties.Resources.hUBT9TDGCc();
-            this.ForceOnlineButton.Location = new System.Drawing.Point(409, 6);
-            this.ForceOnlineButton.Name = "operationModeNm98Lb";
-            this.ForceOnlineButton.Size = new System.Drawing.Size(30, 30);
-            this.ForceOnlineButton.TabIndex = 39;
-            this.ForceOnlineButton.UseVisualStyleBackColor = true;
-            this.ForceOnlineButton.Click += new System.EventHandler(this.OnResetClick);
+            this.StopButton.Image = global::jalrovio.Properties.Resources.hUBT9TDGCc();
+            this.StopButton.Location = new System.Drawing.Point(409, 6);
+            this.StopButton.Name = "operationModeNm98Lb";
+            this.StopButton.Size = new System.Drawing.Size(30, 30);
+            this.StopButton.TabIndex = 39;
+            this.StopButton.UseVisualStyleBackColor = true;
+            this.StopButton.Click += new System.EventHandler(this.OnResetClick);
             // 
-            // DisconnectButton
+            // DownloadDebugButton
             // 
-            this.DisconnectButton.Image = global::jalrovio.Properties.Resources.z1ETBgpZvE();
-            this.DisconnectButton.Location = new System.Drawing.Point(372, 6);
-            this.DisconnectButton.Name = "operationModeMm98Lb";
-            this.DisconnectButton.Size = new System.Drawing.Size(30, 30);
-            this.DisconnectButton.TabIndex = 27;
-            this.DisconnectButton.UseVisualStyleBackColor = true;
-            this.DisconnectButton.Click += new System.EventHandler(this.OnSimulateRunClicked);
+            this.DownloadDebugButton.Image = global::jalrovio.Properties.Resources.z1ETBgpZvE();
+            this.DownloadDebugButton.Location = new System.Drawing.Point(372, 6);
+            this.DownloadDebugButton.Name = "operationModeMm98Lb";
+            this.DownloadDebugButton.Size = new System.Drawing.Size(30, 30);
+            this.DownloadDebugButton.TabIndex = 27;
+            this.DownloadDebugButton.UseVisualStyleBackColor = true;
+            this.DownloadDebugButton.Click += new System.EventHandler(this.OnSimulateRunClicked);
             // 
-            // StartButtonOnline
+            // StartMonitorButton
             // 
-            this.StartButtonOnline.Image = global::jalrovio.Properties.Resources.l2JsFxcLhh();
-            this.StartButtonOnline.Location = new System.Drawing.Point(458, 6);
-            this.StartButtonOnline.Name = "operationModeF32MdLb";
-            this.StartButtonOnline.Size = new System.Drawing.Size(30, 30);
-            this.StartButtonOnline.TabIndex = 30;
-            this.StartButtonOnline.UseVisualStyleBackColor = true;
-            this.StartButtonOnline.Click += new System.EventHandler(this.OnStartClick);
+            this.StartMonitorButton.Image = global::jalrovio.Properties.Resources.l2JsFxcLhh();
+            this.StartMonitorButton.Location = new System.Drawing.Point(458, 6);
+            this.StartMonitorButton.Name = "operationModeF32MdLb";
+            this.StartMonitorButton.Size = new System.Drawing.Size(30, 30);
+            this.StartMonitorButton.TabIndex = 30;
+            this.StartMonitorButton.UseVisualStyleBackColor = true;
+            this.StartMonitorButton.Click += new System.EventHandler(this.OnStartClick);
             // 
-            // PauseButton
+            // StepModeButton
             // 
-            this.PauseButton.Image = global::jalrovio.Properties.Resources.ewlsS9iGBE();
-            this.PauseButton.Location = new System.Drawing.Point(491, 6);
-            this.PauseButton.Name = "operationModeF32MmLb";
-            this.PauseButton.Size = new System.Drawing.Size(30, 30);
-            this.PauseButton.TabIndex = 31;
-            this.PauseButton.UseVisualStyleBackColor = true;
-            this.PauseButton.Click += new System.EventHandler(this.OnRunClick);
+            this.StepModeButton.Image = global::jalrovio.Properties.Resources.ewlsS9iGBE();
+            this.StepModeButton.Location = new System.Drawing.Point(491, 6);
+            this.StepModeButton.Name = "operationModeF32MmLb";
+            this.StepModeButton.Size = new System.Drawing.Size(30, 30);
+            this.StepModeButton.TabIndex = 31;
+            this.StepModeButton.UseVisualStyleBackColor = true;
+            this.StepModeButton.Click += new System.EventHandler(this.OnRunClick);
             // 
-            // ResetButton2
+            // StepOnceButton
             // 
-            this.ResetButton2.Image = global::jalrovio.Properties.Resources.GwRqxoMeQW();
-            this.ResetButton2.Location = new System.Drawing.Point(524, 6);
-            this.ResetButton2.Name = "fascl7Lb";
-            this.ResetButton2.Size = new System.Drawing.Size(30, 30);
-            this.ResetButton2.TabIndex = 36;
-            this.ResetButton2.UseVisualStyleBackColor = true;
-            this.ResetButton2.Click += new System.EventHandler(this.OnStepClick);
+            this.StepOnceButton.Image = global::jalrovio.Properties.Resources.GwRqxoMeQW();
+            this.StepOnceButton.Location = new System.Drawing.Point(524, 6);
+            this.StepOnceButton.Name = "fascl7Lb";
+            this.StepOnceButton.Size = new System.Drawing.Size(30, 30);
+            this.StepOnceButton.TabIndex = 36;
+            this.StepOnceButton.UseVisualStyleBackColor = true;
+            this.StepOnceButton.Click += new System.EventHandler(this.OnStepClick);
             // 
             // ResetButton
             // 
@@ -1593,107 +1593,107 @@ namespace jalrovio
             this.ResetButton.UseVisualStyleBackColor = true;
             this.ResetButton.Click += new System.EventHandler(this.OnStopClick);
             // 
-            // MonitorButton
+            // ClearBreakpointsButton
             // 
-            this.MonitorButton.Image = global::jalrovio.Properties.Resources.Nf5TUxrDt4();
-            this.MonitorButton.Location = new System.Drawing.Point(672, 6);
-            this.MonitorButton.Name = "fascl3Lb";
-            this.MonitorButton.Size = new System.Drawing.Size(30, 30);
-            this.MonitorButton.TabIndex = 35;
-            this.MonitorButton.UseVisualStyleBackColor = true;
-            this.MonitorButton.Click += new System.EventHandler(this.OnClearClick);
+            this.ClearBreakpointsButton.Image = global::jalrovio.Properties.Resources.Nf5TUxrDt4();
+            this.ClearBreakpointsButton.Location = new System.Drawing.Point(672, 6);
+            this.ClearBreakpointsButton.Name = "fascl3Lb";
+            this.ClearBreakpointsButton.Size = new System.Drawing.Size(30, 30);
+            this.ClearBreakpointsButton.TabIndex = 35;
+            this.ClearBreakpointsButton.UseVisualStyleBackColor = true;
+            this.ClearBreakpointsButton.Click += new System.EventHandler(this.OnClearClick);
             // 
-            // OpenButton
+            // BreakpointsButton
             // 
-            this.OpenButton.Image = global::jalrovio.Properties.Resources.E9DTIcHVPK();
-            this.OpenButton.Location = new System.Drawing.Point(639, 6);
-            this.OpenButton.Name = "fascl2Lb";
-            this.OpenButton.Size = new System.Drawing.Size(30, 30);
-            this.OpenButton.TabIndex = 34;
-            this.OpenButton.UseVisualStyleBackColor = true;
-            this.OpenButton.Click += new System.EventHandler(this.BreakpointsButton_Click);
+            this.BreakpointsButton.Image = global::jalrovio.Properties.Resources.E9DTIcHVPK();
+            this.BreakpointsButton.Location = new System.Drawing.Point(639, 6);
+            this.BreakpointsButton.Name = "fascl2Lb";
+            this.BreakpointsButton.Size = new System.Drawing.Size(30, 30);
+            this.BreakpointsButton.TabIndex = 34;
+            this.BreakpointsButton.UseVisualStyleBackColor = true;
+            this.BreakpointsButton.Click += new System.EventHandler(this.BreakpointsButton_Click);
             // 
-            // CloseDebugButton
+            // CodeWindowButton
             // 
-            this.CloseDebugButton.Location = new System.Drawing.Point(270, 53);
-            this.CloseDebugButton.Name = "fascl1Lb";
-            this.CloseDebugButton.Size = new System.Drawing.Size(45, 30);
-            this.CloseDebugButton.TabIndex = 21;
-            this.CloseDebugButton.Text = "FASCL";
-            this.CloseDebugButton.UseVisualStyleBackColor = true;
-            this.CloseDebugButton.Click += new System.EventHandler(this.OnOpenCodeMenuClicked);
+            this.CodeWindowButton.Location = new System.Drawing.Point(270, 53);
+            this.CodeWindowButton.Name = "fascl1Lb";
+            this.CodeWindowButton.Size = new System.Drawing.Size(45, 30);
+            this.CodeWindowButton.TabIndex = 21;
+            this.CodeWindowButton.Text = "FASCL";
+            this.CodeWindowButton.UseVisualStyleBackColor = true;
+            this.CodeWindowButton.Click += new System.EventHandler(this.OnOpenCodeMenuClicked);
             // 
             // RowContextMenu
             // 
             this.RowContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.RowActionItem,
+            this.StepBackItem,
             this.TreeMenuSeparatorA,
-            this.TreeCollapseItem,
-            this.TreeRenameItem,
-            this.TreeDeleteItem,
-            this.TreeAddItem,
+            this.BreakpointStopItem,
+            this.BreakpointPauseItem,
+            this.BreakpointWatchItem,
+            this.BreakpointDisabledItem,
             this.TreeMenuSeparatorB,
-            this.TreeSortItem});
+            this.RemoveBreakpointItem});
             this.RowContextMenu.Name = "contextMenuStrip1";
             this.RowContextMenu.Size = new System.Drawing.Size(221, 148);
             // 
-            // RowActionItem
+            // StepBackItem
             // 
-            this.RowActionItem.Image = global::jalrovio.Properties.Resources.exbsPiuhhD();
-            this.RowActionItem.Name = "if_nextMi";
-            this.RowActionItem.Size = new System.Drawing.Size(220, 22);
-            this.RowActionItem.Text = "Next Infomation";
-            this.RowActionItem.Click += new System.EventHandler(this.StepBackMenu_Click);
+            this.StepBackItem.Image = global::jalrovio.Properties.Resources.exbsPiuhhD();
+            this.StepBackItem.Name = "if_nextMi";
+            this.StepBackItem.Size = new System.Drawing.Size(220, 22);
+            this.StepBackItem.Text = "Next Infomation";
+            this.StepBackItem.Click += new System.EventHandler(this.StepBackMenu_Click);
             // 
             // TreeMenuSeparatorA
             // 
             this.TreeMenuSeparatorA.Name = "toolStripSeparator18ig";
             this.TreeMenuSeparatorA.Size = new System.Drawing.Size(217, 6);
             // 
-            // TreeCollapseItem
+            // BreakpointStopItem
             // 
-            this.TreeCollapseItem.Image = global::jalrovio.Properties.Resources.Hy1TyRNiNs();
-            this.TreeCollapseItem.Name = "if_makeMi";
-            this.TreeCollapseItem.Size = new System.Drawing.Size(220, 22);
-            this.TreeCollapseItem.Text = "Ladder program create";
-            this.TreeCollapseItem.Click += new System.EventHandler(this.BreakAction1Menu_Click);
+            this.BreakpointStopItem.Image = global::jalrovio.Properties.Resources.Hy1TyRNiNs();
+            this.BreakpointStopItem.Name = "if_makeMi";
+            this.BreakpointStopItem.Size = new System.Drawing.Size(220, 22);
+            this.BreakpointStopItem.Text = "Ladder program create";
+            this.BreakpointStopItem.Click += new System.EventHandler(this.BreakAction1Menu_Click);
             // 
-            // TreeRenameItem
+            // BreakpointPauseItem
             // 
-            this.TreeRenameItem.Image = global::jalrovio.Properties.Resources.WopTm7Nvqm();
-            this.TreeRenameItem.Name = "ssbSetMi";
-            this.TreeRenameItem.Size = new System.Drawing.Size(220, 22);
-            this.TreeRenameItem.Text = "SSB_Flash write ";
-            this.TreeRenameItem.Click += new System.EventHandler(this.BreakAction2Menu_Click);
+            this.BreakpointPauseItem.Image = global::jalrovio.Properties.Resources.WopTm7Nvqm();
+            this.BreakpointPauseItem.Name = "ssbSetMi";
+            this.BreakpointPauseItem.Size = new System.Drawing.Size(220, 22);
+            this.BreakpointPauseItem.Text = "SSB_Flash write ";
+            this.BreakpointPauseItem.Click += new System.EventHandler(this.BreakAction2Menu_Click);
             // 
-            // TreeDeleteItem
+            // BreakpointWatchItem
             // 
-            this.TreeDeleteItem.Image = global::jalrovio.Properties.Resources.G0TT54QQ16();
-            this.TreeDeleteItem.Name = "ssbInformationMi";
-            this.TreeDeleteItem.Size = new System.Drawing.Size(220, 22);
-            this.TreeDeleteItem.Text = "System memory setting";
-            this.TreeDeleteItem.Click += new System.EventHandler(this.BreakAction3Menu_Click);
+            this.BreakpointWatchItem.Image = global::jalrovio.Properties.Resources.G0TT54QQ16();
+            this.BreakpointWatchItem.Name = "ssbInformationMi";
+            this.BreakpointWatchItem.Size = new System.Drawing.Size(220, 22);
+            this.BreakpointWatchItem.Text = "System memory setting";
+            this.BreakpointWatchItem.Click += new System.EventHandler(this.BreakAction3Menu_Click);
             // 
-            // TreeAddItem
+            // BreakpointDisabledItem
             // 
-            this.TreeAddItem.Image = global::jalrovio.Properties.Resources.CH9TgFKadO();
-            this.TreeAddItem.Name = "plcInformationMi";
-            this.TreeAddItem.Size = new System.Drawing.Size(220, 22);
-            this.TreeAddItem.Text = "PLC status and System memory";
-            this.TreeAddItem.Click += new System.EventHandler(this.BreakAction4Menu_Click);
+            this.BreakpointDisabledItem.Image = global::jalrovio.Properties.Resources.CH9TgFKadO();
+            this.BreakpointDisabledItem.Name = "plcInformationMi";
+            this.BreakpointDisabledItem.Size = new System.Drawing.Size(220, 22);
+            this.BreakpointDisabledItem.Text = "PLC status and System memory";
+            this.BreakpointDisabledItem.Click += new System.EventHandler(this.BreakAction4Menu_Click);
             // 
             // TreeMenuSeparatorB
             // 
             this.TreeMenuSeparatorB.Name = "toolStripSeparator18p";
             this.TreeMenuSeparatorB.Size = new System.Drawing.Size(217, 6);
             // 
-            // TreeSortItem
+            // RemoveBreakpointItem
             // 
-            this.TreeSortItem.Image = global::jalrovio.Properties.Resources.AJfT0XpHbQ();
-            this.TreeSortItem.Name = "if_helpMi";
-            this.TreeSortItem.Size = new System.Drawing.Size(220, 22);
-            this.TreeSortItem.Text = "Mouse cursor HELP ...";
-            this.TreeSortItem.Click += new System.EventHandler(this.RemoveBreakpointMenu_Click);
+            this.RemoveBreakpointItem.Image = global::jalrovio.Properties.Resources.AJfT0XpHbQ();
+            this.RemoveBreakpointItem.Name = "if_helpMi";
+            this.RemoveBreakpointItem.Size = new System.Drawing.Size(220, 22);
+            this.RemoveBreakpointItem.Text = "Mouse cursor HELP ...";
+            this.RemoveBreakpointItem.Click += new System.EventHandler(this.RemoveBreakpointMenu_Click);
             // 
             // FormLad
             // 

@@ -589,7 +589,7 @@ namespace jalrovio
 		void UpdateMenuState()
 		{
 			// Undo needs an earlier snapshot, redo a later one, as UndoHistory and RedoHistory test.
-			CommentItem.Enabled = historyIndex > 1;
+			UndoItem.Enabled = historyIndex > 1;
 			RedoEditItem.Enabled = dataTables.Count > historyIndex;
 		}
 	}

@@ -394,7 +394,7 @@ namespace jalrovio
                     {
                         // The row action is enabled only when the mode is neither the editing mode
                         // nor monitor mode, even though the menu itself shows in the editing mode.
-                        RowActionItem.Enabled = CurrentMode != requiredMode
+                        StepBackItem.Enabled = CurrentMode != requiredMode
                                                 && CurrentMode != MonitorMode;
 
                         // SelectedAddress keeps the grid row index, not the step count, for the

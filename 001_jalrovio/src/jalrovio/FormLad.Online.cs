@@ -230,9 +230,9 @@ namespace jalrovio
 			bool result;
 			try
 			{
-				this.StartButtonOnline.Enabled = false;
-				this.PauseButton.Enabled = false;
-				this.ResetButton2.Enabled = false;
+				this.StartMonitorButton.Enabled = false;
+				this.StepModeButton.Enabled = false;
+				this.StepOnceButton.Enabled = false;
 				this.ResetButton.Enabled = false;
 				// Step 0 is kept on success; the catch sets -1 so a failed stop shows no current
 				// rung.
@@ -432,23 +432,23 @@ namespace jalrovio
 			{
 				this.SetEditModeState(true);
 				this.PositionLabel.Text = ResourceStrings.StringTable.GetString(4486);
-				this.StartButtonOnline.Enabled = false;
-				this.PauseButton.Enabled = true;
-				this.ResetButton2.Enabled = false;
+				this.StartMonitorButton.Enabled = false;
+				this.StepModeButton.Enabled = true;
+				this.StepOnceButton.Enabled = false;
 				this.ResetButton.Enabled = true;
-				this.OpenButton.Enabled = false;
-				this.MonitorButton.Enabled = false;
-				this.OpenMenuItem.Enabled = false;
-				this.SaveMenuItem.Enabled = false;
+				this.BreakpointsButton.Enabled = false;
+				this.ClearBreakpointsButton.Enabled = false;
+				this.BreakpointsItem.Enabled = false;
+				this.ClearBreakpointsItem.Enabled = false;
 				return;
 			}
 			if (state == FormLad.BranchIndex)
 			{
 				this.SetEditModeState(true);
 				this.PositionLabel.Text = ResourceStrings.StringTable.GetString(4500);
-				this.StartButtonOnline.Enabled = true;
-				this.PauseButton.Enabled = false;
-				this.ResetButton2.Enabled = true;
+				this.StartMonitorButton.Enabled = true;
+				this.StepModeButton.Enabled = false;
+				this.StepOnceButton.Enabled = true;
 				this.ResetButton.Enabled = true;
 				return;
 			}
@@ -456,9 +456,9 @@ namespace jalrovio
 			{
 				this.SetEditModeState(true);
 				this.PositionLabel.Text = ResourceStrings.StringTable.GetString(4514);
-				this.StartButtonOnline.Enabled = true;
-				this.PauseButton.Enabled = false;
-				this.ResetButton2.Enabled = true;
+				this.StartMonitorButton.Enabled = true;
+				this.StepModeButton.Enabled = false;
+				this.StepOnceButton.Enabled = true;
 				this.ResetButton.Enabled = true;
 			}
 		}

@@ -159,65 +159,65 @@ namespace jalrovio
         }
 
         private IContainer components;
-        private Button FillBlankButton;
-        private Button SaveButton;
-        private Button HelpButton;
-        private Button PrintButton;
-        private Button ZoomInButton;
-        private Button ZoomOutButton;
-        private Button FitButton;
+        private Button MarkCellSkippedButton;
+        private Button LastColumnEditorButton;
+        private Button EraseCellButton;
+        private Button MarkCellJumpButton;
+        private Button RowEditorButton;
+        private Button MarkCellStopButton;
+        private Button EditDialogButton;
         private DataGridView ladderGrid;
-        private Button CompileButton;
-        private Button DownloadButton;
-        private Button UploadButton;
+        private Button MarkRowAltButton;
+        private Button MarkRowEndButton;
+        private Button MarkCellCallButton;
         private MenuStrip MainMenu;
         private ToolStripMenuItem FileMenu;
         private ToolStripMenuItem NewItem;
-        private ToolStripMenuItem OpenFileItem;
-        private ToolStripMenuItem SaveFileItem;
-        private ToolStripMenuItem SaveAsItem;
-        private ToolStripMenuItem MainEditMenu;
+        private ToolStripMenuItem SaveImageItem;
+        private ToolStripMenuItem PrintItem;
         private ToolStripMenuItem ExitItem;
-        private ToolStripMenuItem EditMenu;
-        private ToolStripMenuItem UndoItem;
-        private ToolStripMenuItem RedoItem;
+        private ToolStripMenuItem MainEditMenu;
+        private ToolStripMenuItem OnlineMenu;
+        private ToolStripMenuItem StopItem;
+        private ToolStripMenuItem SaveProgramItem;
+        private ToolStripMenuItem ParameterItem;
+        private ToolStripMenuItem CodeWindowItem;
         private ToolStripMenuItem CutItem;
         private ToolStripMenuItem CopyItem;
         private ToolStripMenuItem PasteItem;
-        private ToolStripMenuItem DeleteItem;
-        private ToolStripMenuItem SelectAllItem;
-        private ToolStripMenuItem InsertMenu;
-        private ToolStripMenuItem InsertContactItem;
-        private ToolStripMenuItem InsertCoilItem;
-        private ToolStripMenuItem InsertTimerItem;
-        private ToolStripMenuItem InsertCounterItem;
-        private ToolStripMenuItem PasteSymbolsItem;
-        private ToolStripMenuItem InsertBranchItem;
-        private ToolStripMenuItem RunMenu;
-        private ToolStripMenuItem StartRunItem;
-        private ToolStripMenuItem StopRunItem;
-        private ToolStripMenuItem StepItem;
-        private ToolStripMenuItem BreakpointItem;
-        private ToolStripMenuItem ClearBreakpointsItem;
-        private ToolStripMenuItem DebugMenu;
-        private ToolStripMenuItem ShowDebugInfoItem;
-        private ToolStripMenuItem WatchItem;
-        private ToolStripMenuItem ForceValueItem;
-        private ToolStripMenuItem ToolsMenu;
-        private ToolStripMenuItem OptionsItem;
-        private ToolStripMenuItem LanguageItem;
+        private ToolStripMenuItem InsertRowItem;
+        private ToolStripMenuItem AppendRowItem;
+        private ToolStripMenuItem MoveCellLeftItem;
+        private ToolStripMenuItem MoveCellRightItem;
+        private ToolStripMenuItem ClearCellItem;
+        private ToolStripMenuItem ClearRowItem;
+        private ToolStripMenuItem DeleteRowItem;
+        private ToolStripMenuItem ElementMenu;
+        private ToolStripMenuItem EditDialogItem;
+        private ToolStripMenuItem RowEditorItem;
+        private ToolStripMenuItem LastColumnEditorItem;
+        private ToolStripMenuItem MarkCellMenu;
+        private ToolStripMenuItem EraseCellItem;
+        private ToolStripMenuItem MarkCellSkippedItem;
+        private ToolStripMenuItem MarkCellJumpItem;
+        private ToolStripMenuItem MarkCellCallItem;
+        private ToolStripMenuItem MarkCellStopItem;
+        private ToolStripMenuItem MarkRowEndItem;
+        private ToolStripMenuItem MarkRowAltItem;
         private ToolStripMenuItem HelpMenu;
+        private ToolStripMenuItem HelpItem;
+        private ToolStripMenuItem AboutItem;
         private ToolStripSeparator FileMenuSeparatorA;
         private ToolStripSeparator FileMenuSeparatorB;
         private ToolStripSeparator EditMenuSeparatorA;
-        private ToolStripMenuItem InsertMenuItem;
+        private ToolStripMenuItem DownloadItem;
         private ToolStripSeparator InsertMenuSeparatorA;
         private ToolStripSeparator InsertMenuSeparatorB;
-        private ToolStripMenuItem ViewMenu;
-        private ToolStripMenuItem ZoomMenuItem;
-        private ToolStripMenuItem ShowGridItem;
+        private ToolStripMenuItem CutRowItem;
+        private ToolStripMenuItem CopyRowItem;
+        private ToolStripMenuItem PasteRowItem;
         private ToolStripSeparator ViewMenuSeparator;
-        private ToolStripMenuItem CommentItem;
+        private ToolStripMenuItem UndoItem;
         private ToolStripMenuItem RedoEditItem;
         private ToolStripSeparator ToolsMenuSeparator;
         private StatusStrip StatusStrip;
@@ -228,103 +228,103 @@ namespace jalrovio
         private ToolStripMenuItem ContextCopyItem;
         private ToolStripMenuItem ContextPasteItem;
         private ToolStripSeparator ContextMenuSeparatorA;
-        private ToolStripMenuItem ContextInsertItem;
-        private ToolStripMenuItem ContextDeleteItem;
-        private ToolStripMenuItem ContextCommentItem;
+        private ToolStripMenuItem ContextCutRowItem;
+        private ToolStripMenuItem ContextCopyRowItem;
+        private ToolStripMenuItem ContextPasteRowItem;
         private ToolStripSeparator ContextMenuSeparatorB;
-        private ToolStripMenuItem ContextBreakpointItem;
+        private ToolStripMenuItem ContextClearCellItem;
         private ToolStripSeparator ContextMenuSeparatorC;
-        private ToolStripMenuItem ContextSelectAllItem;
-        private ToolStripMenuItem ContextWatchItem;
-        private ToolStripMenuItem ContextForceItem;
-        private ToolStripMenuItem ContextRunItem;
-        private ToolStripMenuItem ContextStepItem;
-        private ToolStripMenuItem ContextStopItem;
+        private ToolStripMenuItem ContextInsertRowItem;
+        private ToolStripMenuItem ContextAppendRowItem;
+        private ToolStripMenuItem ContextClearRowItem;
+        private ToolStripMenuItem ContextDeleteRowItem;
+        private ToolStripMenuItem EditCellItem;
+        private ToolStripMenuItem ContextEditCellItem;
         private ToolStripSeparator ContextMenuSeparatorD;
-        private ToolStripMenuItem ContextOptionsItem;
-        private ToolStripMenuItem ContextLanguageItem;
+        private ToolStripMenuItem SaveItem;
+        private ToolStripMenuItem OpenItem;
         private ToolStripSeparator ContextMenuSeparatorE;
-        private ToolStripMenuItem ContextHelpItem;
+        private ToolStripMenuItem SaveAsItem;
         private RichTextBox CodeTextBox;
         private Panel EditPanel;
 
         private ToolStripStatusLabel PositionLabel;
         private Panel ToolbarPanel;
         private Panel OnlinePanel;
-        private Button SetButton;
-        private Button ForceButton;
+        private Button ClearWatchesButton;
+        private Button DeleteWatchButton;
         private Button AddWatchButton;
         private DataGridView LadderGrid;
         private Panel CodePanel;
 
-        private Button SearchButton;
+        private Button InsertRowButton;
         private ComboBox portComboBox;
-        private Button NewRungButton;
-        private Button AddButton;
-        private Button MoveUpButton;
-        private Button MoveDownButton;
-        private Button CopyRungButton;
+        private Button DeleteRowButton;
+        private Button ExtraParameterButton;
+        private Button SaveProgramButton;
+        private Button UndoButton;
+        private Button RedoButton;
         private ComboBox TypeComboBox;
-        private Button ApplyButton;
+        private Button FindNextButton;
         private TextBox SearchTextBox;
 
         //这里是监控、通信等的按钮
-        private Button ConnectButton;
-        private Button DisconnectButton;
-        private Button StartButtonOnline;
-        private Button PauseButton;
+        private Button FindPreviousButton;
+        private Button DownloadDebugButton;
+        private Button StartMonitorButton;
+        private Button StepModeButton;
         private Button ResetButton;
-        private Button OpenButton;
-        private Button MonitorButton;
-        private Button ResetButton2;
-        private Button ClearButton;
+        private Button BreakpointsButton;
+        private Button ClearBreakpointsButton;
+        private Button StepOnceButton;
+        private Button PortButton;
         private System.Windows.Forms.Label CommentMarkLabel;
-        private Button ForceOnlineButton;
+        private Button StopButton;
 
         private Panel DebugPanel;
-        private Button CloseDebugButton;
+        private Button CodeWindowButton;
 
         //下面是菜单栏
-        private ToolStripMenuItem ExportMenuItem;
-        private ToolStripMenuItem ImportMenuItem;
-        private ToolStripMenuItem PrintPreviewItem;
-        private ToolStripMenuItem PageSetupItem;
+        private ToolStripMenuItem StartMonitorItem;
+        private ToolStripMenuItem StepModeItem;
+        private ToolStripMenuItem StepOnceItem;
+        private ToolStripMenuItem ResetItem;
 
-        private ToolStripMenuItem OpenMenuItem;
-        private ToolStripMenuItem SaveMenuItem;
+        private ToolStripMenuItem BreakpointsItem;
+        private ToolStripMenuItem ClearBreakpointsItem;
 
         private ToolStripSeparator ExtraMenuSeparator;
-        private ToolStripMenuItem RecentFilesItem;
-        private Button ForceAllButton;
-        private Button ReleaseAllButton;
+        private ToolStripMenuItem LaunchToolItem;
+        private Button PasteRowButton;
+        private Button CopyRowButton;
         private ToolStripSeparator ToolbarSeparator;
-        private Button ExportButton;
+        private Button ParameterButton;
         private Label TimeLabel;
         private Panel ScrollPanel;
         private Panel StatusPanel;
 
-        private Button AboutButton;
-        private Button SettingsButton;
-        private Button PrepareButton;
+        private Button NewButton;
+        private Button SaveButton;
+        private Button OpenButton;
         private ToolTip ToolTipHelper;
         private Label NameLabel;
         private Label TypeLabel;
         private Label ValueLabel;
-        private ToolStripMenuItem LogMenuItem;
+        private ToolStripMenuItem UsageItem;
 
 
 
         private Label CommentLabel;
         private ContextMenuStrip RowContextMenu;
-        private ToolStripMenuItem RowActionItem;
+        private ToolStripMenuItem StepBackItem;
         private ToolStripSeparator TreeMenuSeparatorA;
-        private ToolStripMenuItem TreeCollapseItem;
-        private ToolStripMenuItem TreeRenameItem;
-        private ToolStripMenuItem TreeDeleteItem;
-        private ToolStripMenuItem TreeAddItem;
+        private ToolStripMenuItem BreakpointStopItem;
+        private ToolStripMenuItem BreakpointPauseItem;
+        private ToolStripMenuItem BreakpointWatchItem;
+        private ToolStripMenuItem BreakpointDisabledItem;
         private ToolStripSeparator TreeMenuSeparatorB;
-        private ToolStripMenuItem TreeSortItem;
-        private ToolStripMenuItem TreeFilterItem;
+        private ToolStripMenuItem RemoveBreakpointItem;
+        private ToolStripMenuItem HistoryMenu;
         private ToolStripSeparator TreeMenuSeparatorC;
         private ToolStripMenuItem ClearHistoryItem;
         public ToolStripMenuItem history0Item;
@@ -338,41 +338,41 @@ namespace jalrovio
         {
             // Tooltip texts come from the string table by index. A wrong index shows the wrong
             // text but does not throw here.
-            ToolTipHelper.SetToolTip(this.AboutButton, StringResources.StringTable.GetString(2196));
-            ToolTipHelper.SetToolTip(this.PrepareButton, StringResources.StringTable.GetString(2204));
-            ToolTipHelper.SetToolTip(this.SettingsButton, StringResources.StringTable.GetString(2216));
-            ToolTipHelper.SetToolTip(this.SearchButton, StringResources.StringTable.GetString(2228));
-            ToolTipHelper.SetToolTip(this.NewRungButton, StringResources.StringTable.GetString(2240));
-            ToolTipHelper.SetToolTip(this.ReleaseAllButton, StringResources.StringTable.GetString(2254));
-            ToolTipHelper.SetToolTip(this.ForceAllButton, StringResources.StringTable.GetString(2264));
-            ToolTipHelper.SetToolTip(this.MoveDownButton, StringResources.StringTable.GetString(2274));
-            ToolTipHelper.SetToolTip(this.CopyRungButton, StringResources.StringTable.GetString(2282));
-            ToolTipHelper.SetToolTip(this.MoveUpButton, StringResources.StringTable.GetString(2290));
-            ToolTipHelper.SetToolTip(this.DisconnectButton, StringResources.StringTable.GetString(2298));
-            ToolTipHelper.SetToolTip(this.ForceOnlineButton, StringResources.StringTable.GetString(2312));
-            ToolTipHelper.SetToolTip(this.StartButtonOnline, StringResources.StringTable.GetString(2324));
-            ToolTipHelper.SetToolTip(this.PauseButton, StringResources.StringTable.GetString(2336));
-            ToolTipHelper.SetToolTip(this.ResetButton2, StringResources.StringTable.GetString(2344));
+            ToolTipHelper.SetToolTip(this.NewButton, StringResources.StringTable.GetString(2196));
+            ToolTipHelper.SetToolTip(this.OpenButton, StringResources.StringTable.GetString(2204));
+            ToolTipHelper.SetToolTip(this.SaveButton, StringResources.StringTable.GetString(2216));
+            ToolTipHelper.SetToolTip(this.InsertRowButton, StringResources.StringTable.GetString(2228));
+            ToolTipHelper.SetToolTip(this.DeleteRowButton, StringResources.StringTable.GetString(2240));
+            ToolTipHelper.SetToolTip(this.CopyRowButton, StringResources.StringTable.GetString(2254));
+            ToolTipHelper.SetToolTip(this.PasteRowButton, StringResources.StringTable.GetString(2264));
+            ToolTipHelper.SetToolTip(this.UndoButton, StringResources.StringTable.GetString(2274));
+            ToolTipHelper.SetToolTip(this.RedoButton, StringResources.StringTable.GetString(2282));
+            ToolTipHelper.SetToolTip(this.SaveProgramButton, StringResources.StringTable.GetString(2290));
+            ToolTipHelper.SetToolTip(this.DownloadDebugButton, StringResources.StringTable.GetString(2298));
+            ToolTipHelper.SetToolTip(this.StopButton, StringResources.StringTable.GetString(2312));
+            ToolTipHelper.SetToolTip(this.StartMonitorButton, StringResources.StringTable.GetString(2324));
+            ToolTipHelper.SetToolTip(this.StepModeButton, StringResources.StringTable.GetString(2336));
+            ToolTipHelper.SetToolTip(this.StepOnceButton, StringResources.StringTable.GetString(2344));
             ToolTipHelper.SetToolTip(this.ResetButton, StringResources.StringTable.GetString(2356));
-            ToolTipHelper.SetToolTip(this.ExportButton, StringResources.StringTable.GetString(2364));
-            ToolTipHelper.SetToolTip(this.OpenButton, StringResources.StringTable.GetString(2376));
-            ToolTipHelper.SetToolTip(this.MonitorButton, StringResources.StringTable.GetString(2388));
+            ToolTipHelper.SetToolTip(this.ParameterButton, StringResources.StringTable.GetString(2364));
+            ToolTipHelper.SetToolTip(this.BreakpointsButton, StringResources.StringTable.GetString(2376));
+            ToolTipHelper.SetToolTip(this.ClearBreakpointsButton, StringResources.StringTable.GetString(2388));
             ToolTipHelper.SetToolTip(this.AddWatchButton, StringResources.StringTable.GetString(2400));
-            ToolTipHelper.SetToolTip(this.ForceButton, StringResources.StringTable.GetString(2414));
-            ToolTipHelper.SetToolTip(this.SetButton, StringResources.StringTable.GetString(2428));
-            ToolTipHelper.SetToolTip(this.ClearButton, StringResources.StringTable.GetString(2442));
-            ToolTipHelper.SetToolTip(this.ConnectButton, StringResources.StringTable.GetString(2460));
-            ToolTipHelper.SetToolTip(this.ApplyButton, StringResources.StringTable.GetString(2472));
-            ToolTipHelper.SetToolTip(this.FitButton, StringResources.StringTable.GetString(2484));
-            ToolTipHelper.SetToolTip(this.ZoomInButton, StringResources.StringTable.GetString(2496));
-            ToolTipHelper.SetToolTip(this.SaveButton, StringResources.StringTable.GetString(2508));
-            ToolTipHelper.SetToolTip(this.DownloadButton, StringResources.StringTable.GetString(2518));
-            ToolTipHelper.SetToolTip(this.CompileButton, StringResources.StringTable.GetString(2528));
-            ToolTipHelper.SetToolTip(this.ZoomOutButton, StringResources.StringTable.GetString(2536));
-            ToolTipHelper.SetToolTip(this.PrintButton, StringResources.StringTable.GetString(2550));
-            ToolTipHelper.SetToolTip(this.UploadButton, StringResources.StringTable.GetString(2566));
-            ToolTipHelper.SetToolTip(this.FillBlankButton, StringResources.StringTable.GetString(2582));
-            ToolTipHelper.SetToolTip(this.HelpButton, StringResources.StringTable.GetString(2596));
+            ToolTipHelper.SetToolTip(this.DeleteWatchButton, StringResources.StringTable.GetString(2414));
+            ToolTipHelper.SetToolTip(this.ClearWatchesButton, StringResources.StringTable.GetString(2428));
+            ToolTipHelper.SetToolTip(this.PortButton, StringResources.StringTable.GetString(2442));
+            ToolTipHelper.SetToolTip(this.FindPreviousButton, StringResources.StringTable.GetString(2460));
+            ToolTipHelper.SetToolTip(this.FindNextButton, StringResources.StringTable.GetString(2472));
+            ToolTipHelper.SetToolTip(this.EditDialogButton, StringResources.StringTable.GetString(2484));
+            ToolTipHelper.SetToolTip(this.RowEditorButton, StringResources.StringTable.GetString(2496));
+            ToolTipHelper.SetToolTip(this.LastColumnEditorButton, StringResources.StringTable.GetString(2508));
+            ToolTipHelper.SetToolTip(this.MarkRowEndButton, StringResources.StringTable.GetString(2518));
+            ToolTipHelper.SetToolTip(this.MarkRowAltButton, StringResources.StringTable.GetString(2528));
+            ToolTipHelper.SetToolTip(this.MarkCellStopButton, StringResources.StringTable.GetString(2536));
+            ToolTipHelper.SetToolTip(this.MarkCellJumpButton, StringResources.StringTable.GetString(2550));
+            ToolTipHelper.SetToolTip(this.MarkCellCallButton, StringResources.StringTable.GetString(2566));
+            ToolTipHelper.SetToolTip(this.MarkCellSkippedButton, StringResources.StringTable.GetString(2582));
+            ToolTipHelper.SetToolTip(this.EraseCellButton, StringResources.StringTable.GetString(2596));
         }
 
         /**********通信中不能干的事情放这里，方便统一控制*********/
@@ -381,31 +381,31 @@ namespace jalrovio
         {
             // c is true while online. Editing controls and their panel take !c, so they are locked
             // during communication.
-            this.SearchButton.Enabled = !c;
-            this.NewRungButton.Enabled = !c;
-            this.ReleaseAllButton.Enabled = !c;
-            this.ForceAllButton.Enabled = !c;
-            this.MoveDownButton.Enabled = !c;
-            this.CopyRungButton.Enabled = !c;
-            this.MoveUpButton.Enabled = !c;
-            // The disconnect button is enabled only while offline, exactly like the editing
+            this.InsertRowButton.Enabled = !c;
+            this.DeleteRowButton.Enabled = !c;
+            this.CopyRowButton.Enabled = !c;
+            this.PasteRowButton.Enabled = !c;
+            this.UndoButton.Enabled = !c;
+            this.RedoButton.Enabled = !c;
+            this.SaveProgramButton.Enabled = !c;
+            // DownloadDebugButton is enabled only while offline, exactly like the editing
             // buttons.
-            this.DisconnectButton.Enabled = !c;
+            this.DownloadDebugButton.Enabled = !c;
             this.EditPanel.Enabled = !c;
-            // The monitoring group and the online run, pause, reset and force buttons take c, so
+            // The watch panel and the online stop, start, step and reset buttons take c, so
             // they work only while communicating.
             this.OnlinePanel.Enabled = c;  //监控按钮组
-            this.ForceOnlineButton.Enabled = c;
-            this.StartButtonOnline.Enabled = c;
-            this.PauseButton.Enabled = c;
-            this.ResetButton2.Enabled = c;
+            this.StopButton.Enabled = c;
+            this.StartMonitorButton.Enabled = c;
+            this.StepModeButton.Enabled = c;
+            this.StepOnceButton.Enabled = c;
             this.ResetButton.Enabled = c;
-            // Open, monitor and the open and save menu items stay enabled in both states, whatever
+            // The breakpoint buttons and menu items stay enabled in both states, whatever
             // c is.
-            this.OpenButton.Enabled = true;
-            this.MonitorButton.Enabled = true;
-            this.OpenMenuItem.Enabled = true;
-            this.SaveMenuItem.Enabled = true;
+            this.BreakpointsButton.Enabled = true;
+            this.ClearBreakpointsButton.Enabled = true;
+            this.BreakpointsItem.Enabled = true;
+            this.ClearBreakpointsItem.Enabled = true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
