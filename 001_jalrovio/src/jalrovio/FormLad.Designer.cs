@@ -20,41 +20,41 @@ namespace jalrovio
             this.OpenItem = new System.Windows.Forms.ToolStripMenuItem();
             this.SaveItem = new System.Windows.Forms.ToolStripMenuItem();
             this.SaveAsItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ContextMenuSeparatorE = new System.Windows.Forms.ToolStripSeparator();
+            this.FileMenuSeparatorB = new System.Windows.Forms.ToolStripSeparator();
             this.SaveImageItem = new System.Windows.Forms.ToolStripMenuItem();
             this.PrintItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ContextMenuSeparatorD = new System.Windows.Forms.ToolStripSeparator();
+            this.FileMenuSeparatorC = new System.Windows.Forms.ToolStripSeparator();
             this.HistoryMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.history0Item = new System.Windows.Forms.ToolStripMenuItem();
             this.history1Item = new System.Windows.Forms.ToolStripMenuItem();
             this.history2Item = new System.Windows.Forms.ToolStripMenuItem();
             this.history3Item = new System.Windows.Forms.ToolStripMenuItem();
             this.history4Item = new System.Windows.Forms.ToolStripMenuItem();
-            this.TreeMenuSeparatorC = new System.Windows.Forms.ToolStripSeparator();
+            this.HistoryMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
             this.ClearHistoryItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ExitItem = new System.Windows.Forms.ToolStripMenuItem();
             this.MainEditMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.UndoItem = new System.Windows.Forms.ToolStripMenuItem();
             this.RedoEditItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ToolsMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.EditMenuSeparatorA = new System.Windows.Forms.ToolStripSeparator();
             this.CutItem = new System.Windows.Forms.ToolStripMenuItem();
             this.CopyItem = new System.Windows.Forms.ToolStripMenuItem();
             this.PasteItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.InsertMenuSeparatorB = new System.Windows.Forms.ToolStripSeparator();
+            this.EditMenuSeparatorB = new System.Windows.Forms.ToolStripSeparator();
             this.CutRowItem = new System.Windows.Forms.ToolStripMenuItem();
             this.CopyRowItem = new System.Windows.Forms.ToolStripMenuItem();
             this.PasteRowItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ViewMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.EditMenuSeparatorC = new System.Windows.Forms.ToolStripSeparator();
             this.MoveCellLeftItem = new System.Windows.Forms.ToolStripMenuItem();
             this.MoveCellRightItem = new System.Windows.Forms.ToolStripMenuItem();
             this.EditCellItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ClearCellItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.FileMenuSeparatorB = new System.Windows.Forms.ToolStripSeparator();
+            this.EditMenuSeparatorD = new System.Windows.Forms.ToolStripSeparator();
             this.InsertRowItem = new System.Windows.Forms.ToolStripMenuItem();
             this.AppendRowItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ClearRowItem = new System.Windows.Forms.ToolStripMenuItem();
             this.DeleteRowItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ToolbarSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.EditMenuSeparatorE = new System.Windows.Forms.ToolStripSeparator();
             this.ParameterItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ElementMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.EditDialogItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -72,20 +72,20 @@ namespace jalrovio
             this.SaveProgramItem = new System.Windows.Forms.ToolStripMenuItem();
             this.DownloadItem = new System.Windows.Forms.ToolStripMenuItem();
             this.StopItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.EditMenuSeparatorA = new System.Windows.Forms.ToolStripSeparator();
+            this.OnlineMenuSeparatorA = new System.Windows.Forms.ToolStripSeparator();
             this.StartMonitorItem = new System.Windows.Forms.ToolStripMenuItem();
             this.StepModeItem = new System.Windows.Forms.ToolStripMenuItem();
             this.StepOnceItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ResetItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.InsertMenuSeparatorA = new System.Windows.Forms.ToolStripSeparator();
+            this.OnlineMenuSeparatorB = new System.Windows.Forms.ToolStripSeparator();
             this.BreakpointsItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ClearBreakpointsItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ExtraMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.OnlineMenuSeparatorC = new System.Windows.Forms.ToolStripSeparator();
             this.CodeWindowItem = new System.Windows.Forms.ToolStripMenuItem();
             this.LaunchToolItem = new System.Windows.Forms.ToolStripMenuItem();
             this.HelpMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.HelpItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.StatusSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.HelpMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
             this.UsageItem = new System.Windows.Forms.ToolStripMenuItem();
             this.AboutItem = new System.Windows.Forms.ToolStripMenuItem();
             this.StatusStrip = new System.Windows.Forms.StatusStrip();
@@ -164,12 +164,12 @@ namespace jalrovio
             this.ToolTipHelper = new System.Windows.Forms.ToolTip(this.components);
             this.RowContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.StepBackItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.TreeMenuSeparatorA = new System.Windows.Forms.ToolStripSeparator();
+            this.RowMenuSeparatorA = new System.Windows.Forms.ToolStripSeparator();
             this.BreakpointStopItem = new System.Windows.Forms.ToolStripMenuItem();
             this.BreakpointPauseItem = new System.Windows.Forms.ToolStripMenuItem();
             this.BreakpointWatchItem = new System.Windows.Forms.ToolStripMenuItem();
             this.BreakpointDisabledItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.TreeMenuSeparatorB = new System.Windows.Forms.ToolStripSeparator();
+            this.RowMenuSeparatorB = new System.Windows.Forms.ToolStripSeparator();
             this.RemoveBreakpointItem = new System.Windows.Forms.ToolStripMenuItem();
             ((System.ComponentModel.ISupportInitialize)(this.ladderGrid)).BeginInit();
             this.MainMenu.SuspendLayout();
@@ -257,10 +257,10 @@ namespace jalrovio
             this.OpenItem,
             this.SaveItem,
             this.SaveAsItem,
-            this.ContextMenuSeparatorE,
+            this.FileMenuSeparatorB,
             this.SaveImageItem,
             this.PrintItem,
-            this.ContextMenuSeparatorD,
+            this.FileMenuSeparatorC,
             this.HistoryMenu,
             this.ExitItem});
             this.FileMenu.Name = "fileMi";
@@ -308,10 +308,10 @@ namespace jalrovio
             this.SaveAsItem.Text = "Save As...";
             this.SaveAsItem.Click += new System.EventHandler(this.OnSaveAsClicked);
             // 
-            // ContextMenuSeparatorE
+            // FileMenuSeparatorB
             // 
-            this.ContextMenuSeparatorE.Name = "toolStripSeparator12";
-            this.ContextMenuSeparatorE.Size = new System.Drawing.Size(187, 6);
+            this.FileMenuSeparatorB.Name = "toolStripSeparator12";
+            this.FileMenuSeparatorB.Size = new System.Drawing.Size(187, 6);
             // 
             // SaveImageItem
             // 
@@ -327,10 +327,10 @@ namespace jalrovio
             this.PrintItem.Text = "Save Program...";
             this.PrintItem.Click += new System.EventHandler(this.OnSaveClicked2);
             // 
-            // ContextMenuSeparatorD
+            // FileMenuSeparatorC
             // 
-            this.ContextMenuSeparatorD.Name = "toolStripSeparator28";
-            this.ContextMenuSeparatorD.Size = new System.Drawing.Size(187, 6);
+            this.FileMenuSeparatorC.Name = "toolStripSeparator28";
+            this.FileMenuSeparatorC.Size = new System.Drawing.Size(187, 6);
             // 
             // HistoryMenu
             // 
@@ -340,7 +340,7 @@ namespace jalrovio
             this.history2Item,
             this.history3Item,
             this.history4Item,
-            this.TreeMenuSeparatorC,
+            this.HistoryMenuSeparator,
             this.ClearHistoryItem});
             this.HistoryMenu.Name = "historyMi";
             this.HistoryMenu.Size = new System.Drawing.Size(190, 22);
@@ -382,10 +382,10 @@ namespace jalrovio
             this.history4Item.Text = "item1";
             this.history4Item.Click += new System.EventHandler(this.OpenRecent5);
             // 
-            // TreeMenuSeparatorC
+            // HistoryMenuSeparator
             // 
-            this.TreeMenuSeparatorC.Name = "toolStripSeparator57";
-            this.TreeMenuSeparatorC.Size = new System.Drawing.Size(189, 6);
+            this.HistoryMenuSeparator.Name = "toolStripSeparator57";
+            this.HistoryMenuSeparator.Size = new System.Drawing.Size(189, 6);
             // 
             // ClearHistoryItem
             // 
@@ -406,25 +406,25 @@ namespace jalrovio
             this.MainEditMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.UndoItem,
             this.RedoEditItem,
-            this.ToolsMenuSeparator,
+            this.EditMenuSeparatorA,
             this.CutItem,
             this.CopyItem,
             this.PasteItem,
-            this.InsertMenuSeparatorB,
+            this.EditMenuSeparatorB,
             this.CutRowItem,
             this.CopyRowItem,
             this.PasteRowItem,
-            this.ViewMenuSeparator,
+            this.EditMenuSeparatorC,
             this.MoveCellLeftItem,
             this.MoveCellRightItem,
             this.EditCellItem,
             this.ClearCellItem,
-            this.FileMenuSeparatorB,
+            this.EditMenuSeparatorD,
             this.InsertRowItem,
             this.AppendRowItem,
             this.ClearRowItem,
             this.DeleteRowItem,
-            this.ToolbarSeparator,
+            this.EditMenuSeparatorE,
             this.ParameterItem});
             this.MainEditMenu.Name = "editMi";
             this.MainEditMenu.Size = new System.Drawing.Size(59, 21);
@@ -448,10 +448,10 @@ namespace jalrovio
             this.RedoEditItem.Text = "Redo [&Y]";
             this.RedoEditItem.Click += new System.EventHandler(this.OnStopMenuClicked);
             // 
-            // ToolsMenuSeparator
+            // EditMenuSeparatorA
             // 
-            this.ToolsMenuSeparator.Name = "toolStripSeparator13";
-            this.ToolsMenuSeparator.Size = new System.Drawing.Size(190, 6);
+            this.EditMenuSeparatorA.Name = "toolStripSeparator13";
+            this.EditMenuSeparatorA.Size = new System.Drawing.Size(190, 6);
             // 
             // CutItem
             // 
@@ -477,10 +477,10 @@ namespace jalrovio
             this.PasteItem.Text = "Paste [&V]";
             this.PasteItem.Click += new System.EventHandler(this.OnDeleteMenuClicked);
             // 
-            // InsertMenuSeparatorB
+            // EditMenuSeparatorB
             // 
-            this.InsertMenuSeparatorB.Name = "toolStripSeparator14";
-            this.InsertMenuSeparatorB.Size = new System.Drawing.Size(190, 6);
+            this.EditMenuSeparatorB.Name = "toolStripSeparator14";
+            this.EditMenuSeparatorB.Size = new System.Drawing.Size(190, 6);
             // 
             // CutRowItem
             // 
@@ -511,10 +511,10 @@ namespace jalrovio
             this.PasteRowItem.Text = "Paste and Insert";
             this.PasteRowItem.Click += new System.EventHandler(this.OnValidateMenuClicked);
             // 
-            // ViewMenuSeparator
+            // EditMenuSeparatorC
             // 
-            this.ViewMenuSeparator.Name = "toolStripSeparator30";
-            this.ViewMenuSeparator.Size = new System.Drawing.Size(190, 6);
+            this.EditMenuSeparatorC.Name = "toolStripSeparator30";
+            this.EditMenuSeparatorC.Size = new System.Drawing.Size(190, 6);
             // 
             // MoveCellLeftItem
             // 
@@ -547,10 +547,10 @@ namespace jalrovio
             this.ClearCellItem.Text = "Delete Selected Row";
             this.ClearCellItem.Click += new System.EventHandler(this.OnUndoMenuClicked);
             // 
-            // FileMenuSeparatorB
+            // EditMenuSeparatorD
             // 
-            this.FileMenuSeparatorB.Name = "toolStripSeparator31";
-            this.FileMenuSeparatorB.Size = new System.Drawing.Size(190, 6);
+            this.EditMenuSeparatorD.Name = "toolStripSeparator31";
+            this.EditMenuSeparatorD.Size = new System.Drawing.Size(190, 6);
             // 
             // InsertRowItem
             // 
@@ -582,10 +582,10 @@ namespace jalrovio
             this.DeleteRowItem.Text = "Paste Connect Symbols";
             this.DeleteRowItem.Click += new System.EventHandler(this.OnZoomInMenuClicked);
             // 
-            // ToolbarSeparator
+            // EditMenuSeparatorE
             // 
-            this.ToolbarSeparator.Name = "toolStripSeparator36";
-            this.ToolbarSeparator.Size = new System.Drawing.Size(190, 6);
+            this.EditMenuSeparatorE.Name = "toolStripSeparator36";
+            this.EditMenuSeparatorE.Size = new System.Drawing.Size(190, 6);
             // 
             // ParameterItem
             // 
@@ -706,15 +706,15 @@ namespace jalrovio
             this.SaveProgramItem,
             this.DownloadItem,
             this.StopItem,
-            this.EditMenuSeparatorA,
+            this.OnlineMenuSeparatorA,
             this.StartMonitorItem,
             this.StepModeItem,
             this.StepOnceItem,
             this.ResetItem,
-            this.InsertMenuSeparatorA,
+            this.OnlineMenuSeparatorB,
             this.BreakpointsItem,
             this.ClearBreakpointsItem,
-            this.ExtraMenuSeparator,
+            this.OnlineMenuSeparatorC,
             this.CodeWindowItem,
             this.LaunchToolItem});
             this.OnlineMenu.Name = "commMi";
@@ -748,10 +748,10 @@ namespace jalrovio
             this.StopItem.Text = "Simulation Mode [F8]...";
             this.StopItem.Click += new System.EventHandler(this.OnSimulateClicked);
             // 
-            // EditMenuSeparatorA
+            // OnlineMenuSeparatorA
             // 
-            this.EditMenuSeparatorA.Name = "toolStripSeparator32";
-            this.EditMenuSeparatorA.Size = new System.Drawing.Size(177, 6);
+            this.OnlineMenuSeparatorA.Name = "toolStripSeparator32";
+            this.OnlineMenuSeparatorA.Size = new System.Drawing.Size(177, 6);
             // 
             // StartMonitorItem
             // 
@@ -789,10 +789,10 @@ namespace jalrovio
             this.ResetItem.Text = "Monitor Mode [F5]";
             this.ResetItem.Click += new System.EventHandler(this.StopButton_Click);
             // 
-            // InsertMenuSeparatorA
+            // OnlineMenuSeparatorB
             // 
-            this.InsertMenuSeparatorA.Name = "toolStripSeparator33";
-            this.InsertMenuSeparatorA.Size = new System.Drawing.Size(177, 6);
+            this.OnlineMenuSeparatorB.Name = "toolStripSeparator33";
+            this.OnlineMenuSeparatorB.Size = new System.Drawing.Size(177, 6);
             // 
             // BreakpointsItem
             // 
@@ -810,10 +810,10 @@ namespace jalrovio
             this.ClearBreakpointsItem.Text = "Test/Edit Monitor...";
             this.ClearBreakpointsItem.Click += new System.EventHandler(this.ClearBreakpointsMenu_Click);
             // 
-            // ExtraMenuSeparator
+            // OnlineMenuSeparatorC
             // 
-            this.ExtraMenuSeparator.Name = "toolStripSeparator34";
-            this.ExtraMenuSeparator.Size = new System.Drawing.Size(177, 6);
+            this.OnlineMenuSeparatorC.Name = "toolStripSeparator34";
+            this.OnlineMenuSeparatorC.Size = new System.Drawing.Size(177, 6);
             // 
             // CodeWindowItem
             // 
@@ -833,7 +833,7 @@ namespace jalrovio
             // 
             this.HelpMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.HelpItem,
-            this.StatusSeparator,
+            this.HelpMenuSeparator,
             this.UsageItem,
             this.AboutItem});
             this.HelpMenu.Name = "helpMi";
@@ -848,10 +848,10 @@ namespace jalrovio
             this.HelpItem.Text = "Help [F1]";
             this.HelpItem.Click += new System.EventHandler(this.OnOpenResourceFileClicked);
             // 
-            // StatusSeparator
+            // HelpMenuSeparator
             // 
-            this.StatusSeparator.Name = "toolStripSeparator16";
-            this.StatusSeparator.Size = new System.Drawing.Size(142, 6);
+            this.HelpMenuSeparator.Name = "toolStripSeparator16";
+            this.HelpMenuSeparator.Size = new System.Drawing.Size(142, 6);
             // 
             // UsageItem
             // 
@@ -1627,12 +1627,12 @@ namespace jalrovio
             // 
             this.RowContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.StepBackItem,
-            this.TreeMenuSeparatorA,
+            this.RowMenuSeparatorA,
             this.BreakpointStopItem,
             this.BreakpointPauseItem,
             this.BreakpointWatchItem,
             this.BreakpointDisabledItem,
-            this.TreeMenuSeparatorB,
+            this.RowMenuSeparatorB,
             this.RemoveBreakpointItem});
             this.RowContextMenu.Name = "contextMenuStrip1";
             this.RowContextMenu.Size = new System.Drawing.Size(221, 148);
@@ -1645,10 +1645,10 @@ namespace jalrovio
             this.StepBackItem.Text = "Next Infomation";
             this.StepBackItem.Click += new System.EventHandler(this.StepBackMenu_Click);
             // 
-            // TreeMenuSeparatorA
+            // RowMenuSeparatorA
             // 
-            this.TreeMenuSeparatorA.Name = "toolStripSeparator18ig";
-            this.TreeMenuSeparatorA.Size = new System.Drawing.Size(217, 6);
+            this.RowMenuSeparatorA.Name = "toolStripSeparator18ig";
+            this.RowMenuSeparatorA.Size = new System.Drawing.Size(217, 6);
             // 
             // BreakpointStopItem
             // 
@@ -1682,10 +1682,10 @@ namespace jalrovio
             this.BreakpointDisabledItem.Text = "PLC status and System memory";
             this.BreakpointDisabledItem.Click += new System.EventHandler(this.BreakAction4Menu_Click);
             // 
-            // TreeMenuSeparatorB
+            // RowMenuSeparatorB
             // 
-            this.TreeMenuSeparatorB.Name = "toolStripSeparator18p";
-            this.TreeMenuSeparatorB.Size = new System.Drawing.Size(217, 6);
+            this.RowMenuSeparatorB.Name = "toolStripSeparator18p";
+            this.RowMenuSeparatorB.Size = new System.Drawing.Size(217, 6);
             // 
             // RemoveBreakpointItem
             // 
