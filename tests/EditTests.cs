@@ -41,7 +41,7 @@ public class EditTests
         Ui.Run(() => { if (c is ToolStripItem) ((ToolStripItem)c).PerformClick(); else ((Button)c).PerformClick(); });
     }
 
-    static string Log(Lad lad) { return Ui.Run(() => ((RichTextBox)lad.Get("CodeTextBox")).Text); }
+    static string Log(Lad lad) { return Ui.Run(() => ((RichTextBox)lad.Get("LogTextBox")).Text); }
 
     // Answers the cell editor that the next action opens: act runs on it, then OK is clicked.
     static void Edit(Action<Form> act)

@@ -60,7 +60,7 @@ public class OnlineTests
         public DataGridView Grid { get { return (DataGridView)Lad.Get("ladderGrid"); } }
         public int Mode { get { return (int)Lad.Get("CurrentMode"); } }
         public int Step { get { return (int)Lad.Get("CurrentStep"); } }
-        public string Log { get { return Ui.Run(() => ((RichTextBox)Ui.Get(Lad.Form, "CodeTextBox")).Text); } }
+        public string Log { get { return Ui.Run(() => ((RichTextBox)Ui.Get(Lad.Form, "LogTextBox")).Text); } }
         public bool Enabled(string control) { return Ui.Run(() => ((Control)Ui.Get(Lad.Form, control)).Enabled); }
         public void Click(string handler) { Lad.Call(handler, null, EventArgs.Empty); }
 
@@ -124,10 +124,10 @@ public class OnlineTests
             o.Click("OnSimulateRunClicked");
             Assert.Equal(2, o.Mode);
             Assert.False(o.Enabled("EditPanel") || o.Enabled("DownloadDebugButton"));
-            Assert.True(o.Enabled("OnlinePanel") && o.Enabled("StepOnceButton"));
+            Assert.True(o.Enabled("WatchPanel") && o.Enabled("StepOnceButton"));
             o.Click("OnResetClick");
             Assert.Equal(0, o.Mode);
-            Assert.True(o.Enabled("EditPanel") && !o.Enabled("OnlinePanel"));
+            Assert.True(o.Enabled("EditPanel") && !o.Enabled("WatchPanel"));
             Assert.Equal(0, o.Read(0x5002, 1)[0]);
         }
     }

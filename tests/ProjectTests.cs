@@ -34,7 +34,7 @@ public class ProjectTests : IDisposable
     }
 
     DataGridView Grid { get { return (DataGridView)lad.Get("ladderGrid"); } }
-    string LastLog { get { return Ui.Run(() => ((RichTextBox)lad.Get("CodeTextBox")).Lines.Last(l => l != "")); } }
+    string LastLog { get { return Ui.Run(() => ((RichTextBox)lad.Get("LogTextBox")).Lines.Last(l => l != "")); } }
 
     // Places with the program's own handler on the selected cell.
     void Place(int row, int col, string handler)
@@ -69,7 +69,7 @@ public class ProjectTests : IDisposable
         BuildLadder();
         AppSettings.LastPath = Path.Combine(dir, "a." + R.Get(3942));
         Assert.True((bool)lad.Call("SaveProgram", false));
-        Assert.Contains(R.Get(3458), Ui.Run(() => ((RichTextBox)lad.Get("CodeTextBox")).Text));
+        Assert.Contains(R.Get(3458), Ui.Run(() => ((RichTextBox)lad.Get("LogTextBox")).Text));
         Assert.Equal(new[] { "LD #17880", "OR #17882", "ANI #17881", "#17960", "END" }, (List<string>)lad.Get("CodeLines"));
 
         // Each broken ladder: its change, the message, and the cell it selects (or none).

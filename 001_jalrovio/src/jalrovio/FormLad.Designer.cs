@@ -12,7 +12,7 @@ namespace jalrovio
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(global::jalrovio.FormLad));
             this.ladderGrid = new System.Windows.Forms.DataGridView();
-            this.CodeTextBox = new System.Windows.Forms.RichTextBox();
+            this.LogTextBox = new System.Windows.Forms.RichTextBox();
             this.MainMenu = new System.Windows.Forms.MenuStrip();
             this.FileMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.NewItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -89,7 +89,7 @@ namespace jalrovio
             this.UsageItem = new System.Windows.Forms.ToolStripMenuItem();
             this.AboutItem = new System.Windows.Forms.ToolStripMenuItem();
             this.StatusStrip = new System.Windows.Forms.StatusStrip();
-            this.PositionLabel = new System.Windows.Forms.ToolStripStatusLabel();
+            this.ModeLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.StatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.CellContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.ContextCutItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -118,29 +118,29 @@ namespace jalrovio
             this.MarkCellJumpButton = new System.Windows.Forms.Button();
             this.MarkCellCallButton = new System.Windows.Forms.Button();
             this.MarkCellStopButton = new System.Windows.Forms.Button();
-            this.ToolbarPanel = new System.Windows.Forms.Panel();
-            this.CodePanel = new System.Windows.Forms.Panel();
-            this.OnlinePanel = new System.Windows.Forms.Panel();
-            this.LadderGrid = new System.Windows.Forms.DataGridView();
+            this.BottomPanel = new System.Windows.Forms.Panel();
+            this.LogPanel = new System.Windows.Forms.Panel();
+            this.WatchPanel = new System.Windows.Forms.Panel();
+            this.WatchGrid = new System.Windows.Forms.DataGridView();
             this.ClearWatchesButton = new System.Windows.Forms.Button();
             this.DeleteWatchButton = new System.Windows.Forms.Button();
             this.AddWatchButton = new System.Windows.Forms.Button();
             this.portComboBox = new System.Windows.Forms.ComboBox();
             this.ExtraParameterButton = new System.Windows.Forms.Button();
-            this.TypeComboBox = new System.Windows.Forms.ComboBox();
+            this.ModelComboBox = new System.Windows.Forms.ComboBox();
             this.SearchTextBox = new System.Windows.Forms.TextBox();
-            this.CommentMarkLabel = new System.Windows.Forms.Label();
-            this.DebugPanel = new System.Windows.Forms.Panel();
-            this.ScrollPanel = new System.Windows.Forms.Panel();
+            this.PortStateLabel = new System.Windows.Forms.Label();
+            this.ToolbarPanel = new System.Windows.Forms.Panel();
+            this.PortSearchPanel = new System.Windows.Forms.Panel();
             this.FindNextButton = new System.Windows.Forms.Button();
-            this.TimeLabel = new System.Windows.Forms.Label();
+            this.SearchLabel = new System.Windows.Forms.Label();
             this.FindPreviousButton = new System.Windows.Forms.Button();
             this.PortButton = new System.Windows.Forms.Button();
-            this.StatusPanel = new System.Windows.Forms.Panel();
-            this.CommentLabel = new System.Windows.Forms.Label();
-            this.NameLabel = new System.Windows.Forms.Label();
-            this.TypeLabel = new System.Windows.Forms.Label();
-            this.ValueLabel = new System.Windows.Forms.Label();
+            this.CommandPanel = new System.Windows.Forms.Panel();
+            this.ToolbarDividerA = new System.Windows.Forms.Label();
+            this.ToolbarDividerD = new System.Windows.Forms.Label();
+            this.ToolbarDividerC = new System.Windows.Forms.Label();
+            this.ToolbarDividerB = new System.Windows.Forms.Label();
             this.OpenButton = new System.Windows.Forms.Button();
             this.NewButton = new System.Windows.Forms.Button();
             this.SaveButton = new System.Windows.Forms.Button();
@@ -176,13 +176,13 @@ namespace jalrovio
             this.StatusStrip.SuspendLayout();
             this.CellContextMenu.SuspendLayout();
             this.EditPanel.SuspendLayout();
+            this.BottomPanel.SuspendLayout();
+            this.LogPanel.SuspendLayout();
+            this.WatchPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.WatchGrid)).BeginInit();
             this.ToolbarPanel.SuspendLayout();
-            this.CodePanel.SuspendLayout();
-            this.OnlinePanel.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.LadderGrid)).BeginInit();
-            this.DebugPanel.SuspendLayout();
-            this.ScrollPanel.SuspendLayout();
-            this.StatusPanel.SuspendLayout();
+            this.PortSearchPanel.SuspendLayout();
+            this.CommandPanel.SuspendLayout();
             this.RowContextMenu.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -224,16 +224,16 @@ namespace jalrovio
             this.ladderGrid.Scroll += new System.Windows.Forms.ScrollEventHandler(this.OnGridScroll);
             this.ladderGrid.Paint += new System.Windows.Forms.PaintEventHandler(this.OnGridPaint);
             // 
-            // CodeTextBox
+            // LogTextBox
             // 
-            this.CodeTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.CodeTextBox.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.CodeTextBox.Location = new System.Drawing.Point(0, 0);
-            this.CodeTextBox.Name = "pgmTx";
-            this.CodeTextBox.Size = new System.Drawing.Size(762, 148);
-            this.CodeTextBox.TabIndex = 21;
-            this.CodeTextBox.Text = "";
-            this.CodeTextBox.WordWrap = false;
+            this.LogTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.LogTextBox.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.LogTextBox.Location = new System.Drawing.Point(0, 0);
+            this.LogTextBox.Name = "pgmTx";
+            this.LogTextBox.Size = new System.Drawing.Size(762, 148);
+            this.LogTextBox.TabIndex = 21;
+            this.LogTextBox.Text = "";
+            this.LogTextBox.WordWrap = false;
             // 
             // MainMenu
             // 
@@ -871,7 +871,7 @@ namespace jalrovio
             // 
             this.StatusStrip.ImageScalingSize = new System.Drawing.Size(24, 24);
             this.StatusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.PositionLabel,
+            this.ModeLabel,
             this.StatusLabel});
             this.StatusStrip.Location = new System.Drawing.Point(0, 659);
             this.StatusStrip.Name = "statusStrip1";
@@ -879,11 +879,11 @@ namespace jalrovio
             this.StatusStrip.TabIndex = 3;
             this.StatusStrip.Text = "statusStrip1";
             // 
-            // PositionLabel
+            // ModeLabel
             // 
-            this.PositionLabel.Name = "statusL";
-            this.PositionLabel.Size = new System.Drawing.Size(68, 17);
-            this.PositionLabel.Text = "CURSOR Y0";
+            this.ModeLabel.Name = "statusL";
+            this.ModeLabel.Size = new System.Drawing.Size(68, 17);
+            this.ModeLabel.Text = "CURSOR Y0";
             // 
             // StatusLabel
             // 
@@ -1144,51 +1144,51 @@ namespace jalrovio
             this.MarkCellStopButton.UseVisualStyleBackColor = true;
             this.MarkCellStopButton.Click += new System.EventHandler(this.OnMarkStopClicked);
             // 
-            // ToolbarPanel
+            // BottomPanel
             // 
-            this.ToolbarPanel.Controls.Add(this.CodePanel);
-            this.ToolbarPanel.Controls.Add(this.OnlinePanel);
-            this.ToolbarPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.ToolbarPanel.Location = new System.Drawing.Point(0, 509);
-            this.ToolbarPanel.Name = "bottomPanel";
-            this.ToolbarPanel.Size = new System.Drawing.Size(1264, 150);
-            this.ToolbarPanel.TabIndex = 13;
+            this.BottomPanel.Controls.Add(this.LogPanel);
+            this.BottomPanel.Controls.Add(this.WatchPanel);
+            this.BottomPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.BottomPanel.Location = new System.Drawing.Point(0, 509);
+            this.BottomPanel.Name = "bottomPanel";
+            this.BottomPanel.Size = new System.Drawing.Size(1264, 150);
+            this.BottomPanel.TabIndex = 13;
             // 
-            // CodePanel
+            // LogPanel
             // 
-            this.CodePanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.CodePanel.Controls.Add(this.CodeTextBox);
-            this.CodePanel.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.CodePanel.Location = new System.Drawing.Point(500, 0);
-            this.CodePanel.Name = "editorPanel";
-            this.CodePanel.Size = new System.Drawing.Size(764, 150);
-            this.CodePanel.TabIndex = 23;
+            this.LogPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.LogPanel.Controls.Add(this.LogTextBox);
+            this.LogPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.LogPanel.Location = new System.Drawing.Point(500, 0);
+            this.LogPanel.Name = "editorPanel";
+            this.LogPanel.Size = new System.Drawing.Size(764, 150);
+            this.LogPanel.TabIndex = 23;
             // 
-            // OnlinePanel
+            // WatchPanel
             // 
-            this.OnlinePanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.OnlinePanel.Controls.Add(this.LadderGrid);
-            this.OnlinePanel.Controls.Add(this.ClearWatchesButton);
-            this.OnlinePanel.Controls.Add(this.DeleteWatchButton);
-            this.OnlinePanel.Controls.Add(this.AddWatchButton);
-            this.OnlinePanel.Dock = System.Windows.Forms.DockStyle.Left;
-            this.OnlinePanel.Location = new System.Drawing.Point(0, 0);
-            this.OnlinePanel.Name = "cePanel";
-            this.OnlinePanel.Size = new System.Drawing.Size(500, 150);
-            this.OnlinePanel.TabIndex = 22;
+            this.WatchPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.WatchPanel.Controls.Add(this.WatchGrid);
+            this.WatchPanel.Controls.Add(this.ClearWatchesButton);
+            this.WatchPanel.Controls.Add(this.DeleteWatchButton);
+            this.WatchPanel.Controls.Add(this.AddWatchButton);
+            this.WatchPanel.Dock = System.Windows.Forms.DockStyle.Left;
+            this.WatchPanel.Location = new System.Drawing.Point(0, 0);
+            this.WatchPanel.Name = "cePanel";
+            this.WatchPanel.Size = new System.Drawing.Size(500, 150);
+            this.WatchPanel.TabIndex = 22;
             // 
-            // LadderGrid
+            // WatchGrid
             // 
-            this.LadderGrid.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.LadderGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.LadderGrid.Dock = System.Windows.Forms.DockStyle.Right;
-            this.LadderGrid.Location = new System.Drawing.Point(44, 0);
-            this.LadderGrid.Name = "cedgv";
-            this.LadderGrid.RowTemplate.Height = 23;
-            this.LadderGrid.Size = new System.Drawing.Size(454, 148);
-            this.LadderGrid.TabIndex = 3;
-            this.LadderGrid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.WatchGrid_CellDoubleClick);
-            this.LadderGrid.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.WatchGrid_CellPainting);
+            this.WatchGrid.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.WatchGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.WatchGrid.Dock = System.Windows.Forms.DockStyle.Right;
+            this.WatchGrid.Location = new System.Drawing.Point(44, 0);
+            this.WatchGrid.Name = "cedgv";
+            this.WatchGrid.RowTemplate.Height = 23;
+            this.WatchGrid.Size = new System.Drawing.Size(454, 148);
+            this.WatchGrid.TabIndex = 3;
+            this.WatchGrid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.WatchGrid_CellDoubleClick);
+            this.WatchGrid.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.WatchGrid_CellPainting);
             // 
             // ClearWatchesButton
             // 
@@ -1244,15 +1244,15 @@ namespace jalrovio
             this.ExtraParameterButton.UseVisualStyleBackColor = true;
             this.ExtraParameterButton.Click += new System.EventHandler(this.OnResetMenuClicked);
             // 
-            // TypeComboBox
+            // ModelComboBox
             // 
-            this.TypeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.TypeComboBox.FormattingEnabled = true;
-            this.TypeComboBox.Location = new System.Drawing.Point(395, 59);
-            this.TypeComboBox.Name = "elementF32Lb";
-            this.TypeComboBox.Size = new System.Drawing.Size(121, 20);
-            this.TypeComboBox.TabIndex = 22;
-            this.TypeComboBox.SelectedIndexChanged += new System.EventHandler(this.OnSpacerClicked);
+            this.ModelComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.ModelComboBox.FormattingEnabled = true;
+            this.ModelComboBox.Location = new System.Drawing.Point(395, 59);
+            this.ModelComboBox.Name = "elementF32Lb";
+            this.ModelComboBox.Size = new System.Drawing.Size(121, 20);
+            this.ModelComboBox.TabIndex = 22;
+            this.ModelComboBox.SelectedIndexChanged += new System.EventHandler(this.OnSpacerClicked);
             // 
             // SearchTextBox
             // 
@@ -1264,47 +1264,47 @@ namespace jalrovio
             this.SearchTextBox.TabIndex = 5;
             this.SearchTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.OnSearchKeyPress);
             // 
-            // CommentMarkLabel
+            // PortStateLabel
             // 
-            this.CommentMarkLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.CommentMarkLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F);
-            this.CommentMarkLabel.ForeColor = System.Drawing.Color.Red;
-            this.CommentMarkLabel.Location = new System.Drawing.Point(99, 6);
-            this.CommentMarkLabel.Name = "commentL";
-            this.CommentMarkLabel.Size = new System.Drawing.Size(30, 30);
-            this.CommentMarkLabel.TabIndex = 38;
-            this.CommentMarkLabel.Text = "//";
-            this.CommentMarkLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.PortStateLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.PortStateLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F);
+            this.PortStateLabel.ForeColor = System.Drawing.Color.Red;
+            this.PortStateLabel.Location = new System.Drawing.Point(99, 6);
+            this.PortStateLabel.Name = "commentL";
+            this.PortStateLabel.Size = new System.Drawing.Size(30, 30);
+            this.PortStateLabel.TabIndex = 38;
+            this.PortStateLabel.Text = "//";
+            this.PortStateLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // DebugPanel
+            // ToolbarPanel
             // 
-            this.DebugPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.DebugPanel.Controls.Add(this.ScrollPanel);
-            this.DebugPanel.Controls.Add(this.StatusPanel);
-            this.DebugPanel.Controls.Add(this.TypeComboBox);
-            this.DebugPanel.Controls.Add(this.CodeWindowButton);
-            this.DebugPanel.Controls.Add(this.ExtraParameterButton);
-            this.DebugPanel.Dock = System.Windows.Forms.DockStyle.Top;
-            this.DebugPanel.Location = new System.Drawing.Point(0, 25);
-            this.DebugPanel.Name = "toolPanel";
-            this.DebugPanel.Size = new System.Drawing.Size(1264, 44);
-            this.DebugPanel.TabIndex = 0;
-            this.DebugPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.ViewPanel_Paint);
+            this.ToolbarPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ToolbarPanel.Controls.Add(this.PortSearchPanel);
+            this.ToolbarPanel.Controls.Add(this.CommandPanel);
+            this.ToolbarPanel.Controls.Add(this.ModelComboBox);
+            this.ToolbarPanel.Controls.Add(this.CodeWindowButton);
+            this.ToolbarPanel.Controls.Add(this.ExtraParameterButton);
+            this.ToolbarPanel.Dock = System.Windows.Forms.DockStyle.Top;
+            this.ToolbarPanel.Location = new System.Drawing.Point(0, 25);
+            this.ToolbarPanel.Name = "toolPanel";
+            this.ToolbarPanel.Size = new System.Drawing.Size(1264, 44);
+            this.ToolbarPanel.TabIndex = 0;
+            this.ToolbarPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.ViewPanel_Paint);
             // 
-            // ScrollPanel
+            // PortSearchPanel
             // 
-            this.ScrollPanel.Controls.Add(this.FindNextButton);
-            this.ScrollPanel.Controls.Add(this.portComboBox);
-            this.ScrollPanel.Controls.Add(this.TimeLabel);
-            this.ScrollPanel.Controls.Add(this.SearchTextBox);
-            this.ScrollPanel.Controls.Add(this.CommentMarkLabel);
-            this.ScrollPanel.Controls.Add(this.FindPreviousButton);
-            this.ScrollPanel.Controls.Add(this.PortButton);
-            this.ScrollPanel.Dock = System.Windows.Forms.DockStyle.Right;
-            this.ScrollPanel.Location = new System.Drawing.Point(892, 0);
-            this.ScrollPanel.Name = "toolPanel2";
-            this.ScrollPanel.Size = new System.Drawing.Size(370, 42);
-            this.ScrollPanel.TabIndex = 45;
+            this.PortSearchPanel.Controls.Add(this.FindNextButton);
+            this.PortSearchPanel.Controls.Add(this.portComboBox);
+            this.PortSearchPanel.Controls.Add(this.SearchLabel);
+            this.PortSearchPanel.Controls.Add(this.SearchTextBox);
+            this.PortSearchPanel.Controls.Add(this.PortStateLabel);
+            this.PortSearchPanel.Controls.Add(this.FindPreviousButton);
+            this.PortSearchPanel.Controls.Add(this.PortButton);
+            this.PortSearchPanel.Dock = System.Windows.Forms.DockStyle.Right;
+            this.PortSearchPanel.Location = new System.Drawing.Point(892, 0);
+            this.PortSearchPanel.Name = "toolPanel2";
+            this.PortSearchPanel.Size = new System.Drawing.Size(370, 42);
+            this.PortSearchPanel.TabIndex = 45;
             // 
             // FindNextButton
             // 
@@ -1317,14 +1317,14 @@ namespace jalrovio
             this.FindNextButton.UseVisualStyleBackColor = true;
             this.FindNextButton.Click += new System.EventHandler(this.OnFindNextClicked);
             // 
-            // TimeLabel
+            // SearchLabel
             // 
-            this.TimeLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.TimeLabel.Image = global::jalrovio.Properties.Resources.zvIqDOZIl2();
-            this.TimeLabel.Location = new System.Drawing.Point(194, 6);
-            this.TimeLabel.Name = "operationModeL";
-            this.TimeLabel.Size = new System.Drawing.Size(30, 30);
-            this.TimeLabel.TabIndex = 43;
+            this.SearchLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.SearchLabel.Image = global::jalrovio.Properties.Resources.zvIqDOZIl2();
+            this.SearchLabel.Location = new System.Drawing.Point(194, 6);
+            this.SearchLabel.Name = "operationModeL";
+            this.SearchLabel.Size = new System.Drawing.Size(30, 30);
+            this.SearchLabel.TabIndex = 43;
             // 
             // FindPreviousButton
             // 
@@ -1348,80 +1348,80 @@ namespace jalrovio
             this.PortButton.UseVisualStyleBackColor = true;
             this.PortButton.Click += new System.EventHandler(this.CheckConnection);
             // 
-            // StatusPanel
+            // CommandPanel
             // 
-            this.StatusPanel.Controls.Add(this.CommentLabel);
-            this.StatusPanel.Controls.Add(this.NameLabel);
-            this.StatusPanel.Controls.Add(this.TypeLabel);
-            this.StatusPanel.Controls.Add(this.ValueLabel);
-            this.StatusPanel.Controls.Add(this.OpenButton);
-            this.StatusPanel.Controls.Add(this.NewButton);
-            this.StatusPanel.Controls.Add(this.SaveButton);
-            this.StatusPanel.Controls.Add(this.InsertRowButton);
-            this.StatusPanel.Controls.Add(this.DeleteRowButton);
-            this.StatusPanel.Controls.Add(this.ParameterButton);
-            this.StatusPanel.Controls.Add(this.SaveProgramButton);
-            this.StatusPanel.Controls.Add(this.PasteRowButton);
-            this.StatusPanel.Controls.Add(this.UndoButton);
-            this.StatusPanel.Controls.Add(this.CopyRowButton);
-            this.StatusPanel.Controls.Add(this.RedoButton);
-            this.StatusPanel.Controls.Add(this.StopButton);
-            this.StatusPanel.Controls.Add(this.DownloadDebugButton);
-            this.StatusPanel.Controls.Add(this.StartMonitorButton);
-            this.StatusPanel.Controls.Add(this.StepModeButton);
-            this.StatusPanel.Controls.Add(this.StepOnceButton);
-            this.StatusPanel.Controls.Add(this.ResetButton);
-            this.StatusPanel.Controls.Add(this.ClearBreakpointsButton);
-            this.StatusPanel.Controls.Add(this.BreakpointsButton);
-            this.StatusPanel.Dock = System.Windows.Forms.DockStyle.Left;
-            this.StatusPanel.Location = new System.Drawing.Point(0, 0);
-            this.StatusPanel.Name = "toolPanel1";
-            this.StatusPanel.Size = new System.Drawing.Size(713, 42);
-            this.StatusPanel.TabIndex = 44;
+            this.CommandPanel.Controls.Add(this.ToolbarDividerA);
+            this.CommandPanel.Controls.Add(this.ToolbarDividerD);
+            this.CommandPanel.Controls.Add(this.ToolbarDividerC);
+            this.CommandPanel.Controls.Add(this.ToolbarDividerB);
+            this.CommandPanel.Controls.Add(this.OpenButton);
+            this.CommandPanel.Controls.Add(this.NewButton);
+            this.CommandPanel.Controls.Add(this.SaveButton);
+            this.CommandPanel.Controls.Add(this.InsertRowButton);
+            this.CommandPanel.Controls.Add(this.DeleteRowButton);
+            this.CommandPanel.Controls.Add(this.ParameterButton);
+            this.CommandPanel.Controls.Add(this.SaveProgramButton);
+            this.CommandPanel.Controls.Add(this.PasteRowButton);
+            this.CommandPanel.Controls.Add(this.UndoButton);
+            this.CommandPanel.Controls.Add(this.CopyRowButton);
+            this.CommandPanel.Controls.Add(this.RedoButton);
+            this.CommandPanel.Controls.Add(this.StopButton);
+            this.CommandPanel.Controls.Add(this.DownloadDebugButton);
+            this.CommandPanel.Controls.Add(this.StartMonitorButton);
+            this.CommandPanel.Controls.Add(this.StepModeButton);
+            this.CommandPanel.Controls.Add(this.StepOnceButton);
+            this.CommandPanel.Controls.Add(this.ResetButton);
+            this.CommandPanel.Controls.Add(this.ClearBreakpointsButton);
+            this.CommandPanel.Controls.Add(this.BreakpointsButton);
+            this.CommandPanel.Dock = System.Windows.Forms.DockStyle.Left;
+            this.CommandPanel.Location = new System.Drawing.Point(0, 0);
+            this.CommandPanel.Name = "toolPanel1";
+            this.CommandPanel.Size = new System.Drawing.Size(713, 42);
+            this.CommandPanel.TabIndex = 44;
             // 
-            // CommentLabel
+            // ToolbarDividerA
             // 
-            this.CommentLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 16F);
-            this.CommentLabel.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.CommentLabel.Location = new System.Drawing.Point(172, 10);
-            this.CommentLabel.Name = "operationModeBL";
-            this.CommentLabel.Size = new System.Drawing.Size(16, 23);
-            this.CommentLabel.TabIndex = 49;
-            this.CommentLabel.Text = ".";
-            this.CommentLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.ToolbarDividerA.Font = new System.Drawing.Font("Microsoft Sans Serif", 16F);
+            this.ToolbarDividerA.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.ToolbarDividerA.Location = new System.Drawing.Point(172, 10);
+            this.ToolbarDividerA.Name = "operationModeBL";
+            this.ToolbarDividerA.Size = new System.Drawing.Size(16, 23);
+            this.ToolbarDividerA.TabIndex = 49;
+            this.ToolbarDividerA.Text = ".";
+            this.ToolbarDividerA.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // NameLabel
+            // ToolbarDividerD
             // 
-            this.NameLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 16F);
-            this.NameLabel.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.NameLabel.Location = new System.Drawing.Point(590, 10);
-            this.NameLabel.Name = "commentL2";
-            this.NameLabel.Size = new System.Drawing.Size(16, 23);
-            this.NameLabel.TabIndex = 48;
-            this.NameLabel.Text = ".";
-            this.NameLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.ToolbarDividerD.Font = new System.Drawing.Font("Microsoft Sans Serif", 16F);
+            this.ToolbarDividerD.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.ToolbarDividerD.Location = new System.Drawing.Point(590, 10);
+            this.ToolbarDividerD.Name = "commentL2";
+            this.ToolbarDividerD.Size = new System.Drawing.Size(16, 23);
+            this.ToolbarDividerD.TabIndex = 48;
+            this.ToolbarDividerD.Text = ".";
+            this.ToolbarDividerD.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // TypeLabel
+            // ToolbarDividerC
             // 
-            this.TypeLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 16F);
-            this.TypeLabel.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.TypeLabel.Location = new System.Drawing.Point(442, 10);
-            this.TypeLabel.Name = "elementL";
-            this.TypeLabel.Size = new System.Drawing.Size(16, 23);
-            this.TypeLabel.TabIndex = 47;
-            this.TypeLabel.Text = ".";
-            this.TypeLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.ToolbarDividerC.Font = new System.Drawing.Font("Microsoft Sans Serif", 16F);
+            this.ToolbarDividerC.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.ToolbarDividerC.Location = new System.Drawing.Point(442, 10);
+            this.ToolbarDividerC.Name = "elementL";
+            this.ToolbarDividerC.Size = new System.Drawing.Size(16, 23);
+            this.ToolbarDividerC.TabIndex = 47;
+            this.ToolbarDividerC.Text = ".";
+            this.ToolbarDividerC.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // ValueLabel
+            // ToolbarDividerB
             // 
-            this.ValueLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 16F);
-            this.ValueLabel.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.ValueLabel.Location = new System.Drawing.Point(319, 10);
-            this.ValueLabel.Name = "tooltipL";
-            this.ValueLabel.Size = new System.Drawing.Size(16, 23);
-            this.ValueLabel.TabIndex = 46;
-            this.ValueLabel.Text = ".";
-            this.ValueLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.ToolbarDividerB.Font = new System.Drawing.Font("Microsoft Sans Serif", 16F);
+            this.ToolbarDividerB.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.ToolbarDividerB.Location = new System.Drawing.Point(319, 10);
+            this.ToolbarDividerB.Name = "tooltipL";
+            this.ToolbarDividerB.Size = new System.Drawing.Size(16, 23);
+            this.ToolbarDividerB.TabIndex = 46;
+            this.ToolbarDividerB.Text = ".";
+            this.ToolbarDividerB.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // OpenButton
             // 
@@ -1700,9 +1700,9 @@ namespace jalrovio
             this.ClientSize = new System.Drawing.Size(1264, 681);
             this.Controls.Add(this.ladderGrid);
             this.Controls.Add(this.EditPanel);
-            this.Controls.Add(this.ToolbarPanel);
+            this.Controls.Add(this.BottomPanel);
             this.Controls.Add(this.StatusStrip);
-            this.Controls.Add(this.DebugPanel);
+            this.Controls.Add(this.ToolbarPanel);
             this.Controls.Add(this.MainMenu);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.KeyPreview = true;
@@ -1721,14 +1721,14 @@ namespace jalrovio
             this.StatusStrip.PerformLayout();
             this.CellContextMenu.ResumeLayout(false);
             this.EditPanel.ResumeLayout(false);
+            this.BottomPanel.ResumeLayout(false);
+            this.LogPanel.ResumeLayout(false);
+            this.WatchPanel.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.WatchGrid)).EndInit();
             this.ToolbarPanel.ResumeLayout(false);
-            this.CodePanel.ResumeLayout(false);
-            this.OnlinePanel.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.LadderGrid)).EndInit();
-            this.DebugPanel.ResumeLayout(false);
-            this.ScrollPanel.ResumeLayout(false);
-            this.ScrollPanel.PerformLayout();
-            this.StatusPanel.ResumeLayout(false);
+            this.PortSearchPanel.ResumeLayout(false);
+            this.PortSearchPanel.PerformLayout();
+            this.CommandPanel.ResumeLayout(false);
             this.RowContextMenu.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();

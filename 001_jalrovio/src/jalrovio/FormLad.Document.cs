@@ -258,7 +258,7 @@ namespace jalrovio
                         JObject jObj = JObject.Parse(reader.ReadToEnd());
 
                         // The saved model index selects the type combo entry directly.
-                        TypeComboBox.SelectedIndex = jObj.GetValue(LanguageResource.JalroVioResource.GetString("FormLad_String18")).Value<int>();
+                        ModelComboBox.SelectedIndex = jObj.GetValue(LanguageResource.JalroVioResource.GetString("FormLad_String18")).Value<int>();
 
                         JObject jObjCoil = jObj.GetValue(LanguageResource.JalroVioResource.GetString("FormLad_String22")).Value<JObject>();
                         jArr = jObjCoil.GetValue(LanguageResource.JalroVioResource.GetString("FormLad_String21")).Value<JArray>();
@@ -338,7 +338,7 @@ namespace jalrovio
                             }
 
                             FillSummaryGrid();
-                            LadderGrid.Invalidate();
+                            WatchGrid.Invalidate();
                         }
 
 

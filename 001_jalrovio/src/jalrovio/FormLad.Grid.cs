@@ -104,8 +104,8 @@ namespace jalrovio
 
 			object[] modelInfo = ItemCatalog.LadderTables.ModelNames;
 			{
-				TypeComboBox.Items.AddRange(modelInfo);
-				TypeComboBox.SelectedIndex = ProjectModel.AppSettings.Model;
+				ModelComboBox.Items.AddRange(modelInfo);
+				ModelComboBox.SelectedIndex = ProjectModel.AppSettings.Model;
 
 				// Sets a non-public grid property through reflection, because it has no public
 				// setter.
@@ -345,37 +345,37 @@ namespace jalrovio
 
 		void ConfigureSummaryGrid()
 		{
-			LadderGrid.EnableHeadersVisualStyles = false;
-			LadderGrid.AllowUserToOrderColumns = false;
-			LadderGrid.AllowUserToAddRows = false;
-			LadderGrid.AllowUserToDeleteRows = false;
-			LadderGrid.AllowUserToResizeColumns = false;
-			LadderGrid.AllowUserToResizeRows = false;
-			LadderGrid.RowHeadersDefaultCellStyle.BackColor = Color.White;
-			LadderGrid.RowHeadersVisible = false;
-			LadderGrid.ReadOnly = true;
+			WatchGrid.EnableHeadersVisualStyles = false;
+			WatchGrid.AllowUserToOrderColumns = false;
+			WatchGrid.AllowUserToAddRows = false;
+			WatchGrid.AllowUserToDeleteRows = false;
+			WatchGrid.AllowUserToResizeColumns = false;
+			WatchGrid.AllowUserToResizeRows = false;
+			WatchGrid.RowHeadersDefaultCellStyle.BackColor = Color.White;
+			WatchGrid.RowHeadersVisible = false;
+			WatchGrid.ReadOnly = true;
 
-			LadderGrid.Rows.Clear();
-			LadderGrid.Columns.Clear();
+			WatchGrid.Rows.Clear();
+			WatchGrid.Columns.Clear();
 			{
 				DataGridViewTextBoxColumn column_0 = new DataGridViewTextBoxColumn();
 				column_0.HeaderText = StringResources.StringTable.GetString(3106);
 				column_0.SortMode = DataGridViewColumnSortMode.NotSortable;
-				LadderGrid.Columns.Add(column_0);
-				LadderGrid.Columns[0].Width = 120;
+				WatchGrid.Columns.Add(column_0);
+				WatchGrid.Columns[0].Width = 120;
 
 				DataGridViewTextBoxColumn column_1 = new DataGridViewTextBoxColumn();
 				column_1.HeaderText = StringResources.StringTable.GetString(694);
 				column_1.SortMode = DataGridViewColumnSortMode.NotSortable;
-				LadderGrid.Columns.Add(column_1);
-				LadderGrid.Columns[1].Width = 80;
+				WatchGrid.Columns.Add(column_1);
+				WatchGrid.Columns[1].Width = 80;
 
 				DataGridViewTextBoxColumn column_2 = new DataGridViewTextBoxColumn();
 				column_2.HeaderText = StringResources.StringTable.GetString(3114);
 				column_2.SortMode = DataGridViewColumnSortMode.NotSortable;
-				LadderGrid.Columns.Add(column_2);
+				WatchGrid.Columns.Add(column_2);
 				// The third column takes the width left after the first two, minus 1 pixel.
-				LadderGrid.Columns[2].Width = LadderGrid.Width - 120 - 80 - 1;
+				WatchGrid.Columns[2].Width = WatchGrid.Width - 120 - 80 - 1;
 			}
 		}
 
@@ -395,7 +395,7 @@ namespace jalrovio
 					row.Cells.Add(cell);
 				}
 
-				LadderGrid.Rows.Add(row);
+				WatchGrid.Rows.Add(row);
 			}
 		}
 

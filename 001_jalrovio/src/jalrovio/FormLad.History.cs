@@ -82,7 +82,7 @@ namespace jalrovio {
                 // the refresh thread also lands here, and Mono's invalidation is not thread-safe.
                 this.BeginInvoke(new Action(() => {
                     ladderGrid.Invalidate();
-                    LadderGrid.Invalidate();
+                    WatchGrid.Invalidate();
                 }));
                 return;
             }

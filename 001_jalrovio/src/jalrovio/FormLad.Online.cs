@@ -260,7 +260,7 @@ namespace jalrovio
 				this.debugInfo = null;
 				this.ClearCellTags();
 				this.ladderGrid.Invalidate();
-				this.LadderGrid.Invalidate();
+				this.WatchGrid.Invalidate();
 				this.RefreshHeader();
 			}
 			return result;
@@ -425,13 +425,13 @@ namespace jalrovio
 			if (state == FormLad.requiredMode)
 			{
 				this.SetEditModeState(false);
-				this.PositionLabel.Text = ResourceStrings.StringTable.GetString(4472);
+				this.ModeLabel.Text = ResourceStrings.StringTable.GetString(4472);
 				return;
 			}
 			if (state == FormLad.MonitorMode)
 			{
 				this.SetEditModeState(true);
-				this.PositionLabel.Text = ResourceStrings.StringTable.GetString(4486);
+				this.ModeLabel.Text = ResourceStrings.StringTable.GetString(4486);
 				this.StartMonitorButton.Enabled = false;
 				this.StepModeButton.Enabled = true;
 				this.StepOnceButton.Enabled = false;
@@ -445,7 +445,7 @@ namespace jalrovio
 			if (state == FormLad.BranchIndex)
 			{
 				this.SetEditModeState(true);
-				this.PositionLabel.Text = ResourceStrings.StringTable.GetString(4500);
+				this.ModeLabel.Text = ResourceStrings.StringTable.GetString(4500);
 				this.StartMonitorButton.Enabled = true;
 				this.StepModeButton.Enabled = false;
 				this.StepOnceButton.Enabled = true;
@@ -455,7 +455,7 @@ namespace jalrovio
 			if (state == FormLad.LockedMode)
 			{
 				this.SetEditModeState(true);
-				this.PositionLabel.Text = ResourceStrings.StringTable.GetString(4514);
+				this.ModeLabel.Text = ResourceStrings.StringTable.GetString(4514);
 				this.StartMonitorButton.Enabled = true;
 				this.StepModeButton.Enabled = false;
 				this.StepOnceButton.Enabled = true;
@@ -527,7 +527,7 @@ namespace jalrovio
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void LogMessage(string message, Color color, bool showDialog)
 		{
-			UiHelper.AppendColoredLine(this.CodeTextBox, message, color);
+			UiHelper.AppendColoredLine(this.LogTextBox, message, color);
 			if (showDialog)
 			{
 				UiHelper.ShowMessage(this, message);
@@ -540,24 +540,24 @@ namespace jalrovio
 			if (ModbusPortManager.IsPortOpen())
 			{
 				ModbusPortManager.ClosePort();
-				this.CommentMarkLabel.ForeColor = ProjectModel.AppSettings.ErrorColor;
+				this.PortStateLabel.ForeColor = ProjectModel.AppSettings.ErrorColor;
 				this.LogMessage(ResourceStrings.StringTable.GetString(4528), ProjectModel.AppSettings.TextColor, false);
 				return;
 			}
 			if (ModbusPortManager.OpenPort(ProjectModel.AppSettings.Port, 115200, 2))
 			{
-				this.CommentMarkLabel.ForeColor = ProjectModel.AppSettings.OkColor;
+				this.PortStateLabel.ForeColor = ProjectModel.AppSettings.OkColor;
 				this.LogMessage(ResourceStrings.StringTable.GetString(4540), ProjectModel.AppSettings.OkColor, false);
 				return;
 			}
-			this.CommentMarkLabel.ForeColor = ProjectModel.AppSettings.ErrorColor;
+			this.PortStateLabel.ForeColor = ProjectModel.AppSettings.ErrorColor;
 			this.LogMessage(ResourceStrings.StringTable.GetString(4552), ProjectModel.AppSettings.ErrorColor, true);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ClearLog()
 		{
-			UiHelper.ClearRichText(this.CodeTextBox);
+			UiHelper.ClearRichText(this.LogTextBox);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

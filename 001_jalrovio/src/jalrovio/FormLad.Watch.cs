@@ -137,7 +137,7 @@ namespace jalrovio
 				{
 					this.AddWatchRow(formAddWatch.title, formAddWatch.type);
 					this.FillSummaryGrid();
-					this.LadderGrid.Invalidate();
+					this.WatchGrid.Invalidate();
 				}
 			}
 		}
@@ -149,13 +149,13 @@ namespace jalrovio
 			{
 				// Only the row of the first selected cell is deleted, found by its grid row index
 				// in the table.
-				DataGridViewCell dataGridViewCell = (this.LadderGrid.SelectedCells.Count > 0) ? this.LadderGrid.SelectedCells[0] : null;
+				DataGridViewCell dataGridViewCell = (this.WatchGrid.SelectedCells.Count > 0) ? this.WatchGrid.SelectedCells[0] : null;
 				bool flag2 = dataGridViewCell != null;
 				if (flag2)
 				{
 					this.WatchTable.Rows[dataGridViewCell.RowIndex].Delete();
 					this.FillSummaryGrid();
-					this.LadderGrid.Invalidate();
+					this.WatchGrid.Invalidate();
 				}
 			}
 		}
@@ -170,7 +170,7 @@ namespace jalrovio
 			bool flag = o.RowIndex >= 0 && o.ColumnIndex >= 0;
 			if (flag)
 			{
-				DataGridViewTextBoxCell dataGridViewTextBoxCell = (DataGridViewTextBoxCell)this.LadderGrid.Rows[o.RowIndex].Cells[o.ColumnIndex];
+				DataGridViewTextBoxCell dataGridViewTextBoxCell = (DataGridViewTextBoxCell)this.WatchGrid.Rows[o.RowIndex].Cells[o.ColumnIndex];
 				string text = this.WatchTable.Rows[o.RowIndex][o.ColumnIndex].ToString();
 				bool flag2 = o.ColumnIndex == 0;
 				if (flag2)
@@ -311,7 +311,7 @@ namespace jalrovio
 					r[1] = num;
 					r[2] = "";
 					this.FillSummaryGrid();
-					this.LadderGrid.Invalidate();
+					this.WatchGrid.Invalidate();
 				}
 			}
 		}
@@ -462,7 +462,7 @@ namespace jalrovio
 			{
 				this.WatchTable.Rows.Clear();
 				this.FillSummaryGrid();
-				this.LadderGrid.Invalidate();
+				this.WatchGrid.Invalidate();
 			}
 		}
 

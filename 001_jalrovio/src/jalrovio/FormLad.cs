@@ -245,17 +245,17 @@ namespace jalrovio
         private ToolStripMenuItem OpenItem;
         private ToolStripSeparator FileMenuSeparatorB;
         private ToolStripMenuItem SaveAsItem;
-        private RichTextBox CodeTextBox;
+        private RichTextBox LogTextBox;
         private Panel EditPanel;
 
-        private ToolStripStatusLabel PositionLabel;
-        private Panel ToolbarPanel;
-        private Panel OnlinePanel;
+        private ToolStripStatusLabel ModeLabel;
+        private Panel BottomPanel;
+        private Panel WatchPanel;
         private Button ClearWatchesButton;
         private Button DeleteWatchButton;
         private Button AddWatchButton;
-        private DataGridView LadderGrid;
-        private Panel CodePanel;
+        private DataGridView WatchGrid;
+        private Panel LogPanel;
 
         private Button InsertRowButton;
         private ComboBox portComboBox;
@@ -264,7 +264,7 @@ namespace jalrovio
         private Button SaveProgramButton;
         private Button UndoButton;
         private Button RedoButton;
-        private ComboBox TypeComboBox;
+        private ComboBox ModelComboBox;
         private Button FindNextButton;
         private TextBox SearchTextBox;
 
@@ -278,10 +278,10 @@ namespace jalrovio
         private Button ClearBreakpointsButton;
         private Button StepOnceButton;
         private Button PortButton;
-        private System.Windows.Forms.Label CommentMarkLabel;
+        private System.Windows.Forms.Label PortStateLabel;
         private Button StopButton;
 
-        private Panel DebugPanel;
+        private Panel ToolbarPanel;
         private Button CodeWindowButton;
 
         //下面是菜单栏
@@ -299,22 +299,22 @@ namespace jalrovio
         private Button CopyRowButton;
         private ToolStripSeparator EditMenuSeparatorE;
         private Button ParameterButton;
-        private Label TimeLabel;
-        private Panel ScrollPanel;
-        private Panel StatusPanel;
+        private Label SearchLabel;
+        private Panel PortSearchPanel;
+        private Panel CommandPanel;
 
         private Button NewButton;
         private Button SaveButton;
         private Button OpenButton;
         private ToolTip ToolTipHelper;
-        private Label NameLabel;
-        private Label TypeLabel;
-        private Label ValueLabel;
+        private Label ToolbarDividerD;
+        private Label ToolbarDividerC;
+        private Label ToolbarDividerB;
         private ToolStripMenuItem UsageItem;
 
 
 
-        private Label CommentLabel;
+        private Label ToolbarDividerA;
         private ContextMenuStrip RowContextMenu;
         private ToolStripMenuItem StepBackItem;
         private ToolStripSeparator RowMenuSeparatorA;
@@ -394,7 +394,7 @@ namespace jalrovio
             this.EditPanel.Enabled = !c;
             // The watch panel and the online stop, start, step and reset buttons take c, so
             // they work only while communicating.
-            this.OnlinePanel.Enabled = c;  //监控按钮组
+            this.WatchPanel.Enabled = c;  //监控按钮组
             this.StopButton.Enabled = c;
             this.StartMonitorButton.Enabled = c;
             this.StepModeButton.Enabled = c;
