@@ -269,7 +269,7 @@ namespace jalrovio
             // 
             // NewItem
             // 
-            this.NewItem.Image = global::jalrovio.Properties.Resources.FeYs7P6EAw();
+            this.NewItem.Image = global::jalrovio.Properties.Resources.NewImage();
             this.NewItem.Name = "newMi";
             this.NewItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N)));
             this.NewItem.Size = new System.Drawing.Size(190, 22);
@@ -283,7 +283,7 @@ namespace jalrovio
             // 
             // OpenItem
             // 
-            this.OpenItem.Image = global::jalrovio.Properties.Resources.GnKsgaPUvE();
+            this.OpenItem.Image = global::jalrovio.Properties.Resources.OpenImage();
             this.OpenItem.Name = "loadMi";
             this.OpenItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O)));
             this.OpenItem.Size = new System.Drawing.Size(190, 22);
@@ -292,7 +292,7 @@ namespace jalrovio
             // 
             // SaveItem
             // 
-            this.SaveItem.Image = global::jalrovio.Properties.Resources.VJFszOuUba();
+            this.SaveItem.Image = global::jalrovio.Properties.Resources.SaveImage();
             this.SaveItem.Name = "saveMi";
             this.SaveItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
             this.SaveItem.Size = new System.Drawing.Size(190, 22);
@@ -432,7 +432,7 @@ namespace jalrovio
             // 
             // UndoItem
             // 
-            this.UndoItem.Image = global::jalrovio.Properties.Resources.bOxqsBXd3M();
+            this.UndoItem.Image = global::jalrovio.Properties.Resources.UndoImage();
             this.UndoItem.Name = "undoMi";
             this.UndoItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z)));
             this.UndoItem.Size = new System.Drawing.Size(193, 22);
@@ -441,7 +441,7 @@ namespace jalrovio
             // 
             // RedoEditItem
             // 
-            this.RedoEditItem.Image = global::jalrovio.Properties.Resources.rOrs0F7k1E();
+            this.RedoEditItem.Image = global::jalrovio.Properties.Resources.RedoImage();
             this.RedoEditItem.Name = "redoMi";
             this.RedoEditItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Y)));
             this.RedoEditItem.Size = new System.Drawing.Size(193, 22);
@@ -493,7 +493,7 @@ namespace jalrovio
             // 
             // CopyRowItem
             // 
-            this.CopyRowItem.Image = global::jalrovio.Properties.Resources.j8iTABk6mM();
+            this.CopyRowItem.Image = global::jalrovio.Properties.Resources.CopyRowImage();
             this.CopyRowItem.Name = "copyRowMi";
             this.CopyRowItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
             | System.Windows.Forms.Keys.C)));
@@ -503,7 +503,7 @@ namespace jalrovio
             // 
             // PasteRowItem
             // 
-            this.PasteRowItem.Image = global::jalrovio.Properties.Resources.YjAsAoXgao();
+            this.PasteRowItem.Image = global::jalrovio.Properties.Resources.PasteRowImage();
             this.PasteRowItem.Name = "pasteRowMi";
             this.PasteRowItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
             | System.Windows.Forms.Keys.V)));
@@ -554,7 +554,7 @@ namespace jalrovio
             // 
             // InsertRowItem
             // 
-            this.InsertRowItem.Image = global::jalrovio.Properties.Resources.lU1TJ9rlCp();
+            this.InsertRowItem.Image = global::jalrovio.Properties.Resources.InsertRowImage();
             this.InsertRowItem.Name = "cutEmptyRowsMi";
             this.InsertRowItem.Size = new System.Drawing.Size(193, 22);
             this.InsertRowItem.Text = "Cut Empty Rows";
@@ -576,7 +576,7 @@ namespace jalrovio
             // 
             // DeleteRowItem
             // 
-            this.DeleteRowItem.Image = global::jalrovio.Properties.Resources.by9TSOl5a0();
+            this.DeleteRowItem.Image = global::jalrovio.Properties.Resources.DeleteRowImage();
             this.DeleteRowItem.Name = "pastePgmMi";
             this.DeleteRowItem.Size = new System.Drawing.Size(193, 22);
             this.DeleteRowItem.Text = "Paste Connect Symbols";
@@ -589,7 +589,7 @@ namespace jalrovio
             // 
             // ParameterItem
             // 
-            this.ParameterItem.Image = global::jalrovio.Properties.Resources.Pb3sBfohIi();
+            this.ParameterItem.Image = global::jalrovio.Properties.Resources.ParameterImage();
             this.ParameterItem.Name = "selectMi";
             this.ParameterItem.Size = new System.Drawing.Size(193, 22);
             this.ParameterItem.Text = "Select [&A]";
@@ -610,7 +610,7 @@ namespace jalrovio
             // 
             // EditDialogItem
             // 
-            this.EditDialogItem.Image = global::jalrovio.Properties.Resources.PFqsT7vPOL();
+            this.EditDialogItem.Image = global::jalrovio.Properties.Resources.EditDialogImage();
             this.EditDialogItem.Name = "operationModeSwmiMi";
             this.EditDialogItem.Size = new System.Drawing.Size(180, 22);
             this.EditDialogItem.Text = "[SWMI] SWitch ON";
@@ -618,7 +618,7 @@ namespace jalrovio
             // 
             // RowEditorItem
             // 
-            this.RowEditorItem.Image = global::jalrovio.Properties.Resources.WmMsf5xIFq();
+            this.RowEditorItem.Image = global::jalrovio.Properties.Resources.RowEditorImage();
             this.RowEditorItem.Name = "operationModeSwnsmiMi";
             this.RowEditorItem.Size = new System.Drawing.Size(180, 22);
             this.RowEditorItem.Text = "[SWNSMI] SWitch ON";
@@ -626,7 +626,7 @@ namespace jalrovio
             // 
             // LastColumnEditorItem
             // 
-            this.LastColumnEditorItem.Image = global::jalrovio.Properties.Resources.y6ks2pcuYc();
+            this.LastColumnEditorItem.Image = global::jalrovio.Properties.Resources.LastColumnEditorImage();
             this.LastColumnEditorItem.Name = "operationModeCdMi";
             this.LastColumnEditorItem.Size = new System.Drawing.Size(180, 22);
             this.LastColumnEditorItem.Text = "[CD] Constant Scan";
@@ -646,7 +646,7 @@ namespace jalrovio
             // 
             // EraseCellItem
             // 
-            this.EraseCellItem.Image = global::jalrovio.Properties.Resources.gQ4sCenRGe();
+            this.EraseCellItem.Image = global::jalrovio.Properties.Resources.EraseCellImage();
             this.EraseCellItem.Name = "operationModeNcmMi";
             this.EraseCellItem.Size = new System.Drawing.Size(148, 22);
             this.EraseCellItem.Text = "[NCM] Constant Update";
@@ -654,7 +654,7 @@ namespace jalrovio
             // 
             // MarkCellSkippedItem
             // 
-            this.MarkCellSkippedItem.Image = global::jalrovio.Properties.Resources.bWuTzqZbBw();
+            this.MarkCellSkippedItem.Image = global::jalrovio.Properties.Resources.MarkCellSkippedImage();
             this.MarkCellSkippedItem.Name = "operationModeDs98Mi";
             this.MarkCellSkippedItem.Size = new System.Drawing.Size(148, 22);
             this.MarkCellSkippedItem.Text = "[DS98] Constant Scan";
@@ -662,7 +662,7 @@ namespace jalrovio
             // 
             // MarkCellJumpItem
             // 
-            this.MarkCellJumpItem.Image = global::jalrovio.Properties.Resources.enJq6MccuD();
+            this.MarkCellJumpItem.Image = global::jalrovio.Properties.Resources.MarkCellJumpImage();
             this.MarkCellJumpItem.Name = "operationModeDh98Mi";
             this.MarkCellJumpItem.Size = new System.Drawing.Size(148, 22);
             this.MarkCellJumpItem.Text = "[DH98] Constant Scan";
@@ -670,7 +670,7 @@ namespace jalrovio
             // 
             // MarkCellCallItem
             // 
-            this.MarkCellCallItem.Image = global::jalrovio.Properties.Resources.djbsDBP0MR();
+            this.MarkCellCallItem.Image = global::jalrovio.Properties.Resources.MarkCellCallImage();
             this.MarkCellCallItem.Name = "operationModeNm98Mi";
             this.MarkCellCallItem.Size = new System.Drawing.Size(148, 22);
             this.MarkCellCallItem.Text = "[NM98] Constant Scan";
@@ -678,7 +678,7 @@ namespace jalrovio
             // 
             // MarkCellStopItem
             // 
-            this.MarkCellStopItem.Image = global::jalrovio.Properties.Resources.JerqtpKTV5();
+            this.MarkCellStopItem.Image = global::jalrovio.Properties.Resources.MarkCellStopImage();
             this.MarkCellStopItem.Name = "operationModeMm98Mi";
             this.MarkCellStopItem.Size = new System.Drawing.Size(148, 22);
             this.MarkCellStopItem.Text = "[MM98] Constant Scan";
@@ -686,7 +686,7 @@ namespace jalrovio
             // 
             // MarkRowEndItem
             // 
-            this.MarkRowEndItem.Image = global::jalrovio.Properties.Resources.CFssmZvZAj();
+            this.MarkRowEndItem.Image = global::jalrovio.Properties.Resources.MarkRowEndImage();
             this.MarkRowEndItem.Name = "operationModeF32MdMi";
             this.MarkRowEndItem.Size = new System.Drawing.Size(180, 22);
             this.MarkRowEndItem.Text = "[F32MD] Constant Scan";
@@ -694,7 +694,7 @@ namespace jalrovio
             // 
             // MarkRowAltItem
             // 
-            this.MarkRowAltItem.Image = global::jalrovio.Properties.Resources.smasG2LBOy();
+            this.MarkRowAltItem.Image = global::jalrovio.Properties.Resources.MarkRowAltImage();
             this.MarkRowAltItem.Name = "operationModeF32MmMi";
             this.MarkRowAltItem.Size = new System.Drawing.Size(180, 22);
             this.MarkRowAltItem.Text = "[F32MM] Constant Update";
@@ -723,7 +723,7 @@ namespace jalrovio
             // 
             // SaveProgramItem
             // 
-            this.SaveProgramItem.Image = global::jalrovio.Properties.Resources.ywHT2bhaqR();
+            this.SaveProgramItem.Image = global::jalrovio.Properties.Resources.SaveProgramImage();
             this.SaveProgramItem.Name = "offlineMi";
             this.SaveProgramItem.ShortcutKeys = System.Windows.Forms.Keys.F6;
             this.SaveProgramItem.Size = new System.Drawing.Size(180, 22);
@@ -732,7 +732,7 @@ namespace jalrovio
             // 
             // DownloadItem
             // 
-            this.DownloadItem.Image = global::jalrovio.Properties.Resources.z1ETBgpZvE();
+            this.DownloadItem.Image = global::jalrovio.Properties.Resources.DownloadImage();
             this.DownloadItem.Name = "onlineMi";
             this.DownloadItem.ShortcutKeys = System.Windows.Forms.Keys.F7;
             this.DownloadItem.Size = new System.Drawing.Size(180, 22);
@@ -741,7 +741,7 @@ namespace jalrovio
             // 
             // StopItem
             // 
-            this.StopItem.Image = global::jalrovio.Properties.Resources.hUBT9TDGCc();
+            this.StopItem.Image = global::jalrovio.Properties.Resources.StopImage();
             this.StopItem.Name = "simulationMi";
             this.StopItem.ShortcutKeys = System.Windows.Forms.Keys.F8;
             this.StopItem.Size = new System.Drawing.Size(180, 22);
@@ -755,7 +755,7 @@ namespace jalrovio
             // 
             // StartMonitorItem
             // 
-            this.StartMonitorItem.Image = global::jalrovio.Properties.Resources.l2JsFxcLhh();
+            this.StartMonitorItem.Image = global::jalrovio.Properties.Resources.StartMonitorImage();
             this.StartMonitorItem.Name = "writeAllMi";
             this.StartMonitorItem.ShortcutKeys = System.Windows.Forms.Keys.F5;
             this.StartMonitorItem.Size = new System.Drawing.Size(180, 22);
@@ -764,7 +764,7 @@ namespace jalrovio
             // 
             // StepModeItem
             // 
-            this.StepModeItem.Image = global::jalrovio.Properties.Resources.ewlsS9iGBE();
+            this.StepModeItem.Image = global::jalrovio.Properties.Resources.StepModeImage();
             this.StepModeItem.Name = "readAllMi";
             this.StepModeItem.ShortcutKeys = System.Windows.Forms.Keys.F9;
             this.StepModeItem.Size = new System.Drawing.Size(180, 22);
@@ -773,7 +773,7 @@ namespace jalrovio
             // 
             // StepOnceItem
             // 
-            this.StepOnceItem.Image = global::jalrovio.Properties.Resources.GwRqxoMeQW();
+            this.StepOnceItem.Image = global::jalrovio.Properties.Resources.StepOnceImage();
             this.StepOnceItem.Name = "runMi";
             this.StepOnceItem.ShortcutKeys = System.Windows.Forms.Keys.F10;
             this.StepOnceItem.Size = new System.Drawing.Size(180, 22);
@@ -782,7 +782,7 @@ namespace jalrovio
             // 
             // ResetItem
             // 
-            this.ResetItem.Image = global::jalrovio.Properties.Resources.u28s9oIF4q();
+            this.ResetItem.Image = global::jalrovio.Properties.Resources.ResetImage();
             this.ResetItem.Name = "monitorMi";
             this.ResetItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F5)));
             this.ResetItem.Size = new System.Drawing.Size(180, 22);
@@ -796,7 +796,7 @@ namespace jalrovio
             // 
             // BreakpointsItem
             // 
-            this.BreakpointsItem.Image = global::jalrovio.Properties.Resources.E9DTIcHVPK();
+            this.BreakpointsItem.Image = global::jalrovio.Properties.Resources.BreakpointsImage();
             this.BreakpointsItem.Name = "ioMonitorMi";
             this.BreakpointsItem.Size = new System.Drawing.Size(180, 22);
             this.BreakpointsItem.Text = "I/O Monitor...";
@@ -804,7 +804,7 @@ namespace jalrovio
             // 
             // ClearBreakpointsItem
             // 
-            this.ClearBreakpointsItem.Image = global::jalrovio.Properties.Resources.Nf5TUxrDt4();
+            this.ClearBreakpointsItem.Image = global::jalrovio.Properties.Resources.ClearBreakpointsImage();
             this.ClearBreakpointsItem.Name = "editMonitorMi";
             this.ClearBreakpointsItem.Size = new System.Drawing.Size(180, 22);
             this.ClearBreakpointsItem.Text = "Test/Edit Monitor...";
@@ -952,7 +952,7 @@ namespace jalrovio
             // 
             // ContextCopyRowItem
             // 
-            this.ContextCopyRowItem.Image = global::jalrovio.Properties.Resources.j8iTABk6mM();
+            this.ContextCopyRowItem.Image = global::jalrovio.Properties.Resources.CopyRowImage();
             this.ContextCopyRowItem.Name = "cts_copyRowMi";
             this.ContextCopyRowItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
             | System.Windows.Forms.Keys.C)));
@@ -962,7 +962,7 @@ namespace jalrovio
             // 
             // ContextPasteRowItem
             // 
-            this.ContextPasteRowItem.Image = global::jalrovio.Properties.Resources.YjAsAoXgao();
+            this.ContextPasteRowItem.Image = global::jalrovio.Properties.Resources.PasteRowImage();
             this.ContextPasteRowItem.Name = "cts_pasteRowMi";
             this.ContextPasteRowItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
             | System.Windows.Forms.Keys.V)));
@@ -997,7 +997,7 @@ namespace jalrovio
             // 
             // ContextInsertRowItem
             // 
-            this.ContextInsertRowItem.Image = global::jalrovio.Properties.Resources.lU1TJ9rlCp();
+            this.ContextInsertRowItem.Image = global::jalrovio.Properties.Resources.InsertRowImage();
             this.ContextInsertRowItem.Name = "cds_cutEmptyRowsMi";
             this.ContextInsertRowItem.Size = new System.Drawing.Size(193, 22);
             this.ContextInsertRowItem.Text = "Cut Empty Rows";
@@ -1019,7 +1019,7 @@ namespace jalrovio
             // 
             // ContextDeleteRowItem
             // 
-            this.ContextDeleteRowItem.Image = global::jalrovio.Properties.Resources.by9TSOl5a0();
+            this.ContextDeleteRowItem.Image = global::jalrovio.Properties.Resources.DeleteRowImage();
             this.ContextDeleteRowItem.Name = "cds_pastePgmMi";
             this.ContextDeleteRowItem.Size = new System.Drawing.Size(193, 22);
             this.ContextDeleteRowItem.Text = "Paste Connect Symbols";
@@ -1046,7 +1046,7 @@ namespace jalrovio
             // 
             // EditDialogButton
             // 
-            this.EditDialogButton.Image = global::jalrovio.Properties.Resources.PFqsT7vPOL();
+            this.EditDialogButton.Image = global::jalrovio.Properties.Resources.EditDialogImage();
             this.EditDialogButton.Location = new System.Drawing.Point(6, 7);
             this.EditDialogButton.Name = "newToolBtn";
             this.EditDialogButton.Size = new System.Drawing.Size(30, 30);
@@ -1056,7 +1056,7 @@ namespace jalrovio
             // 
             // RowEditorButton
             // 
-            this.RowEditorButton.Image = global::jalrovio.Properties.Resources.WmMsf5xIFq();
+            this.RowEditorButton.Image = global::jalrovio.Properties.Resources.RowEditorImage();
             this.RowEditorButton.Location = new System.Drawing.Point(6, 43);
             this.RowEditorButton.Name = "saveAsToolBtn";
             this.RowEditorButton.Size = new System.Drawing.Size(30, 30);
@@ -1066,7 +1066,7 @@ namespace jalrovio
             // 
             // LastColumnEditorButton
             // 
-            this.LastColumnEditorButton.Image = global::jalrovio.Properties.Resources.y6ks2pcuYc();
+            this.LastColumnEditorButton.Image = global::jalrovio.Properties.Resources.LastColumnEditorImage();
             this.LastColumnEditorButton.Location = new System.Drawing.Point(6, 79);
             this.LastColumnEditorButton.Name = "undoToolBtn";
             this.LastColumnEditorButton.Size = new System.Drawing.Size(30, 30);
@@ -1076,7 +1076,7 @@ namespace jalrovio
             // 
             // MarkRowEndButton
             // 
-            this.MarkRowEndButton.Image = global::jalrovio.Properties.Resources.CFssmZvZAj();
+            this.MarkRowEndButton.Image = global::jalrovio.Properties.Resources.MarkRowEndImage();
             this.MarkRowEndButton.Location = new System.Drawing.Point(6, 115);
             this.MarkRowEndButton.Name = "redoToolBtn";
             this.MarkRowEndButton.Size = new System.Drawing.Size(30, 30);
@@ -1086,7 +1086,7 @@ namespace jalrovio
             // 
             // MarkRowAltButton
             // 
-            this.MarkRowAltButton.Image = global::jalrovio.Properties.Resources.smasG2LBOy();
+            this.MarkRowAltButton.Image = global::jalrovio.Properties.Resources.MarkRowAltImage();
             this.MarkRowAltButton.Location = new System.Drawing.Point(6, 151);
             this.MarkRowAltButton.Name = "cutToolBtn";
             this.MarkRowAltButton.Size = new System.Drawing.Size(30, 30);
@@ -1096,7 +1096,7 @@ namespace jalrovio
             // 
             // EraseCellButton
             // 
-            this.EraseCellButton.Image = global::jalrovio.Properties.Resources.gQ4sCenRGe();
+            this.EraseCellButton.Image = global::jalrovio.Properties.Resources.EraseCellImage();
             this.EraseCellButton.Location = new System.Drawing.Point(6, 187);
             this.EraseCellButton.Name = "copyToolBtn";
             this.EraseCellButton.Size = new System.Drawing.Size(30, 30);
@@ -1106,7 +1106,7 @@ namespace jalrovio
             // 
             // MarkCellSkippedButton
             // 
-            this.MarkCellSkippedButton.Image = global::jalrovio.Properties.Resources.bWuTzqZbBw();
+            this.MarkCellSkippedButton.Image = global::jalrovio.Properties.Resources.MarkCellSkippedImage();
             this.MarkCellSkippedButton.Location = new System.Drawing.Point(6, 223);
             this.MarkCellSkippedButton.Name = "pasteToolBtn";
             this.MarkCellSkippedButton.Size = new System.Drawing.Size(30, 30);
@@ -1116,7 +1116,7 @@ namespace jalrovio
             // 
             // MarkCellJumpButton
             // 
-            this.MarkCellJumpButton.Image = global::jalrovio.Properties.Resources.enJq6MccuD();
+            this.MarkCellJumpButton.Image = global::jalrovio.Properties.Resources.MarkCellJumpImage();
             this.MarkCellJumpButton.Location = new System.Drawing.Point(6, 259);
             this.MarkCellJumpButton.Name = "operationModeToolBtn";
             this.MarkCellJumpButton.Size = new System.Drawing.Size(30, 30);
@@ -1126,7 +1126,7 @@ namespace jalrovio
             // 
             // MarkCellCallButton
             // 
-            this.MarkCellCallButton.Image = global::jalrovio.Properties.Resources.djbsDBP0MR();
+            this.MarkCellCallButton.Image = global::jalrovio.Properties.Resources.MarkCellCallImage();
             this.MarkCellCallButton.Location = new System.Drawing.Point(6, 295);
             this.MarkCellCallButton.Name = "registerSearchToolBtn";
             this.MarkCellCallButton.Size = new System.Drawing.Size(30, 30);
@@ -1136,7 +1136,7 @@ namespace jalrovio
             // 
             // MarkCellStopButton
             // 
-            this.MarkCellStopButton.Image = global::jalrovio.Properties.Resources.JerqtpKTV5();
+            this.MarkCellStopButton.Image = global::jalrovio.Properties.Resources.MarkCellStopImage();
             this.MarkCellStopButton.Location = new System.Drawing.Point(6, 331);
             this.MarkCellStopButton.Name = "addressSearchToolBtn";
             this.MarkCellStopButton.Size = new System.Drawing.Size(30, 30);
@@ -1192,7 +1192,7 @@ namespace jalrovio
             // 
             // ClearWatchesButton
             // 
-            this.ClearWatchesButton.Image = global::jalrovio.Properties.Resources.mIcTYAnR1g();
+            this.ClearWatchesButton.Image = global::jalrovio.Properties.Resources.ClearWatchesImage();
             this.ClearWatchesButton.Location = new System.Drawing.Point(6, 77);
             this.ClearWatchesButton.Name = "joinDivRowBtn";
             this.ClearWatchesButton.Size = new System.Drawing.Size(30, 30);
@@ -1202,7 +1202,7 @@ namespace jalrovio
             // 
             // DeleteWatchButton
             // 
-            this.DeleteWatchButton.Image = global::jalrovio.Properties.Resources.AJfT0XpHbQ();
+            this.DeleteWatchButton.Image = global::jalrovio.Properties.Resources.RemoveImage();
             this.DeleteWatchButton.Location = new System.Drawing.Point(6, 41);
             this.DeleteWatchButton.Name = "insertRowBtn";
             this.DeleteWatchButton.Size = new System.Drawing.Size(30, 30);
@@ -1212,7 +1212,7 @@ namespace jalrovio
             // 
             // AddWatchButton
             // 
-            this.AddWatchButton.Image = global::jalrovio.Properties.Resources.nklT8kPKAr();
+            this.AddWatchButton.Image = global::jalrovio.Properties.Resources.AddWatchImage();
             this.AddWatchButton.Location = new System.Drawing.Point(6, 5);
             this.AddWatchButton.Name = "deleteRowBtn";
             this.AddWatchButton.Size = new System.Drawing.Size(30, 30);
@@ -1309,7 +1309,7 @@ namespace jalrovio
             // FindNextButton
             // 
             this.FindNextButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.FindNextButton.Image = global::jalrovio.Properties.Resources.rnTqpP3qXi();
+            this.FindNextButton.Image = global::jalrovio.Properties.Resources.FindNextImage();
             this.FindNextButton.Location = new System.Drawing.Point(330, 6);
             this.FindNextButton.Name = "xMotorBtn";
             this.FindNextButton.Size = new System.Drawing.Size(30, 30);
@@ -1320,7 +1320,7 @@ namespace jalrovio
             // SearchLabel
             // 
             this.SearchLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.SearchLabel.Image = global::jalrovio.Properties.Resources.zvIqDOZIl2();
+            this.SearchLabel.Image = global::jalrovio.Properties.Resources.SearchImage();
             this.SearchLabel.Location = new System.Drawing.Point(194, 6);
             this.SearchLabel.Name = "operationModeL";
             this.SearchLabel.Size = new System.Drawing.Size(30, 30);
@@ -1329,7 +1329,7 @@ namespace jalrovio
             // FindPreviousButton
             // 
             this.FindPreviousButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.FindPreviousButton.Image = global::jalrovio.Properties.Resources.YdDqhUhYhK();
+            this.FindPreviousButton.Image = global::jalrovio.Properties.Resources.FindPreviousImage();
             this.FindPreviousButton.Location = new System.Drawing.Point(297, 6);
             this.FindPreviousButton.Name = "fascl1Btn";
             this.FindPreviousButton.Size = new System.Drawing.Size(30, 30);
@@ -1340,7 +1340,7 @@ namespace jalrovio
             // PortButton
             // 
             this.PortButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.PortButton.Image = global::jalrovio.Properties.Resources.ERns5cWPwR();
+            this.PortButton.Image = global::jalrovio.Properties.Resources.PortImage();
             this.PortButton.Location = new System.Drawing.Point(132, 6);
             this.PortButton.Name = "clge3Btn";
             this.PortButton.Size = new System.Drawing.Size(30, 30);
@@ -1425,7 +1425,7 @@ namespace jalrovio
             // 
             // OpenButton
             // 
-            this.OpenButton.Image = global::jalrovio.Properties.Resources.GnKsgaPUvE();
+            this.OpenButton.Image = global::jalrovio.Properties.Resources.OpenImage();
             this.OpenButton.Location = new System.Drawing.Point(39, 6);
             this.OpenButton.Name = "operationModeCdLb";
             this.OpenButton.Size = new System.Drawing.Size(30, 30);
@@ -1435,7 +1435,7 @@ namespace jalrovio
             // 
             // NewButton
             // 
-            this.NewButton.Image = global::jalrovio.Properties.Resources.FeYs7P6EAw();
+            this.NewButton.Image = global::jalrovio.Properties.Resources.NewImage();
             this.NewButton.Location = new System.Drawing.Point(6, 6);
             this.NewButton.Name = "operationModeCmLb";
             this.NewButton.Size = new System.Drawing.Size(30, 30);
@@ -1445,7 +1445,7 @@ namespace jalrovio
             // 
             // SaveButton
             // 
-            this.SaveButton.Image = global::jalrovio.Properties.Resources.VJFszOuUba();
+            this.SaveButton.Image = global::jalrovio.Properties.Resources.SaveImage();
             this.SaveButton.Location = new System.Drawing.Point(72, 6);
             this.SaveButton.Name = "operationModeOffLb";
             this.SaveButton.Size = new System.Drawing.Size(30, 30);
@@ -1455,7 +1455,7 @@ namespace jalrovio
             // 
             // InsertRowButton
             // 
-            this.InsertRowButton.Image = global::jalrovio.Properties.Resources.lU1TJ9rlCp();
+            this.InsertRowButton.Image = global::jalrovio.Properties.Resources.InsertRowImage();
             this.InsertRowButton.Location = new System.Drawing.Point(253, 6);
             this.InsertRowButton.Name = "invertContactLb";
             this.InsertRowButton.Size = new System.Drawing.Size(30, 30);
@@ -1465,7 +1465,7 @@ namespace jalrovio
             // 
             // DeleteRowButton
             // 
-            this.DeleteRowButton.Image = global::jalrovio.Properties.Resources.by9TSOl5a0();
+            this.DeleteRowButton.Image = global::jalrovio.Properties.Resources.DeleteRowImage();
             this.DeleteRowButton.Location = new System.Drawing.Point(286, 6);
             this.DeleteRowButton.Name = "operationModeSwmiLb";
             this.DeleteRowButton.Size = new System.Drawing.Size(30, 30);
@@ -1475,7 +1475,7 @@ namespace jalrovio
             // 
             // ParameterButton
             // 
-            this.ParameterButton.Image = global::jalrovio.Properties.Resources.Pb3sBfohIi();
+            this.ParameterButton.Image = global::jalrovio.Properties.Resources.ParameterImage();
             this.ParameterButton.Location = new System.Drawing.Point(606, 6);
             this.ParameterButton.Name = "operationModeSwnsmiLb";
             this.ParameterButton.Size = new System.Drawing.Size(30, 30);
@@ -1485,7 +1485,7 @@ namespace jalrovio
             // 
             // SaveProgramButton
             // 
-            this.SaveProgramButton.Image = global::jalrovio.Properties.Resources.ywHT2bhaqR();
+            this.SaveProgramButton.Image = global::jalrovio.Properties.Resources.SaveProgramImage();
             this.SaveProgramButton.Location = new System.Drawing.Point(335, 6);
             this.SaveProgramButton.Name = "operationModeNcdLb";
             this.SaveProgramButton.Size = new System.Drawing.Size(30, 30);
@@ -1495,7 +1495,7 @@ namespace jalrovio
             // 
             // PasteRowButton
             // 
-            this.PasteRowButton.Image = global::jalrovio.Properties.Resources.YjAsAoXgao();
+            this.PasteRowButton.Image = global::jalrovio.Properties.Resources.PasteRowImage();
             this.PasteRowButton.Location = new System.Drawing.Point(220, 6);
             this.PasteRowButton.Name = "operationModeStopLb";
             this.PasteRowButton.Size = new System.Drawing.Size(30, 30);
@@ -1505,7 +1505,7 @@ namespace jalrovio
             // 
             // UndoButton
             // 
-            this.UndoButton.Image = global::jalrovio.Properties.Resources.bOxqsBXd3M();
+            this.UndoButton.Image = global::jalrovio.Properties.Resources.UndoImage();
             this.UndoButton.Location = new System.Drawing.Point(105, 6);
             this.UndoButton.Name = "operationModeNcmLb";
             this.UndoButton.Size = new System.Drawing.Size(30, 30);
@@ -1515,7 +1515,7 @@ namespace jalrovio
             // 
             // CopyRowButton
             // 
-            this.CopyRowButton.Image = global::jalrovio.Properties.Resources.j8iTABk6mM();
+            this.CopyRowButton.Image = global::jalrovio.Properties.Resources.CopyRowImage();
             this.CopyRowButton.Location = new System.Drawing.Point(187, 6);
             this.CopyRowButton.Name = "operationModeDs98Lb";
             this.CopyRowButton.Size = new System.Drawing.Size(30, 30);
@@ -1525,7 +1525,7 @@ namespace jalrovio
             // 
             // RedoButton
             // 
-            this.RedoButton.Image = global::jalrovio.Properties.Resources.rOrs0F7k1E();
+            this.RedoButton.Image = global::jalrovio.Properties.Resources.RedoImage();
             this.RedoButton.Location = new System.Drawing.Point(139, 6);
             this.RedoButton.Name = "operationModeDh98Lb";
             this.RedoButton.Size = new System.Drawing.Size(30, 30);
@@ -1535,7 +1535,7 @@ namespace jalrovio
             // 
             // StopButton
             // 
-            this.StopButton.Image = global::jalrovio.Properties.Resources.hUBT9TDGCc();
+            this.StopButton.Image = global::jalrovio.Properties.Resources.StopImage();
             this.StopButton.Location = new System.Drawing.Point(409, 6);
             this.StopButton.Name = "operationModeNm98Lb";
             this.StopButton.Size = new System.Drawing.Size(30, 30);
@@ -1545,7 +1545,7 @@ namespace jalrovio
             // 
             // DownloadDebugButton
             // 
-            this.DownloadDebugButton.Image = global::jalrovio.Properties.Resources.z1ETBgpZvE();
+            this.DownloadDebugButton.Image = global::jalrovio.Properties.Resources.DownloadImage();
             this.DownloadDebugButton.Location = new System.Drawing.Point(372, 6);
             this.DownloadDebugButton.Name = "operationModeMm98Lb";
             this.DownloadDebugButton.Size = new System.Drawing.Size(30, 30);
@@ -1555,7 +1555,7 @@ namespace jalrovio
             // 
             // StartMonitorButton
             // 
-            this.StartMonitorButton.Image = global::jalrovio.Properties.Resources.l2JsFxcLhh();
+            this.StartMonitorButton.Image = global::jalrovio.Properties.Resources.StartMonitorImage();
             this.StartMonitorButton.Location = new System.Drawing.Point(458, 6);
             this.StartMonitorButton.Name = "operationModeF32MdLb";
             this.StartMonitorButton.Size = new System.Drawing.Size(30, 30);
@@ -1565,7 +1565,7 @@ namespace jalrovio
             // 
             // StepModeButton
             // 
-            this.StepModeButton.Image = global::jalrovio.Properties.Resources.ewlsS9iGBE();
+            this.StepModeButton.Image = global::jalrovio.Properties.Resources.StepModeImage();
             this.StepModeButton.Location = new System.Drawing.Point(491, 6);
             this.StepModeButton.Name = "operationModeF32MmLb";
             this.StepModeButton.Size = new System.Drawing.Size(30, 30);
@@ -1575,7 +1575,7 @@ namespace jalrovio
             // 
             // StepOnceButton
             // 
-            this.StepOnceButton.Image = global::jalrovio.Properties.Resources.GwRqxoMeQW();
+            this.StepOnceButton.Image = global::jalrovio.Properties.Resources.StepOnceImage();
             this.StepOnceButton.Location = new System.Drawing.Point(524, 6);
             this.StepOnceButton.Name = "fascl7Lb";
             this.StepOnceButton.Size = new System.Drawing.Size(30, 30);
@@ -1585,7 +1585,7 @@ namespace jalrovio
             // 
             // ResetButton
             // 
-            this.ResetButton.Image = global::jalrovio.Properties.Resources.u28s9oIF4q();
+            this.ResetButton.Image = global::jalrovio.Properties.Resources.ResetImage();
             this.ResetButton.Location = new System.Drawing.Point(557, 6);
             this.ResetButton.Name = "fascl4Lb";
             this.ResetButton.Size = new System.Drawing.Size(30, 30);
@@ -1595,7 +1595,7 @@ namespace jalrovio
             // 
             // ClearBreakpointsButton
             // 
-            this.ClearBreakpointsButton.Image = global::jalrovio.Properties.Resources.Nf5TUxrDt4();
+            this.ClearBreakpointsButton.Image = global::jalrovio.Properties.Resources.ClearBreakpointsImage();
             this.ClearBreakpointsButton.Location = new System.Drawing.Point(672, 6);
             this.ClearBreakpointsButton.Name = "fascl3Lb";
             this.ClearBreakpointsButton.Size = new System.Drawing.Size(30, 30);
@@ -1605,7 +1605,7 @@ namespace jalrovio
             // 
             // BreakpointsButton
             // 
-            this.BreakpointsButton.Image = global::jalrovio.Properties.Resources.E9DTIcHVPK();
+            this.BreakpointsButton.Image = global::jalrovio.Properties.Resources.BreakpointsImage();
             this.BreakpointsButton.Location = new System.Drawing.Point(639, 6);
             this.BreakpointsButton.Name = "fascl2Lb";
             this.BreakpointsButton.Size = new System.Drawing.Size(30, 30);
@@ -1639,7 +1639,7 @@ namespace jalrovio
             // 
             // StepBackItem
             // 
-            this.StepBackItem.Image = global::jalrovio.Properties.Resources.exbsPiuhhD();
+            this.StepBackItem.Image = global::jalrovio.Properties.Resources.StepBackImage();
             this.StepBackItem.Name = "if_nextMi";
             this.StepBackItem.Size = new System.Drawing.Size(220, 22);
             this.StepBackItem.Text = "Next Infomation";
@@ -1652,7 +1652,7 @@ namespace jalrovio
             // 
             // BreakpointStopItem
             // 
-            this.BreakpointStopItem.Image = global::jalrovio.Properties.Resources.Hy1TyRNiNs();
+            this.BreakpointStopItem.Image = global::jalrovio.Properties.Resources.BreakpointStopImage();
             this.BreakpointStopItem.Name = "if_makeMi";
             this.BreakpointStopItem.Size = new System.Drawing.Size(220, 22);
             this.BreakpointStopItem.Text = "Ladder program create";
@@ -1660,7 +1660,7 @@ namespace jalrovio
             // 
             // BreakpointPauseItem
             // 
-            this.BreakpointPauseItem.Image = global::jalrovio.Properties.Resources.WopTm7Nvqm();
+            this.BreakpointPauseItem.Image = global::jalrovio.Properties.Resources.BreakpointPauseImage();
             this.BreakpointPauseItem.Name = "ssbSetMi";
             this.BreakpointPauseItem.Size = new System.Drawing.Size(220, 22);
             this.BreakpointPauseItem.Text = "SSB_Flash write ";
@@ -1668,7 +1668,7 @@ namespace jalrovio
             // 
             // BreakpointWatchItem
             // 
-            this.BreakpointWatchItem.Image = global::jalrovio.Properties.Resources.G0TT54QQ16();
+            this.BreakpointWatchItem.Image = global::jalrovio.Properties.Resources.BreakpointWatchImage();
             this.BreakpointWatchItem.Name = "ssbInformationMi";
             this.BreakpointWatchItem.Size = new System.Drawing.Size(220, 22);
             this.BreakpointWatchItem.Text = "System memory setting";
@@ -1676,7 +1676,7 @@ namespace jalrovio
             // 
             // BreakpointDisabledItem
             // 
-            this.BreakpointDisabledItem.Image = global::jalrovio.Properties.Resources.CH9TgFKadO();
+            this.BreakpointDisabledItem.Image = global::jalrovio.Properties.Resources.BreakpointDisabledImage();
             this.BreakpointDisabledItem.Name = "plcInformationMi";
             this.BreakpointDisabledItem.Size = new System.Drawing.Size(220, 22);
             this.BreakpointDisabledItem.Text = "PLC status and System memory";
@@ -1689,7 +1689,7 @@ namespace jalrovio
             // 
             // RemoveBreakpointItem
             // 
-            this.RemoveBreakpointItem.Image = global::jalrovio.Properties.Resources.AJfT0XpHbQ();
+            this.RemoveBreakpointItem.Image = global::jalrovio.Properties.Resources.RemoveImage();
             this.RemoveBreakpointItem.Name = "if_helpMi";
             this.RemoveBreakpointItem.Size = new System.Drawing.Size(220, 22);
             this.RemoveBreakpointItem.Text = "Mouse cursor HELP ...";

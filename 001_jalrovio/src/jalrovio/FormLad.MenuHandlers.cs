@@ -590,7 +590,7 @@ namespace jalrovio
                 // The embedded resource is written to a fixed name in the temp folder, overwriting
                 // any earlier copy, and handed to the shell to open with the associated program;
                 // a failure is shown.
-                MemoryStream stream = new MemoryStream(Properties.Resources.JVLsp8Wcus());
+                MemoryStream stream = new MemoryStream(Properties.Resources.HelpFile());
                 FileStream file = new FileStream(Path.GetTempPath() + StringResources.StringTable.Gu3qIcD99n(4108), FileMode.Create);
                 stream.WriteTo(file);
                 file.Close();

@@ -12,7 +12,7 @@ namespace jalrovio.Properties
         private static Bitmap Tool() { return new Bitmap(24, 24); }
 
         // The help file that FormLad.MenuHandlers.cs writes to the temp folder and opens.
-        internal static byte[] JVLsp8Wcus() { return new byte[0]; }
+        internal static byte[] HelpFile() { return new byte[0]; }
 
         // FormBreak buttons.
         internal static Bitmap GetDeleteImage() { return Tool(); }
@@ -37,46 +37,46 @@ namespace jalrovio.Properties
         internal static Bitmap toolLineInsH => Cell();
 
         // Menu item and button images (FormLad.Designer.cs).
-        internal static Bitmap FeYs7P6EAw() { return Tool(); }
-        internal static Bitmap GnKsgaPUvE() { return Tool(); }
-        internal static Bitmap VJFszOuUba() { return Tool(); }
-        internal static Bitmap bOxqsBXd3M() { return Tool(); }
-        internal static Bitmap rOrs0F7k1E() { return Tool(); }
-        internal static Bitmap j8iTABk6mM() { return Tool(); }
-        internal static Bitmap YjAsAoXgao() { return Tool(); }
-        internal static Bitmap lU1TJ9rlCp() { return Tool(); }
-        internal static Bitmap by9TSOl5a0() { return Tool(); }
-        internal static Bitmap Pb3sBfohIi() { return Tool(); }
-        internal static Bitmap PFqsT7vPOL() { return Tool(); }
-        internal static Bitmap WmMsf5xIFq() { return Tool(); }
-        internal static Bitmap y6ks2pcuYc() { return Tool(); }
-        internal static Bitmap gQ4sCenRGe() { return Tool(); }
-        internal static Bitmap bWuTzqZbBw() { return Tool(); }
-        internal static Bitmap enJq6MccuD() { return Tool(); }
-        internal static Bitmap djbsDBP0MR() { return Tool(); }
-        internal static Bitmap JerqtpKTV5() { return Tool(); }
-        internal static Bitmap CFssmZvZAj() { return Tool(); }
-        internal static Bitmap smasG2LBOy() { return Tool(); }
-        internal static Bitmap ywHT2bhaqR() { return Tool(); }
-        internal static Bitmap z1ETBgpZvE() { return Tool(); }
-        internal static Bitmap hUBT9TDGCc() { return Tool(); }
-        internal static Bitmap l2JsFxcLhh() { return Tool(); }
-        internal static Bitmap ewlsS9iGBE() { return Tool(); }
-        internal static Bitmap GwRqxoMeQW() { return Tool(); }
-        internal static Bitmap u28s9oIF4q() { return Tool(); }
-        internal static Bitmap E9DTIcHVPK() { return Tool(); }
-        internal static Bitmap Nf5TUxrDt4() { return Tool(); }
-        internal static Bitmap mIcTYAnR1g() { return Tool(); }
-        internal static Bitmap AJfT0XpHbQ() { return Tool(); }
-        internal static Bitmap nklT8kPKAr() { return Tool(); }
-        internal static Bitmap rnTqpP3qXi() { return Tool(); }
-        internal static Bitmap zvIqDOZIl2() { return Tool(); }
-        internal static Bitmap YdDqhUhYhK() { return Tool(); }
-        internal static Bitmap ERns5cWPwR() { return Tool(); }
-        internal static Bitmap exbsPiuhhD() { return Tool(); }
-        internal static Bitmap Hy1TyRNiNs() { return Tool(); }
-        internal static Bitmap WopTm7Nvqm() { return Tool(); }
-        internal static Bitmap G0TT54QQ16() { return Tool(); }
-        internal static Bitmap CH9TgFKadO() { return Tool(); }
+        internal static Bitmap NewImage() { return Tool(); }
+        internal static Bitmap OpenImage() { return Tool(); }
+        internal static Bitmap SaveImage() { return Tool(); }
+        internal static Bitmap UndoImage() { return Tool(); }
+        internal static Bitmap RedoImage() { return Tool(); }
+        internal static Bitmap CopyRowImage() { return Tool(); }
+        internal static Bitmap PasteRowImage() { return Tool(); }
+        internal static Bitmap InsertRowImage() { return Tool(); }
+        internal static Bitmap DeleteRowImage() { return Tool(); }
+        internal static Bitmap ParameterImage() { return Tool(); }
+        internal static Bitmap EditDialogImage() { return Tool(); }
+        internal static Bitmap RowEditorImage() { return Tool(); }
+        internal static Bitmap LastColumnEditorImage() { return Tool(); }
+        internal static Bitmap EraseCellImage() { return Tool(); }
+        internal static Bitmap MarkCellSkippedImage() { return Tool(); }
+        internal static Bitmap MarkCellJumpImage() { return Tool(); }
+        internal static Bitmap MarkCellCallImage() { return Tool(); }
+        internal static Bitmap MarkCellStopImage() { return Tool(); }
+        internal static Bitmap MarkRowEndImage() { return Tool(); }
+        internal static Bitmap MarkRowAltImage() { return Tool(); }
+        internal static Bitmap SaveProgramImage() { return Tool(); }
+        internal static Bitmap DownloadImage() { return Tool(); }
+        internal static Bitmap StopImage() { return Tool(); }
+        internal static Bitmap StartMonitorImage() { return Tool(); }
+        internal static Bitmap StepModeImage() { return Tool(); }
+        internal static Bitmap StepOnceImage() { return Tool(); }
+        internal static Bitmap ResetImage() { return Tool(); }
+        internal static Bitmap BreakpointsImage() { return Tool(); }
+        internal static Bitmap ClearBreakpointsImage() { return Tool(); }
+        internal static Bitmap ClearWatchesImage() { return Tool(); }
+        internal static Bitmap RemoveImage() { return Tool(); }
+        internal static Bitmap AddWatchImage() { return Tool(); }
+        internal static Bitmap FindNextImage() { return Tool(); }
+        internal static Bitmap SearchImage() { return Tool(); }
+        internal static Bitmap FindPreviousImage() { return Tool(); }
+        internal static Bitmap PortImage() { return Tool(); }
+        internal static Bitmap StepBackImage() { return Tool(); }
+        internal static Bitmap BreakpointStopImage() { return Tool(); }
+        internal static Bitmap BreakpointPauseImage() { return Tool(); }
+        internal static Bitmap BreakpointWatchImage() { return Tool(); }
+        internal static Bitmap BreakpointDisabledImage() { return Tool(); }
     }
 }
