@@ -12,177 +12,177 @@ namespace jalrovio
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(global::jalrovio.FormLad));
             this.ladderGrid = new System.Windows.Forms.DataGridView();
-            this.CodeTextBox = new System.Windows.Forms.RichTextBox();
+            this.LogTextBox = new System.Windows.Forms.RichTextBox();
             this.MainMenu = new System.Windows.Forms.MenuStrip();
             this.FileMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.NewItem = new System.Windows.Forms.ToolStripMenuItem();
             this.FileMenuSeparatorA = new System.Windows.Forms.ToolStripSeparator();
-            this.ContextLanguageItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ContextOptionsItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ContextHelpItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ContextMenuSeparatorE = new System.Windows.Forms.ToolStripSeparator();
-            this.OpenFileItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.SaveFileItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ContextMenuSeparatorD = new System.Windows.Forms.ToolStripSeparator();
-            this.TreeFilterItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.OpenItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.SaveItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.SaveAsItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.FileMenuSeparatorB = new System.Windows.Forms.ToolStripSeparator();
+            this.SaveImageItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.PrintItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.FileMenuSeparatorC = new System.Windows.Forms.ToolStripSeparator();
+            this.HistoryMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.history0Item = new System.Windows.Forms.ToolStripMenuItem();
             this.history1Item = new System.Windows.Forms.ToolStripMenuItem();
             this.history2Item = new System.Windows.Forms.ToolStripMenuItem();
             this.history3Item = new System.Windows.Forms.ToolStripMenuItem();
             this.history4Item = new System.Windows.Forms.ToolStripMenuItem();
-            this.TreeMenuSeparatorC = new System.Windows.Forms.ToolStripSeparator();
+            this.HistoryMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
             this.ClearHistoryItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.SaveAsItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ExitItem = new System.Windows.Forms.ToolStripMenuItem();
             this.MainEditMenu = new System.Windows.Forms.ToolStripMenuItem();
-            this.CommentItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.UndoItem = new System.Windows.Forms.ToolStripMenuItem();
             this.RedoEditItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ToolsMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.EditMenuSeparatorA = new System.Windows.Forms.ToolStripSeparator();
+            this.CutItem = new System.Windows.Forms.ToolStripMenuItem();
             this.CopyItem = new System.Windows.Forms.ToolStripMenuItem();
             this.PasteItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.DeleteItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.InsertMenuSeparatorB = new System.Windows.Forms.ToolStripSeparator();
-            this.ViewMenu = new System.Windows.Forms.ToolStripMenuItem();
-            this.ZoomMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ShowGridItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ViewMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
-            this.InsertContactItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.InsertCoilItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ContextStepItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.InsertTimerItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.FileMenuSeparatorB = new System.Windows.Forms.ToolStripSeparator();
-            this.SelectAllItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.InsertMenu = new System.Windows.Forms.ToolStripMenuItem();
-            this.InsertCounterItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.PasteSymbolsItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ToolbarSeparator = new System.Windows.Forms.ToolStripSeparator();
-            this.RedoItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.InsertBranchItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.RunMenu = new System.Windows.Forms.ToolStripMenuItem();
-            this.StartRunItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.StopRunItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.StepItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.BreakpointItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.EditMenuSeparatorB = new System.Windows.Forms.ToolStripSeparator();
+            this.CutRowItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.CopyRowItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.PasteRowItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.EditMenuSeparatorC = new System.Windows.Forms.ToolStripSeparator();
+            this.MoveCellLeftItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.MoveCellRightItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.EditCellItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ClearCellItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.EditMenuSeparatorD = new System.Windows.Forms.ToolStripSeparator();
+            this.InsertRowItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.AppendRowItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ClearRowItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.DeleteRowItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.EditMenuSeparatorE = new System.Windows.Forms.ToolStripSeparator();
+            this.ParameterItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ElementMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.EditDialogItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.RowEditorItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.LastColumnEditorItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.MarkCellMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.EraseCellItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.MarkCellSkippedItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.MarkCellJumpItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.MarkCellCallItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.MarkCellStopItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.MarkRowEndItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.MarkRowAltItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.OnlineMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.SaveProgramItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.DownloadItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.StopItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.OnlineMenuSeparatorA = new System.Windows.Forms.ToolStripSeparator();
+            this.StartMonitorItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.StepModeItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.StepOnceItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ResetItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.OnlineMenuSeparatorB = new System.Windows.Forms.ToolStripSeparator();
+            this.BreakpointsItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ClearBreakpointsItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.DebugMenu = new System.Windows.Forms.ToolStripMenuItem();
-            this.ShowDebugInfoItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.WatchItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ForceValueItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ToolsMenu = new System.Windows.Forms.ToolStripMenuItem();
-            this.ExitItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.UndoItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.InsertMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.EditMenu = new System.Windows.Forms.ToolStripMenuItem();
-            this.EditMenuSeparatorA = new System.Windows.Forms.ToolStripSeparator();
-            this.ExportMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ImportMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.PrintPreviewItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.PageSetupItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.InsertMenuSeparatorA = new System.Windows.Forms.ToolStripSeparator();
-            this.OpenMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.SaveMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ExtraMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
-            this.CutItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.RecentFilesItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.OptionsItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.LanguageItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.StatusSeparator = new System.Windows.Forms.ToolStripSeparator();
-            this.LogMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.OnlineMenuSeparatorC = new System.Windows.Forms.ToolStripSeparator();
+            this.CodeWindowItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.LaunchToolItem = new System.Windows.Forms.ToolStripMenuItem();
             this.HelpMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.HelpItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.HelpMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.UsageItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.AboutItem = new System.Windows.Forms.ToolStripMenuItem();
             this.StatusStrip = new System.Windows.Forms.StatusStrip();
-            this.PositionLabel = new System.Windows.Forms.ToolStripStatusLabel();
+            this.ModeLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.StatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.CellContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.ContextCutItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ContextCopyItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ContextPasteItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ContextMenuSeparatorA = new System.Windows.Forms.ToolStripSeparator();
-            this.ContextInsertItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ContextDeleteItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ContextCommentItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ContextCutRowItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ContextCopyRowItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ContextPasteRowItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ContextMenuSeparatorB = new System.Windows.Forms.ToolStripSeparator();
-            this.ContextStopItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ContextBreakpointItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ContextEditCellItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ContextClearCellItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ContextMenuSeparatorC = new System.Windows.Forms.ToolStripSeparator();
-            this.ContextSelectAllItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ContextWatchItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ContextForceItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ContextRunItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ContextInsertRowItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ContextAppendRowItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ContextClearRowItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ContextDeleteRowItem = new System.Windows.Forms.ToolStripMenuItem();
             this.EditPanel = new System.Windows.Forms.Panel();
-            this.FitButton = new System.Windows.Forms.Button();
-            this.ZoomInButton = new System.Windows.Forms.Button();
-            this.SaveButton = new System.Windows.Forms.Button();
-            this.DownloadButton = new System.Windows.Forms.Button();
-            this.CompileButton = new System.Windows.Forms.Button();
-            this.HelpButton = new System.Windows.Forms.Button();
-            this.FillBlankButton = new System.Windows.Forms.Button();
-            this.PrintButton = new System.Windows.Forms.Button();
-            this.UploadButton = new System.Windows.Forms.Button();
-            this.ZoomOutButton = new System.Windows.Forms.Button();
-            this.ToolbarPanel = new System.Windows.Forms.Panel();
-            this.CodePanel = new System.Windows.Forms.Panel();
-            this.OnlinePanel = new System.Windows.Forms.Panel();
-            this.LadderGrid = new System.Windows.Forms.DataGridView();
-            this.SetButton = new System.Windows.Forms.Button();
-            this.ForceButton = new System.Windows.Forms.Button();
+            this.EditDialogButton = new System.Windows.Forms.Button();
+            this.RowEditorButton = new System.Windows.Forms.Button();
+            this.LastColumnEditorButton = new System.Windows.Forms.Button();
+            this.MarkRowEndButton = new System.Windows.Forms.Button();
+            this.MarkRowAltButton = new System.Windows.Forms.Button();
+            this.EraseCellButton = new System.Windows.Forms.Button();
+            this.MarkCellSkippedButton = new System.Windows.Forms.Button();
+            this.MarkCellJumpButton = new System.Windows.Forms.Button();
+            this.MarkCellCallButton = new System.Windows.Forms.Button();
+            this.MarkCellStopButton = new System.Windows.Forms.Button();
+            this.BottomPanel = new System.Windows.Forms.Panel();
+            this.LogPanel = new System.Windows.Forms.Panel();
+            this.WatchPanel = new System.Windows.Forms.Panel();
+            this.WatchGrid = new System.Windows.Forms.DataGridView();
+            this.ClearWatchesButton = new System.Windows.Forms.Button();
+            this.DeleteWatchButton = new System.Windows.Forms.Button();
             this.AddWatchButton = new System.Windows.Forms.Button();
             this.portComboBox = new System.Windows.Forms.ComboBox();
-            this.AddButton = new System.Windows.Forms.Button();
-            this.TypeComboBox = new System.Windows.Forms.ComboBox();
+            this.ExtraParameterButton = new System.Windows.Forms.Button();
+            this.ModelComboBox = new System.Windows.Forms.ComboBox();
             this.SearchTextBox = new System.Windows.Forms.TextBox();
-            this.CommentMarkLabel = new System.Windows.Forms.Label();
-            this.DebugPanel = new System.Windows.Forms.Panel();
-            this.ScrollPanel = new System.Windows.Forms.Panel();
-            this.ApplyButton = new System.Windows.Forms.Button();
-            this.TimeLabel = new System.Windows.Forms.Label();
-            this.ConnectButton = new System.Windows.Forms.Button();
-            this.ClearButton = new System.Windows.Forms.Button();
-            this.StatusPanel = new System.Windows.Forms.Panel();
-            this.CommentLabel = new System.Windows.Forms.Label();
-            this.NameLabel = new System.Windows.Forms.Label();
-            this.TypeLabel = new System.Windows.Forms.Label();
-            this.ValueLabel = new System.Windows.Forms.Label();
-            this.PrepareButton = new System.Windows.Forms.Button();
-            this.AboutButton = new System.Windows.Forms.Button();
-            this.SettingsButton = new System.Windows.Forms.Button();
-            this.SearchButton = new System.Windows.Forms.Button();
-            this.NewRungButton = new System.Windows.Forms.Button();
-            this.ExportButton = new System.Windows.Forms.Button();
-            this.MoveUpButton = new System.Windows.Forms.Button();
-            this.ForceAllButton = new System.Windows.Forms.Button();
-            this.MoveDownButton = new System.Windows.Forms.Button();
-            this.ReleaseAllButton = new System.Windows.Forms.Button();
-            this.CopyRungButton = new System.Windows.Forms.Button();
-            this.ForceOnlineButton = new System.Windows.Forms.Button();
-            this.DisconnectButton = new System.Windows.Forms.Button();
-            this.StartButtonOnline = new System.Windows.Forms.Button();
-            this.PauseButton = new System.Windows.Forms.Button();
-            this.ResetButton2 = new System.Windows.Forms.Button();
-            this.ResetButton = new System.Windows.Forms.Button();
-            this.MonitorButton = new System.Windows.Forms.Button();
+            this.PortStateLabel = new System.Windows.Forms.Label();
+            this.ToolbarPanel = new System.Windows.Forms.Panel();
+            this.PortSearchPanel = new System.Windows.Forms.Panel();
+            this.FindNextButton = new System.Windows.Forms.Button();
+            this.SearchLabel = new System.Windows.Forms.Label();
+            this.FindPreviousButton = new System.Windows.Forms.Button();
+            this.PortButton = new System.Windows.Forms.Button();
+            this.CommandPanel = new System.Windows.Forms.Panel();
+            this.ToolbarDividerA = new System.Windows.Forms.Label();
+            this.ToolbarDividerD = new System.Windows.Forms.Label();
+            this.ToolbarDividerC = new System.Windows.Forms.Label();
+            this.ToolbarDividerB = new System.Windows.Forms.Label();
             this.OpenButton = new System.Windows.Forms.Button();
-            this.CloseDebugButton = new System.Windows.Forms.Button();
+            this.NewButton = new System.Windows.Forms.Button();
+            this.SaveButton = new System.Windows.Forms.Button();
+            this.InsertRowButton = new System.Windows.Forms.Button();
+            this.DeleteRowButton = new System.Windows.Forms.Button();
+            this.ParameterButton = new System.Windows.Forms.Button();
+            this.SaveProgramButton = new System.Windows.Forms.Button();
+            this.PasteRowButton = new System.Windows.Forms.Button();
+            this.UndoButton = new System.Windows.Forms.Button();
+            this.CopyRowButton = new System.Windows.Forms.Button();
+            this.RedoButton = new System.Windows.Forms.Button();
+            this.StopButton = new System.Windows.Forms.Button();
+            this.DownloadDebugButton = new System.Windows.Forms.Button();
+            this.StartMonitorButton = new System.Windows.Forms.Button();
+            this.StepModeButton = new System.Windows.Forms.Button();
+            this.StepOnceButton = new System.Windows.Forms.Button();
+            this.ResetButton = new System.Windows.Forms.Button();
+            this.ClearBreakpointsButton = new System.Windows.Forms.Button();
+            this.BreakpointsButton = new System.Windows.Forms.Button();
+            this.CodeWindowButton = new System.Windows.Forms.Button();
             this.ToolTipHelper = new System.Windows.Forms.ToolTip(this.components);
             this.RowContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.RowActionItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.TreeMenuSeparatorA = new System.Windows.Forms.ToolStripSeparator();
-            this.TreeCollapseItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.TreeRenameItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.TreeDeleteItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.TreeAddItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.TreeMenuSeparatorB = new System.Windows.Forms.ToolStripSeparator();
-            this.TreeSortItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.StepBackItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.RowMenuSeparatorA = new System.Windows.Forms.ToolStripSeparator();
+            this.BreakpointStopItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.BreakpointPauseItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.BreakpointWatchItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.BreakpointDisabledItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.RowMenuSeparatorB = new System.Windows.Forms.ToolStripSeparator();
+            this.RemoveBreakpointItem = new System.Windows.Forms.ToolStripMenuItem();
             ((System.ComponentModel.ISupportInitialize)(this.ladderGrid)).BeginInit();
             this.MainMenu.SuspendLayout();
             this.StatusStrip.SuspendLayout();
             this.CellContextMenu.SuspendLayout();
             this.EditPanel.SuspendLayout();
+            this.BottomPanel.SuspendLayout();
+            this.LogPanel.SuspendLayout();
+            this.WatchPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.WatchGrid)).BeginInit();
             this.ToolbarPanel.SuspendLayout();
-            this.CodePanel.SuspendLayout();
-            this.OnlinePanel.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.LadderGrid)).BeginInit();
-            this.DebugPanel.SuspendLayout();
-            this.ScrollPanel.SuspendLayout();
-            this.StatusPanel.SuspendLayout();
+            this.PortSearchPanel.SuspendLayout();
+            this.CommandPanel.SuspendLayout();
             this.RowContextMenu.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -224,25 +224,25 @@ namespace jalrovio
             this.ladderGrid.Scroll += new System.Windows.Forms.ScrollEventHandler(this.OnGridScroll);
             this.ladderGrid.Paint += new System.Windows.Forms.PaintEventHandler(this.OnGridPaint);
             // 
-            // CodeTextBox
+            // LogTextBox
             // 
-            this.CodeTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.CodeTextBox.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.CodeTextBox.Location = new System.Drawing.Point(0, 0);
-            this.CodeTextBox.Name = "pgmTx";
-            this.CodeTextBox.Size = new System.Drawing.Size(762, 148);
-            this.CodeTextBox.TabIndex = 21;
-            this.CodeTextBox.Text = "";
-            this.CodeTextBox.WordWrap = false;
+            this.LogTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.LogTextBox.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.LogTextBox.Location = new System.Drawing.Point(0, 0);
+            this.LogTextBox.Name = "pgmTx";
+            this.LogTextBox.Size = new System.Drawing.Size(762, 148);
+            this.LogTextBox.TabIndex = 21;
+            this.LogTextBox.Text = "";
+            this.LogTextBox.WordWrap = false;
             // 
             // MainMenu
             // 
             this.MainMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.FileMenu,
             this.MainEditMenu,
-            this.InsertBranchItem,
-            this.ExitItem,
-            this.OptionsItem});
+            this.ElementMenu,
+            this.OnlineMenu,
+            this.HelpMenu});
             this.MainMenu.Location = new System.Drawing.Point(0, 0);
             this.MainMenu.Name = "menuStrip1";
             this.MainMenu.Size = new System.Drawing.Size(1264, 25);
@@ -254,22 +254,22 @@ namespace jalrovio
             this.FileMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.NewItem,
             this.FileMenuSeparatorA,
-            this.ContextLanguageItem,
-            this.ContextOptionsItem,
-            this.ContextHelpItem,
-            this.ContextMenuSeparatorE,
-            this.OpenFileItem,
-            this.SaveFileItem,
-            this.ContextMenuSeparatorD,
-            this.TreeFilterItem,
-            this.SaveAsItem});
+            this.OpenItem,
+            this.SaveItem,
+            this.SaveAsItem,
+            this.FileMenuSeparatorB,
+            this.SaveImageItem,
+            this.PrintItem,
+            this.FileMenuSeparatorC,
+            this.HistoryMenu,
+            this.ExitItem});
             this.FileMenu.Name = "fileMi";
             this.FileMenu.Size = new System.Drawing.Size(58, 21);
             this.FileMenu.Text = "&F";
             // 
             // NewItem
             // 
-            this.NewItem.Image = global::jalrovio.Properties.Resources.FeYs7P6EAw();
+            this.NewItem.Image = global::jalrovio.Properties.Resources.NewImage();
             this.NewItem.Name = "newMi";
             this.NewItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N)));
             this.NewItem.Size = new System.Drawing.Size(190, 22);
@@ -281,71 +281,71 @@ namespace jalrovio
             this.FileMenuSeparatorA.Name = "toolStripSeparator11";
             this.FileMenuSeparatorA.Size = new System.Drawing.Size(187, 6);
             // 
-            // ContextLanguageItem
+            // OpenItem
             // 
-            this.ContextLanguageItem.Image = global::jalrovio.Properties.Resources.GnKsgaPUvE();
-            this.ContextLanguageItem.Name = "loadMi";
-            this.ContextLanguageItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O)));
-            this.ContextLanguageItem.Size = new System.Drawing.Size(190, 22);
-            this.ContextLanguageItem.Text = "Open [&O]...";
-            this.ContextLanguageItem.Click += new System.EventHandler(this.OnOpenClicked);
+            this.OpenItem.Image = global::jalrovio.Properties.Resources.OpenImage();
+            this.OpenItem.Name = "loadMi";
+            this.OpenItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O)));
+            this.OpenItem.Size = new System.Drawing.Size(190, 22);
+            this.OpenItem.Text = "Open [&O]...";
+            this.OpenItem.Click += new System.EventHandler(this.OnOpenClicked);
             // 
-            // ContextOptionsItem
+            // SaveItem
             // 
-            this.ContextOptionsItem.Image = global::jalrovio.Properties.Resources.VJFszOuUba();
-            this.ContextOptionsItem.Name = "saveMi";
-            this.ContextOptionsItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
-            this.ContextOptionsItem.Size = new System.Drawing.Size(190, 22);
-            this.ContextOptionsItem.Text = "Save [&S]...";
-            this.ContextOptionsItem.Click += new System.EventHandler(this.OnSaveClicked);
+            this.SaveItem.Image = global::jalrovio.Properties.Resources.SaveImage();
+            this.SaveItem.Name = "saveMi";
+            this.SaveItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
+            this.SaveItem.Size = new System.Drawing.Size(190, 22);
+            this.SaveItem.Text = "Save [&S]...";
+            this.SaveItem.Click += new System.EventHandler(this.OnSaveClicked);
             // 
-            // ContextHelpItem
+            // SaveAsItem
             // 
-            this.ContextHelpItem.Name = "saveAsMi";
-            this.ContextHelpItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
+            this.SaveAsItem.Name = "saveAsMi";
+            this.SaveAsItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
             | System.Windows.Forms.Keys.S)));
-            this.ContextHelpItem.Size = new System.Drawing.Size(190, 22);
-            this.ContextHelpItem.Text = "Save As...";
-            this.ContextHelpItem.Click += new System.EventHandler(this.OnSaveAsClicked);
+            this.SaveAsItem.Size = new System.Drawing.Size(190, 22);
+            this.SaveAsItem.Text = "Save As...";
+            this.SaveAsItem.Click += new System.EventHandler(this.OnSaveAsClicked);
             // 
-            // ContextMenuSeparatorE
+            // FileMenuSeparatorB
             // 
-            this.ContextMenuSeparatorE.Name = "toolStripSeparator12";
-            this.ContextMenuSeparatorE.Size = new System.Drawing.Size(187, 6);
+            this.FileMenuSeparatorB.Name = "toolStripSeparator12";
+            this.FileMenuSeparatorB.Size = new System.Drawing.Size(187, 6);
             // 
-            // OpenFileItem
+            // SaveImageItem
             // 
-            this.OpenFileItem.Name = "compileMi";
-            this.OpenFileItem.Size = new System.Drawing.Size(190, 22);
-            this.OpenFileItem.Text = "Check [F4]";
-            this.OpenFileItem.Click += new System.EventHandler(this.OnExportImageClicked);
+            this.SaveImageItem.Name = "compileMi";
+            this.SaveImageItem.Size = new System.Drawing.Size(190, 22);
+            this.SaveImageItem.Text = "Check [F4]";
+            this.SaveImageItem.Click += new System.EventHandler(this.OnExportImageClicked);
             // 
-            // SaveFileItem
+            // PrintItem
             // 
-            this.SaveFileItem.Name = "saveProgramMi";
-            this.SaveFileItem.Size = new System.Drawing.Size(190, 22);
-            this.SaveFileItem.Text = "Save Program...";
-            this.SaveFileItem.Click += new System.EventHandler(this.OnPrintClicked);
+            this.PrintItem.Name = "saveProgramMi";
+            this.PrintItem.Size = new System.Drawing.Size(190, 22);
+            this.PrintItem.Text = "Save Program...";
+            this.PrintItem.Click += new System.EventHandler(this.OnPrintClicked);
             // 
-            // ContextMenuSeparatorD
+            // FileMenuSeparatorC
             // 
-            this.ContextMenuSeparatorD.Name = "toolStripSeparator28";
-            this.ContextMenuSeparatorD.Size = new System.Drawing.Size(187, 6);
+            this.FileMenuSeparatorC.Name = "toolStripSeparator28";
+            this.FileMenuSeparatorC.Size = new System.Drawing.Size(187, 6);
             // 
-            // TreeFilterItem
+            // HistoryMenu
             // 
-            this.TreeFilterItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.HistoryMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.history0Item,
             this.history1Item,
             this.history2Item,
             this.history3Item,
             this.history4Item,
-            this.TreeMenuSeparatorC,
+            this.HistoryMenuSeparator,
             this.ClearHistoryItem});
-            this.TreeFilterItem.Name = "historyMi";
-            this.TreeFilterItem.Size = new System.Drawing.Size(190, 22);
-            this.TreeFilterItem.Text = "History";
-            this.TreeFilterItem.DropDownOpening += new System.EventHandler(this.UpdateHistoryMenu);
+            this.HistoryMenu.Name = "historyMi";
+            this.HistoryMenu.Size = new System.Drawing.Size(190, 22);
+            this.HistoryMenu.Text = "History";
+            this.HistoryMenu.DropDownOpening += new System.EventHandler(this.UpdateHistoryMenu);
             // 
             // history0Item
             // 
@@ -382,10 +382,10 @@ namespace jalrovio
             this.history4Item.Text = "item1";
             this.history4Item.Click += new System.EventHandler(this.OpenRecent5);
             // 
-            // TreeMenuSeparatorC
+            // HistoryMenuSeparator
             // 
-            this.TreeMenuSeparatorC.Name = "toolStripSeparator57";
-            this.TreeMenuSeparatorC.Size = new System.Drawing.Size(189, 6);
+            this.HistoryMenuSeparator.Name = "toolStripSeparator57";
+            this.HistoryMenuSeparator.Size = new System.Drawing.Size(189, 6);
             // 
             // ClearHistoryItem
             // 
@@ -394,484 +394,484 @@ namespace jalrovio
             this.ClearHistoryItem.Text = "Clear History";
             this.ClearHistoryItem.Click += new System.EventHandler(this.ClearHistory);
             // 
-            // SaveAsItem
+            // ExitItem
             // 
-            this.SaveAsItem.Name = "exitMi";
-            this.SaveAsItem.Size = new System.Drawing.Size(190, 22);
-            this.SaveAsItem.Text = "Exit";
-            this.SaveAsItem.Click += new System.EventHandler(this.OnExitClicked);
+            this.ExitItem.Name = "exitMi";
+            this.ExitItem.Size = new System.Drawing.Size(190, 22);
+            this.ExitItem.Text = "Exit";
+            this.ExitItem.Click += new System.EventHandler(this.OnExitClicked);
             // 
             // MainEditMenu
             // 
             this.MainEditMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.CommentItem,
+            this.UndoItem,
             this.RedoEditItem,
-            this.ToolsMenuSeparator,
+            this.EditMenuSeparatorA,
+            this.CutItem,
             this.CopyItem,
             this.PasteItem,
-            this.DeleteItem,
-            this.InsertMenuSeparatorB,
-            this.ViewMenu,
-            this.ZoomMenuItem,
-            this.ShowGridItem,
-            this.ViewMenuSeparator,
-            this.InsertContactItem,
-            this.InsertCoilItem,
-            this.ContextStepItem,
-            this.InsertTimerItem,
-            this.FileMenuSeparatorB,
-            this.SelectAllItem,
-            this.InsertMenu,
-            this.InsertCounterItem,
-            this.PasteSymbolsItem,
-            this.ToolbarSeparator,
-            this.RedoItem});
+            this.EditMenuSeparatorB,
+            this.CutRowItem,
+            this.CopyRowItem,
+            this.PasteRowItem,
+            this.EditMenuSeparatorC,
+            this.MoveCellLeftItem,
+            this.MoveCellRightItem,
+            this.EditCellItem,
+            this.ClearCellItem,
+            this.EditMenuSeparatorD,
+            this.InsertRowItem,
+            this.AppendRowItem,
+            this.ClearRowItem,
+            this.DeleteRowItem,
+            this.EditMenuSeparatorE,
+            this.ParameterItem});
             this.MainEditMenu.Name = "editMi";
             this.MainEditMenu.Size = new System.Drawing.Size(59, 21);
             this.MainEditMenu.Text = "&E";
             // 
-            // CommentItem
+            // UndoItem
             // 
-            this.CommentItem.Image = global::jalrovio.Properties.Resources.bOxqsBXd3M();
-            this.CommentItem.Name = "undoMi";
-            this.CommentItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z)));
-            this.CommentItem.Size = new System.Drawing.Size(193, 22);
-            this.CommentItem.Text = "Undo [&Z]";
-            this.CommentItem.Click += new System.EventHandler(this.OnUndoMenuClicked);
+            this.UndoItem.Image = global::jalrovio.Properties.Resources.UndoImage();
+            this.UndoItem.Name = "undoMi";
+            this.UndoItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z)));
+            this.UndoItem.Size = new System.Drawing.Size(193, 22);
+            this.UndoItem.Text = "Undo [&Z]";
+            this.UndoItem.Click += new System.EventHandler(this.OnUndoMenuClicked);
             // 
             // RedoEditItem
             // 
-            this.RedoEditItem.Image = global::jalrovio.Properties.Resources.rOrs0F7k1E();
+            this.RedoEditItem.Image = global::jalrovio.Properties.Resources.RedoImage();
             this.RedoEditItem.Name = "redoMi";
             this.RedoEditItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Y)));
             this.RedoEditItem.Size = new System.Drawing.Size(193, 22);
             this.RedoEditItem.Text = "Redo [&Y]";
             this.RedoEditItem.Click += new System.EventHandler(this.OnRedoMenuClicked);
             // 
-            // ToolsMenuSeparator
-            // 
-            this.ToolsMenuSeparator.Name = "toolStripSeparator13";
-            this.ToolsMenuSeparator.Size = new System.Drawing.Size(190, 6);
-            // 
-            // CopyItem
-            // 
-            this.CopyItem.Name = "cutMi";
-            this.CopyItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X)));
-            this.CopyItem.Size = new System.Drawing.Size(193, 22);
-            this.CopyItem.Text = "Cut [&X]";
-            this.CopyItem.Click += new System.EventHandler(this.OnCutCellMenuClicked);
-            // 
-            // PasteItem
-            // 
-            this.PasteItem.Name = "copyMi";
-            this.PasteItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
-            this.PasteItem.Size = new System.Drawing.Size(193, 22);
-            this.PasteItem.Text = "Copy [&C]";
-            this.PasteItem.Click += new System.EventHandler(this.OnCopyCellMenuClicked);
-            // 
-            // DeleteItem
-            // 
-            this.DeleteItem.Name = "pasteMi";
-            this.DeleteItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V)));
-            this.DeleteItem.Size = new System.Drawing.Size(193, 22);
-            this.DeleteItem.Text = "Paste [&V]";
-            this.DeleteItem.Click += new System.EventHandler(this.OnPasteCellMenuClicked);
-            // 
-            // InsertMenuSeparatorB
-            // 
-            this.InsertMenuSeparatorB.Name = "toolStripSeparator14";
-            this.InsertMenuSeparatorB.Size = new System.Drawing.Size(190, 6);
-            // 
-            // ViewMenu
-            // 
-            this.ViewMenu.Name = "cutRowMi";
-            this.ViewMenu.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
-            | System.Windows.Forms.Keys.X)));
-            this.ViewMenu.Size = new System.Drawing.Size(193, 22);
-            this.ViewMenu.Text = "Cut Selected Row";
-            this.ViewMenu.Click += new System.EventHandler(this.OnCutRowMenuClicked);
-            // 
-            // ZoomMenuItem
-            // 
-            this.ZoomMenuItem.Image = global::jalrovio.Properties.Resources.j8iTABk6mM();
-            this.ZoomMenuItem.Name = "copyRowMi";
-            this.ZoomMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
-            | System.Windows.Forms.Keys.C)));
-            this.ZoomMenuItem.Size = new System.Drawing.Size(193, 22);
-            this.ZoomMenuItem.Text = "Copy Selected Row";
-            this.ZoomMenuItem.Click += new System.EventHandler(this.OnCopyRowMenuClicked);
-            // 
-            // ShowGridItem
-            // 
-            this.ShowGridItem.Image = global::jalrovio.Properties.Resources.YjAsAoXgao();
-            this.ShowGridItem.Name = "pasteRowMi";
-            this.ShowGridItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
-            | System.Windows.Forms.Keys.V)));
-            this.ShowGridItem.Size = new System.Drawing.Size(193, 22);
-            this.ShowGridItem.Text = "Paste and Insert";
-            this.ShowGridItem.Click += new System.EventHandler(this.OnPasteRowMenuClicked);
-            // 
-            // ViewMenuSeparator
-            // 
-            this.ViewMenuSeparator.Name = "toolStripSeparator30";
-            this.ViewMenuSeparator.Size = new System.Drawing.Size(190, 6);
-            // 
-            // InsertContactItem
-            // 
-            this.InsertContactItem.Name = "divideRowMi";
-            this.InsertContactItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Left)));
-            this.InsertContactItem.Size = new System.Drawing.Size(193, 22);
-            this.InsertContactItem.Text = "Divide Selected Row";
-            this.InsertContactItem.Click += new System.EventHandler(this.OnMoveCellLeftClicked);
-            // 
-            // InsertCoilItem
-            // 
-            this.InsertCoilItem.Name = "joinRowMi";
-            this.InsertCoilItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Right)));
-            this.InsertCoilItem.Size = new System.Drawing.Size(193, 22);
-            this.InsertCoilItem.Text = "Join Selected Row";
-            this.InsertCoilItem.Click += new System.EventHandler(this.OnMoveCellRightClicked);
-            // 
-            // ContextStepItem
-            // 
-            this.ContextStepItem.Name = "insertRowMi";
-            this.ContextStepItem.Size = new System.Drawing.Size(193, 22);
-            this.ContextStepItem.Text = "Insert Row";
-            this.ContextStepItem.Click += new System.EventHandler(this.OnOpenCellEditorMenuClicked);
-            // 
-            // InsertTimerItem
-            // 
-            this.InsertTimerItem.Name = "deleteRowMi";
-            this.InsertTimerItem.ShortcutKeys = System.Windows.Forms.Keys.Delete;
-            this.InsertTimerItem.Size = new System.Drawing.Size(193, 22);
-            this.InsertTimerItem.Text = "Delete Selected Row";
-            this.InsertTimerItem.Click += new System.EventHandler(this.OnClearCellMenuClicked);
-            // 
-            // FileMenuSeparatorB
-            // 
-            this.FileMenuSeparatorB.Name = "toolStripSeparator31";
-            this.FileMenuSeparatorB.Size = new System.Drawing.Size(190, 6);
-            // 
-            // SelectAllItem
-            // 
-            this.SelectAllItem.Image = global::jalrovio.Properties.Resources.lU1TJ9rlCp();
-            this.SelectAllItem.Name = "cutEmptyRowsMi";
-            this.SelectAllItem.Size = new System.Drawing.Size(193, 22);
-            this.SelectAllItem.Text = "Cut Empty Rows";
-            this.SelectAllItem.Click += new System.EventHandler(this.OnInsertRungMenuClicked);
-            // 
-            // InsertMenu
-            // 
-            this.InsertMenu.Name = "cutPgmMi";
-            this.InsertMenu.Size = new System.Drawing.Size(193, 22);
-            this.InsertMenu.Text = "Cut Connect Symbols";
-            this.InsertMenu.Click += new System.EventHandler(this.OnAppendRungMenuClicked);
-            // 
-            // InsertCounterItem
-            // 
-            this.InsertCounterItem.Name = "copyPgmMi";
-            this.InsertCounterItem.Size = new System.Drawing.Size(193, 22);
-            this.InsertCounterItem.Text = "Copy Connect Symbols";
-            this.InsertCounterItem.Click += new System.EventHandler(this.OnClearRowMenuClicked);
-            // 
-            // PasteSymbolsItem
-            // 
-            this.PasteSymbolsItem.Image = global::jalrovio.Properties.Resources.by9TSOl5a0();
-            this.PasteSymbolsItem.Name = "pastePgmMi";
-            this.PasteSymbolsItem.Size = new System.Drawing.Size(193, 22);
-            this.PasteSymbolsItem.Text = "Paste Connect Symbols";
-            this.PasteSymbolsItem.Click += new System.EventHandler(this.OnDeleteRowMenuClicked);
-            // 
-            // ToolbarSeparator
-            // 
-            this.ToolbarSeparator.Name = "toolStripSeparator36";
-            this.ToolbarSeparator.Size = new System.Drawing.Size(190, 6);
-            // 
-            // RedoItem
-            // 
-            this.RedoItem.Image = global::jalrovio.Properties.Resources.Pb3sBfohIi();
-            this.RedoItem.Name = "selectMi";
-            this.RedoItem.Size = new System.Drawing.Size(193, 22);
-            this.RedoItem.Text = "Select [&A]";
-            this.RedoItem.Click += new System.EventHandler(this.OnParametersMenuClicked);
-            // 
-            // InsertBranchItem
-            // 
-            this.InsertBranchItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.RunMenu,
-            this.StartRunItem,
-            this.StopRunItem,
-            this.StepItem,
-            this.ForceValueItem,
-            this.ToolsMenu});
-            this.InsertBranchItem.Name = "optionsMi";
-            this.InsertBranchItem.Size = new System.Drawing.Size(61, 21);
-            this.InsertBranchItem.Text = "&O";
-            // 
-            // RunMenu
-            // 
-            this.RunMenu.Image = global::jalrovio.Properties.Resources.PFqsT7vPOL();
-            this.RunMenu.Name = "operationModeSwmiMi";
-            this.RunMenu.Size = new System.Drawing.Size(180, 22);
-            this.RunMenu.Text = "[SWMI] SWitch ON";
-            this.RunMenu.Click += new System.EventHandler(this.OnOpenEditDialogMenuClicked);
-            // 
-            // StartRunItem
-            // 
-            this.StartRunItem.Image = global::jalrovio.Properties.Resources.WmMsf5xIFq();
-            this.StartRunItem.Name = "operationModeSwnsmiMi";
-            this.StartRunItem.Size = new System.Drawing.Size(180, 22);
-            this.StartRunItem.Text = "[SWNSMI] SWitch ON";
-            this.StartRunItem.Click += new System.EventHandler(this.OnOpenRowEditorMenuClicked);
-            // 
-            // StopRunItem
-            // 
-            this.StopRunItem.Image = global::jalrovio.Properties.Resources.y6ks2pcuYc();
-            this.StopRunItem.Name = "operationModeCdMi";
-            this.StopRunItem.Size = new System.Drawing.Size(180, 22);
-            this.StopRunItem.Text = "[CD] Constant Scan";
-            this.StopRunItem.Click += new System.EventHandler(this.OnOpenLastColumnEditorMenuClicked);
-            // 
-            // StepItem
-            // 
-            this.StepItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.BreakpointItem,
-            this.ClearBreakpointsItem,
-            this.DebugMenu,
-            this.ShowDebugInfoItem,
-            this.WatchItem});
-            this.StepItem.Name = "operationModeCmMi";
-            this.StepItem.Size = new System.Drawing.Size(180, 22);
-            this.StepItem.Text = "[CM] Constant Update";
-            // 
-            // BreakpointItem
-            // 
-            this.BreakpointItem.Image = global::jalrovio.Properties.Resources.gQ4sCenRGe();
-            this.BreakpointItem.Name = "operationModeNcmMi";
-            this.BreakpointItem.Size = new System.Drawing.Size(148, 22);
-            this.BreakpointItem.Text = "[NCM] Constant Update";
-            this.BreakpointItem.Click += new System.EventHandler(this.OnEraseCellMenuClicked);
-            // 
-            // ClearBreakpointsItem
-            // 
-            this.ClearBreakpointsItem.Image = global::jalrovio.Properties.Resources.bWuTzqZbBw();
-            this.ClearBreakpointsItem.Name = "operationModeDs98Mi";
-            this.ClearBreakpointsItem.Size = new System.Drawing.Size(148, 22);
-            this.ClearBreakpointsItem.Text = "[DS98] Constant Scan";
-            this.ClearBreakpointsItem.Click += new System.EventHandler(this.OnMarkCellSkippedMenuClicked);
-            // 
-            // DebugMenu
-            // 
-            this.DebugMenu.Image = global::jalrovio.Properties.Resources.enJq6MccuD();
-            this.DebugMenu.Name = "operationModeDh98Mi";
-            this.DebugMenu.Size = new System.Drawing.Size(148, 22);
-            this.DebugMenu.Text = "[DH98] Constant Scan";
-            this.DebugMenu.Click += new System.EventHandler(this.OnMarkCellJumpMenuClicked);
-            // 
-            // ShowDebugInfoItem
-            // 
-            this.ShowDebugInfoItem.Image = global::jalrovio.Properties.Resources.djbsDBP0MR();
-            this.ShowDebugInfoItem.Name = "operationModeNm98Mi";
-            this.ShowDebugInfoItem.Size = new System.Drawing.Size(148, 22);
-            this.ShowDebugInfoItem.Text = "[NM98] Constant Scan";
-            this.ShowDebugInfoItem.Click += new System.EventHandler(this.OnMarkCellCallMenuClicked);
-            // 
-            // WatchItem
-            // 
-            this.WatchItem.Image = global::jalrovio.Properties.Resources.JerqtpKTV5();
-            this.WatchItem.Name = "operationModeMm98Mi";
-            this.WatchItem.Size = new System.Drawing.Size(148, 22);
-            this.WatchItem.Text = "[MM98] Constant Scan";
-            this.WatchItem.Click += new System.EventHandler(this.OnMarkCellStopMenuClicked);
-            // 
-            // ForceValueItem
-            // 
-            this.ForceValueItem.Image = global::jalrovio.Properties.Resources.CFssmZvZAj();
-            this.ForceValueItem.Name = "operationModeF32MdMi";
-            this.ForceValueItem.Size = new System.Drawing.Size(180, 22);
-            this.ForceValueItem.Text = "[F32MD] Constant Scan";
-            this.ForceValueItem.Click += new System.EventHandler(this.OnMarkRowEndMenuClicked);
-            // 
-            // ToolsMenu
-            // 
-            this.ToolsMenu.Image = global::jalrovio.Properties.Resources.smasG2LBOy();
-            this.ToolsMenu.Name = "operationModeF32MmMi";
-            this.ToolsMenu.Size = new System.Drawing.Size(180, 22);
-            this.ToolsMenu.Text = "[F32MM] Constant Update";
-            this.ToolsMenu.Click += new System.EventHandler(this.OnMarkRowAltMenuClicked);
-            // 
-            // ExitItem
-            // 
-            this.ExitItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.UndoItem,
-            this.InsertMenuItem,
-            this.EditMenu,
-            this.EditMenuSeparatorA,
-            this.ExportMenuItem,
-            this.ImportMenuItem,
-            this.PrintPreviewItem,
-            this.PageSetupItem,
-            this.InsertMenuSeparatorA,
-            this.OpenMenuItem,
-            this.SaveMenuItem,
-            this.ExtraMenuSeparator,
-            this.CutItem,
-            this.RecentFilesItem});
-            this.ExitItem.Name = "commMi";
-            this.ExitItem.Size = new System.Drawing.Size(58, 21);
-            this.ExitItem.Text = "O&nline";
-            // 
-            // UndoItem
-            // 
-            this.UndoItem.Image = global::jalrovio.Properties.Resources.ywHT2bhaqR();
-            this.UndoItem.Name = "offlineMi";
-            this.UndoItem.ShortcutKeys = System.Windows.Forms.Keys.F6;
-            this.UndoItem.Size = new System.Drawing.Size(180, 22);
-            this.UndoItem.Text = "Offline Mode [F6]...";
-            this.UndoItem.Click += new System.EventHandler(this.OnSaveProgramMenuClicked);
-            // 
-            // InsertMenuItem
-            // 
-            this.InsertMenuItem.Image = global::jalrovio.Properties.Resources.z1ETBgpZvE();
-            this.InsertMenuItem.Name = "onlineMi";
-            this.InsertMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F7;
-            this.InsertMenuItem.Size = new System.Drawing.Size(180, 22);
-            this.InsertMenuItem.Text = "Online Mode [F7]...";
-            this.InsertMenuItem.Click += new System.EventHandler(this.OnDownloadClicked);
-            // 
-            // EditMenu
-            // 
-            this.EditMenu.Image = global::jalrovio.Properties.Resources.hUBT9TDGCc();
-            this.EditMenu.Name = "simulationMi";
-            this.EditMenu.ShortcutKeys = System.Windows.Forms.Keys.F8;
-            this.EditMenu.Size = new System.Drawing.Size(180, 22);
-            this.EditMenu.Text = "Simulation Mode [F8]...";
-            this.EditMenu.Click += new System.EventHandler(this.OnStopPlcMenuClicked);
-            // 
             // EditMenuSeparatorA
             // 
-            this.EditMenuSeparatorA.Name = "toolStripSeparator32";
-            this.EditMenuSeparatorA.Size = new System.Drawing.Size(177, 6);
-            // 
-            // ExportMenuItem
-            // 
-            this.ExportMenuItem.Image = global::jalrovio.Properties.Resources.l2JsFxcLhh();
-            this.ExportMenuItem.Name = "writeAllMi";
-            this.ExportMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F5;
-            this.ExportMenuItem.Size = new System.Drawing.Size(180, 22);
-            this.ExportMenuItem.Text = "Write Program [F5]";
-            this.ExportMenuItem.Click += new System.EventHandler(this.StartMenu_Click);
-            // 
-            // ImportMenuItem
-            // 
-            this.ImportMenuItem.Image = global::jalrovio.Properties.Resources.ewlsS9iGBE();
-            this.ImportMenuItem.Name = "readAllMi";
-            this.ImportMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F9;
-            this.ImportMenuItem.Size = new System.Drawing.Size(180, 22);
-            this.ImportMenuItem.Text = "Read Program [F9]";
-            this.ImportMenuItem.Click += new System.EventHandler(this.StepModeMenu_Click);
-            // 
-            // PrintPreviewItem
-            // 
-            this.PrintPreviewItem.Image = global::jalrovio.Properties.Resources.GwRqxoMeQW();
-            this.PrintPreviewItem.Name = "runMi";
-            this.PrintPreviewItem.ShortcutKeys = System.Windows.Forms.Keys.F10;
-            this.PrintPreviewItem.Size = new System.Drawing.Size(180, 22);
-            this.PrintPreviewItem.Text = "RUN";
-            this.PrintPreviewItem.Click += new System.EventHandler(this.StepMenu_Click);
-            // 
-            // PageSetupItem
-            // 
-            this.PageSetupItem.Image = global::jalrovio.Properties.Resources.u28s9oIF4q();
-            this.PageSetupItem.Name = "monitorMi";
-            this.PageSetupItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F5)));
-            this.PageSetupItem.Size = new System.Drawing.Size(180, 22);
-            this.PageSetupItem.Text = "Monitor Mode [F5]";
-            this.PageSetupItem.Click += new System.EventHandler(this.ResetMenu_Click);
-            // 
-            // InsertMenuSeparatorA
-            // 
-            this.InsertMenuSeparatorA.Name = "toolStripSeparator33";
-            this.InsertMenuSeparatorA.Size = new System.Drawing.Size(177, 6);
-            // 
-            // OpenMenuItem
-            // 
-            this.OpenMenuItem.Image = global::jalrovio.Properties.Resources.E9DTIcHVPK();
-            this.OpenMenuItem.Name = "ioMonitorMi";
-            this.OpenMenuItem.Size = new System.Drawing.Size(180, 22);
-            this.OpenMenuItem.Text = "I/O Monitor...";
-            this.OpenMenuItem.Click += new System.EventHandler(this.BreakpointsMenu_Click);
-            // 
-            // SaveMenuItem
-            // 
-            this.SaveMenuItem.Image = global::jalrovio.Properties.Resources.Nf5TUxrDt4();
-            this.SaveMenuItem.Name = "editMonitorMi";
-            this.SaveMenuItem.Size = new System.Drawing.Size(180, 22);
-            this.SaveMenuItem.Text = "Test/Edit Monitor...";
-            this.SaveMenuItem.Click += new System.EventHandler(this.ClearBreakpointsMenu_Click);
-            // 
-            // ExtraMenuSeparator
-            // 
-            this.ExtraMenuSeparator.Name = "toolStripSeparator34";
-            this.ExtraMenuSeparator.Size = new System.Drawing.Size(177, 6);
+            this.EditMenuSeparatorA.Name = "toolStripSeparator13";
+            this.EditMenuSeparatorA.Size = new System.Drawing.Size(190, 6);
             // 
             // CutItem
             // 
-            this.CutItem.Name = "codeViewMi";
-            this.CutItem.Size = new System.Drawing.Size(180, 22);
-            this.CutItem.Text = "View Code...";
-            this.CutItem.Click += new System.EventHandler(this.OnOpenCodeMenuClicked);
+            this.CutItem.Name = "cutMi";
+            this.CutItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X)));
+            this.CutItem.Size = new System.Drawing.Size(193, 22);
+            this.CutItem.Text = "Cut [&X]";
+            this.CutItem.Click += new System.EventHandler(this.OnCutCellMenuClicked);
             // 
-            // RecentFilesItem
+            // CopyItem
             // 
-            this.RecentFilesItem.Name = "toolsMi";
-            this.RecentFilesItem.Size = new System.Drawing.Size(180, 22);
-            this.RecentFilesItem.Text = "Other Tools...";
-            this.RecentFilesItem.Click += new System.EventHandler(this.ToolMenu_Click);
+            this.CopyItem.Name = "copyMi";
+            this.CopyItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
+            this.CopyItem.Size = new System.Drawing.Size(193, 22);
+            this.CopyItem.Text = "Copy [&C]";
+            this.CopyItem.Click += new System.EventHandler(this.OnCopyCellMenuClicked);
             // 
-            // OptionsItem
+            // PasteItem
             // 
-            this.OptionsItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.LanguageItem,
-            this.StatusSeparator,
-            this.LogMenuItem,
-            this.HelpMenu});
-            this.OptionsItem.Name = "helpMi";
-            this.OptionsItem.Size = new System.Drawing.Size(61, 21);
-            this.OptionsItem.Text = "&H";
+            this.PasteItem.Name = "pasteMi";
+            this.PasteItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V)));
+            this.PasteItem.Size = new System.Drawing.Size(193, 22);
+            this.PasteItem.Text = "Paste [&V]";
+            this.PasteItem.Click += new System.EventHandler(this.OnPasteCellMenuClicked);
             // 
-            // LanguageItem
+            // EditMenuSeparatorB
             // 
-            this.LanguageItem.Name = "helpF1Mi";
-            this.LanguageItem.ShortcutKeys = System.Windows.Forms.Keys.F1;
-            this.LanguageItem.Size = new System.Drawing.Size(145, 22);
-            this.LanguageItem.Text = "Help [F1]";
-            this.LanguageItem.Click += new System.EventHandler(this.OnOpenResourceFileClicked);
+            this.EditMenuSeparatorB.Name = "toolStripSeparator14";
+            this.EditMenuSeparatorB.Size = new System.Drawing.Size(190, 6);
             // 
-            // StatusSeparator
+            // CutRowItem
             // 
-            this.StatusSeparator.Name = "toolStripSeparator16";
-            this.StatusSeparator.Size = new System.Drawing.Size(142, 6);
+            this.CutRowItem.Name = "cutRowMi";
+            this.CutRowItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
+            | System.Windows.Forms.Keys.X)));
+            this.CutRowItem.Size = new System.Drawing.Size(193, 22);
+            this.CutRowItem.Text = "Cut Selected Row";
+            this.CutRowItem.Click += new System.EventHandler(this.OnCutRowMenuClicked);
             // 
-            // LogMenuItem
+            // CopyRowItem
             // 
-            this.LogMenuItem.Name = "logMi";
-            this.LogMenuItem.Size = new System.Drawing.Size(145, 22);
-            this.LogMenuItem.Text = "Log...";
-            this.LogMenuItem.Click += new System.EventHandler(this.UsedMenu_Click);
+            this.CopyRowItem.Image = global::jalrovio.Properties.Resources.CopyRowImage();
+            this.CopyRowItem.Name = "copyRowMi";
+            this.CopyRowItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
+            | System.Windows.Forms.Keys.C)));
+            this.CopyRowItem.Size = new System.Drawing.Size(193, 22);
+            this.CopyRowItem.Text = "Copy Selected Row";
+            this.CopyRowItem.Click += new System.EventHandler(this.OnCopyRowMenuClicked);
+            // 
+            // PasteRowItem
+            // 
+            this.PasteRowItem.Image = global::jalrovio.Properties.Resources.PasteRowImage();
+            this.PasteRowItem.Name = "pasteRowMi";
+            this.PasteRowItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
+            | System.Windows.Forms.Keys.V)));
+            this.PasteRowItem.Size = new System.Drawing.Size(193, 22);
+            this.PasteRowItem.Text = "Paste and Insert";
+            this.PasteRowItem.Click += new System.EventHandler(this.OnPasteRowMenuClicked);
+            // 
+            // EditMenuSeparatorC
+            // 
+            this.EditMenuSeparatorC.Name = "toolStripSeparator30";
+            this.EditMenuSeparatorC.Size = new System.Drawing.Size(190, 6);
+            // 
+            // MoveCellLeftItem
+            // 
+            this.MoveCellLeftItem.Name = "divideRowMi";
+            this.MoveCellLeftItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Left)));
+            this.MoveCellLeftItem.Size = new System.Drawing.Size(193, 22);
+            this.MoveCellLeftItem.Text = "Divide Selected Row";
+            this.MoveCellLeftItem.Click += new System.EventHandler(this.OnMoveCellLeftClicked);
+            // 
+            // MoveCellRightItem
+            // 
+            this.MoveCellRightItem.Name = "joinRowMi";
+            this.MoveCellRightItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Right)));
+            this.MoveCellRightItem.Size = new System.Drawing.Size(193, 22);
+            this.MoveCellRightItem.Text = "Join Selected Row";
+            this.MoveCellRightItem.Click += new System.EventHandler(this.OnMoveCellRightClicked);
+            // 
+            // EditCellItem
+            // 
+            this.EditCellItem.Name = "insertRowMi";
+            this.EditCellItem.Size = new System.Drawing.Size(193, 22);
+            this.EditCellItem.Text = "Insert Row";
+            this.EditCellItem.Click += new System.EventHandler(this.OnOpenCellEditorMenuClicked);
+            // 
+            // ClearCellItem
+            // 
+            this.ClearCellItem.Name = "deleteRowMi";
+            this.ClearCellItem.ShortcutKeys = System.Windows.Forms.Keys.Delete;
+            this.ClearCellItem.Size = new System.Drawing.Size(193, 22);
+            this.ClearCellItem.Text = "Delete Selected Row";
+            this.ClearCellItem.Click += new System.EventHandler(this.OnClearCellMenuClicked);
+            // 
+            // EditMenuSeparatorD
+            // 
+            this.EditMenuSeparatorD.Name = "toolStripSeparator31";
+            this.EditMenuSeparatorD.Size = new System.Drawing.Size(190, 6);
+            // 
+            // InsertRowItem
+            // 
+            this.InsertRowItem.Image = global::jalrovio.Properties.Resources.InsertRowImage();
+            this.InsertRowItem.Name = "cutEmptyRowsMi";
+            this.InsertRowItem.Size = new System.Drawing.Size(193, 22);
+            this.InsertRowItem.Text = "Cut Empty Rows";
+            this.InsertRowItem.Click += new System.EventHandler(this.OnInsertRungMenuClicked);
+            // 
+            // AppendRowItem
+            // 
+            this.AppendRowItem.Name = "cutPgmMi";
+            this.AppendRowItem.Size = new System.Drawing.Size(193, 22);
+            this.AppendRowItem.Text = "Cut Connect Symbols";
+            this.AppendRowItem.Click += new System.EventHandler(this.OnAppendRungMenuClicked);
+            // 
+            // ClearRowItem
+            // 
+            this.ClearRowItem.Name = "copyPgmMi";
+            this.ClearRowItem.Size = new System.Drawing.Size(193, 22);
+            this.ClearRowItem.Text = "Copy Connect Symbols";
+            this.ClearRowItem.Click += new System.EventHandler(this.OnClearRowMenuClicked);
+            // 
+            // DeleteRowItem
+            // 
+            this.DeleteRowItem.Image = global::jalrovio.Properties.Resources.DeleteRowImage();
+            this.DeleteRowItem.Name = "pastePgmMi";
+            this.DeleteRowItem.Size = new System.Drawing.Size(193, 22);
+            this.DeleteRowItem.Text = "Paste Connect Symbols";
+            this.DeleteRowItem.Click += new System.EventHandler(this.OnDeleteRowMenuClicked);
+            // 
+            // EditMenuSeparatorE
+            // 
+            this.EditMenuSeparatorE.Name = "toolStripSeparator36";
+            this.EditMenuSeparatorE.Size = new System.Drawing.Size(190, 6);
+            // 
+            // ParameterItem
+            // 
+            this.ParameterItem.Image = global::jalrovio.Properties.Resources.ParameterImage();
+            this.ParameterItem.Name = "selectMi";
+            this.ParameterItem.Size = new System.Drawing.Size(193, 22);
+            this.ParameterItem.Text = "Select [&A]";
+            this.ParameterItem.Click += new System.EventHandler(this.OnParametersMenuClicked);
+            // 
+            // ElementMenu
+            // 
+            this.ElementMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.EditDialogItem,
+            this.RowEditorItem,
+            this.LastColumnEditorItem,
+            this.MarkCellMenu,
+            this.MarkRowEndItem,
+            this.MarkRowAltItem});
+            this.ElementMenu.Name = "optionsMi";
+            this.ElementMenu.Size = new System.Drawing.Size(61, 21);
+            this.ElementMenu.Text = "&O";
+            // 
+            // EditDialogItem
+            // 
+            this.EditDialogItem.Image = global::jalrovio.Properties.Resources.EditDialogImage();
+            this.EditDialogItem.Name = "operationModeSwmiMi";
+            this.EditDialogItem.Size = new System.Drawing.Size(180, 22);
+            this.EditDialogItem.Text = "[SWMI] SWitch ON";
+            this.EditDialogItem.Click += new System.EventHandler(this.OnOpenEditDialogMenuClicked);
+            // 
+            // RowEditorItem
+            // 
+            this.RowEditorItem.Image = global::jalrovio.Properties.Resources.RowEditorImage();
+            this.RowEditorItem.Name = "operationModeSwnsmiMi";
+            this.RowEditorItem.Size = new System.Drawing.Size(180, 22);
+            this.RowEditorItem.Text = "[SWNSMI] SWitch ON";
+            this.RowEditorItem.Click += new System.EventHandler(this.OnOpenRowEditorMenuClicked);
+            // 
+            // LastColumnEditorItem
+            // 
+            this.LastColumnEditorItem.Image = global::jalrovio.Properties.Resources.LastColumnEditorImage();
+            this.LastColumnEditorItem.Name = "operationModeCdMi";
+            this.LastColumnEditorItem.Size = new System.Drawing.Size(180, 22);
+            this.LastColumnEditorItem.Text = "[CD] Constant Scan";
+            this.LastColumnEditorItem.Click += new System.EventHandler(this.OnOpenLastColumnEditorMenuClicked);
+            // 
+            // MarkCellMenu
+            // 
+            this.MarkCellMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.EraseCellItem,
+            this.MarkCellSkippedItem,
+            this.MarkCellJumpItem,
+            this.MarkCellCallItem,
+            this.MarkCellStopItem});
+            this.MarkCellMenu.Name = "operationModeCmMi";
+            this.MarkCellMenu.Size = new System.Drawing.Size(180, 22);
+            this.MarkCellMenu.Text = "[CM] Constant Update";
+            // 
+            // EraseCellItem
+            // 
+            this.EraseCellItem.Image = global::jalrovio.Properties.Resources.EraseCellImage();
+            this.EraseCellItem.Name = "operationModeNcmMi";
+            this.EraseCellItem.Size = new System.Drawing.Size(148, 22);
+            this.EraseCellItem.Text = "[NCM] Constant Update";
+            this.EraseCellItem.Click += new System.EventHandler(this.OnEraseCellMenuClicked);
+            // 
+            // MarkCellSkippedItem
+            // 
+            this.MarkCellSkippedItem.Image = global::jalrovio.Properties.Resources.MarkCellSkippedImage();
+            this.MarkCellSkippedItem.Name = "operationModeDs98Mi";
+            this.MarkCellSkippedItem.Size = new System.Drawing.Size(148, 22);
+            this.MarkCellSkippedItem.Text = "[DS98] Constant Scan";
+            this.MarkCellSkippedItem.Click += new System.EventHandler(this.OnMarkCellSkippedMenuClicked);
+            // 
+            // MarkCellJumpItem
+            // 
+            this.MarkCellJumpItem.Image = global::jalrovio.Properties.Resources.MarkCellJumpImage();
+            this.MarkCellJumpItem.Name = "operationModeDh98Mi";
+            this.MarkCellJumpItem.Size = new System.Drawing.Size(148, 22);
+            this.MarkCellJumpItem.Text = "[DH98] Constant Scan";
+            this.MarkCellJumpItem.Click += new System.EventHandler(this.OnMarkCellJumpMenuClicked);
+            // 
+            // MarkCellCallItem
+            // 
+            this.MarkCellCallItem.Image = global::jalrovio.Properties.Resources.MarkCellCallImage();
+            this.MarkCellCallItem.Name = "operationModeNm98Mi";
+            this.MarkCellCallItem.Size = new System.Drawing.Size(148, 22);
+            this.MarkCellCallItem.Text = "[NM98] Constant Scan";
+            this.MarkCellCallItem.Click += new System.EventHandler(this.OnMarkCellCallMenuClicked);
+            // 
+            // MarkCellStopItem
+            // 
+            this.MarkCellStopItem.Image = global::jalrovio.Properties.Resources.MarkCellStopImage();
+            this.MarkCellStopItem.Name = "operationModeMm98Mi";
+            this.MarkCellStopItem.Size = new System.Drawing.Size(148, 22);
+            this.MarkCellStopItem.Text = "[MM98] Constant Scan";
+            this.MarkCellStopItem.Click += new System.EventHandler(this.OnMarkCellStopMenuClicked);
+            // 
+            // MarkRowEndItem
+            // 
+            this.MarkRowEndItem.Image = global::jalrovio.Properties.Resources.MarkRowEndImage();
+            this.MarkRowEndItem.Name = "operationModeF32MdMi";
+            this.MarkRowEndItem.Size = new System.Drawing.Size(180, 22);
+            this.MarkRowEndItem.Text = "[F32MD] Constant Scan";
+            this.MarkRowEndItem.Click += new System.EventHandler(this.OnMarkRowEndMenuClicked);
+            // 
+            // MarkRowAltItem
+            // 
+            this.MarkRowAltItem.Image = global::jalrovio.Properties.Resources.MarkRowAltImage();
+            this.MarkRowAltItem.Name = "operationModeF32MmMi";
+            this.MarkRowAltItem.Size = new System.Drawing.Size(180, 22);
+            this.MarkRowAltItem.Text = "[F32MM] Constant Update";
+            this.MarkRowAltItem.Click += new System.EventHandler(this.OnMarkRowAltMenuClicked);
+            // 
+            // OnlineMenu
+            // 
+            this.OnlineMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.SaveProgramItem,
+            this.DownloadItem,
+            this.StopItem,
+            this.OnlineMenuSeparatorA,
+            this.StartMonitorItem,
+            this.StepModeItem,
+            this.StepOnceItem,
+            this.ResetItem,
+            this.OnlineMenuSeparatorB,
+            this.BreakpointsItem,
+            this.ClearBreakpointsItem,
+            this.OnlineMenuSeparatorC,
+            this.CodeWindowItem,
+            this.LaunchToolItem});
+            this.OnlineMenu.Name = "commMi";
+            this.OnlineMenu.Size = new System.Drawing.Size(58, 21);
+            this.OnlineMenu.Text = "O&nline";
+            // 
+            // SaveProgramItem
+            // 
+            this.SaveProgramItem.Image = global::jalrovio.Properties.Resources.SaveProgramImage();
+            this.SaveProgramItem.Name = "offlineMi";
+            this.SaveProgramItem.ShortcutKeys = System.Windows.Forms.Keys.F6;
+            this.SaveProgramItem.Size = new System.Drawing.Size(180, 22);
+            this.SaveProgramItem.Text = "Offline Mode [F6]...";
+            this.SaveProgramItem.Click += new System.EventHandler(this.OnSaveProgramMenuClicked);
+            // 
+            // DownloadItem
+            // 
+            this.DownloadItem.Image = global::jalrovio.Properties.Resources.DownloadImage();
+            this.DownloadItem.Name = "onlineMi";
+            this.DownloadItem.ShortcutKeys = System.Windows.Forms.Keys.F7;
+            this.DownloadItem.Size = new System.Drawing.Size(180, 22);
+            this.DownloadItem.Text = "Online Mode [F7]...";
+            this.DownloadItem.Click += new System.EventHandler(this.OnDownloadClicked);
+            // 
+            // StopItem
+            // 
+            this.StopItem.Image = global::jalrovio.Properties.Resources.StopImage();
+            this.StopItem.Name = "simulationMi";
+            this.StopItem.ShortcutKeys = System.Windows.Forms.Keys.F8;
+            this.StopItem.Size = new System.Drawing.Size(180, 22);
+            this.StopItem.Text = "Simulation Mode [F8]...";
+            this.StopItem.Click += new System.EventHandler(this.OnStopPlcMenuClicked);
+            // 
+            // OnlineMenuSeparatorA
+            // 
+            this.OnlineMenuSeparatorA.Name = "toolStripSeparator32";
+            this.OnlineMenuSeparatorA.Size = new System.Drawing.Size(177, 6);
+            // 
+            // StartMonitorItem
+            // 
+            this.StartMonitorItem.Image = global::jalrovio.Properties.Resources.StartMonitorImage();
+            this.StartMonitorItem.Name = "writeAllMi";
+            this.StartMonitorItem.ShortcutKeys = System.Windows.Forms.Keys.F5;
+            this.StartMonitorItem.Size = new System.Drawing.Size(180, 22);
+            this.StartMonitorItem.Text = "Write Program [F5]";
+            this.StartMonitorItem.Click += new System.EventHandler(this.StartMenu_Click);
+            // 
+            // StepModeItem
+            // 
+            this.StepModeItem.Image = global::jalrovio.Properties.Resources.StepModeImage();
+            this.StepModeItem.Name = "readAllMi";
+            this.StepModeItem.ShortcutKeys = System.Windows.Forms.Keys.F9;
+            this.StepModeItem.Size = new System.Drawing.Size(180, 22);
+            this.StepModeItem.Text = "Read Program [F9]";
+            this.StepModeItem.Click += new System.EventHandler(this.StepModeMenu_Click);
+            // 
+            // StepOnceItem
+            // 
+            this.StepOnceItem.Image = global::jalrovio.Properties.Resources.StepOnceImage();
+            this.StepOnceItem.Name = "runMi";
+            this.StepOnceItem.ShortcutKeys = System.Windows.Forms.Keys.F10;
+            this.StepOnceItem.Size = new System.Drawing.Size(180, 22);
+            this.StepOnceItem.Text = "RUN";
+            this.StepOnceItem.Click += new System.EventHandler(this.StepMenu_Click);
+            // 
+            // ResetItem
+            // 
+            this.ResetItem.Image = global::jalrovio.Properties.Resources.ResetImage();
+            this.ResetItem.Name = "monitorMi";
+            this.ResetItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F5)));
+            this.ResetItem.Size = new System.Drawing.Size(180, 22);
+            this.ResetItem.Text = "Monitor Mode [F5]";
+            this.ResetItem.Click += new System.EventHandler(this.ResetMenu_Click);
+            // 
+            // OnlineMenuSeparatorB
+            // 
+            this.OnlineMenuSeparatorB.Name = "toolStripSeparator33";
+            this.OnlineMenuSeparatorB.Size = new System.Drawing.Size(177, 6);
+            // 
+            // BreakpointsItem
+            // 
+            this.BreakpointsItem.Image = global::jalrovio.Properties.Resources.BreakpointsImage();
+            this.BreakpointsItem.Name = "ioMonitorMi";
+            this.BreakpointsItem.Size = new System.Drawing.Size(180, 22);
+            this.BreakpointsItem.Text = "I/O Monitor...";
+            this.BreakpointsItem.Click += new System.EventHandler(this.BreakpointsMenu_Click);
+            // 
+            // ClearBreakpointsItem
+            // 
+            this.ClearBreakpointsItem.Image = global::jalrovio.Properties.Resources.ClearBreakpointsImage();
+            this.ClearBreakpointsItem.Name = "editMonitorMi";
+            this.ClearBreakpointsItem.Size = new System.Drawing.Size(180, 22);
+            this.ClearBreakpointsItem.Text = "Test/Edit Monitor...";
+            this.ClearBreakpointsItem.Click += new System.EventHandler(this.ClearBreakpointsMenu_Click);
+            // 
+            // OnlineMenuSeparatorC
+            // 
+            this.OnlineMenuSeparatorC.Name = "toolStripSeparator34";
+            this.OnlineMenuSeparatorC.Size = new System.Drawing.Size(177, 6);
+            // 
+            // CodeWindowItem
+            // 
+            this.CodeWindowItem.Name = "codeViewMi";
+            this.CodeWindowItem.Size = new System.Drawing.Size(180, 22);
+            this.CodeWindowItem.Text = "View Code...";
+            this.CodeWindowItem.Click += new System.EventHandler(this.OnOpenCodeMenuClicked);
+            // 
+            // LaunchToolItem
+            // 
+            this.LaunchToolItem.Name = "toolsMi";
+            this.LaunchToolItem.Size = new System.Drawing.Size(180, 22);
+            this.LaunchToolItem.Text = "Other Tools...";
+            this.LaunchToolItem.Click += new System.EventHandler(this.ToolMenu_Click);
             // 
             // HelpMenu
             // 
-            this.HelpMenu.Name = "aboutMi";
-            this.HelpMenu.Size = new System.Drawing.Size(145, 22);
-            this.HelpMenu.Text = "About...";
-            this.HelpMenu.Click += new System.EventHandler(this.OnAboutClicked);
+            this.HelpMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.HelpItem,
+            this.HelpMenuSeparator,
+            this.UsageItem,
+            this.AboutItem});
+            this.HelpMenu.Name = "helpMi";
+            this.HelpMenu.Size = new System.Drawing.Size(61, 21);
+            this.HelpMenu.Text = "&H";
+            // 
+            // HelpItem
+            // 
+            this.HelpItem.Name = "helpF1Mi";
+            this.HelpItem.ShortcutKeys = System.Windows.Forms.Keys.F1;
+            this.HelpItem.Size = new System.Drawing.Size(145, 22);
+            this.HelpItem.Text = "Help [F1]";
+            this.HelpItem.Click += new System.EventHandler(this.OnOpenResourceFileClicked);
+            // 
+            // HelpMenuSeparator
+            // 
+            this.HelpMenuSeparator.Name = "toolStripSeparator16";
+            this.HelpMenuSeparator.Size = new System.Drawing.Size(142, 6);
+            // 
+            // UsageItem
+            // 
+            this.UsageItem.Name = "logMi";
+            this.UsageItem.Size = new System.Drawing.Size(145, 22);
+            this.UsageItem.Text = "Log...";
+            this.UsageItem.Click += new System.EventHandler(this.UsedMenu_Click);
+            // 
+            // AboutItem
+            // 
+            this.AboutItem.Name = "aboutMi";
+            this.AboutItem.Size = new System.Drawing.Size(145, 22);
+            this.AboutItem.Text = "About...";
+            this.AboutItem.Click += new System.EventHandler(this.OnAboutClicked);
             // 
             // StatusStrip
             // 
             this.StatusStrip.ImageScalingSize = new System.Drawing.Size(24, 24);
             this.StatusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.PositionLabel,
+            this.ModeLabel,
             this.StatusLabel});
             this.StatusStrip.Location = new System.Drawing.Point(0, 659);
             this.StatusStrip.Name = "statusStrip1";
@@ -879,11 +879,11 @@ namespace jalrovio
             this.StatusStrip.TabIndex = 3;
             this.StatusStrip.Text = "statusStrip1";
             // 
-            // PositionLabel
+            // ModeLabel
             // 
-            this.PositionLabel.Name = "statusL";
-            this.PositionLabel.Size = new System.Drawing.Size(68, 17);
-            this.PositionLabel.Text = "CURSOR Y0";
+            this.ModeLabel.Name = "statusL";
+            this.ModeLabel.Size = new System.Drawing.Size(68, 17);
+            this.ModeLabel.Text = "CURSOR Y0";
             // 
             // StatusLabel
             // 
@@ -898,17 +898,17 @@ namespace jalrovio
             this.ContextCopyItem,
             this.ContextPasteItem,
             this.ContextMenuSeparatorA,
-            this.ContextInsertItem,
-            this.ContextDeleteItem,
-            this.ContextCommentItem,
+            this.ContextCutRowItem,
+            this.ContextCopyRowItem,
+            this.ContextPasteRowItem,
             this.ContextMenuSeparatorB,
-            this.ContextStopItem,
-            this.ContextBreakpointItem,
+            this.ContextEditCellItem,
+            this.ContextClearCellItem,
             this.ContextMenuSeparatorC,
-            this.ContextSelectAllItem,
-            this.ContextWatchItem,
-            this.ContextForceItem,
-            this.ContextRunItem});
+            this.ContextInsertRowItem,
+            this.ContextAppendRowItem,
+            this.ContextClearRowItem,
+            this.ContextDeleteRowItem});
             this.CellContextMenu.Name = "contextMenuStrip2";
             this.CellContextMenu.Size = new System.Drawing.Size(194, 286);
             // 
@@ -941,278 +941,278 @@ namespace jalrovio
             this.ContextMenuSeparatorA.Name = "toolStripSeparator18";
             this.ContextMenuSeparatorA.Size = new System.Drawing.Size(190, 6);
             // 
-            // ContextInsertItem
+            // ContextCutRowItem
             // 
-            this.ContextInsertItem.Name = "cts_cutRowMi";
-            this.ContextInsertItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
+            this.ContextCutRowItem.Name = "cts_cutRowMi";
+            this.ContextCutRowItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
             | System.Windows.Forms.Keys.X)));
-            this.ContextInsertItem.Size = new System.Drawing.Size(193, 22);
-            this.ContextInsertItem.Text = "Cut Selected Row";
-            this.ContextInsertItem.Click += new System.EventHandler(this.OnCutRowClicked);
+            this.ContextCutRowItem.Size = new System.Drawing.Size(193, 22);
+            this.ContextCutRowItem.Text = "Cut Selected Row";
+            this.ContextCutRowItem.Click += new System.EventHandler(this.OnCutRowClicked);
             // 
-            // ContextDeleteItem
+            // ContextCopyRowItem
             // 
-            this.ContextDeleteItem.Image = global::jalrovio.Properties.Resources.j8iTABk6mM();
-            this.ContextDeleteItem.Name = "cts_copyRowMi";
-            this.ContextDeleteItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
+            this.ContextCopyRowItem.Image = global::jalrovio.Properties.Resources.CopyRowImage();
+            this.ContextCopyRowItem.Name = "cts_copyRowMi";
+            this.ContextCopyRowItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
             | System.Windows.Forms.Keys.C)));
-            this.ContextDeleteItem.Size = new System.Drawing.Size(193, 22);
-            this.ContextDeleteItem.Text = "Copy Selected Row";
-            this.ContextDeleteItem.Click += new System.EventHandler(this.OnCopyRowClicked);
+            this.ContextCopyRowItem.Size = new System.Drawing.Size(193, 22);
+            this.ContextCopyRowItem.Text = "Copy Selected Row";
+            this.ContextCopyRowItem.Click += new System.EventHandler(this.OnCopyRowClicked);
             // 
-            // ContextCommentItem
+            // ContextPasteRowItem
             // 
-            this.ContextCommentItem.Image = global::jalrovio.Properties.Resources.YjAsAoXgao();
-            this.ContextCommentItem.Name = "cts_pasteRowMi";
-            this.ContextCommentItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
+            this.ContextPasteRowItem.Image = global::jalrovio.Properties.Resources.PasteRowImage();
+            this.ContextPasteRowItem.Name = "cts_pasteRowMi";
+            this.ContextPasteRowItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) 
             | System.Windows.Forms.Keys.V)));
-            this.ContextCommentItem.Size = new System.Drawing.Size(193, 22);
-            this.ContextCommentItem.Text = "Paste and Insert";
-            this.ContextCommentItem.Click += new System.EventHandler(this.OnPasteRowClicked);
+            this.ContextPasteRowItem.Size = new System.Drawing.Size(193, 22);
+            this.ContextPasteRowItem.Text = "Paste and Insert";
+            this.ContextPasteRowItem.Click += new System.EventHandler(this.OnPasteRowClicked);
             // 
             // ContextMenuSeparatorB
             // 
             this.ContextMenuSeparatorB.Name = "toolStripSeparator19";
             this.ContextMenuSeparatorB.Size = new System.Drawing.Size(190, 6);
             // 
-            // ContextStopItem
+            // ContextEditCellItem
             // 
-            this.ContextStopItem.Name = "cds_insertRowMi";
-            this.ContextStopItem.Size = new System.Drawing.Size(193, 22);
-            this.ContextStopItem.Text = "Insert Row";
-            this.ContextStopItem.Click += new System.EventHandler(this.OnOpenCellEditorClicked);
+            this.ContextEditCellItem.Name = "cds_insertRowMi";
+            this.ContextEditCellItem.Size = new System.Drawing.Size(193, 22);
+            this.ContextEditCellItem.Text = "Insert Row";
+            this.ContextEditCellItem.Click += new System.EventHandler(this.OnOpenCellEditorClicked);
             // 
-            // ContextBreakpointItem
+            // ContextClearCellItem
             // 
-            this.ContextBreakpointItem.Name = "cds_deleteRowMi";
-            this.ContextBreakpointItem.ShortcutKeys = System.Windows.Forms.Keys.Delete;
-            this.ContextBreakpointItem.Size = new System.Drawing.Size(193, 22);
-            this.ContextBreakpointItem.Text = "Delete Selected Row";
-            this.ContextBreakpointItem.Click += new System.EventHandler(this.OnClearCellClicked);
+            this.ContextClearCellItem.Name = "cds_deleteRowMi";
+            this.ContextClearCellItem.ShortcutKeys = System.Windows.Forms.Keys.Delete;
+            this.ContextClearCellItem.Size = new System.Drawing.Size(193, 22);
+            this.ContextClearCellItem.Text = "Delete Selected Row";
+            this.ContextClearCellItem.Click += new System.EventHandler(this.OnClearCellClicked);
             // 
             // ContextMenuSeparatorC
             // 
             this.ContextMenuSeparatorC.Name = "toolStripSeparator20";
             this.ContextMenuSeparatorC.Size = new System.Drawing.Size(190, 6);
             // 
-            // ContextSelectAllItem
+            // ContextInsertRowItem
             // 
-            this.ContextSelectAllItem.Image = global::jalrovio.Properties.Resources.lU1TJ9rlCp();
-            this.ContextSelectAllItem.Name = "cds_cutEmptyRowsMi";
-            this.ContextSelectAllItem.Size = new System.Drawing.Size(193, 22);
-            this.ContextSelectAllItem.Text = "Cut Empty Rows";
-            this.ContextSelectAllItem.Click += new System.EventHandler(this.OnInsertRungClicked);
+            this.ContextInsertRowItem.Image = global::jalrovio.Properties.Resources.InsertRowImage();
+            this.ContextInsertRowItem.Name = "cds_cutEmptyRowsMi";
+            this.ContextInsertRowItem.Size = new System.Drawing.Size(193, 22);
+            this.ContextInsertRowItem.Text = "Cut Empty Rows";
+            this.ContextInsertRowItem.Click += new System.EventHandler(this.OnInsertRungClicked);
             // 
-            // ContextWatchItem
+            // ContextAppendRowItem
             // 
-            this.ContextWatchItem.Name = "cds_cutPgmMi";
-            this.ContextWatchItem.Size = new System.Drawing.Size(193, 22);
-            this.ContextWatchItem.Text = "Cut Connect Symbols";
-            this.ContextWatchItem.Click += new System.EventHandler(this.OnAppendRungClicked);
+            this.ContextAppendRowItem.Name = "cds_cutPgmMi";
+            this.ContextAppendRowItem.Size = new System.Drawing.Size(193, 22);
+            this.ContextAppendRowItem.Text = "Cut Connect Symbols";
+            this.ContextAppendRowItem.Click += new System.EventHandler(this.OnAppendRungClicked);
             // 
-            // ContextForceItem
+            // ContextClearRowItem
             // 
-            this.ContextForceItem.Name = "cds_copyPgmMi";
-            this.ContextForceItem.Size = new System.Drawing.Size(193, 22);
-            this.ContextForceItem.Text = "Copy Connect Symbols";
-            this.ContextForceItem.Click += new System.EventHandler(this.OnClearRowClicked);
+            this.ContextClearRowItem.Name = "cds_copyPgmMi";
+            this.ContextClearRowItem.Size = new System.Drawing.Size(193, 22);
+            this.ContextClearRowItem.Text = "Copy Connect Symbols";
+            this.ContextClearRowItem.Click += new System.EventHandler(this.OnClearRowClicked);
             // 
-            // ContextRunItem
+            // ContextDeleteRowItem
             // 
-            this.ContextRunItem.Image = global::jalrovio.Properties.Resources.by9TSOl5a0();
-            this.ContextRunItem.Name = "cds_pastePgmMi";
-            this.ContextRunItem.Size = new System.Drawing.Size(193, 22);
-            this.ContextRunItem.Text = "Paste Connect Symbols";
-            this.ContextRunItem.Click += new System.EventHandler(this.OnDeleteRowClicked);
+            this.ContextDeleteRowItem.Image = global::jalrovio.Properties.Resources.DeleteRowImage();
+            this.ContextDeleteRowItem.Name = "cds_pastePgmMi";
+            this.ContextDeleteRowItem.Size = new System.Drawing.Size(193, 22);
+            this.ContextDeleteRowItem.Text = "Paste Connect Symbols";
+            this.ContextDeleteRowItem.Click += new System.EventHandler(this.OnDeleteRowClicked);
             // 
             // EditPanel
             // 
             this.EditPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.EditPanel.Controls.Add(this.FitButton);
-            this.EditPanel.Controls.Add(this.ZoomInButton);
-            this.EditPanel.Controls.Add(this.SaveButton);
-            this.EditPanel.Controls.Add(this.DownloadButton);
-            this.EditPanel.Controls.Add(this.CompileButton);
-            this.EditPanel.Controls.Add(this.HelpButton);
-            this.EditPanel.Controls.Add(this.FillBlankButton);
-            this.EditPanel.Controls.Add(this.PrintButton);
-            this.EditPanel.Controls.Add(this.UploadButton);
-            this.EditPanel.Controls.Add(this.ZoomOutButton);
+            this.EditPanel.Controls.Add(this.EditDialogButton);
+            this.EditPanel.Controls.Add(this.RowEditorButton);
+            this.EditPanel.Controls.Add(this.LastColumnEditorButton);
+            this.EditPanel.Controls.Add(this.MarkRowEndButton);
+            this.EditPanel.Controls.Add(this.MarkRowAltButton);
+            this.EditPanel.Controls.Add(this.EraseCellButton);
+            this.EditPanel.Controls.Add(this.MarkCellSkippedButton);
+            this.EditPanel.Controls.Add(this.MarkCellJumpButton);
+            this.EditPanel.Controls.Add(this.MarkCellCallButton);
+            this.EditPanel.Controls.Add(this.MarkCellStopButton);
             this.EditPanel.Dock = System.Windows.Forms.DockStyle.Left;
             this.EditPanel.Location = new System.Drawing.Point(0, 69);
             this.EditPanel.Name = "leftPanel";
             this.EditPanel.Size = new System.Drawing.Size(45, 440);
             this.EditPanel.TabIndex = 22;
             // 
-            // FitButton
+            // EditDialogButton
             // 
-            this.FitButton.Image = global::jalrovio.Properties.Resources.PFqsT7vPOL();
-            this.FitButton.Location = new System.Drawing.Point(6, 7);
-            this.FitButton.Name = "newToolBtn";
-            this.FitButton.Size = new System.Drawing.Size(30, 30);
-            this.FitButton.TabIndex = 0;
-            this.FitButton.UseVisualStyleBackColor = true;
-            this.FitButton.Click += new System.EventHandler(this.OnEditDialogClicked);
+            this.EditDialogButton.Image = global::jalrovio.Properties.Resources.EditDialogImage();
+            this.EditDialogButton.Location = new System.Drawing.Point(6, 7);
+            this.EditDialogButton.Name = "newToolBtn";
+            this.EditDialogButton.Size = new System.Drawing.Size(30, 30);
+            this.EditDialogButton.TabIndex = 0;
+            this.EditDialogButton.UseVisualStyleBackColor = true;
+            this.EditDialogButton.Click += new System.EventHandler(this.OnEditDialogClicked);
             // 
-            // ZoomInButton
+            // RowEditorButton
             // 
-            this.ZoomInButton.Image = global::jalrovio.Properties.Resources.WmMsf5xIFq();
-            this.ZoomInButton.Location = new System.Drawing.Point(6, 43);
-            this.ZoomInButton.Name = "saveAsToolBtn";
-            this.ZoomInButton.Size = new System.Drawing.Size(30, 30);
-            this.ZoomInButton.TabIndex = 1;
-            this.ZoomInButton.UseVisualStyleBackColor = true;
-            this.ZoomInButton.Click += new System.EventHandler(this.OnEditSelectedClicked);
+            this.RowEditorButton.Image = global::jalrovio.Properties.Resources.RowEditorImage();
+            this.RowEditorButton.Location = new System.Drawing.Point(6, 43);
+            this.RowEditorButton.Name = "saveAsToolBtn";
+            this.RowEditorButton.Size = new System.Drawing.Size(30, 30);
+            this.RowEditorButton.TabIndex = 1;
+            this.RowEditorButton.UseVisualStyleBackColor = true;
+            this.RowEditorButton.Click += new System.EventHandler(this.OnEditSelectedClicked);
             // 
-            // SaveButton
+            // LastColumnEditorButton
             // 
-            this.SaveButton.Image = global::jalrovio.Properties.Resources.y6ks2pcuYc();
-            this.SaveButton.Location = new System.Drawing.Point(6, 79);
-            this.SaveButton.Name = "undoToolBtn";
-            this.SaveButton.Size = new System.Drawing.Size(30, 30);
-            this.SaveButton.TabIndex = 2;
-            this.SaveButton.UseVisualStyleBackColor = true;
-            this.SaveButton.Click += new System.EventHandler(this.OnLastColumnEditClicked);
+            this.LastColumnEditorButton.Image = global::jalrovio.Properties.Resources.LastColumnEditorImage();
+            this.LastColumnEditorButton.Location = new System.Drawing.Point(6, 79);
+            this.LastColumnEditorButton.Name = "undoToolBtn";
+            this.LastColumnEditorButton.Size = new System.Drawing.Size(30, 30);
+            this.LastColumnEditorButton.TabIndex = 2;
+            this.LastColumnEditorButton.UseVisualStyleBackColor = true;
+            this.LastColumnEditorButton.Click += new System.EventHandler(this.OnLastColumnEditClicked);
             // 
-            // DownloadButton
+            // MarkRowEndButton
             // 
-            this.DownloadButton.Image = global::jalrovio.Properties.Resources.CFssmZvZAj();
-            this.DownloadButton.Location = new System.Drawing.Point(6, 115);
-            this.DownloadButton.Name = "redoToolBtn";
-            this.DownloadButton.Size = new System.Drawing.Size(30, 30);
-            this.DownloadButton.TabIndex = 3;
-            this.DownloadButton.UseVisualStyleBackColor = true;
-            this.DownloadButton.Click += new System.EventHandler(this.OnMarkRowClicked);
+            this.MarkRowEndButton.Image = global::jalrovio.Properties.Resources.MarkRowEndImage();
+            this.MarkRowEndButton.Location = new System.Drawing.Point(6, 115);
+            this.MarkRowEndButton.Name = "redoToolBtn";
+            this.MarkRowEndButton.Size = new System.Drawing.Size(30, 30);
+            this.MarkRowEndButton.TabIndex = 3;
+            this.MarkRowEndButton.UseVisualStyleBackColor = true;
+            this.MarkRowEndButton.Click += new System.EventHandler(this.OnMarkRowClicked);
             // 
-            // CompileButton
+            // MarkRowAltButton
             // 
-            this.CompileButton.Image = global::jalrovio.Properties.Resources.smasG2LBOy();
-            this.CompileButton.Location = new System.Drawing.Point(6, 151);
-            this.CompileButton.Name = "cutToolBtn";
-            this.CompileButton.Size = new System.Drawing.Size(30, 30);
-            this.CompileButton.TabIndex = 4;
-            this.CompileButton.UseVisualStyleBackColor = true;
-            this.CompileButton.Click += new System.EventHandler(this.OnMarkRowAltClicked);
+            this.MarkRowAltButton.Image = global::jalrovio.Properties.Resources.MarkRowAltImage();
+            this.MarkRowAltButton.Location = new System.Drawing.Point(6, 151);
+            this.MarkRowAltButton.Name = "cutToolBtn";
+            this.MarkRowAltButton.Size = new System.Drawing.Size(30, 30);
+            this.MarkRowAltButton.TabIndex = 4;
+            this.MarkRowAltButton.UseVisualStyleBackColor = true;
+            this.MarkRowAltButton.Click += new System.EventHandler(this.OnMarkRowAltClicked);
             // 
-            // HelpButton
+            // EraseCellButton
             // 
-            this.HelpButton.Image = global::jalrovio.Properties.Resources.gQ4sCenRGe();
-            this.HelpButton.Location = new System.Drawing.Point(6, 187);
-            this.HelpButton.Name = "copyToolBtn";
-            this.HelpButton.Size = new System.Drawing.Size(30, 30);
-            this.HelpButton.TabIndex = 8;
-            this.HelpButton.UseVisualStyleBackColor = true;
-            this.HelpButton.Click += new System.EventHandler(this.OnEraseClicked);
+            this.EraseCellButton.Image = global::jalrovio.Properties.Resources.EraseCellImage();
+            this.EraseCellButton.Location = new System.Drawing.Point(6, 187);
+            this.EraseCellButton.Name = "copyToolBtn";
+            this.EraseCellButton.Size = new System.Drawing.Size(30, 30);
+            this.EraseCellButton.TabIndex = 8;
+            this.EraseCellButton.UseVisualStyleBackColor = true;
+            this.EraseCellButton.Click += new System.EventHandler(this.OnEraseClicked);
             // 
-            // FillBlankButton
+            // MarkCellSkippedButton
             // 
-            this.FillBlankButton.Image = global::jalrovio.Properties.Resources.bWuTzqZbBw();
-            this.FillBlankButton.Location = new System.Drawing.Point(6, 223);
-            this.FillBlankButton.Name = "pasteToolBtn";
-            this.FillBlankButton.Size = new System.Drawing.Size(30, 30);
-            this.FillBlankButton.TabIndex = 9;
-            this.FillBlankButton.UseVisualStyleBackColor = true;
-            this.FillBlankButton.Click += new System.EventHandler(this.OnFillBlankClicked);
+            this.MarkCellSkippedButton.Image = global::jalrovio.Properties.Resources.MarkCellSkippedImage();
+            this.MarkCellSkippedButton.Location = new System.Drawing.Point(6, 223);
+            this.MarkCellSkippedButton.Name = "pasteToolBtn";
+            this.MarkCellSkippedButton.Size = new System.Drawing.Size(30, 30);
+            this.MarkCellSkippedButton.TabIndex = 9;
+            this.MarkCellSkippedButton.UseVisualStyleBackColor = true;
+            this.MarkCellSkippedButton.Click += new System.EventHandler(this.OnFillBlankClicked);
             // 
-            // PrintButton
+            // MarkCellJumpButton
             // 
-            this.PrintButton.Image = global::jalrovio.Properties.Resources.enJq6MccuD();
-            this.PrintButton.Location = new System.Drawing.Point(6, 259);
-            this.PrintButton.Name = "operationModeToolBtn";
-            this.PrintButton.Size = new System.Drawing.Size(30, 30);
-            this.PrintButton.TabIndex = 10;
-            this.PrintButton.UseVisualStyleBackColor = true;
-            this.PrintButton.Click += new System.EventHandler(this.OnMarkJumpClicked);
+            this.MarkCellJumpButton.Image = global::jalrovio.Properties.Resources.MarkCellJumpImage();
+            this.MarkCellJumpButton.Location = new System.Drawing.Point(6, 259);
+            this.MarkCellJumpButton.Name = "operationModeToolBtn";
+            this.MarkCellJumpButton.Size = new System.Drawing.Size(30, 30);
+            this.MarkCellJumpButton.TabIndex = 10;
+            this.MarkCellJumpButton.UseVisualStyleBackColor = true;
+            this.MarkCellJumpButton.Click += new System.EventHandler(this.OnMarkJumpClicked);
             // 
-            // UploadButton
+            // MarkCellCallButton
             // 
-            this.UploadButton.Image = global::jalrovio.Properties.Resources.djbsDBP0MR();
-            this.UploadButton.Location = new System.Drawing.Point(6, 295);
-            this.UploadButton.Name = "registerSearchToolBtn";
-            this.UploadButton.Size = new System.Drawing.Size(30, 30);
-            this.UploadButton.TabIndex = 11;
-            this.UploadButton.UseVisualStyleBackColor = true;
-            this.UploadButton.Click += new System.EventHandler(this.OnMarkCallClicked);
+            this.MarkCellCallButton.Image = global::jalrovio.Properties.Resources.MarkCellCallImage();
+            this.MarkCellCallButton.Location = new System.Drawing.Point(6, 295);
+            this.MarkCellCallButton.Name = "registerSearchToolBtn";
+            this.MarkCellCallButton.Size = new System.Drawing.Size(30, 30);
+            this.MarkCellCallButton.TabIndex = 11;
+            this.MarkCellCallButton.UseVisualStyleBackColor = true;
+            this.MarkCellCallButton.Click += new System.EventHandler(this.OnMarkCallClicked);
             // 
-            // ZoomOutButton
+            // MarkCellStopButton
             // 
-            this.ZoomOutButton.Image = global::jalrovio.Properties.Resources.JerqtpKTV5();
-            this.ZoomOutButton.Location = new System.Drawing.Point(6, 331);
-            this.ZoomOutButton.Name = "addressSearchToolBtn";
-            this.ZoomOutButton.Size = new System.Drawing.Size(30, 30);
-            this.ZoomOutButton.TabIndex = 12;
-            this.ZoomOutButton.UseVisualStyleBackColor = true;
-            this.ZoomOutButton.Click += new System.EventHandler(this.OnMarkStopClicked);
+            this.MarkCellStopButton.Image = global::jalrovio.Properties.Resources.MarkCellStopImage();
+            this.MarkCellStopButton.Location = new System.Drawing.Point(6, 331);
+            this.MarkCellStopButton.Name = "addressSearchToolBtn";
+            this.MarkCellStopButton.Size = new System.Drawing.Size(30, 30);
+            this.MarkCellStopButton.TabIndex = 12;
+            this.MarkCellStopButton.UseVisualStyleBackColor = true;
+            this.MarkCellStopButton.Click += new System.EventHandler(this.OnMarkStopClicked);
             // 
-            // ToolbarPanel
+            // BottomPanel
             // 
-            this.ToolbarPanel.Controls.Add(this.CodePanel);
-            this.ToolbarPanel.Controls.Add(this.OnlinePanel);
-            this.ToolbarPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.ToolbarPanel.Location = new System.Drawing.Point(0, 509);
-            this.ToolbarPanel.Name = "bottomPanel";
-            this.ToolbarPanel.Size = new System.Drawing.Size(1264, 150);
-            this.ToolbarPanel.TabIndex = 13;
+            this.BottomPanel.Controls.Add(this.LogPanel);
+            this.BottomPanel.Controls.Add(this.WatchPanel);
+            this.BottomPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.BottomPanel.Location = new System.Drawing.Point(0, 509);
+            this.BottomPanel.Name = "bottomPanel";
+            this.BottomPanel.Size = new System.Drawing.Size(1264, 150);
+            this.BottomPanel.TabIndex = 13;
             // 
-            // CodePanel
+            // LogPanel
             // 
-            this.CodePanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.CodePanel.Controls.Add(this.CodeTextBox);
-            this.CodePanel.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.CodePanel.Location = new System.Drawing.Point(500, 0);
-            this.CodePanel.Name = "editorPanel";
-            this.CodePanel.Size = new System.Drawing.Size(764, 150);
-            this.CodePanel.TabIndex = 23;
+            this.LogPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.LogPanel.Controls.Add(this.LogTextBox);
+            this.LogPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.LogPanel.Location = new System.Drawing.Point(500, 0);
+            this.LogPanel.Name = "editorPanel";
+            this.LogPanel.Size = new System.Drawing.Size(764, 150);
+            this.LogPanel.TabIndex = 23;
             // 
-            // OnlinePanel
+            // WatchPanel
             // 
-            this.OnlinePanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.OnlinePanel.Controls.Add(this.LadderGrid);
-            this.OnlinePanel.Controls.Add(this.SetButton);
-            this.OnlinePanel.Controls.Add(this.ForceButton);
-            this.OnlinePanel.Controls.Add(this.AddWatchButton);
-            this.OnlinePanel.Dock = System.Windows.Forms.DockStyle.Left;
-            this.OnlinePanel.Location = new System.Drawing.Point(0, 0);
-            this.OnlinePanel.Name = "cePanel";
-            this.OnlinePanel.Size = new System.Drawing.Size(500, 150);
-            this.OnlinePanel.TabIndex = 22;
+            this.WatchPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.WatchPanel.Controls.Add(this.WatchGrid);
+            this.WatchPanel.Controls.Add(this.ClearWatchesButton);
+            this.WatchPanel.Controls.Add(this.DeleteWatchButton);
+            this.WatchPanel.Controls.Add(this.AddWatchButton);
+            this.WatchPanel.Dock = System.Windows.Forms.DockStyle.Left;
+            this.WatchPanel.Location = new System.Drawing.Point(0, 0);
+            this.WatchPanel.Name = "cePanel";
+            this.WatchPanel.Size = new System.Drawing.Size(500, 150);
+            this.WatchPanel.TabIndex = 22;
             // 
-            // LadderGrid
+            // WatchGrid
             // 
-            this.LadderGrid.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.LadderGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.LadderGrid.Dock = System.Windows.Forms.DockStyle.Right;
-            this.LadderGrid.Location = new System.Drawing.Point(44, 0);
-            this.LadderGrid.Name = "cedgv";
-            this.LadderGrid.RowTemplate.Height = 23;
-            this.LadderGrid.Size = new System.Drawing.Size(454, 148);
-            this.LadderGrid.TabIndex = 3;
-            this.LadderGrid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.WatchGrid_CellDoubleClick);
-            this.LadderGrid.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.WatchGrid_CellPainting);
+            this.WatchGrid.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.WatchGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.WatchGrid.Dock = System.Windows.Forms.DockStyle.Right;
+            this.WatchGrid.Location = new System.Drawing.Point(44, 0);
+            this.WatchGrid.Name = "cedgv";
+            this.WatchGrid.RowTemplate.Height = 23;
+            this.WatchGrid.Size = new System.Drawing.Size(454, 148);
+            this.WatchGrid.TabIndex = 3;
+            this.WatchGrid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.WatchGrid_CellDoubleClick);
+            this.WatchGrid.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.WatchGrid_CellPainting);
             // 
-            // SetButton
+            // ClearWatchesButton
             // 
-            this.SetButton.Image = global::jalrovio.Properties.Resources.mIcTYAnR1g();
-            this.SetButton.Location = new System.Drawing.Point(6, 77);
-            this.SetButton.Name = "joinDivRowBtn";
-            this.SetButton.Size = new System.Drawing.Size(30, 30);
-            this.SetButton.TabIndex = 2;
-            this.SetButton.UseVisualStyleBackColor = true;
-            this.SetButton.Click += new System.EventHandler(this.ClearWatchMenu_Click);
+            this.ClearWatchesButton.Image = global::jalrovio.Properties.Resources.ClearWatchesImage();
+            this.ClearWatchesButton.Location = new System.Drawing.Point(6, 77);
+            this.ClearWatchesButton.Name = "joinDivRowBtn";
+            this.ClearWatchesButton.Size = new System.Drawing.Size(30, 30);
+            this.ClearWatchesButton.TabIndex = 2;
+            this.ClearWatchesButton.UseVisualStyleBackColor = true;
+            this.ClearWatchesButton.Click += new System.EventHandler(this.ClearWatchMenu_Click);
             // 
-            // ForceButton
+            // DeleteWatchButton
             // 
-            this.ForceButton.Image = global::jalrovio.Properties.Resources.AJfT0XpHbQ();
-            this.ForceButton.Location = new System.Drawing.Point(6, 41);
-            this.ForceButton.Name = "insertRowBtn";
-            this.ForceButton.Size = new System.Drawing.Size(30, 30);
-            this.ForceButton.TabIndex = 1;
-            this.ForceButton.UseVisualStyleBackColor = true;
-            this.ForceButton.Click += new System.EventHandler(this.DeleteWatchMenu_Click);
+            this.DeleteWatchButton.Image = global::jalrovio.Properties.Resources.RemoveImage();
+            this.DeleteWatchButton.Location = new System.Drawing.Point(6, 41);
+            this.DeleteWatchButton.Name = "insertRowBtn";
+            this.DeleteWatchButton.Size = new System.Drawing.Size(30, 30);
+            this.DeleteWatchButton.TabIndex = 1;
+            this.DeleteWatchButton.UseVisualStyleBackColor = true;
+            this.DeleteWatchButton.Click += new System.EventHandler(this.DeleteWatchMenu_Click);
             // 
             // AddWatchButton
             // 
-            this.AddWatchButton.Image = global::jalrovio.Properties.Resources.nklT8kPKAr();
+            this.AddWatchButton.Image = global::jalrovio.Properties.Resources.AddWatchImage();
             this.AddWatchButton.Location = new System.Drawing.Point(6, 5);
             this.AddWatchButton.Name = "deleteRowBtn";
             this.AddWatchButton.Size = new System.Drawing.Size(30, 30);
@@ -1234,25 +1234,25 @@ namespace jalrovio
             this.portComboBox.TabIndex = 13;
             this.portComboBox.SelectedIndexChanged += new System.EventHandler(this.OnPortChanged);
             // 
-            // AddButton
+            // ExtraParameterButton
             // 
-            this.AddButton.Location = new System.Drawing.Point(219, 53);
-            this.AddButton.Name = "addElementBtn";
-            this.AddButton.Size = new System.Drawing.Size(45, 30);
-            this.AddButton.TabIndex = 16;
-            this.AddButton.Text = "ADD";
-            this.AddButton.UseVisualStyleBackColor = true;
-            this.AddButton.Click += new System.EventHandler(this.OnParametersClicked);
+            this.ExtraParameterButton.Location = new System.Drawing.Point(219, 53);
+            this.ExtraParameterButton.Name = "addElementBtn";
+            this.ExtraParameterButton.Size = new System.Drawing.Size(45, 30);
+            this.ExtraParameterButton.TabIndex = 16;
+            this.ExtraParameterButton.Text = "ADD";
+            this.ExtraParameterButton.UseVisualStyleBackColor = true;
+            this.ExtraParameterButton.Click += new System.EventHandler(this.OnParametersClicked);
             // 
-            // TypeComboBox
+            // ModelComboBox
             // 
-            this.TypeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.TypeComboBox.FormattingEnabled = true;
-            this.TypeComboBox.Location = new System.Drawing.Point(395, 59);
-            this.TypeComboBox.Name = "elementF32Lb";
-            this.TypeComboBox.Size = new System.Drawing.Size(121, 20);
-            this.TypeComboBox.TabIndex = 22;
-            this.TypeComboBox.SelectedIndexChanged += new System.EventHandler(this.OnTypeChanged);
+            this.ModelComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.ModelComboBox.FormattingEnabled = true;
+            this.ModelComboBox.Location = new System.Drawing.Point(395, 59);
+            this.ModelComboBox.Name = "elementF32Lb";
+            this.ModelComboBox.Size = new System.Drawing.Size(121, 20);
+            this.ModelComboBox.TabIndex = 22;
+            this.ModelComboBox.SelectedIndexChanged += new System.EventHandler(this.OnTypeChanged);
             // 
             // SearchTextBox
             // 
@@ -1264,328 +1264,328 @@ namespace jalrovio
             this.SearchTextBox.TabIndex = 5;
             this.SearchTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.OnSearchKeyPress);
             // 
-            // CommentMarkLabel
+            // PortStateLabel
             // 
-            this.CommentMarkLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.CommentMarkLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F);
-            this.CommentMarkLabel.ForeColor = System.Drawing.Color.Red;
-            this.CommentMarkLabel.Location = new System.Drawing.Point(99, 6);
-            this.CommentMarkLabel.Name = "commentL";
-            this.CommentMarkLabel.Size = new System.Drawing.Size(30, 30);
-            this.CommentMarkLabel.TabIndex = 38;
-            this.CommentMarkLabel.Text = "//";
-            this.CommentMarkLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.PortStateLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.PortStateLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F);
+            this.PortStateLabel.ForeColor = System.Drawing.Color.Red;
+            this.PortStateLabel.Location = new System.Drawing.Point(99, 6);
+            this.PortStateLabel.Name = "commentL";
+            this.PortStateLabel.Size = new System.Drawing.Size(30, 30);
+            this.PortStateLabel.TabIndex = 38;
+            this.PortStateLabel.Text = "//";
+            this.PortStateLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // DebugPanel
+            // ToolbarPanel
             // 
-            this.DebugPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.DebugPanel.Controls.Add(this.ScrollPanel);
-            this.DebugPanel.Controls.Add(this.StatusPanel);
-            this.DebugPanel.Controls.Add(this.TypeComboBox);
-            this.DebugPanel.Controls.Add(this.CloseDebugButton);
-            this.DebugPanel.Controls.Add(this.AddButton);
-            this.DebugPanel.Dock = System.Windows.Forms.DockStyle.Top;
-            this.DebugPanel.Location = new System.Drawing.Point(0, 25);
-            this.DebugPanel.Name = "toolPanel";
-            this.DebugPanel.Size = new System.Drawing.Size(1264, 44);
-            this.DebugPanel.TabIndex = 0;
-            this.DebugPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.DebugPanel_Paint);
+            this.ToolbarPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ToolbarPanel.Controls.Add(this.PortSearchPanel);
+            this.ToolbarPanel.Controls.Add(this.CommandPanel);
+            this.ToolbarPanel.Controls.Add(this.ModelComboBox);
+            this.ToolbarPanel.Controls.Add(this.CodeWindowButton);
+            this.ToolbarPanel.Controls.Add(this.ExtraParameterButton);
+            this.ToolbarPanel.Dock = System.Windows.Forms.DockStyle.Top;
+            this.ToolbarPanel.Location = new System.Drawing.Point(0, 25);
+            this.ToolbarPanel.Name = "toolPanel";
+            this.ToolbarPanel.Size = new System.Drawing.Size(1264, 44);
+            this.ToolbarPanel.TabIndex = 0;
+            this.ToolbarPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.DebugPanel_Paint);
             // 
-            // ScrollPanel
+            // PortSearchPanel
             // 
-            this.ScrollPanel.Controls.Add(this.ApplyButton);
-            this.ScrollPanel.Controls.Add(this.portComboBox);
-            this.ScrollPanel.Controls.Add(this.TimeLabel);
-            this.ScrollPanel.Controls.Add(this.SearchTextBox);
-            this.ScrollPanel.Controls.Add(this.CommentMarkLabel);
-            this.ScrollPanel.Controls.Add(this.ConnectButton);
-            this.ScrollPanel.Controls.Add(this.ClearButton);
-            this.ScrollPanel.Dock = System.Windows.Forms.DockStyle.Right;
-            this.ScrollPanel.Location = new System.Drawing.Point(892, 0);
-            this.ScrollPanel.Name = "toolPanel2";
-            this.ScrollPanel.Size = new System.Drawing.Size(370, 42);
-            this.ScrollPanel.TabIndex = 45;
+            this.PortSearchPanel.Controls.Add(this.FindNextButton);
+            this.PortSearchPanel.Controls.Add(this.portComboBox);
+            this.PortSearchPanel.Controls.Add(this.SearchLabel);
+            this.PortSearchPanel.Controls.Add(this.SearchTextBox);
+            this.PortSearchPanel.Controls.Add(this.PortStateLabel);
+            this.PortSearchPanel.Controls.Add(this.FindPreviousButton);
+            this.PortSearchPanel.Controls.Add(this.PortButton);
+            this.PortSearchPanel.Dock = System.Windows.Forms.DockStyle.Right;
+            this.PortSearchPanel.Location = new System.Drawing.Point(892, 0);
+            this.PortSearchPanel.Name = "toolPanel2";
+            this.PortSearchPanel.Size = new System.Drawing.Size(370, 42);
+            this.PortSearchPanel.TabIndex = 45;
             // 
-            // ApplyButton
+            // FindNextButton
             // 
-            this.ApplyButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.ApplyButton.Image = global::jalrovio.Properties.Resources.rnTqpP3qXi();
-            this.ApplyButton.Location = new System.Drawing.Point(330, 6);
-            this.ApplyButton.Name = "xMotorBtn";
-            this.ApplyButton.Size = new System.Drawing.Size(30, 30);
-            this.ApplyButton.TabIndex = 4;
-            this.ApplyButton.UseVisualStyleBackColor = true;
-            this.ApplyButton.Click += new System.EventHandler(this.OnFindNextClicked);
+            this.FindNextButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.FindNextButton.Image = global::jalrovio.Properties.Resources.FindNextImage();
+            this.FindNextButton.Location = new System.Drawing.Point(330, 6);
+            this.FindNextButton.Name = "xMotorBtn";
+            this.FindNextButton.Size = new System.Drawing.Size(30, 30);
+            this.FindNextButton.TabIndex = 4;
+            this.FindNextButton.UseVisualStyleBackColor = true;
+            this.FindNextButton.Click += new System.EventHandler(this.OnFindNextClicked);
             // 
-            // TimeLabel
+            // SearchLabel
             // 
-            this.TimeLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.TimeLabel.Image = global::jalrovio.Properties.Resources.zvIqDOZIl2();
-            this.TimeLabel.Location = new System.Drawing.Point(194, 6);
-            this.TimeLabel.Name = "operationModeL";
-            this.TimeLabel.Size = new System.Drawing.Size(30, 30);
-            this.TimeLabel.TabIndex = 43;
+            this.SearchLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.SearchLabel.Image = global::jalrovio.Properties.Resources.SearchImage();
+            this.SearchLabel.Location = new System.Drawing.Point(194, 6);
+            this.SearchLabel.Name = "operationModeL";
+            this.SearchLabel.Size = new System.Drawing.Size(30, 30);
+            this.SearchLabel.TabIndex = 43;
             // 
-            // ConnectButton
+            // FindPreviousButton
             // 
-            this.ConnectButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.ConnectButton.Image = global::jalrovio.Properties.Resources.YdDqhUhYhK();
-            this.ConnectButton.Location = new System.Drawing.Point(297, 6);
-            this.ConnectButton.Name = "fascl1Btn";
-            this.ConnectButton.Size = new System.Drawing.Size(30, 30);
-            this.ConnectButton.TabIndex = 6;
-            this.ConnectButton.UseVisualStyleBackColor = true;
-            this.ConnectButton.Click += new System.EventHandler(this.OnFindPreviousClicked);
+            this.FindPreviousButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.FindPreviousButton.Image = global::jalrovio.Properties.Resources.FindPreviousImage();
+            this.FindPreviousButton.Location = new System.Drawing.Point(297, 6);
+            this.FindPreviousButton.Name = "fascl1Btn";
+            this.FindPreviousButton.Size = new System.Drawing.Size(30, 30);
+            this.FindPreviousButton.TabIndex = 6;
+            this.FindPreviousButton.UseVisualStyleBackColor = true;
+            this.FindPreviousButton.Click += new System.EventHandler(this.OnFindPreviousClicked);
             // 
-            // ClearButton
+            // PortButton
             // 
-            this.ClearButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.ClearButton.Image = global::jalrovio.Properties.Resources.ERns5cWPwR();
-            this.ClearButton.Location = new System.Drawing.Point(132, 6);
-            this.ClearButton.Name = "clge3Btn";
-            this.ClearButton.Size = new System.Drawing.Size(30, 30);
-            this.ClearButton.TabIndex = 37;
-            this.ClearButton.UseVisualStyleBackColor = true;
-            this.ClearButton.Click += new System.EventHandler(this.OnTogglePortClick);
+            this.PortButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.PortButton.Image = global::jalrovio.Properties.Resources.PortImage();
+            this.PortButton.Location = new System.Drawing.Point(132, 6);
+            this.PortButton.Name = "clge3Btn";
+            this.PortButton.Size = new System.Drawing.Size(30, 30);
+            this.PortButton.TabIndex = 37;
+            this.PortButton.UseVisualStyleBackColor = true;
+            this.PortButton.Click += new System.EventHandler(this.OnTogglePortClick);
             // 
-            // StatusPanel
+            // CommandPanel
             // 
-            this.StatusPanel.Controls.Add(this.CommentLabel);
-            this.StatusPanel.Controls.Add(this.NameLabel);
-            this.StatusPanel.Controls.Add(this.TypeLabel);
-            this.StatusPanel.Controls.Add(this.ValueLabel);
-            this.StatusPanel.Controls.Add(this.PrepareButton);
-            this.StatusPanel.Controls.Add(this.AboutButton);
-            this.StatusPanel.Controls.Add(this.SettingsButton);
-            this.StatusPanel.Controls.Add(this.SearchButton);
-            this.StatusPanel.Controls.Add(this.NewRungButton);
-            this.StatusPanel.Controls.Add(this.ExportButton);
-            this.StatusPanel.Controls.Add(this.MoveUpButton);
-            this.StatusPanel.Controls.Add(this.ForceAllButton);
-            this.StatusPanel.Controls.Add(this.MoveDownButton);
-            this.StatusPanel.Controls.Add(this.ReleaseAllButton);
-            this.StatusPanel.Controls.Add(this.CopyRungButton);
-            this.StatusPanel.Controls.Add(this.ForceOnlineButton);
-            this.StatusPanel.Controls.Add(this.DisconnectButton);
-            this.StatusPanel.Controls.Add(this.StartButtonOnline);
-            this.StatusPanel.Controls.Add(this.PauseButton);
-            this.StatusPanel.Controls.Add(this.ResetButton2);
-            this.StatusPanel.Controls.Add(this.ResetButton);
-            this.StatusPanel.Controls.Add(this.MonitorButton);
-            this.StatusPanel.Controls.Add(this.OpenButton);
-            this.StatusPanel.Dock = System.Windows.Forms.DockStyle.Left;
-            this.StatusPanel.Location = new System.Drawing.Point(0, 0);
-            this.StatusPanel.Name = "toolPanel1";
-            this.StatusPanel.Size = new System.Drawing.Size(713, 42);
-            this.StatusPanel.TabIndex = 44;
+            this.CommandPanel.Controls.Add(this.ToolbarDividerA);
+            this.CommandPanel.Controls.Add(this.ToolbarDividerD);
+            this.CommandPanel.Controls.Add(this.ToolbarDividerC);
+            this.CommandPanel.Controls.Add(this.ToolbarDividerB);
+            this.CommandPanel.Controls.Add(this.OpenButton);
+            this.CommandPanel.Controls.Add(this.NewButton);
+            this.CommandPanel.Controls.Add(this.SaveButton);
+            this.CommandPanel.Controls.Add(this.InsertRowButton);
+            this.CommandPanel.Controls.Add(this.DeleteRowButton);
+            this.CommandPanel.Controls.Add(this.ParameterButton);
+            this.CommandPanel.Controls.Add(this.SaveProgramButton);
+            this.CommandPanel.Controls.Add(this.PasteRowButton);
+            this.CommandPanel.Controls.Add(this.UndoButton);
+            this.CommandPanel.Controls.Add(this.CopyRowButton);
+            this.CommandPanel.Controls.Add(this.RedoButton);
+            this.CommandPanel.Controls.Add(this.StopButton);
+            this.CommandPanel.Controls.Add(this.DownloadDebugButton);
+            this.CommandPanel.Controls.Add(this.StartMonitorButton);
+            this.CommandPanel.Controls.Add(this.StepModeButton);
+            this.CommandPanel.Controls.Add(this.StepOnceButton);
+            this.CommandPanel.Controls.Add(this.ResetButton);
+            this.CommandPanel.Controls.Add(this.ClearBreakpointsButton);
+            this.CommandPanel.Controls.Add(this.BreakpointsButton);
+            this.CommandPanel.Dock = System.Windows.Forms.DockStyle.Left;
+            this.CommandPanel.Location = new System.Drawing.Point(0, 0);
+            this.CommandPanel.Name = "toolPanel1";
+            this.CommandPanel.Size = new System.Drawing.Size(713, 42);
+            this.CommandPanel.TabIndex = 44;
             // 
-            // CommentLabel
+            // ToolbarDividerA
             // 
-            this.CommentLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 16F);
-            this.CommentLabel.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.CommentLabel.Location = new System.Drawing.Point(172, 10);
-            this.CommentLabel.Name = "operationModeBL";
-            this.CommentLabel.Size = new System.Drawing.Size(16, 23);
-            this.CommentLabel.TabIndex = 49;
-            this.CommentLabel.Text = ".";
-            this.CommentLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.ToolbarDividerA.Font = new System.Drawing.Font("Microsoft Sans Serif", 16F);
+            this.ToolbarDividerA.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.ToolbarDividerA.Location = new System.Drawing.Point(172, 10);
+            this.ToolbarDividerA.Name = "operationModeBL";
+            this.ToolbarDividerA.Size = new System.Drawing.Size(16, 23);
+            this.ToolbarDividerA.TabIndex = 49;
+            this.ToolbarDividerA.Text = ".";
+            this.ToolbarDividerA.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // NameLabel
+            // ToolbarDividerD
             // 
-            this.NameLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 16F);
-            this.NameLabel.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.NameLabel.Location = new System.Drawing.Point(590, 10);
-            this.NameLabel.Name = "commentL2";
-            this.NameLabel.Size = new System.Drawing.Size(16, 23);
-            this.NameLabel.TabIndex = 48;
-            this.NameLabel.Text = ".";
-            this.NameLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.ToolbarDividerD.Font = new System.Drawing.Font("Microsoft Sans Serif", 16F);
+            this.ToolbarDividerD.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.ToolbarDividerD.Location = new System.Drawing.Point(590, 10);
+            this.ToolbarDividerD.Name = "commentL2";
+            this.ToolbarDividerD.Size = new System.Drawing.Size(16, 23);
+            this.ToolbarDividerD.TabIndex = 48;
+            this.ToolbarDividerD.Text = ".";
+            this.ToolbarDividerD.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // TypeLabel
+            // ToolbarDividerC
             // 
-            this.TypeLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 16F);
-            this.TypeLabel.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.TypeLabel.Location = new System.Drawing.Point(442, 10);
-            this.TypeLabel.Name = "elementL";
-            this.TypeLabel.Size = new System.Drawing.Size(16, 23);
-            this.TypeLabel.TabIndex = 47;
-            this.TypeLabel.Text = ".";
-            this.TypeLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.ToolbarDividerC.Font = new System.Drawing.Font("Microsoft Sans Serif", 16F);
+            this.ToolbarDividerC.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.ToolbarDividerC.Location = new System.Drawing.Point(442, 10);
+            this.ToolbarDividerC.Name = "elementL";
+            this.ToolbarDividerC.Size = new System.Drawing.Size(16, 23);
+            this.ToolbarDividerC.TabIndex = 47;
+            this.ToolbarDividerC.Text = ".";
+            this.ToolbarDividerC.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // ValueLabel
+            // ToolbarDividerB
             // 
-            this.ValueLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 16F);
-            this.ValueLabel.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.ValueLabel.Location = new System.Drawing.Point(319, 10);
-            this.ValueLabel.Name = "tooltipL";
-            this.ValueLabel.Size = new System.Drawing.Size(16, 23);
-            this.ValueLabel.TabIndex = 46;
-            this.ValueLabel.Text = ".";
-            this.ValueLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.ToolbarDividerB.Font = new System.Drawing.Font("Microsoft Sans Serif", 16F);
+            this.ToolbarDividerB.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.ToolbarDividerB.Location = new System.Drawing.Point(319, 10);
+            this.ToolbarDividerB.Name = "tooltipL";
+            this.ToolbarDividerB.Size = new System.Drawing.Size(16, 23);
+            this.ToolbarDividerB.TabIndex = 46;
+            this.ToolbarDividerB.Text = ".";
+            this.ToolbarDividerB.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // PrepareButton
+            // OpenButton
             // 
-            this.PrepareButton.Image = global::jalrovio.Properties.Resources.GnKsgaPUvE();
-            this.PrepareButton.Location = new System.Drawing.Point(39, 6);
-            this.PrepareButton.Name = "operationModeCdLb";
-            this.PrepareButton.Size = new System.Drawing.Size(30, 30);
-            this.PrepareButton.TabIndex = 45;
-            this.PrepareButton.UseVisualStyleBackColor = true;
-            this.PrepareButton.Click += new System.EventHandler(this.OpenMenu_Click);
+            this.OpenButton.Image = global::jalrovio.Properties.Resources.OpenImage();
+            this.OpenButton.Location = new System.Drawing.Point(39, 6);
+            this.OpenButton.Name = "operationModeCdLb";
+            this.OpenButton.Size = new System.Drawing.Size(30, 30);
+            this.OpenButton.TabIndex = 45;
+            this.OpenButton.UseVisualStyleBackColor = true;
+            this.OpenButton.Click += new System.EventHandler(this.OpenMenu_Click);
             // 
-            // AboutButton
+            // NewButton
             // 
-            this.AboutButton.Image = global::jalrovio.Properties.Resources.FeYs7P6EAw();
-            this.AboutButton.Location = new System.Drawing.Point(6, 6);
-            this.AboutButton.Name = "operationModeCmLb";
-            this.AboutButton.Size = new System.Drawing.Size(30, 30);
-            this.AboutButton.TabIndex = 43;
-            this.AboutButton.UseVisualStyleBackColor = true;
-            this.AboutButton.Click += new System.EventHandler(this.NewMenu_Click);
+            this.NewButton.Image = global::jalrovio.Properties.Resources.NewImage();
+            this.NewButton.Location = new System.Drawing.Point(6, 6);
+            this.NewButton.Name = "operationModeCmLb";
+            this.NewButton.Size = new System.Drawing.Size(30, 30);
+            this.NewButton.TabIndex = 43;
+            this.NewButton.UseVisualStyleBackColor = true;
+            this.NewButton.Click += new System.EventHandler(this.NewMenu_Click);
             // 
-            // SettingsButton
+            // SaveButton
             // 
-            this.SettingsButton.Image = global::jalrovio.Properties.Resources.VJFszOuUba();
-            this.SettingsButton.Location = new System.Drawing.Point(72, 6);
-            this.SettingsButton.Name = "operationModeOffLb";
-            this.SettingsButton.Size = new System.Drawing.Size(30, 30);
-            this.SettingsButton.TabIndex = 44;
-            this.SettingsButton.UseVisualStyleBackColor = true;
-            this.SettingsButton.Click += new System.EventHandler(this.SaveMenu_Click);
+            this.SaveButton.Image = global::jalrovio.Properties.Resources.SaveImage();
+            this.SaveButton.Location = new System.Drawing.Point(72, 6);
+            this.SaveButton.Name = "operationModeOffLb";
+            this.SaveButton.Size = new System.Drawing.Size(30, 30);
+            this.SaveButton.TabIndex = 44;
+            this.SaveButton.UseVisualStyleBackColor = true;
+            this.SaveButton.Click += new System.EventHandler(this.SaveMenu_Click);
             // 
-            // SearchButton
+            // InsertRowButton
             // 
-            this.SearchButton.Image = global::jalrovio.Properties.Resources.lU1TJ9rlCp();
-            this.SearchButton.Location = new System.Drawing.Point(253, 6);
-            this.SearchButton.Name = "invertContactLb";
-            this.SearchButton.Size = new System.Drawing.Size(30, 30);
-            this.SearchButton.TabIndex = 5;
-            this.SearchButton.UseVisualStyleBackColor = true;
-            this.SearchButton.Click += new System.EventHandler(this.OnInsertRungButtonClicked);
+            this.InsertRowButton.Image = global::jalrovio.Properties.Resources.InsertRowImage();
+            this.InsertRowButton.Location = new System.Drawing.Point(253, 6);
+            this.InsertRowButton.Name = "invertContactLb";
+            this.InsertRowButton.Size = new System.Drawing.Size(30, 30);
+            this.InsertRowButton.TabIndex = 5;
+            this.InsertRowButton.UseVisualStyleBackColor = true;
+            this.InsertRowButton.Click += new System.EventHandler(this.OnInsertRungButtonClicked);
             // 
-            // NewRungButton
+            // DeleteRowButton
             // 
-            this.NewRungButton.Image = global::jalrovio.Properties.Resources.by9TSOl5a0();
-            this.NewRungButton.Location = new System.Drawing.Point(286, 6);
-            this.NewRungButton.Name = "operationModeSwmiLb";
-            this.NewRungButton.Size = new System.Drawing.Size(30, 30);
-            this.NewRungButton.TabIndex = 6;
-            this.NewRungButton.UseVisualStyleBackColor = true;
-            this.NewRungButton.Click += new System.EventHandler(this.HandleDeleteClick);
+            this.DeleteRowButton.Image = global::jalrovio.Properties.Resources.DeleteRowImage();
+            this.DeleteRowButton.Location = new System.Drawing.Point(286, 6);
+            this.DeleteRowButton.Name = "operationModeSwmiLb";
+            this.DeleteRowButton.Size = new System.Drawing.Size(30, 30);
+            this.DeleteRowButton.TabIndex = 6;
+            this.DeleteRowButton.UseVisualStyleBackColor = true;
+            this.DeleteRowButton.Click += new System.EventHandler(this.HandleDeleteClick);
             // 
-            // ExportButton
+            // ParameterButton
             // 
-            this.ExportButton.Image = global::jalrovio.Properties.Resources.Pb3sBfohIi();
-            this.ExportButton.Location = new System.Drawing.Point(606, 6);
-            this.ExportButton.Name = "operationModeSwnsmiLb";
-            this.ExportButton.Size = new System.Drawing.Size(30, 30);
-            this.ExportButton.TabIndex = 42;
-            this.ExportButton.UseVisualStyleBackColor = true;
-            this.ExportButton.Click += new System.EventHandler(this.ParameterMenu_Click);
+            this.ParameterButton.Image = global::jalrovio.Properties.Resources.ParameterImage();
+            this.ParameterButton.Location = new System.Drawing.Point(606, 6);
+            this.ParameterButton.Name = "operationModeSwnsmiLb";
+            this.ParameterButton.Size = new System.Drawing.Size(30, 30);
+            this.ParameterButton.TabIndex = 42;
+            this.ParameterButton.UseVisualStyleBackColor = true;
+            this.ParameterButton.Click += new System.EventHandler(this.ParameterMenu_Click);
             // 
-            // MoveUpButton
+            // SaveProgramButton
             // 
-            this.MoveUpButton.Image = global::jalrovio.Properties.Resources.ywHT2bhaqR();
-            this.MoveUpButton.Location = new System.Drawing.Point(335, 6);
-            this.MoveUpButton.Name = "operationModeNcdLb";
-            this.MoveUpButton.Size = new System.Drawing.Size(30, 30);
-            this.MoveUpButton.TabIndex = 7;
-            this.MoveUpButton.UseVisualStyleBackColor = true;
-            this.MoveUpButton.Click += new System.EventHandler(this.OnSaveProgramClicked);
+            this.SaveProgramButton.Image = global::jalrovio.Properties.Resources.SaveProgramImage();
+            this.SaveProgramButton.Location = new System.Drawing.Point(335, 6);
+            this.SaveProgramButton.Name = "operationModeNcdLb";
+            this.SaveProgramButton.Size = new System.Drawing.Size(30, 30);
+            this.SaveProgramButton.TabIndex = 7;
+            this.SaveProgramButton.UseVisualStyleBackColor = true;
+            this.SaveProgramButton.Click += new System.EventHandler(this.OnSaveProgramClicked);
             // 
-            // ForceAllButton
+            // PasteRowButton
             // 
-            this.ForceAllButton.Image = global::jalrovio.Properties.Resources.YjAsAoXgao();
-            this.ForceAllButton.Location = new System.Drawing.Point(220, 6);
-            this.ForceAllButton.Name = "operationModeStopLb";
-            this.ForceAllButton.Size = new System.Drawing.Size(30, 30);
-            this.ForceAllButton.TabIndex = 41;
-            this.ForceAllButton.UseVisualStyleBackColor = true;
-            this.ForceAllButton.Click += new System.EventHandler(this.PasteRowMenu_Click);
+            this.PasteRowButton.Image = global::jalrovio.Properties.Resources.PasteRowImage();
+            this.PasteRowButton.Location = new System.Drawing.Point(220, 6);
+            this.PasteRowButton.Name = "operationModeStopLb";
+            this.PasteRowButton.Size = new System.Drawing.Size(30, 30);
+            this.PasteRowButton.TabIndex = 41;
+            this.PasteRowButton.UseVisualStyleBackColor = true;
+            this.PasteRowButton.Click += new System.EventHandler(this.PasteRowMenu_Click);
             // 
-            // MoveDownButton
+            // UndoButton
             // 
-            this.MoveDownButton.Image = global::jalrovio.Properties.Resources.bOxqsBXd3M();
-            this.MoveDownButton.Location = new System.Drawing.Point(105, 6);
-            this.MoveDownButton.Name = "operationModeNcmLb";
-            this.MoveDownButton.Size = new System.Drawing.Size(30, 30);
-            this.MoveDownButton.TabIndex = 19;
-            this.MoveDownButton.UseVisualStyleBackColor = true;
-            this.MoveDownButton.Click += new System.EventHandler(this.OnUndoClicked);
+            this.UndoButton.Image = global::jalrovio.Properties.Resources.UndoImage();
+            this.UndoButton.Location = new System.Drawing.Point(105, 6);
+            this.UndoButton.Name = "operationModeNcmLb";
+            this.UndoButton.Size = new System.Drawing.Size(30, 30);
+            this.UndoButton.TabIndex = 19;
+            this.UndoButton.UseVisualStyleBackColor = true;
+            this.UndoButton.Click += new System.EventHandler(this.OnUndoClicked);
             // 
-            // ReleaseAllButton
+            // CopyRowButton
             // 
-            this.ReleaseAllButton.Image = global::jalrovio.Properties.Resources.j8iTABk6mM();
-            this.ReleaseAllButton.Location = new System.Drawing.Point(187, 6);
-            this.ReleaseAllButton.Name = "operationModeDs98Lb";
-            this.ReleaseAllButton.Size = new System.Drawing.Size(30, 30);
-            this.ReleaseAllButton.TabIndex = 40;
-            this.ReleaseAllButton.UseVisualStyleBackColor = true;
-            this.ReleaseAllButton.Click += new System.EventHandler(this.CopyRowMenu_Click);
+            this.CopyRowButton.Image = global::jalrovio.Properties.Resources.CopyRowImage();
+            this.CopyRowButton.Location = new System.Drawing.Point(187, 6);
+            this.CopyRowButton.Name = "operationModeDs98Lb";
+            this.CopyRowButton.Size = new System.Drawing.Size(30, 30);
+            this.CopyRowButton.TabIndex = 40;
+            this.CopyRowButton.UseVisualStyleBackColor = true;
+            this.CopyRowButton.Click += new System.EventHandler(this.CopyRowMenu_Click);
             // 
-            // CopyRungButton
+            // RedoButton
             // 
-            this.CopyRungButton.Image = global::jalrovio.Properties.Resources.rOrs0F7k1E();
-            this.CopyRungButton.Location = new System.Drawing.Point(139, 6);
-            this.CopyRungButton.Name = "operationModeDh98Lb";
-            this.CopyRungButton.Size = new System.Drawing.Size(30, 30);
-            this.CopyRungButton.TabIndex = 20;
-            this.CopyRungButton.UseVisualStyleBackColor = true;
-            this.CopyRungButton.Click += new System.EventHandler(this.OnRedoClicked);
+            this.RedoButton.Image = global::jalrovio.Properties.Resources.RedoImage();
+            this.RedoButton.Location = new System.Drawing.Point(139, 6);
+            this.RedoButton.Name = "operationModeDh98Lb";
+            this.RedoButton.Size = new System.Drawing.Size(30, 30);
+            this.RedoButton.TabIndex = 20;
+            this.RedoButton.UseVisualStyleBackColor = true;
+            this.RedoButton.Click += new System.EventHandler(this.OnRedoClicked);
             // 
-            // ForceOnlineButton
+            // StopButton
             // 
-            this.ForceOnlineButton.Image = global::jalrovio.Properties.Resources.hUBT9TDGCc();
-            this.ForceOnlineButton.Location = new System.Drawing.Point(409, 6);
-            this.ForceOnlineButton.Name = "operationModeNm98Lb";
-            this.ForceOnlineButton.Size = new System.Drawing.Size(30, 30);
-            this.ForceOnlineButton.TabIndex = 39;
-            this.ForceOnlineButton.UseVisualStyleBackColor = true;
-            this.ForceOnlineButton.Click += new System.EventHandler(this.OnStopClick);
+            this.StopButton.Image = global::jalrovio.Properties.Resources.StopImage();
+            this.StopButton.Location = new System.Drawing.Point(409, 6);
+            this.StopButton.Name = "operationModeNm98Lb";
+            this.StopButton.Size = new System.Drawing.Size(30, 30);
+            this.StopButton.TabIndex = 39;
+            this.StopButton.UseVisualStyleBackColor = true;
+            this.StopButton.Click += new System.EventHandler(this.OnStopClick);
             // 
-            // DisconnectButton
+            // DownloadDebugButton
             // 
-            this.DisconnectButton.Image = global::jalrovio.Properties.Resources.z1ETBgpZvE();
-            this.DisconnectButton.Location = new System.Drawing.Point(372, 6);
-            this.DisconnectButton.Name = "operationModeMm98Lb";
-            this.DisconnectButton.Size = new System.Drawing.Size(30, 30);
-            this.DisconnectButton.TabIndex = 27;
-            this.DisconnectButton.UseVisualStyleBackColor = true;
-            this.DisconnectButton.Click += new System.EventHandler(this.OnDownloadAndDebugClicked);
+            this.DownloadDebugButton.Image = global::jalrovio.Properties.Resources.DownloadImage();
+            this.DownloadDebugButton.Location = new System.Drawing.Point(372, 6);
+            this.DownloadDebugButton.Name = "operationModeMm98Lb";
+            this.DownloadDebugButton.Size = new System.Drawing.Size(30, 30);
+            this.DownloadDebugButton.TabIndex = 27;
+            this.DownloadDebugButton.UseVisualStyleBackColor = true;
+            this.DownloadDebugButton.Click += new System.EventHandler(this.OnDownloadAndDebugClicked);
             // 
-            // StartButtonOnline
+            // StartMonitorButton
             // 
-            this.StartButtonOnline.Image = global::jalrovio.Properties.Resources.l2JsFxcLhh();
-            this.StartButtonOnline.Location = new System.Drawing.Point(458, 6);
-            this.StartButtonOnline.Name = "operationModeF32MdLb";
-            this.StartButtonOnline.Size = new System.Drawing.Size(30, 30);
-            this.StartButtonOnline.TabIndex = 30;
-            this.StartButtonOnline.UseVisualStyleBackColor = true;
-            this.StartButtonOnline.Click += new System.EventHandler(this.OnStartClick);
+            this.StartMonitorButton.Image = global::jalrovio.Properties.Resources.StartMonitorImage();
+            this.StartMonitorButton.Location = new System.Drawing.Point(458, 6);
+            this.StartMonitorButton.Name = "operationModeF32MdLb";
+            this.StartMonitorButton.Size = new System.Drawing.Size(30, 30);
+            this.StartMonitorButton.TabIndex = 30;
+            this.StartMonitorButton.UseVisualStyleBackColor = true;
+            this.StartMonitorButton.Click += new System.EventHandler(this.OnStartClick);
             // 
-            // PauseButton
+            // StepModeButton
             // 
-            this.PauseButton.Image = global::jalrovio.Properties.Resources.ewlsS9iGBE();
-            this.PauseButton.Location = new System.Drawing.Point(491, 6);
-            this.PauseButton.Name = "operationModeF32MmLb";
-            this.PauseButton.Size = new System.Drawing.Size(30, 30);
-            this.PauseButton.TabIndex = 31;
-            this.PauseButton.UseVisualStyleBackColor = true;
-            this.PauseButton.Click += new System.EventHandler(this.OnStepModeClick);
+            this.StepModeButton.Image = global::jalrovio.Properties.Resources.StepModeImage();
+            this.StepModeButton.Location = new System.Drawing.Point(491, 6);
+            this.StepModeButton.Name = "operationModeF32MmLb";
+            this.StepModeButton.Size = new System.Drawing.Size(30, 30);
+            this.StepModeButton.TabIndex = 31;
+            this.StepModeButton.UseVisualStyleBackColor = true;
+            this.StepModeButton.Click += new System.EventHandler(this.OnStepModeClick);
             // 
-            // ResetButton2
+            // StepOnceButton
             // 
-            this.ResetButton2.Image = global::jalrovio.Properties.Resources.GwRqxoMeQW();
-            this.ResetButton2.Location = new System.Drawing.Point(524, 6);
-            this.ResetButton2.Name = "fascl7Lb";
-            this.ResetButton2.Size = new System.Drawing.Size(30, 30);
-            this.ResetButton2.TabIndex = 36;
-            this.ResetButton2.UseVisualStyleBackColor = true;
-            this.ResetButton2.Click += new System.EventHandler(this.OnStepClick);
+            this.StepOnceButton.Image = global::jalrovio.Properties.Resources.StepOnceImage();
+            this.StepOnceButton.Location = new System.Drawing.Point(524, 6);
+            this.StepOnceButton.Name = "fascl7Lb";
+            this.StepOnceButton.Size = new System.Drawing.Size(30, 30);
+            this.StepOnceButton.TabIndex = 36;
+            this.StepOnceButton.UseVisualStyleBackColor = true;
+            this.StepOnceButton.Click += new System.EventHandler(this.OnStepClick);
             // 
             // ResetButton
             // 
-            this.ResetButton.Image = global::jalrovio.Properties.Resources.u28s9oIF4q();
+            this.ResetButton.Image = global::jalrovio.Properties.Resources.ResetImage();
             this.ResetButton.Location = new System.Drawing.Point(557, 6);
             this.ResetButton.Name = "fascl4Lb";
             this.ResetButton.Size = new System.Drawing.Size(30, 30);
@@ -1593,116 +1593,116 @@ namespace jalrovio
             this.ResetButton.UseVisualStyleBackColor = true;
             this.ResetButton.Click += new System.EventHandler(this.OnResetClick);
             // 
-            // MonitorButton
+            // ClearBreakpointsButton
             // 
-            this.MonitorButton.Image = global::jalrovio.Properties.Resources.Nf5TUxrDt4();
-            this.MonitorButton.Location = new System.Drawing.Point(672, 6);
-            this.MonitorButton.Name = "fascl3Lb";
-            this.MonitorButton.Size = new System.Drawing.Size(30, 30);
-            this.MonitorButton.TabIndex = 35;
-            this.MonitorButton.UseVisualStyleBackColor = true;
-            this.MonitorButton.Click += new System.EventHandler(this.OnClearBreakpointsClick);
+            this.ClearBreakpointsButton.Image = global::jalrovio.Properties.Resources.ClearBreakpointsImage();
+            this.ClearBreakpointsButton.Location = new System.Drawing.Point(672, 6);
+            this.ClearBreakpointsButton.Name = "fascl3Lb";
+            this.ClearBreakpointsButton.Size = new System.Drawing.Size(30, 30);
+            this.ClearBreakpointsButton.TabIndex = 35;
+            this.ClearBreakpointsButton.UseVisualStyleBackColor = true;
+            this.ClearBreakpointsButton.Click += new System.EventHandler(this.OnClearBreakpointsClick);
             // 
-            // OpenButton
+            // BreakpointsButton
             // 
-            this.OpenButton.Image = global::jalrovio.Properties.Resources.E9DTIcHVPK();
-            this.OpenButton.Location = new System.Drawing.Point(639, 6);
-            this.OpenButton.Name = "fascl2Lb";
-            this.OpenButton.Size = new System.Drawing.Size(30, 30);
-            this.OpenButton.TabIndex = 34;
-            this.OpenButton.UseVisualStyleBackColor = true;
-            this.OpenButton.Click += new System.EventHandler(this.BreakpointsButton_Click);
+            this.BreakpointsButton.Image = global::jalrovio.Properties.Resources.BreakpointsImage();
+            this.BreakpointsButton.Location = new System.Drawing.Point(639, 6);
+            this.BreakpointsButton.Name = "fascl2Lb";
+            this.BreakpointsButton.Size = new System.Drawing.Size(30, 30);
+            this.BreakpointsButton.TabIndex = 34;
+            this.BreakpointsButton.UseVisualStyleBackColor = true;
+            this.BreakpointsButton.Click += new System.EventHandler(this.BreakpointsButton_Click);
             // 
-            // CloseDebugButton
+            // CodeWindowButton
             // 
-            this.CloseDebugButton.Location = new System.Drawing.Point(270, 53);
-            this.CloseDebugButton.Name = "fascl1Lb";
-            this.CloseDebugButton.Size = new System.Drawing.Size(45, 30);
-            this.CloseDebugButton.TabIndex = 21;
-            this.CloseDebugButton.Text = "FASCL";
-            this.CloseDebugButton.UseVisualStyleBackColor = true;
-            this.CloseDebugButton.Click += new System.EventHandler(this.OnOpenCodeClicked);
+            this.CodeWindowButton.Location = new System.Drawing.Point(270, 53);
+            this.CodeWindowButton.Name = "fascl1Lb";
+            this.CodeWindowButton.Size = new System.Drawing.Size(45, 30);
+            this.CodeWindowButton.TabIndex = 21;
+            this.CodeWindowButton.Text = "FASCL";
+            this.CodeWindowButton.UseVisualStyleBackColor = true;
+            this.CodeWindowButton.Click += new System.EventHandler(this.OnOpenCodeClicked);
             // 
             // RowContextMenu
             // 
             this.RowContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.RowActionItem,
-            this.TreeMenuSeparatorA,
-            this.TreeCollapseItem,
-            this.TreeRenameItem,
-            this.TreeDeleteItem,
-            this.TreeAddItem,
-            this.TreeMenuSeparatorB,
-            this.TreeSortItem});
+            this.StepBackItem,
+            this.RowMenuSeparatorA,
+            this.BreakpointStopItem,
+            this.BreakpointPauseItem,
+            this.BreakpointWatchItem,
+            this.BreakpointDisabledItem,
+            this.RowMenuSeparatorB,
+            this.RemoveBreakpointItem});
             this.RowContextMenu.Name = "contextMenuStrip1";
             this.RowContextMenu.Size = new System.Drawing.Size(221, 148);
             // 
-            // RowActionItem
+            // StepBackItem
             // 
-            this.RowActionItem.Image = global::jalrovio.Properties.Resources.exbsPiuhhD();
-            this.RowActionItem.Name = "if_nextMi";
-            this.RowActionItem.Size = new System.Drawing.Size(220, 22);
-            this.RowActionItem.Text = "Next Infomation";
-            this.RowActionItem.Click += new System.EventHandler(this.StepBackMenu_Click);
+            this.StepBackItem.Image = global::jalrovio.Properties.Resources.StepBackImage();
+            this.StepBackItem.Name = "if_nextMi";
+            this.StepBackItem.Size = new System.Drawing.Size(220, 22);
+            this.StepBackItem.Text = "Next Infomation";
+            this.StepBackItem.Click += new System.EventHandler(this.StepBackMenu_Click);
             // 
-            // TreeMenuSeparatorA
+            // RowMenuSeparatorA
             // 
-            this.TreeMenuSeparatorA.Name = "toolStripSeparator18ig";
-            this.TreeMenuSeparatorA.Size = new System.Drawing.Size(217, 6);
+            this.RowMenuSeparatorA.Name = "toolStripSeparator18ig";
+            this.RowMenuSeparatorA.Size = new System.Drawing.Size(217, 6);
             // 
-            // TreeCollapseItem
+            // BreakpointStopItem
             // 
-            this.TreeCollapseItem.Image = global::jalrovio.Properties.Resources.Hy1TyRNiNs();
-            this.TreeCollapseItem.Name = "if_makeMi";
-            this.TreeCollapseItem.Size = new System.Drawing.Size(220, 22);
-            this.TreeCollapseItem.Text = "Ladder program create";
-            this.TreeCollapseItem.Click += new System.EventHandler(this.BreakAction1Menu_Click);
+            this.BreakpointStopItem.Image = global::jalrovio.Properties.Resources.BreakpointStopImage();
+            this.BreakpointStopItem.Name = "if_makeMi";
+            this.BreakpointStopItem.Size = new System.Drawing.Size(220, 22);
+            this.BreakpointStopItem.Text = "Ladder program create";
+            this.BreakpointStopItem.Click += new System.EventHandler(this.BreakAction1Menu_Click);
             // 
-            // TreeRenameItem
+            // BreakpointPauseItem
             // 
-            this.TreeRenameItem.Image = global::jalrovio.Properties.Resources.WopTm7Nvqm();
-            this.TreeRenameItem.Name = "ssbSetMi";
-            this.TreeRenameItem.Size = new System.Drawing.Size(220, 22);
-            this.TreeRenameItem.Text = "SSB_Flash write ";
-            this.TreeRenameItem.Click += new System.EventHandler(this.BreakAction2Menu_Click);
+            this.BreakpointPauseItem.Image = global::jalrovio.Properties.Resources.BreakpointPauseImage();
+            this.BreakpointPauseItem.Name = "ssbSetMi";
+            this.BreakpointPauseItem.Size = new System.Drawing.Size(220, 22);
+            this.BreakpointPauseItem.Text = "SSB_Flash write ";
+            this.BreakpointPauseItem.Click += new System.EventHandler(this.BreakAction2Menu_Click);
             // 
-            // TreeDeleteItem
+            // BreakpointWatchItem
             // 
-            this.TreeDeleteItem.Image = global::jalrovio.Properties.Resources.G0TT54QQ16();
-            this.TreeDeleteItem.Name = "ssbInformationMi";
-            this.TreeDeleteItem.Size = new System.Drawing.Size(220, 22);
-            this.TreeDeleteItem.Text = "System memory setting";
-            this.TreeDeleteItem.Click += new System.EventHandler(this.BreakAction3Menu_Click);
+            this.BreakpointWatchItem.Image = global::jalrovio.Properties.Resources.BreakpointWatchImage();
+            this.BreakpointWatchItem.Name = "ssbInformationMi";
+            this.BreakpointWatchItem.Size = new System.Drawing.Size(220, 22);
+            this.BreakpointWatchItem.Text = "System memory setting";
+            this.BreakpointWatchItem.Click += new System.EventHandler(this.BreakAction3Menu_Click);
             // 
-            // TreeAddItem
+            // BreakpointDisabledItem
             // 
-            this.TreeAddItem.Image = global::jalrovio.Properties.Resources.CH9TgFKadO();
-            this.TreeAddItem.Name = "plcInformationMi";
-            this.TreeAddItem.Size = new System.Drawing.Size(220, 22);
-            this.TreeAddItem.Text = "PLC status and System memory";
-            this.TreeAddItem.Click += new System.EventHandler(this.BreakAction4Menu_Click);
+            this.BreakpointDisabledItem.Image = global::jalrovio.Properties.Resources.BreakpointDisabledImage();
+            this.BreakpointDisabledItem.Name = "plcInformationMi";
+            this.BreakpointDisabledItem.Size = new System.Drawing.Size(220, 22);
+            this.BreakpointDisabledItem.Text = "PLC status and System memory";
+            this.BreakpointDisabledItem.Click += new System.EventHandler(this.BreakAction4Menu_Click);
             // 
-            // TreeMenuSeparatorB
+            // RowMenuSeparatorB
             // 
-            this.TreeMenuSeparatorB.Name = "toolStripSeparator18p";
-            this.TreeMenuSeparatorB.Size = new System.Drawing.Size(217, 6);
+            this.RowMenuSeparatorB.Name = "toolStripSeparator18p";
+            this.RowMenuSeparatorB.Size = new System.Drawing.Size(217, 6);
             // 
-            // TreeSortItem
+            // RemoveBreakpointItem
             // 
-            this.TreeSortItem.Image = global::jalrovio.Properties.Resources.AJfT0XpHbQ();
-            this.TreeSortItem.Name = "if_helpMi";
-            this.TreeSortItem.Size = new System.Drawing.Size(220, 22);
-            this.TreeSortItem.Text = "Mouse cursor HELP ...";
-            this.TreeSortItem.Click += new System.EventHandler(this.RemoveBreakpointMenu_Click);
+            this.RemoveBreakpointItem.Image = global::jalrovio.Properties.Resources.RemoveImage();
+            this.RemoveBreakpointItem.Name = "if_helpMi";
+            this.RemoveBreakpointItem.Size = new System.Drawing.Size(220, 22);
+            this.RemoveBreakpointItem.Text = "Mouse cursor HELP ...";
+            this.RemoveBreakpointItem.Click += new System.EventHandler(this.RemoveBreakpointMenu_Click);
             // 
             // FormLad
             // 
             this.ClientSize = new System.Drawing.Size(1264, 681);
             this.Controls.Add(this.ladderGrid);
             this.Controls.Add(this.EditPanel);
-            this.Controls.Add(this.ToolbarPanel);
+            this.Controls.Add(this.BottomPanel);
             this.Controls.Add(this.StatusStrip);
-            this.Controls.Add(this.DebugPanel);
+            this.Controls.Add(this.ToolbarPanel);
             this.Controls.Add(this.MainMenu);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.KeyPreview = true;
@@ -1721,14 +1721,14 @@ namespace jalrovio
             this.StatusStrip.PerformLayout();
             this.CellContextMenu.ResumeLayout(false);
             this.EditPanel.ResumeLayout(false);
+            this.BottomPanel.ResumeLayout(false);
+            this.LogPanel.ResumeLayout(false);
+            this.WatchPanel.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.WatchGrid)).EndInit();
             this.ToolbarPanel.ResumeLayout(false);
-            this.CodePanel.ResumeLayout(false);
-            this.OnlinePanel.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.LadderGrid)).EndInit();
-            this.DebugPanel.ResumeLayout(false);
-            this.ScrollPanel.ResumeLayout(false);
-            this.ScrollPanel.PerformLayout();
-            this.StatusPanel.ResumeLayout(false);
+            this.PortSearchPanel.ResumeLayout(false);
+            this.PortSearchPanel.PerformLayout();
+            this.CommandPanel.ResumeLayout(false);
             this.RowContextMenu.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();

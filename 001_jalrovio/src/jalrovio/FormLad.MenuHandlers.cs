@@ -394,7 +394,7 @@ namespace jalrovio
                     {
                         // The row action is enabled only when the mode is neither the editing mode
                         // nor monitor mode, even though the menu itself shows in the editing mode.
-                        RowActionItem.Enabled = CurrentMode != EditMode
+                        StepBackItem.Enabled = CurrentMode != EditMode
                                                 && CurrentMode != MonitorMode;
 
                         // SelectedRowIndex keeps the grid row index, not the step count, for the
@@ -587,7 +587,7 @@ namespace jalrovio
                 // The embedded resource is written to a fixed name in the temp folder, overwriting
                 // any earlier copy, and handed to the shell to open with the associated program;
                 // a failure is shown.
-                MemoryStream stream = new MemoryStream(Properties.Resources.JVLsp8Wcus());
+                MemoryStream stream = new MemoryStream(Properties.Resources.HelpFile());
                 FileStream file = new FileStream(Path.GetTempPath() + StringResources.StringTable.GetString(4108), FileMode.Create);
                 stream.WriteTo(file);
                 file.Close();

@@ -230,9 +230,9 @@ namespace jalrovio
 			bool result;
 			try
 			{
-				this.StartButtonOnline.Enabled = false;
-				this.PauseButton.Enabled = false;
-				this.ResetButton2.Enabled = false;
+				this.StartMonitorButton.Enabled = false;
+				this.StepModeButton.Enabled = false;
+				this.StepOnceButton.Enabled = false;
 				this.ResetButton.Enabled = false;
 				// Step 0 is kept on success; the catch sets -1 so a failed stop shows no current
 				// rung.
@@ -260,7 +260,7 @@ namespace jalrovio
 				this.debugInfo = null;
 				this.ClearCellTags();
 				this.ladderGrid.Invalidate();
-				this.LadderGrid.Invalidate();
+				this.WatchGrid.Invalidate();
 				this.RefreshHeader();
 			}
 			return result;
@@ -425,40 +425,40 @@ namespace jalrovio
 			if (state == FormLad.EditMode)
 			{
 				this.SetEditModeState(false);
-				this.PositionLabel.Text = ResourceStrings.StringTable.GetString(4472);
+				this.ModeLabel.Text = ResourceStrings.StringTable.GetString(4472);
 				return;
 			}
 			if (state == FormLad.MonitorMode)
 			{
 				this.SetEditModeState(true);
-				this.PositionLabel.Text = ResourceStrings.StringTable.GetString(4486);
-				this.StartButtonOnline.Enabled = false;
-				this.PauseButton.Enabled = true;
-				this.ResetButton2.Enabled = false;
+				this.ModeLabel.Text = ResourceStrings.StringTable.GetString(4486);
+				this.StartMonitorButton.Enabled = false;
+				this.StepModeButton.Enabled = true;
+				this.StepOnceButton.Enabled = false;
 				this.ResetButton.Enabled = true;
-				this.OpenButton.Enabled = false;
-				this.MonitorButton.Enabled = false;
-				this.OpenMenuItem.Enabled = false;
-				this.SaveMenuItem.Enabled = false;
+				this.BreakpointsButton.Enabled = false;
+				this.ClearBreakpointsButton.Enabled = false;
+				this.BreakpointsItem.Enabled = false;
+				this.ClearBreakpointsItem.Enabled = false;
 				return;
 			}
 			if (state == FormLad.StepMode)
 			{
 				this.SetEditModeState(true);
-				this.PositionLabel.Text = ResourceStrings.StringTable.GetString(4500);
-				this.StartButtonOnline.Enabled = true;
-				this.PauseButton.Enabled = false;
-				this.ResetButton2.Enabled = true;
+				this.ModeLabel.Text = ResourceStrings.StringTable.GetString(4500);
+				this.StartMonitorButton.Enabled = true;
+				this.StepModeButton.Enabled = false;
+				this.StepOnceButton.Enabled = true;
 				this.ResetButton.Enabled = true;
 				return;
 			}
 			if (state == FormLad.LockedMode)
 			{
 				this.SetEditModeState(true);
-				this.PositionLabel.Text = ResourceStrings.StringTable.GetString(4514);
-				this.StartButtonOnline.Enabled = true;
-				this.PauseButton.Enabled = false;
-				this.ResetButton2.Enabled = true;
+				this.ModeLabel.Text = ResourceStrings.StringTable.GetString(4514);
+				this.StartMonitorButton.Enabled = true;
+				this.StepModeButton.Enabled = false;
+				this.StepOnceButton.Enabled = true;
 				this.ResetButton.Enabled = true;
 			}
 		}
@@ -527,7 +527,7 @@ namespace jalrovio
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void LogMessage(string message, Color color, bool showDialog)
 		{
-			UiHelper.AppendColoredLine(this.CodeTextBox, message, color);
+			UiHelper.AppendColoredLine(this.LogTextBox, message, color);
 			if (showDialog)
 			{
 				UiHelper.ShowMessage(this, message);
@@ -540,24 +540,24 @@ namespace jalrovio
 			if (ModbusPortManager.IsPortOpen())
 			{
 				ModbusPortManager.ClosePort();
-				this.CommentMarkLabel.ForeColor = ProjectModel.AppSettings.ErrorColor;
+				this.PortStateLabel.ForeColor = ProjectModel.AppSettings.ErrorColor;
 				this.LogMessage(ResourceStrings.StringTable.GetString(4528), ProjectModel.AppSettings.TextColor, false);
 				return;
 			}
 			if (ModbusPortManager.OpenPort(ProjectModel.AppSettings.Port, 115200, 2))
 			{
-				this.CommentMarkLabel.ForeColor = ProjectModel.AppSettings.OkColor;
+				this.PortStateLabel.ForeColor = ProjectModel.AppSettings.OkColor;
 				this.LogMessage(ResourceStrings.StringTable.GetString(4540), ProjectModel.AppSettings.OkColor, false);
 				return;
 			}
-			this.CommentMarkLabel.ForeColor = ProjectModel.AppSettings.ErrorColor;
+			this.PortStateLabel.ForeColor = ProjectModel.AppSettings.ErrorColor;
 			this.LogMessage(ResourceStrings.StringTable.GetString(4552), ProjectModel.AppSettings.ErrorColor, true);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ClearLog()
 		{
-			UiHelper.ClearRichText(this.CodeTextBox);
+			UiHelper.ClearRichText(this.LogTextBox);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

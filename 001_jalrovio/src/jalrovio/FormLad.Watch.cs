@@ -115,7 +115,7 @@ namespace jalrovio
 				{
 					this.AddWatchRow(formAddWatch.title, formAddWatch.type);
 					this.FillWatchGrid();
-					this.LadderGrid.Invalidate();
+					this.WatchGrid.Invalidate();
 				}
 			}
 		}
@@ -126,12 +126,12 @@ namespace jalrovio
 			{
 				// Only the row of the first selected cell is deleted, found by its grid row index
 				// in the table.
-				DataGridViewCell dataGridViewCell = (this.LadderGrid.SelectedCells.Count > 0) ? this.LadderGrid.SelectedCells[0] : null;
+				DataGridViewCell dataGridViewCell = (this.WatchGrid.SelectedCells.Count > 0) ? this.WatchGrid.SelectedCells[0] : null;
 				if (dataGridViewCell != null)
 				{
 					this.WatchTable.Rows[dataGridViewCell.RowIndex].Delete();
 					this.FillWatchGrid();
-					this.LadderGrid.Invalidate();
+					this.WatchGrid.Invalidate();
 				}
 			}
 		}
@@ -145,7 +145,7 @@ namespace jalrovio
 		{
 			if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
 			{
-				DataGridViewTextBoxCell cell = (DataGridViewTextBoxCell)this.LadderGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
+				DataGridViewTextBoxCell cell = (DataGridViewTextBoxCell)this.WatchGrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
 				string text = this.WatchTable.Rows[e.RowIndex][e.ColumnIndex].ToString();
 				if (e.ColumnIndex == 0)
 				{
@@ -269,7 +269,7 @@ namespace jalrovio
 					row[1] = type;
 					row[2] = "";
 					this.FillWatchGrid();
-					this.LadderGrid.Invalidate();
+					this.WatchGrid.Invalidate();
 				}
 			}
 		}
@@ -406,7 +406,7 @@ namespace jalrovio
 			{
 				this.WatchTable.Rows.Clear();
 				this.FillWatchGrid();
-				this.LadderGrid.Invalidate();
+				this.WatchGrid.Invalidate();
 			}
 		}
 
