@@ -289,7 +289,7 @@ namespace jalrovio {
             } else if (StringResources.StringTable.Get(3492).Equals(input) || StringResources.StringTable.Get(3498).Equals(input)) {
                 type = CoilIndex;
             } else if (StringResources.StringTable.Get(3506).Equals(input) || StringResources.StringTable.Get(3512).Equals(input)) {
-                type = BranchLevel;
+                type = BranchIndex;
             }
             return type;
         }
@@ -357,7 +357,7 @@ namespace jalrovio {
                             ladderTable.Rows[cur_row][cur_col] = SerializeBlock(code);
                             cur_col++;
                             start_col = cur_col;
-                        } else if (BranchLevel == i_type) {
+                        } else if (BranchIndex == i_type) {
                             // The first branch of a rung marks its column on the start row, fills
                             // the rows already in use with vertical links, and opens a new row
                             // below the lowest one.

@@ -117,11 +117,11 @@ namespace jalrovio
                                             if (midInstruction != null)
                                             {
                                                 ProgramWords.AddRange(ItemCatalog.LadderTables.GetInstructions(midInstruction,
-                                                    ConvertInstructionVariant(midInstruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
+                                                    ConvertInstructionVariant(midInstruction[ResourceStrings.StringTable.GetString(1468)], BranchIndex)));
                                                 CodeLines.Add(ItemCatalog.LadderTables.GetSymbol(midInstruction,
-                                                    ConvertInstructionVariant(midInstruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
+                                                    ConvertInstructionVariant(midInstruction[ResourceStrings.StringTable.GetString(1468)], BranchIndex)));
                                                 clipboardLines.AddRange(ItemCatalog.LadderTables.GetSymList(midInstruction,
-                                                    ConvertInstructionVariant(midInstruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
+                                                    ConvertInstructionVariant(midInstruction[ResourceStrings.StringTable.GetString(1468)], BranchIndex)));
                                                 commentTexts.Add(midInstruction[ResourceStrings.StringTable.GetString(1778)]);
                                             }
                                         }
@@ -135,11 +135,11 @@ namespace jalrovio
                                                 if (closingInstruction != null)
                                                 {
                                                     ProgramWords.AddRange(ItemCatalog.LadderTables.GetInstructions(closingInstruction,
-                                                        ConvertInstructionVariant(closingInstruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
+                                                        ConvertInstructionVariant(closingInstruction[ResourceStrings.StringTable.GetString(1468)], BranchIndex)));
                                                     CodeLines.Add(ItemCatalog.LadderTables.GetSymbol(closingInstruction,
-                                                        ConvertInstructionVariant(closingInstruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
+                                                        ConvertInstructionVariant(closingInstruction[ResourceStrings.StringTable.GetString(1468)], BranchIndex)));
                                                     clipboardLines.AddRange(ItemCatalog.LadderTables.GetSymList(closingInstruction,
-                                                        ConvertInstructionVariant(closingInstruction[ResourceStrings.StringTable.GetString(1468)], BranchLevel)));
+                                                        ConvertInstructionVariant(closingInstruction[ResourceStrings.StringTable.GetString(1468)], BranchIndex)));
                                                     commentTexts.Add(closingInstruction[ResourceStrings.StringTable.GetString(1778)]);
                                                 }
                                                 searching = false;

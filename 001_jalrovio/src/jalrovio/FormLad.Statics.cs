@@ -60,7 +60,7 @@ namespace jalrovio
             // the field it came from.
             ContactIndex = 0;
             CoilIndex = 1;
-            BranchLevel = 2;
+            BranchIndex = 2;
             // Modes run 0 to 3 in this order; EditMode is the starting value.
             EditMode = 0;
             MonitorMode = 1;

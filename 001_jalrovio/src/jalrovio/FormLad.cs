@@ -76,7 +76,7 @@ namespace jalrovio
         static int LadderColumnCount;
         static int ContactIndex;
         static int CoilIndex;
-        static int BranchLevel;
+        static int BranchIndex;
         static int EditMode;
         static private int MonitorMode;
         static int StepMode;
