@@ -227,7 +227,7 @@ public class OnlineTests
             var watches = (DataTable)o.Lad.Get("WatchTable");
             // A bit watch of IN0, changed into a timer value watch of TMR1, and a second one of IN0.
             Ui.Answer(f => Ui.Call(f, "buttonOk_Click", null, EventArgs.Empty));
-            o.Click("AddWatchMenu_Click");
+            o.Click("AddWatchButton_Click");
             Ui.Answer(f =>
             {
                 ((ComboBox)Ui.Get(f, "comboBoxType")).SelectedIndex = ItemCatalog.LadderTables.KindText;
@@ -236,7 +236,7 @@ public class OnlineTests
             });
             o.Lad.Call("WatchGrid_CellDoubleClick", null, new DataGridViewCellEventArgs(0, 0));
             Ui.Answer(f => Ui.Call(f, "buttonOk_Click", null, EventArgs.Empty));
-            o.Click("AddWatchMenu_Click");
+            o.Click("AddWatchButton_Click");
             Assert.Equal(new[] { R.Get(4568) + 1, R.Get(1788) + 0 }, watches.Rows.Cast<DataRow>().Select(r => r[0].ToString()));
 
             // In step mode the value column edits the live value, which the controller holds.
@@ -252,9 +252,9 @@ public class OnlineTests
             Assert.True(info.SaveContent() && info.SaveBit() && info.SetInfo());
             Assert.Equal(7, info.resFtmr[0]);
             Ui.Answer(DialogResult.Yes);
-            o.Click("DeleteWatchMenu_Click");
+            o.Click("DeleteWatchButton_Click");
             Ui.Answer(DialogResult.Yes);
-            o.Click("ClearWatchMenu_Click");
+            o.Click("ClearWatchesButton_Click");
             Assert.Equal(0, watches.Rows.Count);
         }
     }

@@ -1198,7 +1198,7 @@ namespace jalrovio
             this.ClearWatchesButton.Size = new System.Drawing.Size(30, 30);
             this.ClearWatchesButton.TabIndex = 2;
             this.ClearWatchesButton.UseVisualStyleBackColor = true;
-            this.ClearWatchesButton.Click += new System.EventHandler(this.ClearWatchMenu_Click);
+            this.ClearWatchesButton.Click += new System.EventHandler(this.ClearWatchesButton_Click);
             // 
             // DeleteWatchButton
             // 
@@ -1208,7 +1208,7 @@ namespace jalrovio
             this.DeleteWatchButton.Size = new System.Drawing.Size(30, 30);
             this.DeleteWatchButton.TabIndex = 1;
             this.DeleteWatchButton.UseVisualStyleBackColor = true;
-            this.DeleteWatchButton.Click += new System.EventHandler(this.DeleteWatchMenu_Click);
+            this.DeleteWatchButton.Click += new System.EventHandler(this.DeleteWatchButton_Click);
             // 
             // AddWatchButton
             // 
@@ -1218,7 +1218,7 @@ namespace jalrovio
             this.AddWatchButton.Size = new System.Drawing.Size(30, 30);
             this.AddWatchButton.TabIndex = 0;
             this.AddWatchButton.UseVisualStyleBackColor = true;
-            this.AddWatchButton.Click += new System.EventHandler(this.AddWatchMenu_Click);
+            this.AddWatchButton.Click += new System.EventHandler(this.AddWatchButton_Click);
             // 
             // portComboBox
             // 
@@ -1289,7 +1289,7 @@ namespace jalrovio
             this.ToolbarPanel.Name = "toolPanel";
             this.ToolbarPanel.Size = new System.Drawing.Size(1264, 44);
             this.ToolbarPanel.TabIndex = 0;
-            this.ToolbarPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.DebugPanel_Paint);
+            this.ToolbarPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.ToolbarPanel_Paint);
             // 
             // PortSearchPanel
             // 
@@ -1431,7 +1431,7 @@ namespace jalrovio
             this.OpenButton.Size = new System.Drawing.Size(30, 30);
             this.OpenButton.TabIndex = 45;
             this.OpenButton.UseVisualStyleBackColor = true;
-            this.OpenButton.Click += new System.EventHandler(this.OpenMenu_Click);
+            this.OpenButton.Click += new System.EventHandler(this.OpenButton_Click);
             // 
             // NewButton
             // 
@@ -1441,7 +1441,7 @@ namespace jalrovio
             this.NewButton.Size = new System.Drawing.Size(30, 30);
             this.NewButton.TabIndex = 43;
             this.NewButton.UseVisualStyleBackColor = true;
-            this.NewButton.Click += new System.EventHandler(this.NewMenu_Click);
+            this.NewButton.Click += new System.EventHandler(this.NewButton_Click);
             // 
             // SaveButton
             // 
@@ -1451,7 +1451,7 @@ namespace jalrovio
             this.SaveButton.Size = new System.Drawing.Size(30, 30);
             this.SaveButton.TabIndex = 44;
             this.SaveButton.UseVisualStyleBackColor = true;
-            this.SaveButton.Click += new System.EventHandler(this.SaveMenu_Click);
+            this.SaveButton.Click += new System.EventHandler(this.SaveButton_Click);
             // 
             // InsertRowButton
             // 
@@ -1481,7 +1481,7 @@ namespace jalrovio
             this.ParameterButton.Size = new System.Drawing.Size(30, 30);
             this.ParameterButton.TabIndex = 42;
             this.ParameterButton.UseVisualStyleBackColor = true;
-            this.ParameterButton.Click += new System.EventHandler(this.ParameterMenu_Click);
+            this.ParameterButton.Click += new System.EventHandler(this.ParameterButton_Click);
             // 
             // SaveProgramButton
             // 
@@ -1501,7 +1501,7 @@ namespace jalrovio
             this.PasteRowButton.Size = new System.Drawing.Size(30, 30);
             this.PasteRowButton.TabIndex = 41;
             this.PasteRowButton.UseVisualStyleBackColor = true;
-            this.PasteRowButton.Click += new System.EventHandler(this.PasteRowMenu_Click);
+            this.PasteRowButton.Click += new System.EventHandler(this.PasteRowButton_Click);
             // 
             // UndoButton
             // 
@@ -1521,7 +1521,7 @@ namespace jalrovio
             this.CopyRowButton.Size = new System.Drawing.Size(30, 30);
             this.CopyRowButton.TabIndex = 40;
             this.CopyRowButton.UseVisualStyleBackColor = true;
-            this.CopyRowButton.Click += new System.EventHandler(this.CopyRowMenu_Click);
+            this.CopyRowButton.Click += new System.EventHandler(this.CopyRowButton_Click);
             // 
             // RedoButton
             // 

@@ -86,7 +86,7 @@ namespace jalrovio
 			}
 		}
 
-		private void AddWatchMenu_Click(object sender, EventArgs e)
+		private void AddWatchButton_Click(object sender, EventArgs e)
 		{
 			this.OnAddNewWatch();
 		}
@@ -120,7 +120,7 @@ namespace jalrovio
 			}
 		}
 
-		private void DeleteWatchMenu_Click(object sender, EventArgs e)
+		private void DeleteWatchButton_Click(object sender, EventArgs e)
 		{
 			if (MessageBox.Show(ResourceStrings.StringTable.GetString(4758), ResourceStrings.StringTable.GetString(948), MessageBoxButtons.YesNo) == DialogResult.Yes)
 			{
@@ -286,7 +286,7 @@ namespace jalrovio
 			}
 		}
 
-		private void DebugPanel_Paint(object sender, PaintEventArgs e)
+		private void ToolbarPanel_Paint(object sender, PaintEventArgs e)
 		{
 		}
 
@@ -400,7 +400,7 @@ namespace jalrovio
 			this.tableViewer.Show(this);
 		}
 
-		private void ClearWatchMenu_Click(object sender, EventArgs e)
+		private void ClearWatchesButton_Click(object sender, EventArgs e)
 		{
 			if (MessageBox.Show(ResourceStrings.StringTable.GetString(4806), ResourceStrings.StringTable.GetString(948), MessageBoxButtons.YesNo) == DialogResult.Yes)
 			{
@@ -410,7 +410,7 @@ namespace jalrovio
 			}
 		}
 
-		private void NewMenu_Click(object sender, EventArgs e)
+		private void NewButton_Click(object sender, EventArgs e)
 		{
 			// New, Open and Save run only in state EditMode. In any other state they log an
 			// error and do nothing.
@@ -424,7 +424,7 @@ namespace jalrovio
 			}
 		}
 
-		private void OpenMenu_Click(object sender, EventArgs e)
+		private void OpenButton_Click(object sender, EventArgs e)
 		{
 			if (this.CurrentMode != FormLad.EditMode)
 			{
@@ -436,7 +436,7 @@ namespace jalrovio
 			}
 		}
 
-		private void SaveMenu_Click(object sender, EventArgs e)
+		private void SaveButton_Click(object sender, EventArgs e)
 		{
 			if (this.CurrentMode != FormLad.EditMode)
 			{
@@ -448,7 +448,7 @@ namespace jalrovio
 			}
 		}
 
-		private void ParameterMenu_Click(object sender, EventArgs e)
+		private void ParameterButton_Click(object sender, EventArgs e)
 		{
 			this.ShowParameterDialog();
 		}
@@ -458,12 +458,12 @@ namespace jalrovio
 			this.LaunchTool(true);
 		}
 
-		private void CopyRowMenu_Click(object sender, EventArgs e)
+		private void CopyRowButton_Click(object sender, EventArgs e)
 		{
 			this.CopyRowToClipboard();
 		}
 
-		private void PasteRowMenu_Click(object sender, EventArgs e)
+		private void PasteRowButton_Click(object sender, EventArgs e)
 		{
 			this.PasteRow();
 		}
