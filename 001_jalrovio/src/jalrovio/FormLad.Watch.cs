@@ -519,8 +519,8 @@ namespace jalrovio
 
 		/// <summary>
 		/// Breakpoints are keyed by the count returned from GetStepNumber(row), not by row
-		/// itself, and only a count above zero can carry one. An action of -1 removes an existing
-		/// breakpoint. Any other action replaces the stored action of an existing breakpoint, or
+		/// itself, and only a count above zero can carry one. An action of MarkNone removes an
+		/// existing breakpoint. Any other action replaces the stored action of an existing breakpoint, or
 		/// adds a new one while fewer than five exist.
 		/// </summary>
 		private void SetBreakpointAction(int row, int action)
@@ -530,7 +530,7 @@ namespace jalrovio
 			{
 				if (this.Breakpoints.ContainsKey(step))
 				{
-					if (action == -1)
+					if (action == ItemCatalog.LadderTables.MarkNone)
 					{
 						this.Breakpoints.Remove(step);
 						this.RefreshHeader();
