@@ -35,7 +35,7 @@ namespace jalrovio
                         {
                             using (StreamWriter writer = new StreamWriter(fileStream, System.Text.Encoding.GetEncoding(LanguageResource.JalroVioResource.GetString("FormLad_String17"))))
                             {
-                                string str = "";
+                                string base64 = "";
                                 byte[] bytes = null;
                                 JArray jArr = null;
                                 JObject jObj = new JObject();
@@ -57,8 +57,8 @@ namespace jalrovio
                                     bytes[i * 2] = (byte)(ProgramWords[i] & 0xff);
                                     bytes[i * 2 + 1] = (byte)((ProgramWords[i] >> 8) & 0xff);
                                 }
-                                str = System.Convert.ToBase64String(bytes);
-                                jObjCoil.Add(LanguageResource.JalroVioResource.GetString("FormLad_String19"), str);
+                                base64 = System.Convert.ToBase64String(bytes);
+                                jObjCoil.Add(LanguageResource.JalroVioResource.GetString("FormLad_String19"), base64);
                                 for (int i = 0; i < commentTexts.Count; i++)
                                 {
                                     jArr.Add(System.Convert.ToBase64String(System.Text.Encoding.GetEncoding(LanguageResource.JalroVioResource.GetString("FormLad_String20")).GetBytes(commentTexts[i])));
@@ -79,8 +79,8 @@ namespace jalrovio
                                 }
                                 bytes[0] = (byte)(flag & 0xff);
                                 bytes[1] = (byte)((flag >> 8) & 0xff);
-                                str = Convert.ToBase64String(bytes);
-                                jObjObj.Add(LanguageResource.JalroVioResource.GetString("FormLad_String24"), str);
+                                base64 = Convert.ToBase64String(bytes);
+                                jObjObj.Add(LanguageResource.JalroVioResource.GetString("FormLad_String24"), base64);
                                 jObjObj.Add(LanguageResource.JalroVioResource.GetString("FormLad_String25"), jArr);
                                 jObj.Add(LanguageResource.JalroVioResource.GetString("FormLad_String26"), jObjObj);
 
@@ -96,8 +96,8 @@ namespace jalrovio
                                     bytes[i * 4 + 3] = (byte)((Convert.ToInt32(coilTable.Rows[i][2]) >> 24) & 0xff);
                                     jArr.Add(System.Convert.ToBase64String(System.Text.Encoding.GetEncoding(LanguageResource.JalroVioResource.GetString("FormLad_String27")).GetBytes(coilTable.Rows[i][3].ToString())));
                                 }
-                                str = Convert.ToBase64String(bytes);
-                                jObjLineNo.Add(LanguageResource.JalroVioResource.GetString("FormLad_String28"), str);
+                                base64 = Convert.ToBase64String(bytes);
+                                jObjLineNo.Add(LanguageResource.JalroVioResource.GetString("FormLad_String28"), base64);
                                 jObjLineNo.Add(LanguageResource.JalroVioResource.GetString("FormLad_String29"), jArr);
                                 jObj.Add(LanguageResource.JalroVioResource.GetString("FormLad_String30"), jObjLineNo);
 
