@@ -75,7 +75,7 @@ public class ProjectTests : IDisposable
         // Each broken ladder: its change, the message, and the cell it selects (or none).
         var broken = new (Action change, int message, int row, int col)[]
         {
-            (() => Place(2, 0, "ClearSelectedRowCells"), 3780, -1, 0),                   // no END
+            (() => Place(2, 0, "ClearSelectedRowCells"), 3780, -1, 0),               // no END
             (() => { Place(0, 17, "ClearSelectedCell"); Place(3, 0, "MarkRowAlt"); }, 3704, 0, 17), // contacts, no output
             (() => { lad.Call("OnFinish", 0, 17, Cell(1168, R.Get(1796) + "0")); lad.Call("OnFinish", 3, 0, Cell(1520, R.Get(1788) + "3")); }, 3746, 3, 17), // END not alone
             (() => { Place(3, 0, "ClearSelectedRowCells"); Place(3, 0, "MarkRowAlt"); Place(1, 1, "MarkCellJump"); }, 3582, 0, 1), // branch not closed

@@ -520,8 +520,8 @@ namespace jalrovio
 		/// <summary>
 		/// Breakpoints are keyed by the count returned from GetStepNumber(row), not by row
 		/// itself, and only a count above zero can carry one. An action of MarkNone removes an
-		/// existing breakpoint. Any other action replaces the stored action of an existing breakpoint, or
-		/// adds a new one while fewer than five exist.
+		/// existing breakpoint. Any other action replaces the stored action of an existing
+		/// breakpoint, or adds a new one while fewer than five exist.
 		/// </summary>
 		private void SetBreakpointAction(int row, int action)
 		{
